@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Generic;
+
+namespace BELTARIA.Agent.Console.Utility
+{
+    /// <summary>
+    /// These are the failure numbers the console reports, so each value must stay unique: callers
+    /// tell failures apart only by the number. The fields are const, so their values are copied
+    /// into every assembly that uses them at build time. A changed number reaches such an assembly
+    /// only after that assembly is rebuilt.
+    /// </summary>
+    public class ErrorCodes
+    {
+        public const int UserLogonFailed = 4;
+        /// <summary>
+        /// Each logon detail code appends a three-digit reason to the general logon code 4, so 4003
+        /// reads as 4 followed by 003 for a wrong password. A new reason keeps this form, as in
+        /// 4005.
+        /// </summary>
+        public const int UserLogonFailedRetry = 4001;
+        public const int UserLogonFailedNoUser = 4002;
+        public const int UserLogonFailedPasswordWrong = 4003;
+        public const int UserLogonFailedUserLocked = 4004;
+
+        public const int LoadTasksFailed = 5;
+        public const int InvalidFilePath = 6;
+        public const int ValidateTaskFailed = 7;
+        public const int FileNotFound = 8;
+        public const int CheckTaskVersionFailed = 10;
+        public const int ImportTaskFailed = 11;
+        public const int AddTaskFailed = 12;
+        public const int UpdateTaskFailed = 13;
+        public const int GetTaskByStatusFailed = 16;
+        public const int GetResultByStatusFailed = 17;
+        public const int GetUserListFailed = 18;
+        public const int CheckUserPasswordFailed = 19;
+        public const int ChangePasswordFailed = 20;
+        public const int ConfirmResultFailed = 23;
+        public const int RejectResultFailed = 24;
+        public const int UpdateResultStatusFailed = 25;
+        public const int SaveTaskScheduleFailed = 26;
+        public const int SaveTaskParametersFailed = 27;
+        public const int ApproveTaskFailed = 30;
+        public const int RejectTaskFailed = 31;
+        public const int ActivateTaskFailed = 32;
+        public const int DeactivateTaskFailed = 33;
+        public const int ScheduleTaskFailed = 34;
+        public const int UnscheduleTaskFailed = 35;
+        public const int UninstallTaskFailed = 36;
+        public const int LoadTaskScheduleFailed = 37;
+        public const int LoadTaskParametersFailed = 38;
+        public const int LoadTaskStepsFailed = 39;
+        public const int InvalidBackupPath = 40;
+        public const int NoBackupFound = 41;
+        public const int GetBackupFailed = 42;
+        public const int GetResultFailed = 43;
+        public const int InvalidTask = 44;
+        public const int InvalidTaskXml = 45;
+        public const int InvalidDbConnection = 47;
+        public const int InvalidLicenseFilePath = 48;
+        public const int TransformXmlFailed = 51;
+        public const int ConsoleSessionAlreadyExists = 52;
+        public const int NoValidSession = 53;
+        public const int FailedToDetermineClientIP = 54;
+        public const int CompanyDbNotExist = 55;
+        public const int CheckDbExistenceFailed = 56;
+        public const int SaveAuditLogFailed = 57;
+        public const int ExclusiveTaskRunFailed = 58;
+        public const int TaskRunFailed = 59;
+        public const int SaveTaskAndAuditFailed = 60;
+        public const int RetrieveTaskFailed = 61;
+        public const int SaveLastLogonFailed = 62;
+        public const int SaveConfigFailed = 63;
+        public const int LoadConfigFailed = 64;
+        public const int TestDbConnectionFailed = 65;
+        public const int GetB1VersionFailed = 66;
+        public const int GetB1InstallNumberFailed = 67;
+        public const int GetConnectionNumberFailed = 68;
+        public const int GetCompanyVersionFailed = 69;
+        public const int GetCompanyListFailed = 70;
+        public const int GetFolderStructureFailed = 81;
+        public const int ValidateFolderExistenceFailed = 82;
+        public const int GetFileFromServerFailed = 83;
+        public const int LoadTaskChannelsFailed = 85;
+        public const int SaveTaskChannelsFailed = 86;
+        public const int SystemTaskImportDisabled = 87;
+        public const int DefaultTaskImportDisabled = 88;
+        public const int ValiditySystemAdminFailed = 89;
+        public const int TrustedConnectionFailed = 90;
+
+        public const int EmptyTaskName = 200;
+        public const int InvalidTaskName = 201;
+        public const int ExclusiveTaskExists = 202;
+
+        public const int GetTaskFailed = 203;
+
+        public const int NoValidCompany = 301;
+
+        // Console B1 Server Instance Management errors
+        public const int ServerIsAlreadyExist = 3000;
+        /// <summary>
+        /// This and ServerIsNotExist both describe a missing server but are separate numbers, so a
+        /// caller that checks one will not match the other.
+        /// </summary>
+        public const int NoB1ServerInstance = 3001; // server doesn't exist
+        public const int ServerIsNotExist = 3002; // server doesn't exist
+        public const int DriverNotInstalled = 3004;
+
+        public const int InvalidConsoleVersion = 401;
+
+        public const int InvalidServiceVersion = 402;
+
+        // Console CUR Request error codes
+        public const int StartCurRequestFailed = 601;
+        public const int StopCurRequestFailed = 602;
+        public const int PauseCurRequestFailed = 603;
+        public const int ResumeCurRequestFailed = 604;
+        public const int RejectCurRequestFailed = 605;
+        public const int RetrieveCurRequestFailed = 606;
+        public const int SaveCurRequestFailed = 607;
+        public const int ApproveCurRequestFailed = 608;
+        public const int RemoveCurRequestFailed = 609;
+        public const int FinishCurRequestFailed = 610;
+
+        /// <summary>
+        /// Codes 611 to 614 carry request status failures rather than failed console operations,
+        /// which stop at 610. The CURH status codes continue from 615.
+        /// </summary>
+        public const int CUR_Request_Status_DatabaseBackup_Error = 611;
+        public const int CUR_Request_Status_Compression_Error = 612;
+        public const int CUR_Request_Status_UploadContent_Error = 613;
+        public const int CUR_Request_Status_ServerInternal_Error = 614;
+
+        public const int CURH_Request_Status_DisabledBackups_Error = 615;
+        public const int CURH_Request_Status_BackupServiceUnavail_Error = 616;
+        public const int CURH_Request_Status_BackupServiceVersion_Error = 617;
+        public const int CURH_Request_Status_NetworkFolder_Error = 618;
+        public const int CURH_Request_Status_OpenConnections_Error = 619;
+
+        // Runner CUR Processing Error Codes
+        public const int NoTaskAvailable = 1001;
+        public const int ConnectToBackendFailed = 1002;
+        public const int NoInternetConnectionAvailable = 1003;
+        public const int InvalidSNumberOrPassword = 1004;
+
+        public const int UploadResultFailed = 1005;
+        public const int AuthorizationCheckFailed = 1006;
+        public const int SAPChannelIsDisable = 1007;
+
+        #region Header Update
+
+        public const int Undefined_Error = 2000;
+        public const int Authorization_Error = 2001;
+        /// <summary>
+        /// Each suffixed code here is 2000, plus ten times its group, plus its suffix. TaskList is
+        /// group 0, Task group 1, SystemData group 2 and PatchDownload group 3, so
+        /// SystemData_Error_7 is 2000 + 20 + 7 = 2027. Keep this form when adding a suffixed code.
+        /// </summary>
+        public const int TaskList_Error_2 = 2002; // No Data returned
+        public const int TaskList_Error_3 = 2003; // Invalid TaskList Package
+        public const int TaskList_Error_4 = 2004; // No Task List
+        public const int TaskList_Error_7 = 2007; // Invalid TaskList Version
+        /// <summary>
+        /// The unknown TaskList case takes slot 8, so a TaskList suffix of 8 cannot be added
+        /// without colliding with it.
+        /// </summary>
+        public const int TaskList_Error_Unknown = 2008; // Unknown 
+        public const int Task_Error_2 = 2012; // No task file [taskId]
+        public const int Task_Error_3 = 2013; //data is empty
+        public const int SystemData_Error_5 = 2025; //Data is invalid [SystemData]
+        public const int SystemData_Error_6 = 2026; //file is not found [SystemData]
+        public const int SystemData_Error_7 = 2027; //to generate DIApi.dll
+        public const int SystemData_Error_8 = 2028; //the file specified has no exe extension
+        public const int SystemData_Error_9 = 2029; //to copy DIApi.dll to program files(x86)\SAP\SAP JalbeVio
+        public const int PatchDownload_Error_1 = 2031; // No package available
+        public const int PatchDownload_Error_2 = 2032; // No download link available
+        public const int PatchDownload_Error_3 = 2033; // retVal checking
+        public const int PatchDownload_Error_4 = 2034;
+        public const int PatchDownload_Error_5 = 2035; // Unknown 
+        public const int PatchDownload_Error_9 = 2039;
+        /// <summary>
+        /// From 2040 on, codes leave the group pattern and each takes the next free number. 2040 is
+        /// where a PatchDownload suffix of 10 would land.
+        /// </summary>
+        public const int PatchDownload_Error_LowerPackageVersion = 2040;
+        public const int Upgrade_Error_TaskRunning = 2041; // Upgrade blocked
+        public const int PatchDownload_Error_Obsolete = 2042; //the parameter IsObsolete should be wrong
+        public const int PatchDownload_Error_InvalidPath = 2043; //relative path is invalid
+        public const int Upload_Error_InvalidPath = 2044; //relative path is invalid
+        public const int PatchDownload_IOException = 2045; //after clicking Download button, copy files error
+        public const int Upgrade_Error_UpgradeWaitWithManual = 2046;
+
+        #endregion
+    }
+}

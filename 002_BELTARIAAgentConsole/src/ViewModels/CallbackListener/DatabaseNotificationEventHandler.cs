@@ -1,0 +1,7 @@
+using System;
+using BELTARIA.Agent.Console.ViewModels.BackupManagerViewModel;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
+
+namespace BELTARIA.Agent.Console.ViewModels.CallbackListener
+{
+}

@@ -1,0 +1,5 @@
+using System;
+
+namespace BELTARIA.Agent.Console.ViewModels.CallbackListener
+{
+}

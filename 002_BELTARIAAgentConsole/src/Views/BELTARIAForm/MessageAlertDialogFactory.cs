@@ -1,0 +1,46 @@
+using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.ViewModels;
+using System;
+using System.Windows;
+
+namespace BELTARIA.Agent.Console.Views.BELTARIAForm
+{
+    class MessageAlertDialogFactory
+    {
+        // Create the message dialog
+        public static BELTARIAMessageDialog CreateMessageDialog()
+        {
+            // Returns null when the backend is reachable or the stored flag is off.
+            if (GetSAPChannelStatus() != ConnectionStatus.Successful && BELTARIAMessageDialog.GetFlagFromDB("sys.show_new_backend_alert"))
+                return new BELTARIAMessageDialog(false);
+            return null;
+        }
+
+        public static ConnectionStatus GetSAPChannelStatus()
+        {
+            // Starts as Failed, so an exception or a null status entity counts as no connection.
+            ConnectionStatus result = ConnectionStatus.Failed;
+            IGeneralSerivceChannel agentClient = null;
+            try
+            {
+                ConnectionStatusMemoryEntity connectionStatusMemory;
+                agentClient = AgentConsoleController.Instance.GeneralService;
+                connectionStatusMemory = agentClient.GetCurrentConnectionStatus();
+                if (connectionStatusMemory != null)
+                    result = connectionStatusMemory.lastSapConnectionStatus;
+            }
+            catch (Exception ex)
+            {
+                Common.Logging.LogManager.Logger.Error("Failed to get SAP Channel connection status", ex);
+            }
+            finally
+            {
+                // The channel is closed even when the status call throws, so each call opens and
+                // releases its own channel.
+                if (agentClient != null) ((System.ServiceModel.ICommunicationObject)agentClient).Close();
+            }
+
+            return result;
+        }
+    }
+}

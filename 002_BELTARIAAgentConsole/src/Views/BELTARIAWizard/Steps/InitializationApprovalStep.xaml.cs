@@ -1,0 +1,36 @@
+namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
+{
+    using System;
+    using System.Windows;
+
+    using BELTARIA.Agent.Console.Globalization;
+    using BELTARIA.Agent.Console.ViewModels;
+
+    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+
+    using JalteVel;
+
+    public partial class InitializationApprovalStep : JalteVel.BELTARIAWizardContentBase
+    {
+        private SapApprovalViewModel viewModel;
+
+        public SapApprovalViewModel ViewModel
+        {
+            get
+            {
+                return viewModel;
+            }
+            // Also sets DataContext so the page bindings follow whichever view model is assigned.
+            set
+            {
+                viewModel = value;
+                this.DataContext = value;
+            }
+        }
+
+        public InitializationApprovalStep()
+        {
+            InitializeComponent();
+        }
+    }
+}

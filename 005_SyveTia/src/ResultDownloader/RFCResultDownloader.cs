@@ -1,0 +1,13 @@
+namespace SyveTia.ResultDownloader
+{
+    /// <summary>
+    /// Holds no state or behaviour; the constructor does nothing.
+    /// </summary>
+    class RFCResultDownloader
+    {
+        public  RFCResultDownloader()
+        {
+         
+        }
+    }
+}

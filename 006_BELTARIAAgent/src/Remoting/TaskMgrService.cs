@@ -1,0 +1,35 @@
+using System;
+
+namespace BELTARIA.Agent.Remoting
+{
+    internal class TaskMgrService : MarshalByRefObject
+    {
+        public virtual bool PingService()
+        {
+            // Do noting. This is a MarshalByRefObject. The CLR will marshal by value when return a boolean return.
+            return false;
+        }
+        public virtual int GetServiceVersion()
+        {
+            // Do nothing. This is a MarshalByRefObject. The CLR will marsha by value.
+            return 0;
+        }
+        public virtual string GetPackageFileName(string versionNumber)
+        {
+            return "";
+        }
+        public virtual bool FileExists(string fileName)
+        {
+            return false;
+        }
+        public virtual byte[] DownloadFile(string folderName, string fileName, long startPosition, ref int bufferSize)
+        {
+            return null;
+        }
+
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+    }
+}

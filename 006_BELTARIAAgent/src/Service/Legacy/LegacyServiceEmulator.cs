@@ -1,0 +1,40 @@
+using System;
+
+using BELTARIA.Agent.Remoting;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
+
+using BELTARIA.Agent.Common.Logging;
+using BELTARIA.Agent.Common.Utilities;
+
+using BELTARIA.Agent.Service.Business.TaskManagement;
+
+namespace BELTARIA.Agent.Service.Legacy
+{
+	class LegacyServiceEmulator : TaskMgrService
+	{
+		public override bool PingService()
+		{
+			// Do noting. This is a MarshalByRefObject. The CLR will marshal by value when return a boolean return.
+			return true;
+		}
+		public override int GetServiceVersion()
+		{
+			LogManager.Logger.Info(string.Format("Get service version: {0}", Utility.VersionNumber));
+			return Utility.VersionNumber;
+		}
+		public override string GetPackageFileName(string versionNumber)
+		{
+			return AgentController.Current.GetDownloadedPackageZipFileName(versionNumber);
+		}
+		public override bool FileExists(string fileName)
+		{
+			return AgentController.Current.FileExists(fileName);
+		}
+		public override byte[] DownloadFile(string folderName, string fileName, long startPosition, ref int bufferSize)
+		{
+			return AgentController.Current.DownloadFile(folderName, fileName, startPosition, ref bufferSize);
+		}
+	}
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using BELTARIA.Agent.Common.Logging;
+using BELTARIA.Studio.Class.Help;
+
+namespace BELTARIA.Studio.Class
+{
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            try
+            {
+                LogManager.Initialize();
+            }
+            catch (Exception ex)
+            {
+                MessageHelper.ShowError("Logging manager initialization failed:\n" + ex.Message);
+                // Stop here, because later failures are reported through the logger.
+                return;
+            }
+
+            string[] args = Environment.GetCommandLineArgs();
+            foreach (string arg in args)
+            {
+                if (arg.StartsWith("/i", StringComparison.CurrentCultureIgnoreCase))
+                {
+                    // The switch is followed by one separator character, so "/i:Yes" reads "Yes"
+                    // and allows importing; any other value forbids it.
+                    VersionDeterminator.CanImport = "Yes".Equals(arg.Substring(3).Trim(), StringComparison.CurrentCultureIgnoreCase);
+                }
+                else if (arg.StartsWith("/c", StringComparison.CurrentCultureIgnoreCase))
+                {
+                    try
+                    {
+                        string path = arg.Substring(3).Trim();
+                        // Clears read-only and other attributes so SaveTask can overwrite the
+                        // file.
+                        File.SetAttributes(path, FileAttributes.Normal);
+                        TaskHelper.Instance.CreateTask();
+                        TaskHelper.Instance.LoadTask(path);
+                        TaskHelper.Instance.Task.PublishDate = DateTime.Now;
+                        TaskHelper.Instance.SaveTask(path);
+                    }
+                    catch (Exception e)
+                    {
+                        LogManager.Logger.Error(e);
+                        // A failed save goes on to the remaining switches and then opens the
+                        // editor window.
+                        continue;
+                    }
+                    // A successful save ends the program without showing any window.
+                    return;
+                }
+            }
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(MainForm.Instance);
+        }
+    }
+}

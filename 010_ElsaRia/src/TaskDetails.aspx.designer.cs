@@ -1,0 +1,7 @@
+namespace ElsaRia
+{
+    public partial class TaskDetails
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

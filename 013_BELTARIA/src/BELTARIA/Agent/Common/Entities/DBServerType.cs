@@ -1,0 +1,11 @@
+using System;
+
+namespace BELTARIA.Agent.Common.Entities
+{
+    [Serializable]
+    public enum DbServerType
+    {
+        MSSQL = 0,
+        HANA = 1
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace BELTARIA.Agent.Common.Entities
+{
+    [Serializable]
+    public enum FileStatus
+    {
+        Online = 0,
+        Archiving
+    }
+}

@@ -1,0 +1,10 @@
+namespace BELTARIA.Agent.Common.Entities
+{
+    public interface IContentDetails
+    {
+        void LoadFromXml(string xml);
+        string ToXml();
+        bool IsModified { get; }
+        string GetContentName();
+    }
+}

@@ -1,0 +1,8 @@
+namespace BELTARIA.Agent.Common.Entities
+{
+    public interface ICurStepInformation
+    {
+        void Load(string xml);
+        string ToXml();
+    }
+}

@@ -1,0 +1,8 @@
+namespace BELTARIA.Agent.Common.Entities
+{
+    public interface IFileEntity
+    {
+        void Load();
+        void Save();
+    }
+}

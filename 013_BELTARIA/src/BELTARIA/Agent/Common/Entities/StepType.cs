@@ -1,0 +1,13 @@
+using System;
+
+namespace BELTARIA.Agent.Common.Entities
+{
+    [Serializable]
+    public enum StepType
+    {
+        Batch = 3,
+        Other = 5,
+        Sql = 6,
+        PowerShell = 7
+    }
+}

@@ -1,0 +1,8 @@
+namespace BELTARIA.Agent.Common.Entities
+{
+    public enum TaskActivityResult
+    {
+        Successful,
+        Failed
+    }
+}

@@ -1,0 +1,9 @@
+namespace BELTARIA.Agent.Common.Entities.Xml
+{
+    [System.Serializable]
+    public enum LogonStatus
+    {
+        Success,
+        Failure
+    }
+}

@@ -1,0 +1,8 @@
+namespace BELTARIA.Agent.Common.Persisting
+{
+    public enum SaveEntityOperation
+    {
+        Insert,
+        Update
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace SeldeRex.Entities
+{
+    [Serializable]
+    public enum StrategyType
+    {
+        Daily,
+        Weekly,
+        Monthly
+    }
+}

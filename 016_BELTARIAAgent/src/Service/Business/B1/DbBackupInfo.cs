@@ -1,0 +1,86 @@
+using System;
+using System.Security;
+using BELTARIA.Agent.Common.Logging;
+
+using BELTARIA.Agent.Common.Entities;
+
+
+namespace BELTARIA.Agent.Service.Business.B1 
+{
+    /// <summary>
+    /// One backup record. Its ToXml returns only column elements, and the list wraps them into
+    /// rows.
+    /// </summary>
+    public class DbBackupInfo
+    {
+        String dbName;
+        String startDate;
+        String finishDate;
+        decimal backupSize;
+        RatingValue rating = RatingValue.Excellent;
+
+        /// <summary>
+        /// The database name is not initialised, so it stays null until set.
+        /// </summary>
+        public DbBackupInfo()
+        {
+            this.backupSize = 0;
+            this.startDate = String.Empty;
+            this.finishDate = String.Empty;
+        }
+        
+        public RatingValue Rating
+        {
+            get { return this.rating; }
+            set { this.rating = value; }
+        }
+                
+        public String DbName
+        {
+            get { return this.dbName; }
+            set { this.dbName = value; }
+        }
+
+        public String StartDate
+        {
+            get { return this.startDate; }
+            set { this.startDate = value; }
+        }
+
+        public String FinishDate
+        {
+            get { return this.finishDate; }
+            set { this.finishDate = value; }
+        }
+
+        public decimal BackupSize
+        {
+            get { return this.backupSize; }
+            set { this.backupSize = value; }
+        }
+
+       
+
+        public string ToXml()
+        {
+            string row2 =
+@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
+            
+            row2 = string.Format(row2, "Database Name", "String", SecurityElement.Escape(this.dbName));
+            row2 += @"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
+            row2 = string.Format(row2, "Backup Start Date", "String", SecurityElement.Escape(this.startDate));
+            row2 += @"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
+            row2 = string.Format(row2, "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate));
+            row2 += @"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
+            // The size uses the current culture's decimal separator, and the column label states
+            // megabytes.
+            row2 = string.Format(row2, "Backup Size [MB]", "String", SecurityElement.Escape(this.backupSize.ToString()));      
+
+            return row2;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace BELTARIA.Agent.Service.Business.Notification
+{
+	public enum NotificationPriority
+	{
+		Low,
+		Medium,
+		High
+	}
+}

@@ -1,0 +1,11 @@
+using BELTARIA.Agent.Common.Localization;
+
+namespace BELTARIA.Agent.Service.Business.Notification
+{
+	public enum NotificationType
+	{
+		Email,
+		SMS,
+		B1Alert,
+	}
+}

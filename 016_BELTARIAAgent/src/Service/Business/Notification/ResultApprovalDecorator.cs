@@ -1,0 +1,29 @@
+using BELTARIA.Agent.Service.Business.TaskManagement;
+
+using BELTARIA.Agent.Common.CompAgent;
+using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Common.Serializer;
+using BELTARIA.Agent.Common.Logging;
+
+namespace BELTARIA.Agent.Service.Business.Notification
+{
+    /// <summary>
+    /// This class is used to decorator the approval notification with result report reaction
+    /// </summary>
+    public class ResultApprovalDecorator : ApprovalNotificationDecorator
+    {
+
+        public ResultApprovalDecorator(ApprovalNotificationDecorator apprNotification)
+            : base(apprNotification)
+        {
+        }
+
+        public override ApprovalType ApprovalType
+        {
+            get
+            {
+                return this.approvalConfig.OutgoingDataApproval ;
+            }
+        }
+    }
+}

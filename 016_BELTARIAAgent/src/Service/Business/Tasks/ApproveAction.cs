@@ -1,0 +1,9 @@
+namespace BELTARIA.Agent.Service.Business.Tasks
+{
+	public enum ApproveAction
+	{
+		None,
+		AutoApprove,
+		AutoReject
+	}
+}

@@ -1,0 +1,9 @@
+namespace BELTARIA.Agent.Service.Business.Tasks
+{
+    public enum BackupFileStatus
+	{
+		Success,
+		Fail,
+		None
+	}
+}

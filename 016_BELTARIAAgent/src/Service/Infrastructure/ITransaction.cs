@@ -1,0 +1,8 @@
+namespace BELTARIA.Agent.Service.Infrastructure
+{
+	public interface ITransaction
+	{
+		void commit(object source);
+		void rollback(object source);
+	}
+}

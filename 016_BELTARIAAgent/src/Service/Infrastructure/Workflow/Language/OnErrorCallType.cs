@@ -1,0 +1,9 @@
+namespace BELTARIA.Agent.Service.Infrastructure.Workflow.Language
+{
+	public enum OnErrorCallType
+	{
+		None,
+		CallStep,
+		CallSub
+	}
+}
