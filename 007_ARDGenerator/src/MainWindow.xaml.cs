@@ -7,7 +7,7 @@ namespace ARDGenerator
     using ARDGenerator.FormWindow;
     using ARDGenerator.Globalization;
     using ARDGenerator.ViewModel;
-    using ARDGenerator.USP;
+    using ARDGenerator.ARD.FileOperation;
     using Ionic.Zip;
     using Microsoft.Win32;
     using System;
@@ -418,7 +418,7 @@ namespace ARDGenerator
             string xappFolder = string.Empty;
 
             folder = Path.Combine(parentDir, this.hiddenFileName);
-            Tools.CreateDirectory(folder, true);
+            ARDView.Tools.CreateDirectory(folder, true);
 
             // The add-on name always follows the extension name.
             packagingContext.Addons[0].AddonName = packagingContext.ExtName;
@@ -447,7 +447,7 @@ namespace ARDGenerator
                 && packagingContext.Addons[0].X86Config.AddonExe != string.Empty)
             {
                 x86Folder = Path.Combine(folder, AppMain.StrFileX86);
-                Tools.CreateDirectory(x86Folder, true);
+                ARDView.Tools.CreateDirectory(x86Folder, true);
 
                 packagingContext.Addons[0].X86Config.ExeDir = AppMain.StrFileX86;
 
@@ -458,11 +458,11 @@ namespace ARDGenerator
 
                 if (AppMain.isOnCommandMode)
                 {
-                    sig = Tools.CalculateMD5(AppMain.FileFolderX86);
+                    sig = ARDView.Tools.CalculateMD5(AppMain.FileFolderX86);
                 }
                 else
                 {
-                    sig = Tools.CalculateMD5(packagingContext.Addons[0].X86Config.AddonExe);
+                    sig = ARDView.Tools.CalculateMD5(packagingContext.Addons[0].X86Config.AddonExe);
                 }
 
                 packagingContext.Addons[0].X86Config.AddonSig = sig;
@@ -494,7 +494,7 @@ namespace ARDGenerator
 
                         if (!fiFile.Directory.Exists)
                         {
-                            Tools.CreateDirectory(fiFile.Directory.FullName, true);
+                            ARDView.Tools.CreateDirectory(fiFile.Directory.FullName, true);
                         }
 
                         // A missing source file only prints a console warning. That entry keeps
@@ -533,18 +533,18 @@ namespace ARDGenerator
                && packagingContext.Addons[0].X64Config.AddonExe != string.Empty)
             {
                 x64Folder = Path.Combine(folder, AppMain.StrFileX64);
-                Tools.CreateDirectory(x64Folder, true);
+                ARDView.Tools.CreateDirectory(x64Folder, true);
 
                 packagingContext.Addons[0].X64Config.ExeDir = AppMain.StrFileX64;
 
                 string sig = null;
                 if (AppMain.isOnCommandMode)
                 {
-                    sig = Tools.CalculateMD5(AppMain.FileFolderX64);
+                    sig = ARDView.Tools.CalculateMD5(AppMain.FileFolderX64);
                 }
                 else
                 {
-                    sig = Tools.CalculateMD5(packagingContext.Addons[0].X64Config.AddonExe);
+                    sig = ARDView.Tools.CalculateMD5(packagingContext.Addons[0].X64Config.AddonExe);
                 }
 
                 packagingContext.Addons[0].X64Config.AddonSig = sig;
@@ -571,7 +571,7 @@ namespace ARDGenerator
 
                         if (!fiFile.Directory.Exists)
                         {
-                            Tools.CreateDirectory(fiFile.Directory.FullName, true);
+                            ARDView.Tools.CreateDirectory(fiFile.Directory.FullName, true);
                         }
 
                         if (File.Exists(oldFileName))
@@ -603,7 +603,7 @@ namespace ARDGenerator
             if (sboExtremeApps.FilePath != string.Empty)
             {
                 xappFolder = Path.Combine(folder, AppMain.StrFileXAPP);
-                Tools.CreateDirectory(xappFolder, true);
+                ARDView.Tools.CreateDirectory(xappFolder, true);
 
                 FileInfo fiXApp = new FileInfo(sboExtremeApps.FilePath);
 

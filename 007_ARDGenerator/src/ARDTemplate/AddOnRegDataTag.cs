@@ -263,6 +263,7 @@ namespace ARDGenerator.ARDTemplate
                 PropertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(name));
             }
         }
+        [field: NonSerialized]
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 	}
 }

@@ -1,6 +1,5 @@
 using ARDGenerator.ARDTemplate;
 using ARDGenerator.Tools;
-using ExtensionPackage;
 using System;
 using System.Collections.Generic;
 using System.Windows;

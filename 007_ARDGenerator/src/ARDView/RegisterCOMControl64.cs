@@ -1,7 +1,6 @@
 using ARDGenerator.ARDTemplate;
 using ARDGenerator.ARDViewModel;
 using ARDGenerator.Controls;
-using ARDGenerator.ExceptionHandler;
 using ARDGenerator.Tools;
 using System;
 using System.Collections.Generic;
@@ -11,7 +10,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.ComponentModel;
 using System.Windows.Media;
-using ExtensionPackage;
 
 namespace ARDGenerator.ARDView
 {

@@ -13,10 +13,7 @@ using ARDGenerator.Globalization;
 using ARDGenerator.Tools;
 
 using ARDGenerator.FormWindow;
-using ARDGenerator.Annotations;
-using ARDGenerator.SKDTemplate;
 using System.Windows.Media;
-using ARDGenerator.ViewDiff;
 using Ionic.Zip;
 
 namespace ARDGenerator.ARDView

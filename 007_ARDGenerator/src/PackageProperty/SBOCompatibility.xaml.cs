@@ -3,8 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Shapes;
 
-using ARDGenerator.BusinessLogic;
-using ARDGenerator.I18N;
 
 using ARDGenerator.ARDTemplate;
 using ARDGenerator.ARDViewModel;

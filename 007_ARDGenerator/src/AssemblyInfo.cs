@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests call AppMain's argument parsing, which is internal.
+[assembly: InternalsVisibleTo("ARDGenerator.Tests")]
