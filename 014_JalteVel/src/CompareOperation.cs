@@ -6,8 +6,8 @@ namespace JalteVel
     public enum CompareOperation
     {
         /// <summary>
-        /// Values are 0, 1 and 2 in listed order, so Less is the default.
+        /// Values are 0 to 3 in listed order, so Less is the default.
         /// </summary>
-        Less, Equal, Large
+        Less, WidthSmaller, Equal, Large
     }
 }

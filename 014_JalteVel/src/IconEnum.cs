@@ -48,6 +48,12 @@ namespace JalteVel
         /// <summary>
         /// 不显示任何图片
         /// </summary>
-        None
+        None,
+        // Further values the consoles bind to their status cells.
+        Finished, x, Blank, Arrow_RightChevron, Tick, Cross,
+        errorLogo, CheckGrayCircle, checkGreenCircle,
+        running_g, warning_y, error_r, tick_g,
+        ActionRequired, IconInProgress, ErrorOrWarning, CorrectIcon,
+        Error, Warning, GreenTick, NoCondition, MenuIDOk, MenuIDCancel, Incompatible, Online
     }
 }
