@@ -5,7 +5,6 @@
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 action="${1:-start}"
-for part in sqlserver odbc webdav; do
-  script="$here/$part/$action.sh"
-  if [ -f "$script" ]; then bash "$script"; fi
-done
+bash "$here/sqlserver/standin.sh" "$action"
+if [ "$action" = start ]; then bash "$here/odbc/start.sh"; fi
+bash "$here/webdav/$action.sh"

@@ -39,7 +39,7 @@ namespace SyveTia
         private void OpenInBrowser(object sender, EventArgs e)
         {
             // The port comes from ReportingConfig, which has to be loaded for this to work.
-            System.Diagnostics.Process.Start(ProductHelper.GetBELTARIAReportingAddress(ReportingServiceController.Current.ReportingConfig.Port));
+            System.Diagnostics.Process.Start(ProductHelper.GetRSPReportingAddress(ReportingServiceController.Current.ReportingConfig.Port));
         }
 
         private void StartReportingService(object sender, EventArgs e)
@@ -101,7 +101,7 @@ namespace SyveTia
             // Studio is started from here only when it is not already running.
             if (ProcessHelper.IsProgramStart("BELTARIAStudio"))
             {
-                BELTARIAMessageBox.ShowInfo(GeneralResources.BELTARIAStudioAlreadyExist);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.RSPStudioAlreadyExist);
                 return;
             }
 

@@ -32,7 +32,7 @@ namespace SyveTia
         {
             get
             {
-                return Path.Combine(Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory).Parent.FullName, "WebContent\\App_Data");
+                return Path.Combine(Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory).Parent.FullName, "WebContent", "App_Data");
             }
         }
 

@@ -33,7 +33,7 @@ where t0.timestamp<={0} and t0.DatabaseID={1} and t1.TaskGuid={2}";
 
                 // The {0}..{2} placeholders are bound as store parameters from date, databaseID
                 // and taskGuid, in that order.
-                return reportingDBContext.ExecuteStoreQuery<string>(sqlSentence, date, databaseID, taskGuid).FirstOrDefault().ToString();
+                return reportingDBContext.ExecuteStoreQuery<string>(sqlSentence, date, databaseID, taskGuid).FirstOrDefault();
             }
         }
 

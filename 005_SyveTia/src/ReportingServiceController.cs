@@ -266,17 +266,17 @@ namespace SyveTia
             // any other file name is ignored.
             switch (configName)
             {
-                case "BELTARIA.Agent.Studio.System.config":
+                case "RSP.Agent.Studio.System.config":
                     {
                         this.InitializeConfigSetting(ConfigType.WebDAV);
                         break;
                     }
-                case "BELTARIA.Agent.Common.System.config":
+                case "RSP.Agent.Common.System.config":
                     {
                         this.InitializeConfigSetting(ConfigType.Database);
                         break;
                     }
-                case "BELTARIA.Agent.Studio.Reporting.config":
+                case "RSP.Agent.Studio.Reporting.config":
                     {
                         this.InitializeConfigSetting(ConfigType.Reporting);
                         break;
@@ -297,7 +297,7 @@ namespace SyveTia
                 LogManager.Logger.Info("Starting reporting container.");
                 //start web service asp host in process
                 buildinAspServer = AspHost.Create
-                     (this.ReportingConfig.Port, "\\", PathUtility.WebContentFolder);
+                     (this.ReportingConfig.Port, "/", PathUtility.WebContentFolder);
                 buildinAspServer.Start();
                 LogManager.Logger.Info("Reporting container started.");
             }
@@ -437,10 +437,20 @@ namespace SyveTia
             }
             catch (Exception ex)
             {
-                BELTARIAMessageBox.ShowError(GeneralResources.StartReportingServiceFailed);
+                try { ShowStartFailed(); } catch (FileNotFoundException) { }
                 LogManager.Logger.Error(ex);
                 return false;
             }
+        }
+
+        /// <summary>
+        /// The message box is WPF. It stays out of Start's body so that the console start also runs
+        /// where WPF is missing (Mono); there the failure is only logged.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void ShowStartFailed()
+        {
+            BELTARIAMessageBox.ShowError(GeneralResources.StartReportingServiceFailed);
         }
 
         /// <summary>
@@ -472,7 +482,7 @@ namespace SyveTia
         /// Returns null when no database settings are loaded: before Start, after a failed load, or
         /// after ResetConfigToNullValue(Database). Callers have to handle null.
         /// </summary>
-        public BELTARIASrvEntities CreateReportingDBContext()
+        public RSPSrvEntities CreateReportingDBContext()
         {
             if (this.DatabaseConfig != null)
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
-using System.Data.EntityClient;
-using System.Data.Metadata.Edm;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Metadata.Edm;
 using System.Reflection;
 
 namespace WelriVel
@@ -11,7 +11,7 @@ namespace WelriVel
         private static Assembly[] ExecutingAssembly = new Assembly[] { Assembly.GetExecutingAssembly() };
         private static String[] ResFiles =  new String[] {"res://*/"};
 
-        public static BELTARIASrvEntities CreateDBContext(string address, string databaseName, bool isTrusted, string username, string password)
+        public static RSPSrvEntities CreateDBContext(string address, string databaseName, bool isTrusted, string username, string password)
         {
             SqlConnectionStringBuilder sqlBuilder = new SqlConnectionStringBuilder();
             sqlBuilder.DataSource = address;
@@ -33,7 +33,7 @@ namespace WelriVel
             SqlConnection sqlConnection = new SqlConnection(sqlBuilder.ConnectionString);
 
             // The context is built on an unopened connection.
-            return new BELTARIASrvEntities(new EntityConnection(metaDataWorkSpace, sqlConnection));
+            return new RSPSrvEntities(new EntityConnection(metaDataWorkSpace, sqlConnection));
         }
     }
 }

@@ -10,8 +10,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_DBType")]
-    public partial class D_DBType : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_DBType")]
+    public partial class D_DBType : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -32,7 +32,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -46,7 +46,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -59,7 +59,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DBVersion in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DBVersion
         {
@@ -71,7 +71,7 @@ namespace WelriVel
             {
                 OnDBVersionChanging(value);
                 ReportPropertyChanging("DBVersion");
-                _DBVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DBVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DBVersion");
                 OnDBVersionChanged();
             }
@@ -83,7 +83,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DBType in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DBType
         {
@@ -95,7 +95,7 @@ namespace WelriVel
             {
                 OnDBTypeChanging(value);
                 ReportPropertyChanging("DBType");
-                _DBType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DBType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DBType");
                 OnDBTypeChanged();
             }
@@ -107,7 +107,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property OSVersion in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String OSVersion
         {
@@ -119,7 +119,7 @@ namespace WelriVel
             {
                 OnOSVersionChanging(value);
                 ReportPropertyChanging("OSVersion");
-                _OSVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _OSVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("OSVersion");
                 OnOSVersionChanged();
             }

@@ -10,8 +10,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_DocumentType")]
-    public partial class D_DocumentType : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_DocumentType")]
+    public partial class D_DocumentType : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -30,7 +30,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -44,7 +44,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -57,7 +57,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DocumentType in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DocumentType
         {
@@ -69,7 +69,7 @@ namespace WelriVel
             {
                 OnDocumentTypeChanging(value);
                 ReportPropertyChanging("DocumentType");
-                _DocumentType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DocumentType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DocumentType");
                 OnDocumentTypeChanged();
             }
@@ -88,18 +88,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DocumentStatistics_D_DocumentType", "S_DocumentStatistics")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::WelriVel.S_DocumentStatistics> S_DocumentStatistics
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DocumentStatistics_D_DocumentType", "S_DocumentStatistics")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::WelriVel.S_DocumentStatistics> S_DocumentStatistics
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::WelriVel.S_DocumentStatistics>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "S_DocumentStatistics");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::WelriVel.S_DocumentStatistics>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "S_DocumentStatistics");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::WelriVel.S_DocumentStatistics>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "S_DocumentStatistics", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::WelriVel.S_DocumentStatistics>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "S_DocumentStatistics", value);
                 }
             }
         }

@@ -10,8 +10,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_IssueList")]
-    public partial class D_IssueList : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_IssueList")]
+    public partial class D_IssueList : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -31,7 +31,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property IssueID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 IssueID
         {
@@ -45,7 +45,7 @@ namespace WelriVel
                 {
                     OnIssueIDChanging(value);
                     ReportPropertyChanging("IssueID");
-                    _IssueID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _IssueID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("IssueID");
                     OnIssueIDChanged();
                 }
@@ -58,7 +58,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property NoteNumber in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NoteNumber
         {
@@ -70,7 +70,7 @@ namespace WelriVel
             {
                 OnNoteNumberChanging(value);
                 ReportPropertyChanging("NoteNumber");
-                _NoteNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _NoteNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("NoteNumber");
                 OnNoteNumberChanged();
             }
@@ -82,7 +82,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property TaskID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TaskID
         {
@@ -94,7 +94,7 @@ namespace WelriVel
             {
                 OnTaskIDChanging(value);
                 ReportPropertyChanging("TaskID");
-                _TaskID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TaskID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TaskID");
                 OnTaskIDChanged();
             }
@@ -106,7 +106,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ShortText in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ShortText
         {
@@ -118,7 +118,7 @@ namespace WelriVel
             {
                 OnShortTextChanging(value);
                 ReportPropertyChanging("ShortText");
-                _ShortText = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ShortText = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ShortText");
                 OnShortTextChanged();
             }
@@ -137,18 +137,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_HealthCheckOnStepLevel_D_IssueList", "S_HealthCheckOnStepLevel")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::WelriVel.S_HealthCheckOnStepLevel> S_HealthCheckOnStepLevel
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_HealthCheckOnStepLevel_D_IssueList", "S_HealthCheckOnStepLevel")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::WelriVel.S_HealthCheckOnStepLevel> S_HealthCheckOnStepLevel
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::WelriVel.S_HealthCheckOnStepLevel>("RSPSrvModel.FK_S_HealthCheckOnStepLevel_D_IssueList", "S_HealthCheckOnStepLevel");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::WelriVel.S_HealthCheckOnStepLevel>("RSPSrvModel.FK_S_HealthCheckOnStepLevel_D_IssueList", "S_HealthCheckOnStepLevel");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::WelriVel.S_HealthCheckOnStepLevel>("RSPSrvModel.FK_S_HealthCheckOnStepLevel_D_IssueList", "S_HealthCheckOnStepLevel", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::WelriVel.S_HealthCheckOnStepLevel>("RSPSrvModel.FK_S_HealthCheckOnStepLevel_D_IssueList", "S_HealthCheckOnStepLevel", value);
                 }
             }
         }

@@ -10,8 +10,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_ServerProcess")]
-    public partial class D_ServerProcess : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_ServerProcess")]
+    public partial class D_ServerProcess : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -34,7 +34,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -48,7 +48,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -61,7 +61,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ServerName in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ServerName
         {
@@ -73,7 +73,7 @@ namespace WelriVel
             {
                 OnServerNameChanging(value);
                 ReportPropertyChanging("ServerName");
-                _ServerName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ServerName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ServerName");
                 OnServerNameChanged();
             }
@@ -85,7 +85,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ApplicationTypeID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ApplicationTypeID
         {
@@ -97,7 +97,7 @@ namespace WelriVel
             {
                 OnApplicationTypeIDChanging(value);
                 ReportPropertyChanging("ApplicationTypeID");
-                _ApplicationTypeID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ApplicationTypeID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ApplicationTypeID");
                 OnApplicationTypeIDChanged();
             }
@@ -109,7 +109,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ServerFullName in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ServerFullName
         {
@@ -121,7 +121,7 @@ namespace WelriVel
             {
                 OnServerFullNameChanging(value);
                 ReportPropertyChanging("ServerFullName");
-                _ServerFullName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ServerFullName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ServerFullName");
                 OnServerFullNameChanged();
             }
@@ -133,7 +133,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ServerVersion in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ServerVersion
         {
@@ -145,7 +145,7 @@ namespace WelriVel
             {
                 OnServerVersionChanging(value);
                 ReportPropertyChanging("ServerVersion");
-                _ServerVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ServerVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ServerVersion");
                 OnServerVersionChanged();
             }
@@ -157,7 +157,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ServerGUID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ServerGUID
         {
@@ -169,7 +169,7 @@ namespace WelriVel
             {
                 OnServerGUIDChanging(value);
                 ReportPropertyChanging("ServerGUID");
-                _ServerGUID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ServerGUID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ServerGUID");
                 OnServerGUIDChanged();
             }

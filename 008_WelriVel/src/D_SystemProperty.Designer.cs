@@ -10,8 +10,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_SystemProperty")]
-    public partial class D_SystemProperty : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="D_SystemProperty")]
+    public partial class D_SystemProperty : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -31,7 +31,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -45,7 +45,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -58,7 +58,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property PropertyName in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PropertyName
         {
@@ -70,7 +70,7 @@ namespace WelriVel
             {
                 OnPropertyNameChanging(value);
                 ReportPropertyChanging("PropertyName");
-                _PropertyName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _PropertyName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("PropertyName");
                 OnPropertyNameChanged();
             }
@@ -82,7 +82,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property PropertyValue in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PropertyValue
         {
@@ -94,7 +94,7 @@ namespace WelriVel
             {
                 OnPropertyValueChanging(value);
                 ReportPropertyChanging("PropertyValue");
-                _PropertyValue = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _PropertyValue = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("PropertyValue");
                 OnPropertyValueChanged();
             }
@@ -106,7 +106,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Description in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Description
         {
@@ -118,7 +118,7 @@ namespace WelriVel
             {
                 OnDescriptionChanging(value);
                 ReportPropertyChanging("Description");
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Description");
                 OnDescriptionChanged();
             }
@@ -130,7 +130,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Reserved1 in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Reserved1
         {
@@ -142,7 +142,7 @@ namespace WelriVel
             {
                 OnReserved1Changing(value);
                 ReportPropertyChanging("Reserved1");
-                _Reserved1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Reserved1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Reserved1");
                 OnReserved1Changed();
             }
@@ -154,7 +154,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Reserved2 in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Reserved2
         {
@@ -166,7 +166,7 @@ namespace WelriVel
             {
                 OnReserved2Changing(value);
                 ReportPropertyChanging("Reserved2");
-                _Reserved2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Reserved2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Reserved2");
                 OnReserved2Changed();
             }

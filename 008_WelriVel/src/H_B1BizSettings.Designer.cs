@@ -5,10 +5,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_B1BizSettings")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_B1BizSettings")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class H_B1BizSettings : global::System.Data.Objects.DataClasses.EntityObject
+    public class H_B1BizSettings : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {        
         /// <summary>
         /// Create a new H_B1BizSettings object.
@@ -35,7 +35,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -48,7 +48,7 @@ namespace WelriVel
                 if (_ID != value)
                 {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -58,7 +58,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 S_ID
         {
@@ -69,7 +69,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("S_ID");
-                _S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("S_ID");
             }
         }
@@ -78,7 +78,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DatabaseID
         {
@@ -89,7 +89,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DatabaseID");
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
             }
         }
@@ -98,7 +98,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -109,7 +109,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
             }
         }
@@ -118,7 +118,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CompanyName
         {
@@ -129,7 +129,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CompanyName");
-                _CompanyName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CompanyName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CompanyName");
             }
         }
@@ -138,7 +138,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CompanyVersion
         {
@@ -149,7 +149,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CompanyVersion");
-                _CompanyVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CompanyVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CompanyVersion");
             }
         }
@@ -158,7 +158,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CompanyAddress
         {
@@ -169,7 +169,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CompanyAddress");
-                _CompanyAddress = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CompanyAddress = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CompanyAddress");
             }
         }
@@ -178,7 +178,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String UseSegmentationAccounts
         {
@@ -189,7 +189,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("UseSegmentationAccounts");
-                _UseSegmentationAccounts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UseSegmentationAccounts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UseSegmentationAccounts");
             }
         }
@@ -198,7 +198,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String AllowStockReleaseWithoutCostPrice
         {
@@ -209,7 +209,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("AllowStockReleaseWithoutCostPrice");
-                _AllowStockReleaseWithoutCostPrice = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _AllowStockReleaseWithoutCostPrice = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("AllowStockReleaseWithoutCostPrice");
             }
         }
@@ -218,7 +218,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String BlockBelowNegativeQuantity
         {
@@ -229,7 +229,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("BlockBelowNegativeQuantity");
-                _BlockBelowNegativeQuantity = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BlockBelowNegativeQuantity = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BlockBelowNegativeQuantity");
             }
         }
@@ -238,7 +238,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ManageExpensesinDocuments
         {
@@ -249,7 +249,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("ManageExpensesinDocuments");
-                _ManageExpensesinDocuments = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ManageExpensesinDocuments = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ManageExpensesinDocuments");
             }
         }
@@ -258,7 +258,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ExchangeRatePosting
         {
@@ -269,7 +269,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("ExchangeRatePosting");
-                _ExchangeRatePosting = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ExchangeRatePosting = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ExchangeRatePosting");
             }
         }
@@ -278,7 +278,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesDownPaymentClearingAccount
         {
@@ -289,7 +289,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesDownPaymentClearingAccount");
-                _SalesDownPaymentClearingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesDownPaymentClearingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesDownPaymentClearingAccount");
             }
         }
@@ -298,7 +298,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesRevenuesAccount
         {
@@ -309,7 +309,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesRevenuesAccount");
-                _SalesRevenuesAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesRevenuesAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesRevenuesAccount");
             }
         }
@@ -318,7 +318,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesRevenuesForeign
         {
@@ -329,7 +329,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesRevenuesForeign");
-                _SalesRevenuesForeign = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesRevenuesForeign = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesRevenuesForeign");
             }
         }
@@ -338,7 +338,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesRevenueEU
         {
@@ -349,7 +349,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesRevenueEU");
-                _SalesRevenueEU = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesRevenueEU = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesRevenueEU");
             }
         }
@@ -358,7 +358,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesDownPaymentTaxOffsettingAccount
         {
@@ -369,7 +369,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesDownPaymentTaxOffsettingAccount");
-                _SalesDownPaymentTaxOffsettingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesDownPaymentTaxOffsettingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesDownPaymentTaxOffsettingAccount");
             }
         }
@@ -378,7 +378,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseExpenseAccount
         {
@@ -389,7 +389,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseExpenseAccount");
-                _PurchaseExpenseAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseExpenseAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseExpenseAccount");
             }
         }
@@ -398,7 +398,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseForeignExpenseAccount
         {
@@ -409,7 +409,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseForeignExpenseAccount");
-                _PurchaseForeignExpenseAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseForeignExpenseAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseForeignExpenseAccount");
             }
         }
@@ -418,7 +418,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseEUExpenseAccount
         {
@@ -429,7 +429,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseEUExpenseAccount");
-                _PurchaseEUExpenseAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseEUExpenseAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseEUExpenseAccount");
             }
         }
@@ -438,7 +438,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseDownPaymentClearingAccount
         {
@@ -449,7 +449,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseDownPaymentClearingAccount");
-                _PurchaseDownPaymentClearingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseDownPaymentClearingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseDownPaymentClearingAccount");
             }
         }
@@ -458,7 +458,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseVarianceAccount
         {
@@ -469,7 +469,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseVarianceAccount");
-                _PurchaseVarianceAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseVarianceAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseVarianceAccount");
             }
         }
@@ -478,7 +478,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseDownPaymentTaxOffsettingAccount
         {
@@ -489,7 +489,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseDownPaymentTaxOffsettingAccount");
-                _PurchaseDownPaymentTaxOffsettingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseDownPaymentTaxOffsettingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseDownPaymentTaxOffsettingAccount");
             }
         }
@@ -498,7 +498,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String GeneralCreditCardDepositFee
         {
@@ -509,7 +509,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("GeneralCreditCardDepositFee");
-                _GeneralCreditCardDepositFee = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _GeneralCreditCardDepositFee = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("GeneralCreditCardDepositFee");
             }
         }
@@ -518,7 +518,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ChartOfAccountsTemplate
         {
@@ -529,7 +529,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("ChartOfAccountsTemplate");
-                _ChartOfAccountsTemplate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ChartOfAccountsTemplate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ChartOfAccountsTemplate");
             }
         }
@@ -538,7 +538,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LocalCurrency
         {
@@ -549,7 +549,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("LocalCurrency");
-                _LocalCurrency = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LocalCurrency = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LocalCurrency");
             }
         }
@@ -558,7 +558,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SystemCurrency
         {
@@ -569,7 +569,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SystemCurrency");
-                _SystemCurrency = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SystemCurrency = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SystemCurrency");
             }
         }
@@ -578,7 +578,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Localization
         {
@@ -589,7 +589,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("Localization");
-                _Localization = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Localization = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Localization");
             }
         }
@@ -598,7 +598,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String StockValuationBy
         {
@@ -609,7 +609,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("StockValuationBy");
-                _StockValuationBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _StockValuationBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("StockValuationBy");
             }
         }
@@ -618,7 +618,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String HandlePriceSystemPerWH
         {
@@ -629,7 +629,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("HandlePriceSystemPerWH");
-                _HandlePriceSystemPerWH = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _HandlePriceSystemPerWH = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("HandlePriceSystemPerWH");
             }
         }
@@ -638,7 +638,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String GrossProfitBasePriceOrigin
         {
@@ -649,7 +649,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("GrossProfitBasePriceOrigin");
-                _GrossProfitBasePriceOrigin = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _GrossProfitBasePriceOrigin = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("GrossProfitBasePriceOrigin");
             }
         }
@@ -658,7 +658,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CalculateGP
         {
@@ -669,7 +669,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CalculateGP");
-                _CalculateGP = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CalculateGP = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CalculateGP");
             }
         }
@@ -678,7 +678,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RoundingMethod
         {
@@ -689,7 +689,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("RoundingMethod");
-                _RoundingMethod = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _RoundingMethod = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("RoundingMethod");
             }
         }
@@ -698,7 +698,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalAmounts
         {
@@ -709,7 +709,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalAmounts");
-                _DecimalAmounts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalAmounts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalAmounts");
             }
         }
@@ -718,7 +718,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalPrices
         {
@@ -729,7 +729,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalPrices");
-                _DecimalPrices = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalPrices = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalPrices");
             }
         }
@@ -738,7 +738,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalRates
         {
@@ -749,7 +749,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalRates");
-                _DecimalRates = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalRates = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalRates");
             }
         }
@@ -758,7 +758,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalQuantities
         {
@@ -769,7 +769,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalQuantities");
-                _DecimalQuantities = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalQuantities = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalQuantities");
             }
         }
@@ -778,7 +778,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalPercent
         {
@@ -789,7 +789,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalPercent");
-                _DecimalPercent = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalPercent = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalPercent");
             }
         }
@@ -798,7 +798,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalUnits
         {
@@ -809,7 +809,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalUnits");
-                _DecimalUnits = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalUnits = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalUnits");
             }
         }
@@ -818,7 +818,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DecimalSeperator
         {
@@ -829,7 +829,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DecimalSeperator");
-                _DecimalSeperator = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalSeperator = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalSeperator");
             }
         }
@@ -838,7 +838,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesEnableWT
         {
@@ -849,7 +849,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesEnableWT");
-                _SalesEnableWT = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesEnableWT = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesEnableWT");
             }
         }
@@ -858,7 +858,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesDefaultWTCode
         {
@@ -869,7 +869,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesDefaultWTCode");
-                _SalesDefaultWTCode = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesDefaultWTCode = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesDefaultWTCode");
             }
         }
@@ -878,7 +878,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesNiNumber
         {
@@ -889,7 +889,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesNiNumber");
-                _SalesNiNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesNiNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesNiNumber");
             }
         }
@@ -898,7 +898,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesExpirationDate
         {
@@ -909,7 +909,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesExpirationDate");
-                _SalesExpirationDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesExpirationDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesExpirationDate");
             }
         }
@@ -918,7 +918,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SalesCertificateNumber
         {
@@ -929,7 +929,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SalesCertificateNumber");
-                _SalesCertificateNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesCertificateNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesCertificateNumber");
             }
         }
@@ -938,7 +938,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseWTEnabled
         {
@@ -949,7 +949,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseWTEnabled");
-                _PurchaseWTEnabled = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseWTEnabled = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseWTEnabled");
             }
         }
@@ -958,7 +958,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PurchaseDefaultWTCode
         {
@@ -969,7 +969,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseDefaultWTCode");
-                _PurchaseDefaultWTCode = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseDefaultWTCode = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseDefaultWTCode");
             }
         }
@@ -978,7 +978,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String BSPInstalled
         {
@@ -989,7 +989,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("BSPInstalled");
-                _BSPInstalled = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BSPInstalled = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BSPInstalled");
             }
         }
@@ -998,7 +998,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DashboardIsONorOFF
         {
@@ -1009,7 +1009,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DashboardIsONorOFF");
-                _DashboardIsONorOFF = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DashboardIsONorOFF = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DashboardIsONorOFF");
             }
         }
@@ -1018,7 +1018,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CockpitIsONorOFF
         {
@@ -1029,7 +1029,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CockpitIsONorOFF");
-                _CockpitIsONorOFF = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CockpitIsONorOFF = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CockpitIsONorOFF");
             }
         }
@@ -1038,7 +1038,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String BusinessPartnersCustomers
         {
@@ -1049,7 +1049,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("BusinessPartnersCustomers");
-                _BusinessPartnersCustomers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BusinessPartnersCustomers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BusinessPartnersCustomers");
             }
         }
@@ -1058,7 +1058,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String BusinessPartnersSuppliers
         {
@@ -1069,7 +1069,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("BusinessPartnersSuppliers");
-                _BusinessPartnersSuppliers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BusinessPartnersSuppliers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BusinessPartnersSuppliers");
             }
         }
@@ -1078,7 +1078,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfTaxGroups
         {
@@ -1089,7 +1089,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfTaxGroups");
-                _NumberOfTaxGroups = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfTaxGroups = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfTaxGroups");
             }
         }
@@ -1098,7 +1098,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfAlerts
         {
@@ -1109,7 +1109,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfAlerts");
-                _NumberOfAlerts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfAlerts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfAlerts");
             }
         }
@@ -1118,7 +1118,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfActiveAlerts
         {
@@ -1129,7 +1129,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfActiveAlerts");
-                _NumberOfActiveAlerts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfActiveAlerts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfActiveAlerts");
             }
         }
@@ -1138,7 +1138,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String FiscalPeriods
         {
@@ -1149,7 +1149,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("FiscalPeriods");
-                _FiscalPeriods = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _FiscalPeriods = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("FiscalPeriods");
             }
         }
@@ -1158,7 +1158,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfUsers
         {
@@ -1169,7 +1169,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfUsers");
-                _NumberOfUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUsers");
             }
         }
@@ -1178,7 +1178,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfSuperUsers
         {
@@ -1189,7 +1189,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfSuperUsers");
-                _NumberOfSuperUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfSuperUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfSuperUsers");
             }
         }
@@ -1198,7 +1198,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfLicensedUsers
         {
@@ -1209,7 +1209,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfLicensedUsers");
-                _NumberOfLicensedUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfLicensedUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfLicensedUsers");
             }
         }
@@ -1218,7 +1218,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfUDFs
         {
@@ -1229,7 +1229,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfUDFs");
-                _NumberOfUDFs = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUDFs = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUDFs");
             }
         }
@@ -1238,7 +1238,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfUDTs
         {
@@ -1249,7 +1249,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfUDTs");
-                _NumberOfUDTs = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUDTs = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUDTs");
             }
         }
@@ -1258,7 +1258,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfFormattedSearchesFMS
         {
@@ -1269,7 +1269,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfFormattedSearchesFMS");
-                _NumberOfFormattedSearchesFMS = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfFormattedSearchesFMS = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfFormattedSearchesFMS");
             }
         }
@@ -1278,7 +1278,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfFMSWithAutoRefresh
         {
@@ -1289,7 +1289,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfFMSWithAutoRefresh");
-                _NumberOfFMSWithAutoRefresh = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfFMSWithAutoRefresh = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfFMSWithAutoRefresh");
             }
         }
@@ -1298,7 +1298,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfFMSWithRegularAutoRefresh
         {
@@ -1309,7 +1309,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfFMSWithRegularAutoRefresh");
-                _NumberOfFMSWithRegularAutoRefresh = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfFMSWithRegularAutoRefresh = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfFMSWithRegularAutoRefresh");
             }
         }
@@ -1318,7 +1318,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfCustomizedDocumentTemplates
         {
@@ -1329,7 +1329,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfCustomizedDocumentTemplates");
-                _NumberOfCustomizedDocumentTemplates = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfCustomizedDocumentTemplates = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfCustomizedDocumentTemplates");
             }
         }
@@ -1338,7 +1338,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SolutionName
         {
@@ -1349,7 +1349,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SolutionName");
-                _SolutionName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionName");
             }
         }
@@ -1358,7 +1358,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SolutionIndustryName
         {
@@ -1369,7 +1369,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SolutionIndustryName");
-                _SolutionIndustryName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionIndustryName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionIndustryName");
             }
         }
@@ -1378,7 +1378,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SolutionSpecificIndustryName
         {
@@ -1389,7 +1389,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SolutionSpecificIndustryName");
-                _SolutionSpecificIndustryName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionSpecificIndustryName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionSpecificIndustryName");
             }
         }
@@ -1398,7 +1398,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SolutionVersion
         {
@@ -1409,7 +1409,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SolutionVersion");
-                _SolutionVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionVersion");
             }
         }
@@ -1418,7 +1418,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LastUpdate
         {
@@ -1429,7 +1429,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("LastUpdate");
-                _LastUpdate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LastUpdate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LastUpdate");
             }
         }
@@ -1438,7 +1438,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SoftwareVendor
         {
@@ -1449,7 +1449,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SoftwareVendor");
-                _SoftwareVendor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SoftwareVendor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SoftwareVendor");
             }
         }
@@ -1458,7 +1458,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NameOfContactPerson
         {
@@ -1469,7 +1469,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NameOfContactPerson");
-                _NameOfContactPerson = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NameOfContactPerson = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NameOfContactPerson");
             }
         }
@@ -1478,7 +1478,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String EmailOfContactPerson
         {
@@ -1489,7 +1489,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("EmailOfContactPerson");
-                _EmailOfContactPerson = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _EmailOfContactPerson = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("EmailOfContactPerson");
             }
         }
@@ -1498,7 +1498,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String PhoneOfContactPerson
         {
@@ -1509,7 +1509,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PhoneOfContactPerson");
-                _PhoneOfContactPerson = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PhoneOfContactPerson = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PhoneOfContactPerson");
             }
         }
@@ -1518,7 +1518,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MobileIsOnNorOFF
         {
@@ -1529,7 +1529,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("MobileIsOnNorOFF");
-                _MobileIsOnNorOFF = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _MobileIsOnNorOFF = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("MobileIsOnNorOFF");
             }
         }
@@ -1538,7 +1538,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfMobileUsers
         {
@@ -1549,7 +1549,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfMobileUsers");
-                _NumberOfMobileUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfMobileUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfMobileUsers");
             }
         }
@@ -1558,7 +1558,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Boolean> PurchaseAccountsPostingSystem
         {
@@ -1569,7 +1569,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("PurchaseAccountsPostingSystem");
-                _PurchaseAccountsPostingSystem = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _PurchaseAccountsPostingSystem = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("PurchaseAccountsPostingSystem");
             }
         }
@@ -1578,7 +1578,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> UDOCount
         {
@@ -1589,7 +1589,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("UDOCount");
-                _UDOCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UDOCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UDOCount");
             }
         }
@@ -1598,7 +1598,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> UDOCountWithNewDefaultForm
         {
@@ -1609,7 +1609,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("UDOCountWithNewDefaultForm");
-                _UDOCountWithNewDefaultForm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UDOCountWithNewDefaultForm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UDOCountWithNewDefaultForm");
             }
         }
@@ -1618,7 +1618,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> UDOCountWithDefaultForm
         {
@@ -1629,7 +1629,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("UDOCountWithDefaultForm");
-                _UDOCountWithDefaultForm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UDOCountWithDefaultForm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UDOCountWithDefaultForm");
             }
         }
@@ -1638,7 +1638,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Boolean> IsXLRUsed
         {
@@ -1649,7 +1649,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("IsXLRUsed");
-                _IsXLRUsed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IsXLRUsed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsXLRUsed");
             }
         }
@@ -1658,7 +1658,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> NumberOfXLRDefinition
         {
@@ -1669,7 +1669,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfXLRDefinition");
-                _NumberOfXLRDefinition = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _NumberOfXLRDefinition = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("NumberOfXLRDefinition");
             }
         }
@@ -1678,7 +1678,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ContinuousStock
         {
@@ -1689,7 +1689,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("ContinuousStock");
-                _ContinuousStock = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ContinuousStock = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ContinuousStock");
             }
         }
@@ -1698,7 +1698,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ActualCosting
         {
@@ -1709,7 +1709,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("ActualCosting");
-                _ActualCosting = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ActualCosting = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ActualCosting");
             }
         }
@@ -1718,7 +1718,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DataOwnershipEnabled
         {
@@ -1729,7 +1729,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("DataOwnershipEnabled");
-                _DataOwnershipEnabled = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DataOwnershipEnabled = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DataOwnershipEnabled");
             }
         }

@@ -7,10 +7,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_B1Inventory")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_B1Inventory")]
     [global::System.Serializable()]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    public partial class H_B1Inventory : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class H_B1Inventory : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new H_B1Inventory object.
@@ -54,7 +54,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -80,7 +80,7 @@ namespace WelriVel
                     // at the first call and marks the member modified at the second. On a tracked
                     // entity, the second call without the first throws.
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -102,7 +102,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 S_ID
         {
@@ -118,7 +118,7 @@ namespace WelriVel
                 ReportPropertyChanging("S_ID");
                 // For an Int32, SetValidValue returns the value unchanged. No range check happens,
                 // so zero and negative values are stored as given.
-                _S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("S_ID");
                 OnS_IDChanged();
             }
@@ -130,7 +130,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DatabaseID
         {
@@ -142,7 +142,7 @@ namespace WelriVel
             {
                 OnDatabaseIDChanging(value);
                 ReportPropertyChanging("DatabaseID");
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
                 OnDatabaseIDChanged();
             }
@@ -154,7 +154,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -168,7 +168,7 @@ namespace WelriVel
                 ReportPropertyChanging("Timestamp");
                 // Timestamp is a non-nullable DateTime with no check. An instance built with new
                 // rather than the factory keeps default(DateTime) until this is assigned.
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -180,7 +180,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Items
         {
@@ -195,7 +195,7 @@ namespace WelriVel
                 // A null value throws ConstraintException inside SetValidValue before the field is
                 // written, so the previous value stays. The name strings on either side must match
                 // the property exactly, because the change tracker finds the member by them.
-                _Items = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Items = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Items");
                 OnItemsChanged();
             }
@@ -207,7 +207,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ItemsWithBatches
         {
@@ -220,7 +220,7 @@ namespace WelriVel
                 OnItemsWithBatchesChanging(value);
                 ReportPropertyChanging("ItemsWithBatches");
                 // Same null rule as Items; all seven string members of this class reject null.
-                _ItemsWithBatches = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ItemsWithBatches = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ItemsWithBatches");
                 OnItemsWithBatchesChanged();
             }
@@ -232,7 +232,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ItemsWithSerialNumbers
         {
@@ -244,7 +244,7 @@ namespace WelriVel
             {
                 OnItemsWithSerialNumbersChanging(value);
                 ReportPropertyChanging("ItemsWithSerialNumbers");
-                _ItemsWithSerialNumbers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ItemsWithSerialNumbers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ItemsWithSerialNumbers");
                 OnItemsWithSerialNumbersChanged();
             }
@@ -256,7 +256,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ItemsInWarehouses
         {
@@ -268,7 +268,7 @@ namespace WelriVel
             {
                 OnItemsInWarehousesChanging(value);
                 ReportPropertyChanging("ItemsInWarehouses");
-                _ItemsInWarehouses = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ItemsInWarehouses = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ItemsInWarehouses");
                 OnItemsInWarehousesChanged();
             }
@@ -280,7 +280,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ItemsSetGLAccountsByWarehouse
         {
@@ -292,7 +292,7 @@ namespace WelriVel
             {
                 OnItemsSetGLAccountsByWarehouseChanging(value);
                 ReportPropertyChanging("ItemsSetGLAccountsByWarehouse");
-                _ItemsSetGLAccountsByWarehouse = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ItemsSetGLAccountsByWarehouse = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ItemsSetGLAccountsByWarehouse");
                 OnItemsSetGLAccountsByWarehouseChanged();
             }
@@ -304,7 +304,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ItemsSetGLAccountsByItemGroup
         {
@@ -316,7 +316,7 @@ namespace WelriVel
             {
                 OnItemsSetGLAccountsByItemGroupChanging(value);
                 ReportPropertyChanging("ItemsSetGLAccountsByItemGroup");
-                _ItemsSetGLAccountsByItemGroup = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ItemsSetGLAccountsByItemGroup = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ItemsSetGLAccountsByItemGroup");
                 OnItemsSetGLAccountsByItemGroupChanged();
             }
@@ -328,7 +328,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ItemsSetGLAccountsByItem
         {
@@ -340,7 +340,7 @@ namespace WelriVel
             {
                 OnItemsSetGLAccountsByItemChanging(value);
                 ReportPropertyChanging("ItemsSetGLAccountsByItem");
-                _ItemsSetGLAccountsByItem = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ItemsSetGLAccountsByItem = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ItemsSetGLAccountsByItem");
                 OnItemsSetGLAccountsByItemChanged();
             }
@@ -352,7 +352,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> ItemGroups
         {
@@ -366,7 +366,7 @@ namespace WelriVel
                 ReportPropertyChanging("ItemGroups");
                 // A nullable Int32 passes through SetValidValue as given, null included, matching
                 // IsNullable=true. The factory never touches it, so new instances start null.
-                _ItemGroups = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemGroups = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemGroups");
                 OnItemGroupsChanged();
             }
@@ -378,7 +378,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> ItemsWithNegativeQuantity
         {
@@ -392,7 +392,7 @@ namespace WelriVel
                 ReportPropertyChanging("ItemsWithNegativeQuantity");
                 // No range check applies, so a negative or zero count is stored as given, and null
                 // stays distinct from zero.
-                _ItemsWithNegativeQuantity = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ItemsWithNegativeQuantity = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ItemsWithNegativeQuantity");
                 OnItemsWithNegativeQuantityChanged();
             }

@@ -6,9 +6,9 @@ namespace WelriVel
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_UserStatistics")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_UserStatistics")]
     [global::System.Serializable()]
-    public class H_UserStatistics : global::System.Data.Objects.DataClasses.EntityObject
+    public class H_UserStatistics : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Primitive Properties
     
@@ -16,7 +16,7 @@ namespace WelriVel
         /// Entity key. The setter stays silent when the value is unchanged, because reporting a key
         /// change on a tracked entity makes the context throw.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -31,7 +31,7 @@ namespace WelriVel
                     // The order is fixed. Changing first lets the original value be captured, then
                     // the field is written, then Changed marks it modified.
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -41,7 +41,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int S_ID
         {
@@ -52,7 +52,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("S_ID");
-                _S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("S_ID");
             }
         }
@@ -61,7 +61,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> DatabaseID
         {
@@ -74,7 +74,7 @@ namespace WelriVel
                 ReportPropertyChanging("DatabaseID");
                 // Nullable, so a statistics row may carry no database reference. Null passes
                 // through SetValidValue unchanged.
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
             }
         }
@@ -83,7 +83,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -96,7 +96,7 @@ namespace WelriVel
                 // Required column. It defaults to DateTime.MinValue if never assigned, and its
                 // DateTimeKind is kept as given.
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
             }
         }
@@ -105,7 +105,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string NumberOfUsers
         {
@@ -119,7 +119,7 @@ namespace WelriVel
                 // Counts are held as nullable text. Nothing here parses them or relates them to
                 // each other. For example, a superuser or licensed-user figure larger than
                 // NumberOfUsers is stored without complaint.
-                _NumberOfUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUsers");
             }
         }
@@ -128,7 +128,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string NumberOfSuperusers
         {
@@ -139,7 +139,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfSuperusers");
-                _NumberOfSuperusers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfSuperusers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfSuperusers");
             }
         }
@@ -148,7 +148,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string NumberOfLicensedUsers
         {
@@ -159,7 +159,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfLicensedUsers");
-                _NumberOfLicensedUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfLicensedUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfLicensedUsers");
             }
         }
@@ -168,7 +168,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string NumberOfMobileUsers
         {
@@ -179,7 +179,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("NumberOfMobileUsers");
-                _NumberOfMobileUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfMobileUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfMobileUsers");
             }
         }

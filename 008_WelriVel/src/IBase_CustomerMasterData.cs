@@ -6,16 +6,16 @@ namespace WelriVel
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="IBase_CustomerMasterData")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="IBase_CustomerMasterData")]
     [global::System.Serializable()]
-    public class IBase_CustomerMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    public class IBase_CustomerMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Primitive Properties
     
         /// <summary>
         /// Entity key. The guard avoids reporting a key change when the same ID is assigned again.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -28,7 +28,7 @@ namespace WelriVel
                 if (_ID != value)
                 {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                 }
             }
@@ -38,7 +38,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string IBaseNumber
         {
@@ -52,7 +52,7 @@ namespace WelriVel
                 // IBaseNumber, PartnerNumber, CustomerNumber, CustomerName and CustomerCountryID
                 // are all required. Null throws a ConstraintException, while an empty string is
                 // accepted.
-                _IBaseNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _IBaseNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("IBaseNumber");
             }
         }
@@ -61,7 +61,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string PartnerNumber
         {
@@ -74,7 +74,7 @@ namespace WelriVel
                 ReportPropertyChanging("PartnerNumber");
                 // Held as text, the same type as the key of IBase_PartnerMasterData. This class
                 // declares no navigation property for it.
-                _PartnerNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _PartnerNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("PartnerNumber");
             }
         }
@@ -83,7 +83,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CustomerNumber
         {
@@ -94,7 +94,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CustomerNumber");
-                _CustomerNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CustomerNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CustomerNumber");
             }
         }
@@ -103,7 +103,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CustomerName
         {
@@ -114,7 +114,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CustomerName");
-                _CustomerName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CustomerName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CustomerName");
             }
         }
@@ -123,7 +123,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CustomerCountryID
         {
@@ -134,7 +134,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CustomerCountryID");
-                _CustomerCountryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CustomerCountryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CustomerCountryID");
             }
         }
@@ -143,7 +143,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string InstallationNumber
         {
@@ -156,7 +156,7 @@ namespace WelriVel
                 ReportPropertyChanging("InstallationNumber");
                 // InstallationNumber and SystemNumber are the nullable columns here. Neither is a
                 // factory parameter, so both start as null.
-                _InstallationNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _InstallationNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("InstallationNumber");
             }
         }
@@ -165,7 +165,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string SystemNumber
         {
@@ -176,7 +176,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("SystemNumber");
-                _SystemNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SystemNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SystemNumber");
             }
         }
@@ -192,8 +192,8 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomerMasterData_IBase_CustomerMasterData", "S_CustomerMasterData")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_CustomerMasterData> S_CustomerMasterData
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomerMasterData_IBase_CustomerMasterData", "S_CustomerMasterData")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_CustomerMasterData> S_CustomerMasterData
         {
             get
             {
@@ -202,7 +202,7 @@ namespace WelriVel
                 // must use the same pair. The class is marked IsReference, so when WCF serializes
                 // this collection, an entity that appears more than once is written once and
                 // referenced after that.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "S_CustomerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "S_CustomerMasterData");
             }
             set
             {
@@ -212,7 +212,7 @@ namespace WelriVel
                 // already belongs to another owner.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "S_CustomerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "S_CustomerMasterData", value);
                 }
             }
         }

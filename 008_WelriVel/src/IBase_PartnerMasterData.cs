@@ -6,9 +6,9 @@ namespace WelriVel
     /// No Metadata Documentation available.
     /// </summary>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="IBase_PartnerMasterData")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="IBase_PartnerMasterData")]
     [global::System.Serializable()]
-    public class IBase_PartnerMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    public class IBase_PartnerMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Primitive Properties
     
@@ -16,7 +16,7 @@ namespace WelriVel
         /// The key is a string. The guard uses ordinal comparison, so a change in letter case alone
         /// counts as a key change.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string PartnerNumber
         {
@@ -31,7 +31,7 @@ namespace WelriVel
                     ReportPropertyChanging("PartnerNumber");
                     // False rejects null for the key, but an empty string passes and becomes a
                     // valid key value.
-                    _PartnerNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                    _PartnerNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                     ReportPropertyChanged("PartnerNumber");
                 }
             }
@@ -41,7 +41,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string PartnerName
         {
@@ -54,7 +54,7 @@ namespace WelriVel
                 ReportPropertyChanging("PartnerName");
                 // PartnerName, MarketUnit and CountryID are required. Null throws, and there is no
                 // check on length or format.
-                _PartnerName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _PartnerName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("PartnerName");
             }
         }
@@ -63,7 +63,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MarketUnit
         {
@@ -74,7 +74,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("MarketUnit");
-                _MarketUnit = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MarketUnit = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MarketUnit");
             }
         }
@@ -83,7 +83,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string CountryID
         {
@@ -94,7 +94,7 @@ namespace WelriVel
             set
             {
                 ReportPropertyChanging("CountryID");
-                _CountryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CountryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CountryID");
             }
         }

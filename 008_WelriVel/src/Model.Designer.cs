@@ -4,8 +4,8 @@ namespace WelriVel
     
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_DatabaseMasterData")]
-    public partial class H_DatabaseMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_DatabaseMasterData")]
+    public partial class H_DatabaseMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -46,7 +46,7 @@ namespace WelriVel
         #endregion
         #region Primitive Properties
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -60,7 +60,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -74,7 +74,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 S_ID
         {
@@ -86,7 +86,7 @@ namespace WelriVel
             {
                 OnS_IDChanging(value);
                 ReportPropertyChanging("S_ID");
-                _S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("S_ID");
                 OnS_IDChanged();
             }
@@ -99,7 +99,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DatabaseName
         {
@@ -111,7 +111,7 @@ namespace WelriVel
             {
                 OnDatabaseNameChanging(value);
                 ReportPropertyChanging("DatabaseName");
-                _DatabaseName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DatabaseName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DatabaseName");
                 OnDatabaseNameChanged();
             }
@@ -124,7 +124,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Type
         {
@@ -136,7 +136,7 @@ namespace WelriVel
             {
                 OnTypeChanging(value);
                 ReportPropertyChanging("Type");
-                _Type = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Type = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Type");
                 OnTypeChanged();
             }
@@ -149,7 +149,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DatabaseServerID
         {
@@ -161,7 +161,7 @@ namespace WelriVel
             {
                 OnDatabaseServerIDChanging(value);
                 ReportPropertyChanging("DatabaseServerID");
-                _DatabaseServerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseServerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseServerID");
                 OnDatabaseServerIDChanged();
             }
@@ -174,7 +174,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Version
         {
@@ -186,7 +186,7 @@ namespace WelriVel
             {
                 OnVersionChanging(value);
                 ReportPropertyChanging("Version");
-                _Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Version");
                 OnVersionChanged();
             }
@@ -199,7 +199,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SystemType
         {
@@ -211,7 +211,7 @@ namespace WelriVel
             {
                 OnSystemTypeChanging(value);
                 ReportPropertyChanging("SystemType");
-                _SystemType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _SystemType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("SystemType");
                 OnSystemTypeChanged();
             }
@@ -224,7 +224,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DataFileSize
         {
@@ -236,7 +236,7 @@ namespace WelriVel
             {
                 OnDataFileSizeChanging(value);
                 ReportPropertyChanging("DataFileSize");
-                _DataFileSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DataFileSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DataFileSize");
                 OnDataFileSizeChanged();
             }
@@ -249,7 +249,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LogFileSize
         {
@@ -261,7 +261,7 @@ namespace WelriVel
             {
                 OnLogFileSizeChanging(value);
                 ReportPropertyChanging("LogFileSize");
-                _LogFileSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _LogFileSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("LogFileSize");
                 OnLogFileSizeChanged();
             }
@@ -274,7 +274,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RecoveryModel
         {
@@ -286,7 +286,7 @@ namespace WelriVel
             {
                 OnRecoveryModelChanging(value);
                 ReportPropertyChanging("RecoveryModel");
-                _RecoveryModel = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _RecoveryModel = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("RecoveryModel");
                 OnRecoveryModelChanged();
             }
@@ -299,7 +299,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Parametrization
         {
@@ -311,7 +311,7 @@ namespace WelriVel
             {
                 OnParametrizationChanging(value);
                 ReportPropertyChanging("Parametrization");
-                _Parametrization = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Parametrization = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Parametrization");
                 OnParametrizationChanged();
             }
@@ -324,7 +324,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Collation
         {
@@ -336,7 +336,7 @@ namespace WelriVel
             {
                 OnCollationChanging(value);
                 ReportPropertyChanging("Collation");
-                _Collation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Collation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Collation");
                 OnCollationChanged();
             }
@@ -349,7 +349,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String AutoShrink
         {
@@ -361,7 +361,7 @@ namespace WelriVel
             {
                 OnAutoShrinkChanging(value);
                 ReportPropertyChanging("AutoShrink");
-                _AutoShrink = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _AutoShrink = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("AutoShrink");
                 OnAutoShrinkChanged();
             }
@@ -374,7 +374,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CompatibilityLevel
         {
@@ -386,7 +386,7 @@ namespace WelriVel
             {
                 OnCompatibilityLevelChanging(value);
                 ReportPropertyChanging("CompatibilityLevel");
-                _CompatibilityLevel = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CompatibilityLevel = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CompatibilityLevel");
                 OnCompatibilityLevelChanged();
             }
@@ -399,7 +399,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DatabaseFullPath
         {
@@ -411,7 +411,7 @@ namespace WelriVel
             {
                 OnDatabaseFullPathChanging(value);
                 ReportPropertyChanging("DatabaseFullPath");
-                _DatabaseFullPath = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DatabaseFullPath = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DatabaseFullPath");
                 OnDatabaseFullPathChanged();
             }
@@ -424,7 +424,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Triggers
         {
@@ -436,7 +436,7 @@ namespace WelriVel
             {
                 OnTriggersChanging(value);
                 ReportPropertyChanging("Triggers");
-                _Triggers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Triggers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Triggers");
                 OnTriggersChanged();
             }
@@ -449,7 +449,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LogFilePath
         {
@@ -461,7 +461,7 @@ namespace WelriVel
             {
                 OnLogFilePathChanging(value);
                 ReportPropertyChanging("LogFilePath");
-                _LogFilePath = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LogFilePath = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LogFilePath");
                 OnLogFilePathChanged();
             }
@@ -474,7 +474,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DataAutoGrowth
         {
@@ -486,7 +486,7 @@ namespace WelriVel
             {
                 OnDataAutoGrowthChanging(value);
                 ReportPropertyChanging("DataAutoGrowth");
-                _DataAutoGrowth = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DataAutoGrowth = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DataAutoGrowth");
                 OnDataAutoGrowthChanged();
             }
@@ -499,7 +499,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LogAutoGrowth
         {
@@ -511,7 +511,7 @@ namespace WelriVel
             {
                 OnLogAutoGrowthChanging(value);
                 ReportPropertyChanging("LogAutoGrowth");
-                _LogAutoGrowth = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LogAutoGrowth = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LogAutoGrowth");
                 OnLogAutoGrowthChanged();
             }
@@ -524,7 +524,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String BackupCount
         {
@@ -536,7 +536,7 @@ namespace WelriVel
             {
                 OnBackupCountChanging(value);
                 ReportPropertyChanging("BackupCount");
-                _BackupCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _BackupCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("BackupCount");
                 OnBackupCountChanged();
             }
@@ -549,7 +549,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LastBackupData
         {
@@ -561,7 +561,7 @@ namespace WelriVel
             {
                 OnLastBackupDataChanging(value);
                 ReportPropertyChanging("LastBackupData");
-                _LastBackupData = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LastBackupData = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LastBackupData");
                 OnLastBackupDataChanged();
             }
@@ -574,7 +574,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String LastBackupSize
         {
@@ -586,7 +586,7 @@ namespace WelriVel
             {
                 OnLastBackupSizeChanging(value);
                 ReportPropertyChanging("LastBackupSize");
-                _LastBackupSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LastBackupSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LastBackupSize");
                 OnLastBackupSizeChanged();
             }
@@ -604,8 +604,8 @@ namespace WelriVel
     
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_DatabaseServerMasterData")]
-    public partial class H_DatabaseServerMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_DatabaseServerMasterData")]
+    public partial class H_DatabaseServerMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -642,7 +642,7 @@ namespace WelriVel
         #endregion
         #region Primitive Properties
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -656,7 +656,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -670,7 +670,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 S_ID
         {
@@ -682,7 +682,7 @@ namespace WelriVel
             {
                 OnS_IDChanging(value);
                 ReportPropertyChanging("S_ID");
-                _S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("S_ID");
                 OnS_IDChanged();
             }
@@ -695,7 +695,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 CustomerID
         {
@@ -707,7 +707,7 @@ namespace WelriVel
             {
                 OnCustomerIDChanging(value);
                 ReportPropertyChanging("CustomerID");
-                _CustomerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CustomerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CustomerID");
                 OnCustomerIDChanged();
             }
@@ -720,7 +720,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DatabaseType
         {
@@ -732,7 +732,7 @@ namespace WelriVel
             {
                 OnDatabaseTypeChanging(value);
                 ReportPropertyChanging("DatabaseType");
-                _DatabaseType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DatabaseType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DatabaseType");
                 OnDatabaseTypeChanged();
             }
@@ -745,7 +745,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Version
         {
@@ -757,7 +757,7 @@ namespace WelriVel
             {
                 OnVersionChanging(value);
                 ReportPropertyChanging("Version");
-                _Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Version");
                 OnVersionChanged();
             }
@@ -770,7 +770,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Language
         {
@@ -782,7 +782,7 @@ namespace WelriVel
             {
                 OnLanguageChanging(value);
                 ReportPropertyChanging("Language");
-                _Language = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Language = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Language");
                 OnLanguageChanged();
             }
@@ -795,7 +795,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MemoryAllocated
         {
@@ -807,7 +807,7 @@ namespace WelriVel
             {
                 OnMemoryAllocatedChanging(value);
                 ReportPropertyChanging("MemoryAllocated");
-                _MemoryAllocated = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MemoryAllocated = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MemoryAllocated");
                 OnMemoryAllocatedChanged();
             }
@@ -820,7 +820,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Collation
         {
@@ -832,7 +832,7 @@ namespace WelriVel
             {
                 OnCollationChanging(value);
                 ReportPropertyChanging("Collation");
-                _Collation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Collation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Collation");
                 OnCollationChanged();
             }
@@ -845,7 +845,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DefaultIndexFillFactor
         {
@@ -857,7 +857,7 @@ namespace WelriVel
             {
                 OnDefaultIndexFillFactorChanging(value);
                 ReportPropertyChanging("DefaultIndexFillFactor");
-                _DefaultIndexFillFactor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DefaultIndexFillFactor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DefaultIndexFillFactor");
                 OnDefaultIndexFillFactorChanged();
             }
@@ -870,7 +870,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MinimumServerMemory
         {
@@ -882,7 +882,7 @@ namespace WelriVel
             {
                 OnMinimumServerMemoryChanging(value);
                 ReportPropertyChanging("MinimumServerMemory");
-                _MinimumServerMemory = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MinimumServerMemory = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MinimumServerMemory");
                 OnMinimumServerMemoryChanged();
             }
@@ -895,7 +895,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MaximumServerMemory
         {
@@ -907,7 +907,7 @@ namespace WelriVel
             {
                 OnMaximumServerMemoryChanging(value);
                 ReportPropertyChanging("MaximumServerMemory");
-                _MaximumServerMemory = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MaximumServerMemory = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MaximumServerMemory");
                 OnMaximumServerMemoryChanged();
             }
@@ -925,8 +925,8 @@ namespace WelriVel
     
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_DiskSpace")]
-    public partial class H_DiskSpace : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_DiskSpace")]
+    public partial class H_DiskSpace : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -961,7 +961,7 @@ namespace WelriVel
         #endregion
         #region Primitive Properties
         
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -975,7 +975,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -989,7 +989,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 S_ID
         {
@@ -1001,7 +1001,7 @@ namespace WelriVel
             {
                 OnS_IDChanging(value);
                 ReportPropertyChanging("S_ID");
-                _S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("S_ID");
                 OnS_IDChanged();
             }
@@ -1014,7 +1014,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 CustomerID
         {
@@ -1026,7 +1026,7 @@ namespace WelriVel
             {
                 OnCustomerIDChanging(value);
                 ReportPropertyChanging("CustomerID");
-                _CustomerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CustomerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CustomerID");
                 OnCustomerIDChanged();
             }
@@ -1039,7 +1039,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -1051,7 +1051,7 @@ namespace WelriVel
             {
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -1064,7 +1064,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ServerOrClient
         {
@@ -1076,7 +1076,7 @@ namespace WelriVel
             {
                 OnServerOrClientChanging(value);
                 ReportPropertyChanging("ServerOrClient");
-                _ServerOrClient = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ServerOrClient = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ServerOrClient");
                 OnServerOrClientChanged();
             }
@@ -1089,7 +1089,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String MachineName
         {
@@ -1101,7 +1101,7 @@ namespace WelriVel
             {
                 OnMachineNameChanging(value);
                 ReportPropertyChanging("MachineName");
-                _MachineName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MachineName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MachineName");
                 OnMachineNameChanged();
             }
@@ -1114,7 +1114,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Drive
         {
@@ -1126,7 +1126,7 @@ namespace WelriVel
             {
                 OnDriveChanging(value);
                 ReportPropertyChanging("Drive");
-                _Drive = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Drive = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Drive");
                 OnDriveChanged();
             }
@@ -1139,7 +1139,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TotalSize
         {
@@ -1151,7 +1151,7 @@ namespace WelriVel
             {
                 OnTotalSizeChanging(value);
                 ReportPropertyChanging("TotalSize");
-                _TotalSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TotalSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TotalSize");
                 OnTotalSizeChanged();
             }
@@ -1164,7 +1164,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String UsedSpace
         {
@@ -1176,7 +1176,7 @@ namespace WelriVel
             {
                 OnUsedSpaceChanging(value);
                 ReportPropertyChanging("UsedSpace");
-                _UsedSpace = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _UsedSpace = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("UsedSpace");
                 OnUsedSpaceChanged();
             }
@@ -1189,7 +1189,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String FreeSpace
         {
@@ -1201,7 +1201,7 @@ namespace WelriVel
             {
                 OnFreeSpaceChanging(value);
                 ReportPropertyChanging("FreeSpace");
-                _FreeSpace = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FreeSpace = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FreeSpace");
                 OnFreeSpaceChanged();
             }
@@ -1214,7 +1214,7 @@ namespace WelriVel
         #endregion
 
     
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String FreeSpacePercentage
         {
@@ -1226,7 +1226,7 @@ namespace WelriVel
             {
                 OnFreeSpacePercentageChanging(value);
                 ReportPropertyChanging("FreeSpacePercentage");
-                _FreeSpacePercentage = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FreeSpacePercentage = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FreeSpacePercentage");
                 OnFreeSpacePercentageChanged();
             }

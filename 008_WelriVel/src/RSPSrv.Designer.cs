@@ -4,10 +4,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_TaskMasterData")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_TaskMasterData")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_TaskMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_TaskMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -39,7 +39,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -53,7 +53,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -66,7 +66,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TaskGUID
         {
@@ -78,7 +78,7 @@ namespace WelriVel
             {
                 OnTaskGUIDChanging(value);
                 ReportPropertyChanging("TaskGUID");
-                _TaskGUID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TaskGUID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TaskGUID");
                 OnTaskGUIDChanged();
             }
@@ -90,7 +90,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 CustomerID
         {
@@ -102,7 +102,7 @@ namespace WelriVel
             {
                 OnCustomerIDChanging(value);
                 ReportPropertyChanging("CustomerID");
-                _CustomerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CustomerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CustomerID");
                 OnCustomerIDChanged();
             }
@@ -114,7 +114,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Version
         {
@@ -126,7 +126,7 @@ namespace WelriVel
             {
                 OnVersionChanging(value);
                 ReportPropertyChanging("Version");
-                _Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Version");
                 OnVersionChanged();
             }
@@ -138,7 +138,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Priority
         {
@@ -150,7 +150,7 @@ namespace WelriVel
             {
                 OnPriorityChanging(value);
                 ReportPropertyChanging("Priority");
-                _Priority = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Priority = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Priority");
                 OnPriorityChanged();
             }
@@ -162,7 +162,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Category
         {
@@ -174,7 +174,7 @@ namespace WelriVel
             {
                 OnCategoryChanging(value);
                 ReportPropertyChanging("Category");
-                _Category = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Category = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Category");
                 OnCategoryChanged();
             }
@@ -186,7 +186,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TaskName
         {
@@ -198,7 +198,7 @@ namespace WelriVel
             {
                 OnTaskNameChanging(value);
                 ReportPropertyChanging("TaskName");
-                _TaskName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TaskName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TaskName");
                 OnTaskNameChanged();
             }
@@ -210,7 +210,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Provider
         {
@@ -222,7 +222,7 @@ namespace WelriVel
             {
                 OnProviderChanging(value);
                 ReportPropertyChanging("Provider");
-                _Provider = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Provider = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Provider");
                 OnProviderChanged();
             }
@@ -240,16 +240,16 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData")]
         public S_CustomerMasterData S_CustomerMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
             }
         }
         /// <summary>
@@ -257,17 +257,17 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<S_CustomerMasterData> S_CustomerMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<S_CustomerMasterData> S_CustomerMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_CustomerMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_CustomerMasterData", value);
                 }
             }
         }
@@ -277,18 +277,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_CustomizedSolution")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_CustomizedSolution> S_CustomizedSolution
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_CustomizedSolution")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_CustomizedSolution> S_CustomizedSolution
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_CustomizedSolution>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_CustomizedSolution");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_CustomizedSolution>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_CustomizedSolution");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_CustomizedSolution>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_CustomizedSolution", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_CustomizedSolution>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_CustomizedSolution", value);
                 }
             }
         }
@@ -298,18 +298,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_FixingResult_S_TaskMasterData", "S_FixingResult")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_FixingResult> S_FixingResult
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_FixingResult_S_TaskMasterData", "S_FixingResult")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_FixingResult> S_FixingResult
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_FixingResult>("RSPSrvModel.FK_S_FixingResult_S_TaskMasterData", "S_FixingResult");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_FixingResult>("RSPSrvModel.FK_S_FixingResult_S_TaskMasterData", "S_FixingResult");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_FixingResult>("RSPSrvModel.FK_S_FixingResult_S_TaskMasterData", "S_FixingResult", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_FixingResult>("RSPSrvModel.FK_S_FixingResult_S_TaskMasterData", "S_FixingResult", value);
                 }
             }
         }
@@ -319,18 +319,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_T_RawResult_S_TaskMasterData", "T_RawResult")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<T_RawResult> T_RawResult
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_T_RawResult_S_TaskMasterData", "T_RawResult")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<T_RawResult> T_RawResult
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<T_RawResult>("RSPSrvModel.FK_T_RawResult_S_TaskMasterData", "T_RawResult");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<T_RawResult>("RSPSrvModel.FK_T_RawResult_S_TaskMasterData", "T_RawResult");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<T_RawResult>("RSPSrvModel.FK_T_RawResult_S_TaskMasterData", "T_RawResult", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<T_RawResult>("RSPSrvModel.FK_T_RawResult_S_TaskMasterData", "T_RawResult", value);
                 }
             }
         }
@@ -341,10 +341,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_UDFStatistics")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_UDFStatistics")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_UDFStatistics : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_UDFStatistics : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -368,7 +368,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -382,7 +382,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -395,7 +395,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DatabaseID
         {
@@ -407,7 +407,7 @@ namespace WelriVel
             {
                 OnDatabaseIDChanging(value);
                 ReportPropertyChanging("DatabaseID");
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
                 OnDatabaseIDChanged();
             }
@@ -419,7 +419,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -431,7 +431,7 @@ namespace WelriVel
             {
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -443,7 +443,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TableID
         {
@@ -455,7 +455,7 @@ namespace WelriVel
             {
                 OnTableIDChanging(value);
                 ReportPropertyChanging("TableID");
-                _TableID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _TableID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("TableID");
                 OnTableIDChanged();
             }
@@ -467,7 +467,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String UDFCount
         {
@@ -479,7 +479,7 @@ namespace WelriVel
             {
                 OnUDFCountChanging(value);
                 ReportPropertyChanging("UDFCount");
-                _UDFCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UDFCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UDFCount");
                 OnUDFCountChanged();
             }
@@ -491,7 +491,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String UDFTotalSize
         {
@@ -503,7 +503,7 @@ namespace WelriVel
             {
                 OnUDFTotalSizeChanging(value);
                 ReportPropertyChanging("UDFTotalSize");
-                _UDFTotalSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UDFTotalSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UDFTotalSize");
                 OnUDFTotalSizeChanged();
             }
@@ -521,16 +521,16 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData")]
         public S_DatabaseMasterData S_DatabaseMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
             }
         }
         /// <summary>
@@ -538,17 +538,17 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<S_DatabaseMasterData> S_DatabaseMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<S_DatabaseMasterData> S_DatabaseMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UDFStatistics_S_DatabaseMasterData", "S_DatabaseMasterData", value);
                 }
             }
         }
@@ -559,10 +559,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_UserStatistics")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_UserStatistics")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_UserStatistics : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_UserStatistics : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -586,7 +586,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -600,7 +600,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -613,7 +613,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DatabaseID
         {
@@ -625,7 +625,7 @@ namespace WelriVel
             {
                 OnDatabaseIDChanging(value);
                 ReportPropertyChanging("DatabaseID");
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
                 OnDatabaseIDChanged();
             }
@@ -637,7 +637,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -649,7 +649,7 @@ namespace WelriVel
             {
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -661,7 +661,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfUsers
         {
@@ -673,7 +673,7 @@ namespace WelriVel
             {
                 OnNumberOfUsersChanging(value);
                 ReportPropertyChanging("NumberOfUsers");
-                _NumberOfUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUsers");
                 OnNumberOfUsersChanged();
             }
@@ -685,7 +685,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfSuperusers
         {
@@ -697,7 +697,7 @@ namespace WelriVel
             {
                 OnNumberOfSuperusersChanging(value);
                 ReportPropertyChanging("NumberOfSuperusers");
-                _NumberOfSuperusers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfSuperusers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfSuperusers");
                 OnNumberOfSuperusersChanged();
             }
@@ -709,7 +709,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfLicensedUsers
         {
@@ -721,7 +721,7 @@ namespace WelriVel
             {
                 OnNumberOfLicensedUsersChanging(value);
                 ReportPropertyChanging("NumberOfLicensedUsers");
-                _NumberOfLicensedUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfLicensedUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfLicensedUsers");
                 OnNumberOfLicensedUsersChanged();
             }
@@ -733,7 +733,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String NumberOfMobileUsers
         {
@@ -745,7 +745,7 @@ namespace WelriVel
             {
                 OnNumberOfMobileUsersChanging(value);
                 ReportPropertyChanging("NumberOfMobileUsers");
-                _NumberOfMobileUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfMobileUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfMobileUsers");
                 OnNumberOfMobileUsersChanged();
             }
@@ -763,16 +763,16 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData")]
         public S_DatabaseMasterData S_DatabaseMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
             }
         }
         /// <summary>
@@ -780,17 +780,17 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<S_DatabaseMasterData> S_DatabaseMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<S_DatabaseMasterData> S_DatabaseMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_DatabaseMasterData>("RSPSrvModel.FK_S_UserStatistics_S_DatabaseMasterData", "S_DatabaseMasterData", value);
                 }
             }
         }

@@ -1,7 +1,7 @@
 namespace WelriVel
 {
-    using System.Data.Objects;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.EntityClient;
     
     /// <summary>
     /// One instance tracks every object read or added through it until SaveChanges is called on

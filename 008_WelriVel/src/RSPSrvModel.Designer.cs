@@ -7,10 +7,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_CustomerMasterData")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_CustomerMasterData")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_CustomerMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_CustomerMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         /// <summary>
@@ -45,7 +45,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -59,7 +59,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -73,7 +73,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> CountryID
         {
@@ -85,7 +85,7 @@ namespace WelriVel
             {
                 OnCountryIDChanging(value);
                 ReportPropertyChanging("CountryID");
-                _CountryID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CountryID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CountryID");
                 OnCountryIDChanged();
             }
@@ -98,7 +98,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SystemNumber
         {
@@ -110,7 +110,7 @@ namespace WelriVel
             {
                 OnSystemNumberChanging(value);
                 ReportPropertyChanging("SystemNumber");
-                _SystemNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _SystemNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("SystemNumber");
                 OnSystemNumberChanged();
             }
@@ -123,7 +123,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CustomerName
         {
@@ -135,7 +135,7 @@ namespace WelriVel
             {
                 OnCustomerNameChanging(value);
                 ReportPropertyChanging("CustomerName");
-                _CustomerName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CustomerName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CustomerName");
                 OnCustomerNameChanged();
             }
@@ -148,7 +148,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String InstallationNumber
         {
@@ -160,7 +160,7 @@ namespace WelriVel
             {
                 OnInstallationNumberChanging(value);
                 ReportPropertyChanging("InstallationNumber");
-                _InstallationNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _InstallationNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("InstallationNumber");
                 OnInstallationNumberChanged();
             }
@@ -173,7 +173,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String HardwareKey
         {
@@ -185,7 +185,7 @@ namespace WelriVel
             {
                 OnHardwareKeyChanging(value);
                 ReportPropertyChanging("HardwareKey");
-                _HardwareKey = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _HardwareKey = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("HardwareKey");
                 OnHardwareKeyChanged();
             }
@@ -198,7 +198,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime UpdateOn
         {
@@ -210,7 +210,7 @@ namespace WelriVel
             {
                 OnUpdateOnChanging(value);
                 ReportPropertyChanging("UpdateOn");
-                _UpdateOn = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UpdateOn = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UpdateOn");
                 OnUpdateOnChanged();
             }
@@ -223,7 +223,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String UpdateBy
         {
@@ -235,7 +235,7 @@ namespace WelriVel
             {
                 OnUpdateByChanging(value);
                 ReportPropertyChanging("UpdateBy");
-                _UpdateBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _UpdateBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("UpdateBy");
                 OnUpdateByChanged();
             }
@@ -248,7 +248,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> IBaseID
         {
@@ -260,7 +260,7 @@ namespace WelriVel
             {
                 OnIBaseIDChanging(value);
                 ReportPropertyChanging("IBaseID");
-                _IBaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IBaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IBaseID");
                 OnIBaseIDChanged();
             }
@@ -273,7 +273,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String B1Version
         {
@@ -285,7 +285,7 @@ namespace WelriVel
             {
                 OnB1VersionChanging(value);
                 ReportPropertyChanging("B1Version");
-                _B1Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _B1Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("B1Version");
                 OnB1VersionChanged();
             }
@@ -298,7 +298,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RSPVersion
         {
@@ -310,7 +310,7 @@ namespace WelriVel
             {
                 OnRSPVersionChanging(value);
                 ReportPropertyChanging("RSPVersion");
-                _RSPVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _RSPVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("RSPVersion");
                 OnRSPVersionChanged();
             }
@@ -323,7 +323,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SDKVersion
         {
@@ -335,7 +335,7 @@ namespace WelriVel
             {
                 OnSDKVersionChanging(value);
                 ReportPropertyChanging("SDKVersion");
-                _SDKVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _SDKVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("SDKVersion");
                 OnSDKVersionChanged();
             }
@@ -348,7 +348,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String B1PatchLevel
         {
@@ -360,7 +360,7 @@ namespace WelriVel
             {
                 OnB1PatchLevelChanging(value);
                 ReportPropertyChanging("B1PatchLevel");
-                _B1PatchLevel = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _B1PatchLevel = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("B1PatchLevel");
                 OnB1PatchLevelChanged();
             }
@@ -373,7 +373,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> SSRCount
         {
@@ -385,7 +385,7 @@ namespace WelriVel
             {
                 OnSSRCountChanging(value);
                 ReportPropertyChanging("SSRCount");
-                _SSRCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _SSRCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("SSRCount");
                 OnSSRCountChanged();
             }
@@ -398,7 +398,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> LastSSRDT
         {
@@ -410,7 +410,7 @@ namespace WelriVel
             {
                 OnLastSSRDTChanging(value);
                 ReportPropertyChanging("LastSSRDT");
-                _LastSSRDT = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _LastSSRDT = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("LastSSRDT");
                 OnLastSSRDTChanged();
             }
@@ -423,7 +423,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.Int32> TaskCount
         {
@@ -435,7 +435,7 @@ namespace WelriVel
             {
                 OnTaskCountChanging(value);
                 ReportPropertyChanging("TaskCount");
-                _TaskCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _TaskCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("TaskCount");
                 OnTaskCountChanged();
             }
@@ -448,7 +448,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<global::System.DateTime> LastTaskDT
         {
@@ -460,7 +460,7 @@ namespace WelriVel
             {
                 OnLastTaskDTChanging(value);
                 ReportPropertyChanging("LastTaskDT");
-                _LastTaskDT = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _LastTaskDT = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("LastTaskDT");
                 OnLastTaskDTChanged();
             }
@@ -480,16 +480,16 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData")]
         public IBase_CustomerMasterData IBase_CustomerMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData").Value = value;
             }
         }
         /// <summary>
@@ -497,17 +497,17 @@ namespace WelriVel
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<IBase_CustomerMasterData> IBase_CustomerMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<IBase_CustomerMasterData> IBase_CustomerMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<IBase_CustomerMasterData>("RSPSrvModel.FK_S_CustomerMasterData_IBase_CustomerMasterData", "IBase_CustomerMasterData", value);
                 }
             }
         }
@@ -518,18 +518,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_ContentUpload_S_CustomerMasterData", "S_ContentUpload")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_ContentUpload> S_ContentUpload
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_ContentUpload_S_CustomerMasterData", "S_ContentUpload")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_ContentUpload> S_ContentUpload
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_ContentUpload>("RSPSrvModel.FK_S_ContentUpload_S_CustomerMasterData", "S_ContentUpload");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_ContentUpload>("RSPSrvModel.FK_S_ContentUpload_S_CustomerMasterData", "S_ContentUpload");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_ContentUpload>("RSPSrvModel.FK_S_ContentUpload_S_CustomerMasterData", "S_ContentUpload", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_ContentUpload>("RSPSrvModel.FK_S_ContentUpload_S_CustomerMasterData", "S_ContentUpload", value);
                 }
             }
         }
@@ -540,18 +540,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_DatabaseServerMasterData")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_DatabaseServerMasterData> S_DatabaseServerMasterData
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_DatabaseServerMasterData")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_DatabaseServerMasterData> S_DatabaseServerMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_DatabaseServerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_DatabaseServerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_DatabaseServerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_DatabaseServerMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_DatabaseServerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_DatabaseServerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_DatabaseServerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_DatabaseServerMasterData", value);
                 }
             }
         }
@@ -562,18 +562,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DiskSpace_S_CustomerMasterData", "S_DiskSpace")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_DiskSpace> S_DiskSpace
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DiskSpace_S_CustomerMasterData", "S_DiskSpace")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_DiskSpace> S_DiskSpace
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_DiskSpace>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_DiskSpace");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_DiskSpace>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_DiskSpace");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_DiskSpace>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_DiskSpace", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_DiskSpace>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_DiskSpace", value);
                 }
             }
         }
@@ -584,18 +584,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_HardwareInformation_S_CustomerMasterData", "S_HardwareInformation")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_HardwareInformation> S_HardwareInformation
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_HardwareInformation_S_CustomerMasterData", "S_HardwareInformation")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_HardwareInformation> S_HardwareInformation
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_HardwareInformation>("RSPSrvModel.FK_S_HardwareInformation_S_CustomerMasterData", "S_HardwareInformation");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_HardwareInformation>("RSPSrvModel.FK_S_HardwareInformation_S_CustomerMasterData", "S_HardwareInformation");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_HardwareInformation>("RSPSrvModel.FK_S_HardwareInformation_S_CustomerMasterData", "S_HardwareInformation", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_HardwareInformation>("RSPSrvModel.FK_S_HardwareInformation_S_CustomerMasterData", "S_HardwareInformation", value);
                 }
             }
         }
@@ -606,18 +606,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_Networking_S_CustomerMasterData", "S_Networking")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_Networking> S_Networking
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_Networking_S_CustomerMasterData", "S_Networking")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_Networking> S_Networking
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_Networking>("RSPSrvModel.FK_S_Networking_S_CustomerMasterData", "S_Networking");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_Networking>("RSPSrvModel.FK_S_Networking_S_CustomerMasterData", "S_Networking");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_Networking>("RSPSrvModel.FK_S_Networking_S_CustomerMasterData", "S_Networking", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_Networking>("RSPSrvModel.FK_S_Networking_S_CustomerMasterData", "S_Networking", value);
                 }
             }
         }
@@ -628,18 +628,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_RSPStatus_S_CustomerMasterData", "S_RSPStatus")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_RSPStatus> S_RSPStatus
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_RSPStatus_S_CustomerMasterData", "S_RSPStatus")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_RSPStatus> S_RSPStatus
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_RSPStatus>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_RSPStatus");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_RSPStatus>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_RSPStatus");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_RSPStatus>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_RSPStatus", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_RSPStatus>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_RSPStatus", value);
                 }
             }
         }
@@ -650,18 +650,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_SoftwareUpdates_S_CustomerMasterData", "S_SoftwareUpdates")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_SoftwareUpdates> S_SoftwareUpdates
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_SoftwareUpdates_S_CustomerMasterData", "S_SoftwareUpdates")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_SoftwareUpdates> S_SoftwareUpdates
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_SoftwareUpdates>("RSPSrvModel.FK_S_SoftwareUpdates_S_CustomerMasterData", "S_SoftwareUpdates");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_SoftwareUpdates>("RSPSrvModel.FK_S_SoftwareUpdates_S_CustomerMasterData", "S_SoftwareUpdates");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_SoftwareUpdates>("RSPSrvModel.FK_S_SoftwareUpdates_S_CustomerMasterData", "S_SoftwareUpdates", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_SoftwareUpdates>("RSPSrvModel.FK_S_SoftwareUpdates_S_CustomerMasterData", "S_SoftwareUpdates", value);
                 }
             }
         }
@@ -672,18 +672,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_TaskMasterData_S_CustomerMasterData", "S_TaskMasterData")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<S_TaskMasterData> S_TaskMasterData
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_TaskMasterData_S_CustomerMasterData", "S_TaskMasterData")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<S_TaskMasterData> S_TaskMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_TaskMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_TaskMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<S_TaskMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_TaskMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_TaskMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_TaskMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<S_TaskMasterData>("RSPSrvModel.FK_S_TaskMasterData_S_CustomerMasterData", "S_TaskMasterData", value);
                 }
             }
         }
@@ -695,10 +695,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_CustomizedSolution")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_CustomizedSolution")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_CustomizedSolution : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_CustomizedSolution : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         /// <summary>
@@ -722,7 +722,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -736,7 +736,7 @@ namespace WelriVel
                 {
                     IDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     IDChanged();
                 }
@@ -750,7 +750,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 TaskID
         {
@@ -762,7 +762,7 @@ namespace WelriVel
             {
                 OnTaskIDChanging(value);
                 ReportPropertyChanging("TaskID");
-                _TaskID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _TaskID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("TaskID");
                 OnTaskIDChanged();
             }
@@ -775,7 +775,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String IncidentNumber
         {
@@ -787,7 +787,7 @@ namespace WelriVel
             {
                 OnIncidentNumberChanging(value);
                 ReportPropertyChanging("IncidentNumber");
-                _IncidentNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _IncidentNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("IncidentNumber");
                 OnIncidentNumberChanged();
             }
@@ -800,7 +800,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ResultID
         {
@@ -812,7 +812,7 @@ namespace WelriVel
             {
                 OnResultIDChanging(value);
                 ReportPropertyChanging("ResultID");
-                _ResultID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _ResultID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("ResultID");
                 OnResultIDChanged();
             }
@@ -832,16 +832,16 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult")]
         public T_RawResult T_RawResult
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult").Value = value;
             }
         }
         /// <summary>
@@ -849,17 +849,17 @@ namespace WelriVel
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<T_RawResult> T_RawResultReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<T_RawResult> T_RawResultReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<T_RawResult>("RSPSrvModel.FK_S_CustomizedSolution_ResultID_T_RawResult", "T_RawResult", value);
                 }
             }
         }
@@ -870,16 +870,16 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData")]
         public S_TaskMasterData S_TaskMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData").Value = value;
             }
         }
         /// <summary>
@@ -887,17 +887,17 @@ namespace WelriVel
         /// </summary>
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         [global::System.ComponentModel.Browsable(false)]
-        public global::System.Data.Objects.DataClasses.EntityReference<S_TaskMasterData> S_TaskMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<S_TaskMasterData> S_TaskMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<S_TaskMasterData>("RSPSrvModel.FK_S_CustomizedSolution_TaskID_S_TaskMasterData", "S_TaskMasterData", value);
                 }
             }
         }

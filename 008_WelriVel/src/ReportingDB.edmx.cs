@@ -1,9 +1,9 @@
 namespace WelriVel
 {
     using System;
-    using System.Data.Objects;
-    using System.Data.Objects.DataClasses;
-    using System.Data.EntityClient;
+    using System.Data.Entity.Core.Objects;
+    using System.Data.Entity.Core.Objects.DataClasses;
+    using System.Data.Entity.Core.EntityClient;
     using System.Runtime.Serialization;
     
     
@@ -12,8 +12,8 @@ namespace WelriVel
     /// </summary>
     [global::System.Runtime.Serialization.DataContract(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_SystemOverviewStatus")]
-    public class H_SystemOverviewStatus : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="H_SystemOverviewStatus")]
+    public class H_SystemOverviewStatus : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new H_SystemOverviewStatus object.
@@ -51,7 +51,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -72,7 +72,7 @@ namespace WelriVel
                     this.ReportPropertyChanging("ID");
                     // For an int, SetValidValue returns the value unchanged. The call keeps the
                     // pattern uniform across all properties.
-                    this._ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    this._ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     this.ReportPropertyChanged("ID");
                 }
             }
@@ -82,7 +82,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int S_ID
         {
@@ -96,7 +96,7 @@ namespace WelriVel
                 // holds still reports a change, and a tracked entity then counts the property as
                 // modified.
                 this.ReportPropertyChanging("S_ID");
-                this._S_ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._S_ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("S_ID");
             }
         }
@@ -105,7 +105,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int DatabaseID
         {
@@ -116,7 +116,7 @@ namespace WelriVel
             set
             {
                 this.ReportPropertyChanging("DatabaseID");
-                this._DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("DatabaseID");
             }
         }
@@ -125,7 +125,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -138,7 +138,7 @@ namespace WelriVel
                 // A DateTime is a value type, so no null check applies here. The stored value
                 // carries whatever Kind it arrived with.
                 this.ReportPropertyChanging("Timestamp");
-                this._Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                this._Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 this.ReportPropertyChanged("Timestamp");
             }
         }
@@ -147,7 +147,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Overall
         {
@@ -162,7 +162,7 @@ namespace WelriVel
                 // ConstraintException, and the field and change notifications are then left as
                 // they were, because the changing notice has already gone out but changed never
                 // follows.
-                this._Overall = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._Overall = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("Overall");
             }
         }
@@ -171,7 +171,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string SAPJalbeVioSoftware
         {
@@ -184,7 +184,7 @@ namespace WelriVel
                 this.ReportPropertyChanging("SAPJalbeVioSoftware");
                 // Same non-null rule as Overall. An empty string passes, because only null is
                 // rejected.
-                this._SAPJalbeVioSoftware = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._SAPJalbeVioSoftware = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("SAPJalbeVioSoftware");
             }
         }
@@ -193,7 +193,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string DatabaseInformation
         {
@@ -206,7 +206,7 @@ namespace WelriVel
                 this.ReportPropertyChanging("DatabaseInformation");
                 // Same non-null rule as Overall. The text is stored as given, with no length or
                 // format check in this class.
-                this._DatabaseInformation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._DatabaseInformation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("DatabaseInformation");
             }
         }
@@ -215,7 +215,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string HardwareAndOSInformation
         {
@@ -228,7 +228,7 @@ namespace WelriVel
                 this.ReportPropertyChanging("HardwareAndOSInformation");
                 // Same non-null rule as Overall. A failed assignment leaves the previous value in
                 // the field.
-                this._HardwareAndOSInformation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._HardwareAndOSInformation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("HardwareAndOSInformation");
             }
         }
@@ -237,7 +237,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string RemoteSupportPlatform
         {
@@ -250,7 +250,7 @@ namespace WelriVel
                 this.ReportPropertyChanging("RemoteSupportPlatform");
                 // Same non-null rule as Overall. This is the last of the five required status
                 // strings set by the factory.
-                this._RemoteSupportPlatform = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                this._RemoteSupportPlatform = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 this.ReportPropertyChanged("RemoteSupportPlatform");
             }
         }

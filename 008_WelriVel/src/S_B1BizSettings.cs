@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -63,7 +63,7 @@ namespace WelriVel
                     // For an Int32, SetValidValue returns the value unchanged. The call exists
                     // only to keep every setter in the same shape, so no range check happens here
                     // and 0 or a negative number is stored as given.
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     // Must follow the field write. The tracker reads the new value at this point,
                     // and PropertyChanged listeners expect to see it when they run.
                     ReportPropertyChanged("ID");
@@ -103,7 +103,7 @@ namespace WelriVel
                 OnDatabaseIDChanging(value);
                 ReportPropertyChanging("DatabaseID");
                 // Returns the Int32 as given; there is no range or sign check.
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
                 OnDatabaseIDChanged();
             }
@@ -130,7 +130,7 @@ namespace WelriVel
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
                 // For a DateTime, SetValidValue returns the value unchanged.
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -157,7 +157,7 @@ namespace WelriVel
                 // Passing false makes SetValidValue throw a ConstraintException on null, matching
                 // IsNullable=false. An empty string is still accepted, so a required column can
                 // hold a blank value.
-                _CompanyName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CompanyName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CompanyName");
                 OnCompanyNameChanged();
             }
@@ -182,7 +182,7 @@ namespace WelriVel
             {
                 OnCompanyVersionChanging(value);
                 ReportPropertyChanging("CompanyVersion");
-                _CompanyVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CompanyVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CompanyVersion");
                 OnCompanyVersionChanged();
             }
@@ -207,7 +207,7 @@ namespace WelriVel
             {
                 OnCompanyAddressChanging(value);
                 ReportPropertyChanging("CompanyAddress");
-                _CompanyAddress = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CompanyAddress = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CompanyAddress");
                 OnCompanyAddressChanged();
             }
@@ -234,7 +234,7 @@ namespace WelriVel
                 ReportPropertyChanging("UseSegmentationAccounts");
                 // Passing true lets null through, matching IsNullable=true on the attribute. Null
                 // and an empty string are distinct values here and are stored as given.
-                _UseSegmentationAccounts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UseSegmentationAccounts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UseSegmentationAccounts");
                 OnUseSegmentationAccountsChanged();
             }
@@ -258,7 +258,7 @@ namespace WelriVel
             {
                 OnAllowStockReleaseWithoutCostPriceChanging(value);
                 ReportPropertyChanging("AllowStockReleaseWithoutCostPrice");
-                _AllowStockReleaseWithoutCostPrice = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _AllowStockReleaseWithoutCostPrice = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("AllowStockReleaseWithoutCostPrice");
                 OnAllowStockReleaseWithoutCostPriceChanged();
             }
@@ -283,7 +283,7 @@ namespace WelriVel
             {
                 OnBlockBelowNegativeQuantityChanging(value);
                 ReportPropertyChanging("BlockBelowNegativeQuantity");
-                _BlockBelowNegativeQuantity = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BlockBelowNegativeQuantity = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BlockBelowNegativeQuantity");
                 OnBlockBelowNegativeQuantityChanged();
             }
@@ -308,7 +308,7 @@ namespace WelriVel
             {
                 OnManageExpensesinDocumentsChanging(value);
                 ReportPropertyChanging("ManageExpensesinDocuments");
-                _ManageExpensesinDocuments = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ManageExpensesinDocuments = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ManageExpensesinDocuments");
                 OnManageExpensesinDocumentsChanged();
             }
@@ -332,7 +332,7 @@ namespace WelriVel
             {
                 OnExchangeRatePostingChanging(value);
                 ReportPropertyChanging("ExchangeRatePosting");
-                _ExchangeRatePosting = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ExchangeRatePosting = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ExchangeRatePosting");
                 OnExchangeRatePostingChanged();
             }
@@ -356,7 +356,7 @@ namespace WelriVel
             {
                 OnSalesDownPaymentClearingAccountChanging(value);
                 ReportPropertyChanging("SalesDownPaymentClearingAccount");
-                _SalesDownPaymentClearingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesDownPaymentClearingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesDownPaymentClearingAccount");
                 OnSalesDownPaymentClearingAccountChanged();
             }
@@ -380,7 +380,7 @@ namespace WelriVel
             {
                 OnSalesRevenuesAccountChanging(value);
                 ReportPropertyChanging("SalesRevenuesAccount");
-                _SalesRevenuesAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesRevenuesAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesRevenuesAccount");
                 OnSalesRevenuesAccountChanged();
             }
@@ -405,7 +405,7 @@ namespace WelriVel
             {
                 OnSalesRevenuesForeignChanging(value);
                 ReportPropertyChanging("SalesRevenuesForeign");
-                _SalesRevenuesForeign = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesRevenuesForeign = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesRevenuesForeign");
                 OnSalesRevenuesForeignChanged();
             }
@@ -429,7 +429,7 @@ namespace WelriVel
             {
                 OnSalesRevenueEUChanging(value);
                 ReportPropertyChanging("SalesRevenueEU");
-                _SalesRevenueEU = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesRevenueEU = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesRevenueEU");
                 OnSalesRevenueEUChanged();
             }
@@ -453,7 +453,7 @@ namespace WelriVel
             {
                 OnSalesDownPaymentTaxOffsettingAccountChanging(value);
                 ReportPropertyChanging("SalesDownPaymentTaxOffsettingAccount");
-                _SalesDownPaymentTaxOffsettingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesDownPaymentTaxOffsettingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesDownPaymentTaxOffsettingAccount");
                 OnSalesDownPaymentTaxOffsettingAccountChanged();
             }
@@ -477,7 +477,7 @@ namespace WelriVel
             {
                 OnPurchaseExpenseAccountChanging(value);
                 ReportPropertyChanging("PurchaseExpenseAccount");
-                _PurchaseExpenseAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseExpenseAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseExpenseAccount");
                 OnPurchaseExpenseAccountChanged();
             }
@@ -501,7 +501,7 @@ namespace WelriVel
             {
                 OnPurchaseForeignExpenseAccountChanging(value);
                 ReportPropertyChanging("PurchaseForeignExpenseAccount");
-                _PurchaseForeignExpenseAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseForeignExpenseAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseForeignExpenseAccount");
                 OnPurchaseForeignExpenseAccountChanged();
             }
@@ -525,7 +525,7 @@ namespace WelriVel
             {
                 OnPurchaseEUExpenseAccountChanging(value);
                 ReportPropertyChanging("PurchaseEUExpenseAccount");
-                _PurchaseEUExpenseAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseEUExpenseAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseEUExpenseAccount");
                 OnPurchaseEUExpenseAccountChanged();
             }
@@ -549,7 +549,7 @@ namespace WelriVel
             {
                 OnPurchaseDownPaymentClearingAccountChanging(value);
                 ReportPropertyChanging("PurchaseDownPaymentClearingAccount");
-                _PurchaseDownPaymentClearingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseDownPaymentClearingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseDownPaymentClearingAccount");
                 OnPurchaseDownPaymentClearingAccountChanged();
             }
@@ -573,7 +573,7 @@ namespace WelriVel
             {
                 OnPurchaseVarianceAccountChanging(value);
                 ReportPropertyChanging("PurchaseVarianceAccount");
-                _PurchaseVarianceAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseVarianceAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseVarianceAccount");
                 OnPurchaseVarianceAccountChanged();
             }
@@ -597,7 +597,7 @@ namespace WelriVel
             {
                 OnPurchaseDownPaymentTaxOffsettingAccountChanging(value);
                 ReportPropertyChanging("PurchaseDownPaymentTaxOffsettingAccount");
-                _PurchaseDownPaymentTaxOffsettingAccount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseDownPaymentTaxOffsettingAccount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseDownPaymentTaxOffsettingAccount");
                 OnPurchaseDownPaymentTaxOffsettingAccountChanged();
             }
@@ -622,7 +622,7 @@ namespace WelriVel
             {
                 OnGeneralCreditCardDepositFeeChanging(value);
                 ReportPropertyChanging("GeneralCreditCardDepositFee");
-                _GeneralCreditCardDepositFee = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _GeneralCreditCardDepositFee = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("GeneralCreditCardDepositFee");
                 OnGeneralCreditCardDepositFeeChanged();
             }
@@ -646,7 +646,7 @@ namespace WelriVel
             {
                 OnChartOfAccountsTemplateChanging(value);
                 ReportPropertyChanging("ChartOfAccountsTemplate");
-                _ChartOfAccountsTemplate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ChartOfAccountsTemplate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ChartOfAccountsTemplate");
                 OnChartOfAccountsTemplateChanged();
             }
@@ -670,7 +670,7 @@ namespace WelriVel
             {
                 OnLocalCurrencyChanging(value);
                 ReportPropertyChanging("LocalCurrency");
-                _LocalCurrency = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LocalCurrency = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LocalCurrency");
                 OnLocalCurrencyChanged();
             }
@@ -695,7 +695,7 @@ namespace WelriVel
             {
                 OnSystemCurrencyChanging(value);
                 ReportPropertyChanging("SystemCurrency");
-                _SystemCurrency = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SystemCurrency = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SystemCurrency");
                 OnSystemCurrencyChanged();
             }
@@ -719,7 +719,7 @@ namespace WelriVel
             {
                 OnLocalizationChanging(value);
                 ReportPropertyChanging("Localization");
-                _Localization = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Localization = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Localization");
                 OnLocalizationChanged();
             }
@@ -743,7 +743,7 @@ namespace WelriVel
             {
                 OnStockValuationByChanging(value);
                 ReportPropertyChanging("StockValuationBy");
-                _StockValuationBy = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _StockValuationBy = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("StockValuationBy");
                 OnStockValuationByChanged();
             }
@@ -767,7 +767,7 @@ namespace WelriVel
             {
                 OnHandlePriceSystemPerWHChanging(value);
                 ReportPropertyChanging("HandlePriceSystemPerWH");
-                _HandlePriceSystemPerWH = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _HandlePriceSystemPerWH = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("HandlePriceSystemPerWH");
                 OnHandlePriceSystemPerWHChanged();
             }
@@ -791,7 +791,7 @@ namespace WelriVel
             {
                 OnGrossProfitBasePriceOriginChanging(value);
                 ReportPropertyChanging("GrossProfitBasePriceOrigin");
-                _GrossProfitBasePriceOrigin = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _GrossProfitBasePriceOrigin = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("GrossProfitBasePriceOrigin");
                 OnGrossProfitBasePriceOriginChanged();
             }
@@ -815,7 +815,7 @@ namespace WelriVel
             {
                 OnCalculateGPChanging(value);
                 ReportPropertyChanging("CalculateGP");
-                _CalculateGP = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CalculateGP = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CalculateGP");
                 OnCalculateGPChanged();
             }
@@ -839,7 +839,7 @@ namespace WelriVel
             {
                 OnRoundingMethodChanging(value);
                 ReportPropertyChanging("RoundingMethod");
-                _RoundingMethod = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _RoundingMethod = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("RoundingMethod");
                 OnRoundingMethodChanged();
             }
@@ -864,7 +864,7 @@ namespace WelriVel
             {
                 OnDecimalAmountsChanging(value);
                 ReportPropertyChanging("DecimalAmounts");
-                _DecimalAmounts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalAmounts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalAmounts");
                 OnDecimalAmountsChanged();
             }
@@ -889,7 +889,7 @@ namespace WelriVel
             {
                 OnDecimalPricesChanging(value);
                 ReportPropertyChanging("DecimalPrices");
-                _DecimalPrices = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalPrices = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalPrices");
                 OnDecimalPricesChanged();
             }
@@ -913,7 +913,7 @@ namespace WelriVel
             {
                 OnDecimalRatesChanging(value);
                 ReportPropertyChanging("DecimalRates");
-                _DecimalRates = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalRates = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalRates");
                 OnDecimalRatesChanged();
             }
@@ -937,7 +937,7 @@ namespace WelriVel
             {
                 OnDecimalQuantitiesChanging(value);
                 ReportPropertyChanging("DecimalQuantities");
-                _DecimalQuantities = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalQuantities = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalQuantities");
                 OnDecimalQuantitiesChanged();
             }
@@ -961,7 +961,7 @@ namespace WelriVel
             {
                 OnDecimalPercentChanging(value);
                 ReportPropertyChanging("DecimalPercent");
-                _DecimalPercent = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalPercent = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalPercent");
                 OnDecimalPercentChanged();
             }
@@ -985,7 +985,7 @@ namespace WelriVel
             {
                 OnDecimalUnitsChanging(value);
                 ReportPropertyChanging("DecimalUnits");
-                _DecimalUnits = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalUnits = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalUnits");
                 OnDecimalUnitsChanged();
             }
@@ -1010,7 +1010,7 @@ namespace WelriVel
             {
                 OnDecimalSeperatorChanging(value);
                 ReportPropertyChanging("DecimalSeperator");
-                _DecimalSeperator = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DecimalSeperator = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DecimalSeperator");
                 OnDecimalSeperatorChanged();
             }
@@ -1034,7 +1034,7 @@ namespace WelriVel
             {
                 OnSalesEnableWTChanging(value);
                 ReportPropertyChanging("SalesEnableWT");
-                _SalesEnableWT = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesEnableWT = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesEnableWT");
                 OnSalesEnableWTChanged();
             }
@@ -1058,7 +1058,7 @@ namespace WelriVel
             {
                 OnSalesDefaultWTCodeChanging(value);
                 ReportPropertyChanging("SalesDefaultWTCode");
-                _SalesDefaultWTCode = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesDefaultWTCode = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesDefaultWTCode");
                 OnSalesDefaultWTCodeChanged();
             }
@@ -1082,7 +1082,7 @@ namespace WelriVel
             {
                 OnSalesNiNumberChanging(value);
                 ReportPropertyChanging("SalesNiNumber");
-                _SalesNiNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesNiNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesNiNumber");
                 OnSalesNiNumberChanged();
             }
@@ -1107,7 +1107,7 @@ namespace WelriVel
             {
                 OnSalesExpirationDateChanging(value);
                 ReportPropertyChanging("SalesExpirationDate");
-                _SalesExpirationDate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesExpirationDate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesExpirationDate");
                 OnSalesExpirationDateChanged();
             }
@@ -1131,7 +1131,7 @@ namespace WelriVel
             {
                 OnSalesCertificateNumberChanging(value);
                 ReportPropertyChanging("SalesCertificateNumber");
-                _SalesCertificateNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SalesCertificateNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SalesCertificateNumber");
                 OnSalesCertificateNumberChanged();
             }
@@ -1155,7 +1155,7 @@ namespace WelriVel
             {
                 OnPurchaseWTEnabledChanging(value);
                 ReportPropertyChanging("PurchaseWTEnabled");
-                _PurchaseWTEnabled = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseWTEnabled = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseWTEnabled");
                 OnPurchaseWTEnabledChanged();
             }
@@ -1179,7 +1179,7 @@ namespace WelriVel
             {
                 OnPurchaseDefaultWTCodeChanging(value);
                 ReportPropertyChanging("PurchaseDefaultWTCode");
-                _PurchaseDefaultWTCode = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PurchaseDefaultWTCode = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PurchaseDefaultWTCode");
                 OnPurchaseDefaultWTCodeChanged();
             }
@@ -1203,7 +1203,7 @@ namespace WelriVel
             {
                 OnBSPInstalledChanging(value);
                 ReportPropertyChanging("BSPInstalled");
-                _BSPInstalled = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BSPInstalled = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BSPInstalled");
                 OnBSPInstalledChanged();
             }
@@ -1227,7 +1227,7 @@ namespace WelriVel
             {
                 OnDashboardIsONorOFFChanging(value);
                 ReportPropertyChanging("DashboardIsONorOFF");
-                _DashboardIsONorOFF = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DashboardIsONorOFF = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DashboardIsONorOFF");
                 OnDashboardIsONorOFFChanged();
             }
@@ -1251,7 +1251,7 @@ namespace WelriVel
             {
                 OnCockpitIsONorOFFChanging(value);
                 ReportPropertyChanging("CockpitIsONorOFF");
-                _CockpitIsONorOFF = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _CockpitIsONorOFF = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("CockpitIsONorOFF");
                 OnCockpitIsONorOFFChanged();
             }
@@ -1275,7 +1275,7 @@ namespace WelriVel
             {
                 OnBusinessPartnersCustomersChanging(value);
                 ReportPropertyChanging("BusinessPartnersCustomers");
-                _BusinessPartnersCustomers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BusinessPartnersCustomers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BusinessPartnersCustomers");
                 OnBusinessPartnersCustomersChanged();
             }
@@ -1299,7 +1299,7 @@ namespace WelriVel
             {
                 OnBusinessPartnersSuppliersChanging(value);
                 ReportPropertyChanging("BusinessPartnersSuppliers");
-                _BusinessPartnersSuppliers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BusinessPartnersSuppliers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BusinessPartnersSuppliers");
                 OnBusinessPartnersSuppliersChanged();
             }
@@ -1324,7 +1324,7 @@ namespace WelriVel
             {
                 OnNumberOfTaxGroupsChanging(value);
                 ReportPropertyChanging("NumberOfTaxGroups");
-                _NumberOfTaxGroups = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfTaxGroups = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfTaxGroups");
                 OnNumberOfTaxGroupsChanged();
             }
@@ -1348,7 +1348,7 @@ namespace WelriVel
             {
                 OnNumberOfAlertsChanging(value);
                 ReportPropertyChanging("NumberOfAlerts");
-                _NumberOfAlerts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfAlerts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfAlerts");
                 OnNumberOfAlertsChanged();
             }
@@ -1372,7 +1372,7 @@ namespace WelriVel
             {
                 OnNumberOfActiveAlertsChanging(value);
                 ReportPropertyChanging("NumberOfActiveAlerts");
-                _NumberOfActiveAlerts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfActiveAlerts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfActiveAlerts");
                 OnNumberOfActiveAlertsChanged();
             }
@@ -1396,7 +1396,7 @@ namespace WelriVel
             {
                 OnFiscalPeriodsChanging(value);
                 ReportPropertyChanging("FiscalPeriods");
-                _FiscalPeriods = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _FiscalPeriods = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("FiscalPeriods");
                 OnFiscalPeriodsChanged();
             }
@@ -1420,7 +1420,7 @@ namespace WelriVel
             {
                 OnNumberOfUsersChanging(value);
                 ReportPropertyChanging("NumberOfUsers");
-                _NumberOfUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUsers");
                 OnNumberOfUsersChanged();
             }
@@ -1444,7 +1444,7 @@ namespace WelriVel
             {
                 OnNumberOfSuperUsersChanging(value);
                 ReportPropertyChanging("NumberOfSuperUsers");
-                _NumberOfSuperUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfSuperUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfSuperUsers");
                 OnNumberOfSuperUsersChanged();
             }
@@ -1468,7 +1468,7 @@ namespace WelriVel
             {
                 OnNumberOfLicensedUsersChanging(value);
                 ReportPropertyChanging("NumberOfLicensedUsers");
-                _NumberOfLicensedUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfLicensedUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfLicensedUsers");
                 OnNumberOfLicensedUsersChanged();
             }
@@ -1492,7 +1492,7 @@ namespace WelriVel
             {
                 OnNumberOfUDFsChanging(value);
                 ReportPropertyChanging("NumberOfUDFs");
-                _NumberOfUDFs = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUDFs = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUDFs");
                 OnNumberOfUDFsChanged();
             }
@@ -1516,7 +1516,7 @@ namespace WelriVel
             {
                 OnNumberOfUDTsChanging(value);
                 ReportPropertyChanging("NumberOfUDTs");
-                _NumberOfUDTs = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfUDTs = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfUDTs");
                 OnNumberOfUDTsChanged();
             }
@@ -1540,7 +1540,7 @@ namespace WelriVel
             {
                 OnNumberOfFormattedSearchesFMSChanging(value);
                 ReportPropertyChanging("NumberOfFormattedSearchesFMS");
-                _NumberOfFormattedSearchesFMS = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfFormattedSearchesFMS = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfFormattedSearchesFMS");
                 OnNumberOfFormattedSearchesFMSChanged();
             }
@@ -1564,7 +1564,7 @@ namespace WelriVel
             {
                 OnNumberOfFMSWithAutoRefreshChanging(value);
                 ReportPropertyChanging("NumberOfFMSWithAutoRefresh");
-                _NumberOfFMSWithAutoRefresh = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfFMSWithAutoRefresh = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfFMSWithAutoRefresh");
                 OnNumberOfFMSWithAutoRefreshChanged();
             }
@@ -1588,7 +1588,7 @@ namespace WelriVel
             {
                 OnNumberOfFMSWithRegularAutoRefreshChanging(value);
                 ReportPropertyChanging("NumberOfFMSWithRegularAutoRefresh");
-                _NumberOfFMSWithRegularAutoRefresh = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfFMSWithRegularAutoRefresh = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfFMSWithRegularAutoRefresh");
                 OnNumberOfFMSWithRegularAutoRefreshChanged();
             }
@@ -1612,7 +1612,7 @@ namespace WelriVel
             {
                 OnNumberOfCustomizedDocumentTemplatesChanging(value);
                 ReportPropertyChanging("NumberOfCustomizedDocumentTemplates");
-                _NumberOfCustomizedDocumentTemplates = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfCustomizedDocumentTemplates = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfCustomizedDocumentTemplates");
                 OnNumberOfCustomizedDocumentTemplatesChanged();
             }
@@ -1636,7 +1636,7 @@ namespace WelriVel
             {
                 OnSolutionNameChanging(value);
                 ReportPropertyChanging("SolutionName");
-                _SolutionName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionName");
                 OnSolutionNameChanged();
             }
@@ -1660,7 +1660,7 @@ namespace WelriVel
             {
                 OnSolutionIndustryNameChanging(value);
                 ReportPropertyChanging("SolutionIndustryName");
-                _SolutionIndustryName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionIndustryName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionIndustryName");
                 OnSolutionIndustryNameChanged();
             }
@@ -1684,7 +1684,7 @@ namespace WelriVel
             {
                 OnSolutionSpecificIndustryNameChanging(value);
                 ReportPropertyChanging("SolutionSpecificIndustryName");
-                _SolutionSpecificIndustryName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionSpecificIndustryName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionSpecificIndustryName");
                 OnSolutionSpecificIndustryNameChanged();
             }
@@ -1708,7 +1708,7 @@ namespace WelriVel
             {
                 OnSolutionVersionChanging(value);
                 ReportPropertyChanging("SolutionVersion");
-                _SolutionVersion = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SolutionVersion = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SolutionVersion");
                 OnSolutionVersionChanged();
             }
@@ -1732,7 +1732,7 @@ namespace WelriVel
             {
                 OnLastUpdateChanging(value);
                 ReportPropertyChanging("LastUpdate");
-                _LastUpdate = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _LastUpdate = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("LastUpdate");
                 OnLastUpdateChanged();
             }
@@ -1756,7 +1756,7 @@ namespace WelriVel
             {
                 OnSoftwareVendorChanging(value);
                 ReportPropertyChanging("SoftwareVendor");
-                _SoftwareVendor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _SoftwareVendor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("SoftwareVendor");
                 OnSoftwareVendorChanged();
             }
@@ -1780,7 +1780,7 @@ namespace WelriVel
             {
                 OnNameOfContactPersonChanging(value);
                 ReportPropertyChanging("NameOfContactPerson");
-                _NameOfContactPerson = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NameOfContactPerson = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NameOfContactPerson");
                 OnNameOfContactPersonChanged();
             }
@@ -1804,7 +1804,7 @@ namespace WelriVel
             {
                 OnEmailOfContactPersonChanging(value);
                 ReportPropertyChanging("EmailOfContactPerson");
-                _EmailOfContactPerson = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _EmailOfContactPerson = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("EmailOfContactPerson");
                 OnEmailOfContactPersonChanged();
             }
@@ -1828,7 +1828,7 @@ namespace WelriVel
             {
                 OnPhoneOfContactPersonChanging(value);
                 ReportPropertyChanging("PhoneOfContactPerson");
-                _PhoneOfContactPerson = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _PhoneOfContactPerson = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("PhoneOfContactPerson");
                 OnPhoneOfContactPersonChanged();
             }
@@ -1852,7 +1852,7 @@ namespace WelriVel
             {
                 OnMobileIsOnNorOFFChanging(value);
                 ReportPropertyChanging("MobileIsOnNorOFF");
-                _MobileIsOnNorOFF = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _MobileIsOnNorOFF = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("MobileIsOnNorOFF");
                 OnMobileIsOnNorOFFChanged();
             }
@@ -1876,7 +1876,7 @@ namespace WelriVel
             {
                 OnNumberOfMobileUsersChanging(value);
                 ReportPropertyChanging("NumberOfMobileUsers");
-                _NumberOfMobileUsers = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NumberOfMobileUsers = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NumberOfMobileUsers");
                 OnNumberOfMobileUsersChanged();
             }
@@ -1903,7 +1903,7 @@ namespace WelriVel
                 ReportPropertyChanging("PurchaseAccountsPostingSystem");
                 // The Nullable overload passes null through, so null means no value recorded.
                 // Readers must test HasValue before using Value.
-                _PurchaseAccountsPostingSystem = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _PurchaseAccountsPostingSystem = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("PurchaseAccountsPostingSystem");
                 OnPurchaseAccountsPostingSystemChanged();
             }
@@ -1930,7 +1930,7 @@ namespace WelriVel
             {
                 OnUDOCountChanging(value);
                 ReportPropertyChanging("UDOCount");
-                _UDOCount = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UDOCount = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UDOCount");
                 OnUDOCountChanged();
             }
@@ -1954,7 +1954,7 @@ namespace WelriVel
             {
                 OnUDOCountWithNewDefaultFormChanging(value);
                 ReportPropertyChanging("UDOCountWithNewDefaultForm");
-                _UDOCountWithNewDefaultForm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UDOCountWithNewDefaultForm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UDOCountWithNewDefaultForm");
                 OnUDOCountWithNewDefaultFormChanged();
             }
@@ -1978,7 +1978,7 @@ namespace WelriVel
             {
                 OnUDOCountWithDefaultFormChanging(value);
                 ReportPropertyChanging("UDOCountWithDefaultForm");
-                _UDOCountWithDefaultForm = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _UDOCountWithDefaultForm = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("UDOCountWithDefaultForm");
                 OnUDOCountWithDefaultFormChanged();
             }
@@ -2002,7 +2002,7 @@ namespace WelriVel
             {
                 OnIsXLRUsedChanging(value);
                 ReportPropertyChanging("IsXLRUsed");
-                _IsXLRUsed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _IsXLRUsed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("IsXLRUsed");
                 OnIsXLRUsedChanged();
             }
@@ -2026,7 +2026,7 @@ namespace WelriVel
             {
                 OnNumberOfXLRDefinitionChanging(value);
                 ReportPropertyChanging("NumberOfXLRDefinition");
-                _NumberOfXLRDefinition = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _NumberOfXLRDefinition = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("NumberOfXLRDefinition");
                 OnNumberOfXLRDefinitionChanged();
             }
@@ -2050,7 +2050,7 @@ namespace WelriVel
             {
                 OnContinuousStockChanging(value);
                 ReportPropertyChanging("ContinuousStock");
-                _ContinuousStock = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ContinuousStock = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ContinuousStock");
                 OnContinuousStockChanged();
             }
@@ -2074,7 +2074,7 @@ namespace WelriVel
             {
                 OnActualCostingChanging(value);
                 ReportPropertyChanging("ActualCosting");
-                _ActualCosting = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ActualCosting = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ActualCosting");
                 OnActualCostingChanged();
             }
@@ -2098,7 +2098,7 @@ namespace WelriVel
             {
                 OnDataOwnershipEnabledChanging(value);
                 ReportPropertyChanging("DataOwnershipEnabled");
-                _DataOwnershipEnabled = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _DataOwnershipEnabled = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("DataOwnershipEnabled");
                 OnDataOwnershipEnabledChanged();
             }

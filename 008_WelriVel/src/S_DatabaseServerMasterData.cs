@@ -8,8 +8,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_DatabaseServerMasterData")]
-    public partial class S_DatabaseServerMasterData : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_DatabaseServerMasterData")]
+    public partial class S_DatabaseServerMasterData : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new S_DatabaseServerMasterData object.
@@ -56,7 +56,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -80,7 +80,7 @@ namespace WelriVel
                     ReportPropertyChanging("ID");
                     // For an int, SetValidValue returns the value unchanged. The call keeps the
                     // same pattern as the nullable-checked properties.
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -93,7 +93,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property CustomerID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int CustomerID
         {
@@ -111,7 +111,7 @@ namespace WelriVel
                 // CustomerID is the foreign key column of the customer relationship. Changing it
                 // here does not by itself reload the S_CustomerMasterData navigation property
                 // below.
-                _CustomerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CustomerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CustomerID");
                 OnCustomerIDChanged();
             }
@@ -123,7 +123,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DatabaseType in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string DatabaseType
         {
@@ -139,7 +139,7 @@ namespace WelriVel
                 ReportPropertyChanging("DatabaseType");
                 // The false argument marks the property as non-nullable: null throws a constraint
                 // exception and leaves the field unchanged. An empty string is accepted.
-                _DatabaseType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DatabaseType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DatabaseType");
                 OnDatabaseTypeChanged();
             }
@@ -151,7 +151,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Version in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Version
         {
@@ -163,7 +163,7 @@ namespace WelriVel
             {
                 OnVersionChanging(value);
                 ReportPropertyChanging("Version");
-                _Version = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Version = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Version");
                 OnVersionChanged();
             }
@@ -175,7 +175,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Language in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Language
         {
@@ -187,7 +187,7 @@ namespace WelriVel
             {
                 OnLanguageChanging(value);
                 ReportPropertyChanging("Language");
-                _Language = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Language = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Language");
                 OnLanguageChanged();
             }
@@ -199,7 +199,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property MemoryAllocated in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MemoryAllocated
         {
@@ -213,7 +213,7 @@ namespace WelriVel
                 ReportPropertyChanging("MemoryAllocated");
                 // Stored as text, like the other memory and fill-factor values. Comparing or
                 // summing these needs parsing by the caller.
-                _MemoryAllocated = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MemoryAllocated = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MemoryAllocated");
                 OnMemoryAllocatedChanged();
             }
@@ -225,7 +225,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Collation in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Collation
         {
@@ -237,7 +237,7 @@ namespace WelriVel
             {
                 OnCollationChanging(value);
                 ReportPropertyChanging("Collation");
-                _Collation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Collation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Collation");
                 OnCollationChanged();
             }
@@ -249,7 +249,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DefaultIndexFillFactor in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string DefaultIndexFillFactor
         {
@@ -263,7 +263,7 @@ namespace WelriVel
                 ReportPropertyChanging("DefaultIndexFillFactor");
                 // Non-nullable like the other string columns of this class: null throws, and the
                 // old value stays.
-                _DefaultIndexFillFactor = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DefaultIndexFillFactor = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DefaultIndexFillFactor");
                 OnDefaultIndexFillFactorChanged();
             }
@@ -275,7 +275,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property MinimumServerMemory in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MinimumServerMemory
         {
@@ -287,7 +287,7 @@ namespace WelriVel
             {
                 OnMinimumServerMemoryChanging(value);
                 ReportPropertyChanging("MinimumServerMemory");
-                _MinimumServerMemory = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MinimumServerMemory = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MinimumServerMemory");
                 OnMinimumServerMemoryChanged();
             }
@@ -299,7 +299,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property MaximumServerMemory in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MaximumServerMemory
         {
@@ -311,7 +311,7 @@ namespace WelriVel
             {
                 OnMaximumServerMemoryChanging(value);
                 ReportPropertyChanging("MaximumServerMemory");
-                _MaximumServerMemory = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MaximumServerMemory = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MaximumServerMemory");
                 OnMaximumServerMemoryChanged();
             }
@@ -329,20 +329,20 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData")]
         public WelriVel.S_CustomerMasterData S_CustomerMasterData
         {
             get
             {
                 // The relationship name and role strings must match the model exactly. A mismatch
                 // fails at run time, not at compile time.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value;
             }
             // Setting the reference value attaches or detaches the related customer through the
             // relationship manager. Assigning null clears the link.
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
             }
         }
         /// <summary>
@@ -350,11 +350,11 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<WelriVel.S_CustomerMasterData> S_CustomerMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<WelriVel.S_CustomerMasterData> S_CustomerMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData");
             }
             set
             {
@@ -362,7 +362,7 @@ namespace WelriVel
                 // exists so the data contract serializer can restore the reference object.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DatabaseServerMasterData_S_CustomerMasterData", "S_CustomerMasterData", value);
                 }
             }
         }
@@ -372,14 +372,14 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DatabaseMasterData_S_DatabaseServerMasterData", "S_DatabaseMasterData")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<WelriVel.S_DatabaseMasterData> S_DatabaseMasterData
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DatabaseMasterData_S_DatabaseServerMasterData", "S_DatabaseMasterData")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<WelriVel.S_DatabaseMasterData> S_DatabaseMasterData
         {
             get
             {
                 // Returns the live tracked collection. Adding to or removing from it changes the
                 // relationship, not a copy.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DatabaseMasterData_S_DatabaseServerMasterData", "S_DatabaseMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DatabaseMasterData_S_DatabaseServerMasterData", "S_DatabaseMasterData");
             }
             set
             {
@@ -388,7 +388,7 @@ namespace WelriVel
                 // deserialization.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DatabaseMasterData_S_DatabaseServerMasterData", "S_DatabaseMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DatabaseMasterData_S_DatabaseServerMasterData", "S_DatabaseMasterData", value);
                 }
             }
         }

@@ -8,8 +8,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_DiskSpace")]
-    public partial class S_DiskSpace : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_DiskSpace")]
+    public partial class S_DiskSpace : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new S_DiskSpace object.
@@ -50,7 +50,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -66,7 +66,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -79,7 +79,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property CustomerID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int CustomerID
         {
@@ -93,7 +93,7 @@ namespace WelriVel
                 // notifications to the change tracker.
                 OnCustomerIDChanging(value);
                 ReportPropertyChanging("CustomerID");
-                _CustomerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CustomerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CustomerID");
                 OnCustomerIDChanged();
             }
@@ -105,7 +105,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Timestamp in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -119,7 +119,7 @@ namespace WelriVel
                 ReportPropertyChanging("Timestamp");
                 // DateTime passes through SetValidValue unchanged. The Kind of the value, local or
                 // UTC, is stored as given.
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -131,7 +131,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ServerOrClient in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string ServerOrClient
         {
@@ -145,7 +145,7 @@ namespace WelriVel
                 ReportPropertyChanging("ServerOrClient");
                 // The true argument allows null, so this is the one string in the class that may
                 // be cleared.
-                _ServerOrClient = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _ServerOrClient = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("ServerOrClient");
                 OnServerOrClientChanged();
             }
@@ -157,7 +157,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property MachineName in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MachineName
         {
@@ -172,7 +172,7 @@ namespace WelriVel
                 // The false argument rejects null for MachineName. Together with Drive and
                 // Timestamp, it identifies which reading a row holds, but nothing here enforces
                 // uniqueness of that combination.
-                _MachineName = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _MachineName = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("MachineName");
                 OnMachineNameChanged();
             }
@@ -184,7 +184,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Drive in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Drive
         {
@@ -198,7 +198,7 @@ namespace WelriVel
                 ReportPropertyChanging("Drive");
                 // Drive is required and not normalised. Different spellings of the same drive are
                 // stored as different values.
-                _Drive = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Drive = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Drive");
                 OnDriveChanged();
             }
@@ -210,7 +210,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property TotalSize in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string TotalSize
         {
@@ -224,7 +224,7 @@ namespace WelriVel
                 ReportPropertyChanging("TotalSize");
                 // The size values are text, so ordering or summing rows by them needs parsing.
                 // Compared as strings, "9" sorts after "10".
-                _TotalSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TotalSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TotalSize");
                 OnTotalSizeChanged();
             }
@@ -236,7 +236,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property UsedSpace in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string UsedSpace
         {
@@ -248,7 +248,7 @@ namespace WelriVel
             {
                 OnUsedSpaceChanging(value);
                 ReportPropertyChanging("UsedSpace");
-                _UsedSpace = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _UsedSpace = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("UsedSpace");
                 OnUsedSpaceChanged();
             }
@@ -260,7 +260,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property FreeSpace in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string FreeSpace
         {
@@ -272,7 +272,7 @@ namespace WelriVel
             {
                 OnFreeSpaceChanging(value);
                 ReportPropertyChanging("FreeSpace");
-                _FreeSpace = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FreeSpace = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FreeSpace");
                 OnFreeSpaceChanged();
             }
@@ -284,7 +284,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property FreeSpacePercentage in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string FreeSpacePercentage
         {
@@ -298,7 +298,7 @@ namespace WelriVel
                 ReportPropertyChanging("FreeSpacePercentage");
                 // Null throws here as with the other size fields. The value is not derived from
                 // FreeSpace and TotalSize by this class.
-                _FreeSpacePercentage = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _FreeSpacePercentage = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("FreeSpacePercentage");
                 OnFreeSpacePercentageChanged();
             }
@@ -316,7 +316,7 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData")]
         public WelriVel.S_CustomerMasterData S_CustomerMasterData
         {
             get
@@ -324,13 +324,13 @@ namespace WelriVel
                 // The relationship string has to match the model's
                 // FK_S_DiskSpace_S_CustomerMasterData association exactly, or the lookup fails at
                 // run time.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData").Value;
             }
             // Assigning here goes through the relationship manager. That may set CustomerID when
             // the entity is tracked, but the shown code writes no CustomerID itself.
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
             }
         }
         /// <summary>
@@ -338,11 +338,11 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<WelriVel.S_CustomerMasterData> S_CustomerMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<WelriVel.S_CustomerMasterData> S_CustomerMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData");
             }
             set
             {
@@ -350,7 +350,7 @@ namespace WelriVel
                 // attached back onto the entity.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_DiskSpace_S_CustomerMasterData", "S_CustomerMasterData", value);
                 }
             }
         }

@@ -8,8 +8,8 @@ namespace WelriVel
     /// </KeyProperties>
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_DocumentStatistics")]
-    public partial class S_DocumentStatistics : global::System.Data.Objects.DataClasses.EntityObject
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_DocumentStatistics")]
+    public partial class S_DocumentStatistics : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Create a new S_DocumentStatistics object.
@@ -39,7 +39,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property ID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int ID
         {
@@ -55,7 +55,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -68,7 +68,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DatabaseID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int DatabaseID
         {
@@ -82,7 +82,7 @@ namespace WelriVel
                 // tracker.
                 OnDatabaseIDChanging(value);
                 ReportPropertyChanging("DatabaseID");
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
                 OnDatabaseIDChanged();
             }
@@ -94,7 +94,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Timestamp in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -107,7 +107,7 @@ namespace WelriVel
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
                 // The timestamp is stored as given; no time zone conversion happens here.
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -119,7 +119,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property DocumentID in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int DocumentID
         {
@@ -133,7 +133,7 @@ namespace WelriVel
                 ReportPropertyChanging("DocumentID");
                 // Changing DocumentID does not by itself refresh the D_DocumentType navigation
                 // property.
-                _DocumentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DocumentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DocumentID");
                 OnDocumentIDChanged();
             }
@@ -145,7 +145,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property Count in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string Count
         {
@@ -159,7 +159,7 @@ namespace WelriVel
                 ReportPropertyChanging("Count");
                 // The true argument allows null, so a missing count is null, not zero. Readers
                 // have to handle null as well as unparsable text.
-                _Count = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _Count = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("Count");
                 OnCountChanged();
             }
@@ -171,7 +171,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property MinLines in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MinLines
         {
@@ -185,7 +185,7 @@ namespace WelriVel
                 ReportPropertyChanging("MinLines");
                 // MinLines, MaxLines and AvgLines are independent strings. Nothing here keeps
                 // MinLines at or below AvgLines, or AvgLines at or below MaxLines.
-                _MinLines = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _MinLines = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("MinLines");
                 OnMinLinesChanged();
             }
@@ -197,7 +197,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property MaxLines in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string MaxLines
         {
@@ -209,7 +209,7 @@ namespace WelriVel
             {
                 OnMaxLinesChanging(value);
                 ReportPropertyChanging("MaxLines");
-                _MaxLines = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _MaxLines = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("MaxLines");
                 OnMaxLinesChanged();
             }
@@ -221,7 +221,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property AvgLines in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string AvgLines
         {
@@ -233,7 +233,7 @@ namespace WelriVel
             {
                 OnAvgLinesChanging(value);
                 ReportPropertyChanging("AvgLines");
-                _AvgLines = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _AvgLines = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("AvgLines");
                 OnAvgLinesChanged();
             }
@@ -245,7 +245,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property UDFs in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string UDFs
         {
@@ -259,7 +259,7 @@ namespace WelriVel
                 ReportPropertyChanging("UDFs");
                 // The three UDF values are nullable text, like the other statistics. The class
                 // checks no link between them.
-                _UDFs = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UDFs = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UDFs");
                 OnUDFsChanged();
             }
@@ -271,7 +271,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property UDFsInLines in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string UDFsInLines
         {
@@ -283,7 +283,7 @@ namespace WelriVel
             {
                 OnUDFsInLinesChanging(value);
                 ReportPropertyChanging("UDFsInLines");
-                _UDFsInLines = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UDFsInLines = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UDFsInLines");
                 OnUDFsInLinesChanged();
             }
@@ -295,7 +295,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property UDFsSize in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string UDFsSize
         {
@@ -307,7 +307,7 @@ namespace WelriVel
             {
                 OnUDFsSizeChanging(value);
                 ReportPropertyChanging("UDFsSize");
-                _UDFsSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _UDFsSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("UDFsSize");
                 OnUDFsSizeChanged();
             }
@@ -319,7 +319,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property NoneBasedDocument in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string NoneBasedDocument
         {
@@ -333,7 +333,7 @@ namespace WelriVel
                 ReportPropertyChanging("NoneBasedDocument");
                 // NoneBasedDocument and BasedDocument are nullable strings. Nothing here checks
                 // that they add up to Count.
-                _NoneBasedDocument = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _NoneBasedDocument = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("NoneBasedDocument");
                 OnNoneBasedDocumentChanged();
             }
@@ -345,7 +345,7 @@ namespace WelriVel
         /// <summary>
         /// There are no comments for Property BasedDocument in the schema.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string BasedDocument
         {
@@ -357,7 +357,7 @@ namespace WelriVel
             {
                 OnBasedDocumentChanging(value);
                 ReportPropertyChanging("BasedDocument");
-                _BasedDocument = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
+                _BasedDocument = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true);
                 ReportPropertyChanged("BasedDocument");
                 OnBasedDocumentChanged();
             }
@@ -375,19 +375,19 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType")]
         public WelriVel.D_DocumentType D_DocumentType
         {
             get
             {
                 // The association name string must match the model exactly; an error only appears
                 // at run time.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType").Value;
             }
             // Setting null here removes the relationship to the document type.
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType").Value = value;
             }
         }
         /// <summary>
@@ -395,11 +395,11 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<WelriVel.D_DocumentType> D_DocumentTypeReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<WelriVel.D_DocumentType> D_DocumentTypeReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType");
             }
             set
             {
@@ -407,7 +407,7 @@ namespace WelriVel
                 // is used when the serializer restores the object.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.D_DocumentType>("RSPSrvModel.FK_S_DocumentStatistics_D_DocumentType", "D_DocumentType", value);
                 }
             }
         }
@@ -417,18 +417,18 @@ namespace WelriVel
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData")]
         public WelriVel.S_DatabaseMasterData S_DatabaseMasterData
         {
             get
             {
                 // This resolves the database through the relationship manager. It can be null when
                 // the related record is not loaded into the context.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
             }
         }
         /// <summary>
@@ -436,11 +436,11 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<WelriVel.S_DatabaseMasterData> S_DatabaseMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<WelriVel.S_DatabaseMasterData> S_DatabaseMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData");
             }
             set
             {
@@ -449,7 +449,7 @@ namespace WelriVel
                 // reassigning a live reference.
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_DocumentStatistics_S_DatabaseMasterData", "S_DatabaseMasterData", value);
                 }
             }
         }

@@ -7,10 +7,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_RSPStatus")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_RSPStatus")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_RSPStatus : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_RSPStatus : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -60,7 +60,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -74,7 +74,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -87,7 +87,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 CustomerID
         {
@@ -99,7 +99,7 @@ namespace WelriVel
             {
                 OnCustomerIDChanging(value);
                 ReportPropertyChanging("CustomerID");
-                _CustomerID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _CustomerID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("CustomerID");
                 OnCustomerIDChanged();
             }
@@ -111,7 +111,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -123,7 +123,7 @@ namespace WelriVel
             {
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -135,7 +135,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DatabaseConnection
         {
@@ -147,7 +147,7 @@ namespace WelriVel
             {
                 OnDatabaseConnectionChanging(value);
                 ReportPropertyChanging("DatabaseConnection");
-                _DatabaseConnection = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DatabaseConnection = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DatabaseConnection");
                 OnDatabaseConnectionChanged();
             }
@@ -159,7 +159,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String EMailConnection
         {
@@ -171,7 +171,7 @@ namespace WelriVel
             {
                 OnEMailConnectionChanging(value);
                 ReportPropertyChanging("EMailConnection");
-                _EMailConnection = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _EMailConnection = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("EMailConnection");
                 OnEMailConnectionChanged();
             }
@@ -183,7 +183,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SAPConnection
         {
@@ -195,7 +195,7 @@ namespace WelriVel
             {
                 OnSAPConnectionChanging(value);
                 ReportPropertyChanging("SAPConnection");
-                _SAPConnection = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _SAPConnection = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("SAPConnection");
                 OnSAPConnectionChanged();
             }
@@ -207,7 +207,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CheckForNewContent
         {
@@ -219,7 +219,7 @@ namespace WelriVel
             {
                 OnCheckForNewContentChanging(value);
                 ReportPropertyChanging("CheckForNewContent");
-                _CheckForNewContent = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CheckForNewContent = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CheckForNewContent");
                 OnCheckForNewContentChanged();
             }
@@ -231,7 +231,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String UploadResultToSAP
         {
@@ -243,7 +243,7 @@ namespace WelriVel
             {
                 OnUploadResultToSAPChanging(value);
                 ReportPropertyChanging("UploadResultToSAP");
-                _UploadResultToSAP = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _UploadResultToSAP = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("UploadResultToSAP");
                 OnUploadResultToSAPChanged();
             }
@@ -255,7 +255,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String TasksToBeApproved
         {
@@ -267,7 +267,7 @@ namespace WelriVel
             {
                 OnTasksToBeApprovedChanging(value);
                 ReportPropertyChanging("TasksToBeApproved");
-                _TasksToBeApproved = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _TasksToBeApproved = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("TasksToBeApproved");
                 OnTasksToBeApprovedChanged();
             }
@@ -279,7 +279,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RejectedTasks
         {
@@ -291,7 +291,7 @@ namespace WelriVel
             {
                 OnRejectedTasksChanging(value);
                 ReportPropertyChanging("RejectedTasks");
-                _RejectedTasks = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _RejectedTasks = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("RejectedTasks");
                 OnRejectedTasksChanged();
             }
@@ -303,7 +303,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ResultsToBeApproved
         {
@@ -315,7 +315,7 @@ namespace WelriVel
             {
                 OnResultsToBeApprovedChanging(value);
                 ReportPropertyChanging("ResultsToBeApproved");
-                _ResultsToBeApproved = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ResultsToBeApproved = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ResultsToBeApproved");
                 OnResultsToBeApprovedChanged();
             }
@@ -327,7 +327,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RejectedResults
         {
@@ -339,7 +339,7 @@ namespace WelriVel
             {
                 OnRejectedResultsChanging(value);
                 ReportPropertyChanging("RejectedResults");
-                _RejectedResults = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _RejectedResults = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("RejectedResults");
                 OnRejectedResultsChanged();
             }
@@ -351,7 +351,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String ApprovedResultsToBeSentToSAP
         {
@@ -363,7 +363,7 @@ namespace WelriVel
             {
                 OnApprovedResultsToBeSentToSAPChanging(value);
                 ReportPropertyChanging("ApprovedResultsToBeSentToSAP");
-                _ApprovedResultsToBeSentToSAP = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _ApprovedResultsToBeSentToSAP = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("ApprovedResultsToBeSentToSAP");
                 OnApprovedResultsToBeSentToSAPChanged();
             }
@@ -375,7 +375,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String CorrectionToBePerformed
         {
@@ -387,7 +387,7 @@ namespace WelriVel
             {
                 OnCorrectionToBePerformedChanging(value);
                 ReportPropertyChanging("CorrectionToBePerformed");
-                _CorrectionToBePerformed = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _CorrectionToBePerformed = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("CorrectionToBePerformed");
                 OnCorrectionToBePerformedChanged();
             }
@@ -399,7 +399,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String HealthChecksIndicatingIssue
         {
@@ -411,7 +411,7 @@ namespace WelriVel
             {
                 OnHealthChecksIndicatingIssueChanging(value);
                 ReportPropertyChanging("HealthChecksIndicatingIssue");
-                _HealthChecksIndicatingIssue = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _HealthChecksIndicatingIssue = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("HealthChecksIndicatingIssue");
                 OnHealthChecksIndicatingIssueChanged();
             }
@@ -423,7 +423,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RSPDatabaseSize
         {
@@ -435,7 +435,7 @@ namespace WelriVel
             {
                 OnRSPDatabaseSizeChanging(value);
                 ReportPropertyChanging("RSPDatabaseSize");
-                _RSPDatabaseSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _RSPDatabaseSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("RSPDatabaseSize");
                 OnRSPDatabaseSizeChanged();
             }
@@ -453,17 +453,17 @@ namespace WelriVel
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::WelriVel.S_CustomerMasterData S_CustomerMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData").Value = value;
             }
         }
         /// <summary>
@@ -471,17 +471,17 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::WelriVel.S_CustomerMasterData> S_CustomerMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::WelriVel.S_CustomerMasterData> S_CustomerMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::WelriVel.S_CustomerMasterData>("RSPSrvModel.FK_S_RSPStatus_S_CustomerMasterData", "S_CustomerMasterData", value);
                 }
             }
         }

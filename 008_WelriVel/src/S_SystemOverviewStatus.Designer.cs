@@ -7,10 +7,10 @@ namespace WelriVel
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_SystemOverviewStatus")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="RSPSrvModel", Name="S_SystemOverviewStatus")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public partial class S_SystemOverviewStatus : global::System.Data.Objects.DataClasses.EntityObject
+    public partial class S_SystemOverviewStatus : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
         
@@ -44,7 +44,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 ID
         {
@@ -58,7 +58,7 @@ namespace WelriVel
                 {
                     OnIDChanging(value);
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                     ReportPropertyChanged("ID");
                     OnIDChanged();
                 }
@@ -71,7 +71,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Int32 DatabaseID
         {
@@ -83,7 +83,7 @@ namespace WelriVel
             {
                 OnDatabaseIDChanging(value);
                 ReportPropertyChanging("DatabaseID");
-                _DatabaseID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _DatabaseID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("DatabaseID");
                 OnDatabaseIDChanged();
             }
@@ -95,7 +95,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.DateTime Timestamp
         {
@@ -107,7 +107,7 @@ namespace WelriVel
             {
                 OnTimestampChanging(value);
                 ReportPropertyChanging("Timestamp");
-                _Timestamp = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value);
+                _Timestamp = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value);
                 ReportPropertyChanged("Timestamp");
                 OnTimestampChanged();
             }
@@ -119,7 +119,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Overall
         {
@@ -131,7 +131,7 @@ namespace WelriVel
             {
                 OnOverallChanging(value);
                 ReportPropertyChanging("Overall");
-                _Overall = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _Overall = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("Overall");
                 OnOverallChanged();
             }
@@ -143,7 +143,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String SAPJalbeVioSoftware
         {
@@ -155,7 +155,7 @@ namespace WelriVel
             {
                 OnSAPJalbeVioSoftwareChanging(value);
                 ReportPropertyChanging("SAPJalbeVioSoftware");
-                _SAPJalbeVioSoftware = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _SAPJalbeVioSoftware = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("SAPJalbeVioSoftware");
                 OnSAPJalbeVioSoftwareChanged();
             }
@@ -167,7 +167,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String DatabaseInformation
         {
@@ -179,7 +179,7 @@ namespace WelriVel
             {
                 OnDatabaseInformationChanging(value);
                 ReportPropertyChanging("DatabaseInformation");
-                _DatabaseInformation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _DatabaseInformation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("DatabaseInformation");
                 OnDatabaseInformationChanged();
             }
@@ -191,7 +191,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String HardwareAndOSInformation
         {
@@ -203,7 +203,7 @@ namespace WelriVel
             {
                 OnHardwareAndOSInformationChanging(value);
                 ReportPropertyChanging("HardwareAndOSInformation");
-                _HardwareAndOSInformation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _HardwareAndOSInformation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("HardwareAndOSInformation");
                 OnHardwareAndOSInformationChanged();
             }
@@ -215,7 +215,7 @@ namespace WelriVel
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String RemoteSupportPlatform
         {
@@ -227,7 +227,7 @@ namespace WelriVel
             {
                 OnRemoteSupportPlatformChanging(value);
                 ReportPropertyChanging("RemoteSupportPlatform");
-                _RemoteSupportPlatform = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
+                _RemoteSupportPlatform = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, false);
                 ReportPropertyChanged("RemoteSupportPlatform");
                 OnRemoteSupportPlatformChanged();
             }
@@ -245,17 +245,17 @@ namespace WelriVel
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("RSPSrvModel", "FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::WelriVel.S_DatabaseMasterData S_DatabaseMasterData
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData").Value = value;
             }
         }
         /// <summary>
@@ -263,17 +263,17 @@ namespace WelriVel
         /// </summary>
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::WelriVel.S_DatabaseMasterData> S_DatabaseMasterDataReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::WelriVel.S_DatabaseMasterData> S_DatabaseMasterDataReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<global::WelriVel.S_DatabaseMasterData>("RSPSrvModel.FK_S_SystemOverviewStatus_S_DatabaseMasterData", "S_DatabaseMasterData", value);
                 }
             }
         }

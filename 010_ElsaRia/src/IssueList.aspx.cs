@@ -45,7 +45,7 @@ namespace ElsaRia
             List<string> customerList = new List<string>();
             try
             {
-                using (BELTARIASrvEntities context = ReportingDBHelper.CreateReportingDBContext())
+                using (RSPSrvEntities context = ReportingDBHelper.CreateReportingDBContext())
                 {
                     var temp = from customer in context.S_CustomerMasterData
                                select new

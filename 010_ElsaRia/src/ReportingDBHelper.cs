@@ -74,7 +74,7 @@ namespace ElsaRia
             }
         }
 
-        public static BELTARIASrvEntities CreateReportingDBContext()
+        public static RSPSrvEntities CreateReportingDBContext()
         {
             return BELTARIASrvDBFactory.CreateDBContext(dbserver, dbname, isTrusted, user, password);
         }

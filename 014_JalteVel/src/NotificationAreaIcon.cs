@@ -73,7 +73,7 @@ namespace JalteVel
         /// <summary>
         /// Items of the context menu, read once when the element is initialized.
         /// </summary>
-        public List<System.Windows.Forms.MenuItem> MenuItems { get; private set; }
+        public List<System.Windows.Forms.MenuItem> MenuItems { get; }
 
         protected override void OnInitialized(EventArgs e)
         {

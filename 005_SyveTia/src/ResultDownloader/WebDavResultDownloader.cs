@@ -132,7 +132,7 @@ namespace SyveTia.ResultDownloader
                                         return;
 
                                     // Only files ending in .xml, in any letter case, are copied.
-                                    if (resource.ItemType == ItemType.File && resource.DisplayName.EndsWith(".xml", StringComparison.InvariantCultureIgnoreCase))
+                                    if (resource.ItemType == ItemType.Resource && resource.DisplayName.EndsWith(".xml", StringComparison.InvariantCultureIgnoreCase))
                                     {
                                         string localPath;
                                         if (!TryGetLocalPath(resource.DisplayName, out localPath))

@@ -8,13 +8,12 @@ using SyveTia.ResultProcessor;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using System.Xml;
-using BELTARIA.Agent.Common.FileProcessor;
 using System.IO;
 using System.Reflection;
 using System.Data;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
-using SyveTia.ReportingClientService;
+using System.Data.Entity.Core;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using WelriVel;
 
 
