@@ -1,14 +1,12 @@
-using Duende.IdentityModel.OidcClient.Browser;
+using BELTARIA.Agent.Console.Views.BELTARIAForm;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Console.Configs;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.Properties;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels;
 using BELTARIA.Agent.Console.Views;
-using BELTARIA.Agent.Console.Views.AgentSetting;
 using BELTARIA.Agent.Console.Views.RSPForm;
 using JalteVel;
 using System;
@@ -16,7 +14,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text.Json;
 using System.Threading;
 using System.Windows;
 using System.Xml.Serialization;
@@ -78,7 +75,7 @@ namespace BELTARIA.Agent.Console
                 else
                     FlowDirectionSetting.WindowFlowDirection = FlowDirection.LeftToRight;
 
-                RSPLoginForm rspLoginForm = new RSPLoginForm();
+                BELTARIALoginForm rspLoginForm = new BELTARIALoginForm();
                 rspLoginForm.Show();
 
                 LogManager.Logger.Info("RSP Agent Console Started.");
@@ -168,7 +165,7 @@ namespace BELTARIA.Agent.Console
             {
                 System.Console.WriteLine("Failed to check configuration version: {0}", ex);
                 System.Console.Write(ex.Message);
-                RSPMessageBox.ShowError(ex.Message);
+                BELTARIAMessageBox.ShowError(ex.Message);
             }
 
             try
@@ -179,7 +176,7 @@ namespace BELTARIA.Agent.Console
             }
             catch (Exception)
             {
-                RSPMessageBox.ShowError(GeneralResources.Log_Error_Initialization);
+                BELTARIAMessageBox.ShowError(GeneralResources.Log_Error_Initialization);
                 return false;
             }
             #endregion
@@ -203,12 +200,12 @@ namespace BELTARIA.Agent.Console
                 }
                 else if (isNeedToUpdate)
                 {
-                    // On upgrade, only Language and ConfiguredRSPServer are kept from the user's
+                    // On upgrade, only Language and ConfiguredBELTARIAServer are kept from the user's
                     // settings; everything else comes from the new defaults.
                     GeneralSetting defaultConfig = GeneralSetting.LoadConfig(defaultConfigFolder);
                     GeneralSetting userConfig = GeneralSetting.LoadConfig(newConfigFolder);
                     defaultConfig.Language = userConfig.Language;
-                    defaultConfig.ConfiguredRSPServer = userConfig.ConfiguredRSPServer;
+                    defaultConfig.ConfiguredBELTARIAServer = userConfig.ConfiguredBELTARIAServer;
                     GeneralSetting.SaveConfig(defaultConfig, newConfigFolder);
                 }
 
@@ -230,7 +227,7 @@ namespace BELTARIA.Agent.Console
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Failed to initialize console", ex);
-                RSPMessageBox.ShowError(GeneralResources.General_Error);
+                BELTARIAMessageBox.ShowError(GeneralResources.General_Error);
                 return false;
             }
             #endregion

@@ -39,7 +39,7 @@ start_pg() {
 running() { [ -f "$pidf" ] && kill -0 "$(cat "$pidf")" 2>/dev/null; }
 
 mkdir -p "$run"
-exec 9>"$run/lock"; flock 9   # one start/stop at a time (tests of several projects may call this together)
+exec 9>"$run/script.lock"; flock -w 300 9   # one start/stop at a time (tests of several projects may call this together)
 
 case "${1:-start}" in
   start)
@@ -51,7 +51,7 @@ case "${1:-start}" in
     if running && answers "$port" && [ -z "$stale" ]; then echo "SQL Server stand-in already running on 127.0.0.1:$port"; exit 0; fi
     if running; then kill "$(cat "$pidf")"; for _ in $(seq 50); do running || break; sleep 0.1; done; fi   # sources changed: rebuild
     dotnet build "$here/SqlServerStandIn.csproj" -c Release -nologo -v q -o "$run/bin" >"$run/build.log" 2>&1 || { cat "$run/build.log"; exit 1; }
-    nohup dotnet "$run/bin/SqlServerStandIn.dll" "$conf" >"$log" 2>&1 &
+    nohup dotnet "$run/bin/SqlServerStandIn.dll" "$conf" >"$log" 2>&1 9>&- &
     echo $! >"$pidf"
     for _ in $(seq 100); do answers "$port" && break; running || break; sleep 0.2; done
     { running && answers "$port"; } || { echo "SQL Server stand-in did not start; see $log"; cat "$log"; exit 1; }

@@ -81,6 +81,33 @@ namespace BELTARIA.Agent.Common.Configuration
             BaseClear();
         }
 
+        /// <summary>
+        /// Mono's collection unmerge (run on save) copies only the items, not the collection's own
+        /// attributes, so the saved copy of a group would lose its name.
+        /// </summary>
+        protected override void Unmerge(ConfigurationElement sourceElement, ConfigurationElement parentElement, ConfigurationSaveMode saveMode)
+        {
+            base.Unmerge(sourceElement, parentElement, saveMode);
+            PropertyCollection source = sourceElement as PropertyCollection;
+            if (source != null && string.IsNullOrEmpty(Name))
+                Name = source.Name;
+        }
+
+        /// <summary>
+        /// Mono's collection serializer writes only the items, not the collection's own
+        /// attributes, so a saved group would lose its name; there the name is written first.
+        /// </summary>
+        protected override bool SerializeElement(System.Xml.XmlWriter writer, bool serializeCollectionKey)
+        {
+            bool wroteName = false;
+            if (writer != null && !serializeCollectionKey && !string.IsNullOrEmpty(Name) && System.Type.GetType("Mono.Runtime") != null)
+            {
+                writer.WriteAttributeString("name", Name);
+                wroteName = true;
+            }
+            return base.SerializeElement(writer, serializeCollectionKey) || wroteName;
+        }
+
         protected override ConfigurationElement CreateNewElement()
         {
             return new PropertyElement();

@@ -10,15 +10,15 @@ namespace BELTARIA.Agent.Common.Logging
 
 		protected override void WriteEntry(LogLevel level, string entry)
 		{ 
-			var defaultColor = Console.ForegroundColor;
+			var defaultColor = System.Console.ForegroundColor;
 
 			if (level == LogLevel.Error)
-				Console.ForegroundColor = ConsoleColor.Red;
+				System.Console.ForegroundColor = ConsoleColor.Red;
 			else if (level == LogLevel.Warning)
-				Console.ForegroundColor = ConsoleColor.Yellow;
+				System.Console.ForegroundColor = ConsoleColor.Yellow;
 
-			Console.WriteLine(entry);
-			Console.ForegroundColor = defaultColor;
+			System.Console.WriteLine(entry);
+			System.Console.ForegroundColor = defaultColor;
 		}
 	}
 }

@@ -6,6 +6,7 @@ namespace BELTARIA.Agent.Common.NetMail
         /// SSL turns on an encrypted connection; None sends in plain text.
         /// </summary>
         None,
-        SSL        
+        SSL,
+        TLS
     }
 }

@@ -16,7 +16,7 @@ namespace BELTARIA.Agent.Common.Utilities
     /// 5: Save file with suitable local date and time format
     /// </para>
     /// </summary>
-    public class DateUtility
+    public static class DateUtility
     {
         /// <summary>
         /// Culture that is used converting date time object to string
@@ -39,8 +39,8 @@ namespace BELTARIA.Agent.Common.Utilities
         public static string ToLocalLongDateDisplayString(DateTime date) { return date.ToString("D", displayCulture); }
         public static string ToLocalLongTimeDisplayString(DateTime time) { return time.ToString("T", displayCulture); }
         public static string ToLocalLongFullDisplayString(DateTime date) { return date.ToString("F", displayCulture); }
-        public static string ToLocalShortGeneralDisplayString(DateTime date) { return date.ToString("g", displayCulture); }
-        public static string ToLocalInternalString(DateTime date) { return date.ToString("yyyy-MM-ddTHH:mm:ss", DefaultFormatProvider); }
+        public static string ToLocalShortGeneralDisplayString(this DateTime date) { return date.ToString("g", displayCulture); }
+        public static string ToLocalInternalString(this DateTime date) { return date.ToString("yyyy-MM-ddTHH:mm:ss", DefaultFormatProvider); }
         public static string ToLocalInternalShortString(DateTime date) { return date.ToString("HH:mm:ss", DefaultFormatProvider); }
 
         //Convert to db store string, it must be Utc time 
@@ -65,13 +65,13 @@ namespace BELTARIA.Agent.Common.Utilities
         /// <returns></returns>
         public static string ToLogFileDateString(DateTime date) { return date.ToString("yyyyMMdd_HHmmss", DefaultFormatProvider); }
 
-        public static string ToCompactString(DateTime date) { return date.ToString("yyyyMMddHHmmss", DefaultFormatProvider); }
+        public static string ToCompactString(this DateTime date) { return date.ToString("yyyyMMddHHmmss", DefaultFormatProvider); }
 
         /// <summary>
         /// No provider is passed, so this uses the current thread culture. "FFF" drops trailing
         /// zero digits, so the length varies: 500 ms gives "...5" and 0 ms gives no digits.
         /// </summary>
-        public static string ToHighPrecisionString(DateTime date) { return date.ToString("yyyyMMddHHmmssFFF"); }
+        public static string ToHighPrecisionString(this DateTime date) { return date.ToString("yyyyMMddHHmmssFFF"); }
 
         public static DateTime Parse(string date) { return DateTime.Parse(date, DefaultFormatProvider); }
 

@@ -64,7 +64,9 @@ namespace BELTARIA.Agent.Common.WebDav
             //Write data into a request body.
             try
             {
-                using (Stream reqStream = req.GetRequestStream())
+                // The body is built first so Content-Length can be sent: Mono sends a buffered
+                // PROPFIND body without it, and the server then reads no body.
+                using (Stream reqStream = new MemoryStream())
                 {
                     XmlWriterSettings settings = new XmlWriterSettings();
                     settings.Encoding = connection.ConnectionSetting.ContentEncoding;
@@ -90,6 +92,10 @@ namespace BELTARIA.Agent.Common.WebDav
                         writer.WriteEndElement();
                         writer.WriteEndDocument();
                     }
+                    byte[] body = ((MemoryStream)reqStream).ToArray();
+                    req.ContentLength = body.Length;
+                    using (Stream requestStream = req.GetRequestStream())
+                        requestStream.Write(body, 0, body.Length);
                 }
             }
             catch (Exception e)

@@ -361,11 +361,11 @@ namespace BELTARIA.Agent.Common.WebDav
             XmlAttribute version = xmlDoc.CreateAttribute("SchemaVersion");
             version.InnerText = "1.0";
             root.Attributes.Append(version);
-            using (SqlConnection connection = GetConnection(setting))
+            using (SqlConnection sqlConnection = GetConnection(setting))
             {
                 using (SqlCommand command = new SqlCommand())
                 {
-                    command.Connection = connection;
+                    command.Connection = sqlConnection;
                     command.CommandType = System.Data.CommandType.Text;
                     command.CommandText = "SELECT D_TaskAssignment.IsGeneric, D_TaskDefinition.TaskName, D_TaskAssignment.TaskID, D_TaskDefinition.Version, D_TaskDefinition.TaskContent ";
                     // The LEFT JOIN keeps assignments that have no definition. For such rows

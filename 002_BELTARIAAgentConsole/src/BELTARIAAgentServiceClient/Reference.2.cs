@@ -1,4 +1,4 @@
-namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -15,7 +15,7 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
 
         private string messageField;
 
-        private BELTARIAAgentServiceClient.LogonStatus statusField;
+        private RSPAgentServiceClient.LogonStatus statusField;
 
         private string userNameField;
 
@@ -71,7 +71,7 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
-        public BELTARIAAgentServiceClient.LogonStatus status {
+        public RSPAgentServiceClient.LogonStatus status {
             get {
                 return this.statusField;
             }
@@ -120,11 +120,11 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
     }
 }
 
-namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class CertificateTransferServiceClient : System.ServiceModel.ClientBase<BELTARIAAgentServiceClient.ICertificateTransferService>, BELTARIAAgentServiceClient.ICertificateTransferService {
+    public class CertificateTransferServiceClient : System.ServiceModel.ClientBase<RSPAgentServiceClient.ICertificateTransferService>, RSPAgentServiceClient.ICertificateTransferService {
 
         public CertificateTransferServiceClient() {
         }
@@ -145,11 +145,11 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
                 base(binding, remoteAddress) {
         }
 
-        public BELTARIAAgentServiceClient.B1CertificationInformation GetCertificationInformation(string certificateGuid) {
+        public RSPAgentServiceClient.B1CertificationInformation GetCertificationInformation(string certificateGuid) {
             return base.Channel.GetCertificationInformation(certificateGuid);
         }
 
-        public System.Collections.ObjectModel.ObservableCollection<BELTARIAAgentServiceClient.B1ConnectionEntity> GetCompanyByLawsset(string targetLawsset, string systemNumber) {
+        public System.Collections.ObjectModel.ObservableCollection<RSPAgentServiceClient.B1ConnectionEntity> GetCompanyByLawsset(string targetLawsset, string systemNumber) {
             return base.Channel.GetCompanyByLawsset(targetLawsset, systemNumber);
         }
 
@@ -163,11 +163,11 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
     }
 }
 
-namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class ConfigurationServiceClient : System.ServiceModel.ClientBase<BELTARIAAgentServiceClient.IConfigurationService>, BELTARIAAgentServiceClient.IConfigurationService {
+    public class ConfigurationServiceClient : System.ServiceModel.ClientBase<RSPAgentServiceClient.IConfigurationService>, RSPAgentServiceClient.IConfigurationService {
 
         public ConfigurationServiceClient() {
         }
@@ -188,71 +188,71 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
                 base(binding, remoteAddress) {
         }
 
-        public BELTARIAAgentServiceClient.GeneralConfig GetGeneralConfig() {
+        public RSPAgentServiceClient.GeneralConfig GetGeneralConfig() {
             return base.Channel.GetGeneralConfig();
         }
 
-        public void SetGeneralConfig(BELTARIAAgentServiceClient.GeneralConfig config) {
+        public void SetGeneralConfig(RSPAgentServiceClient.GeneralConfig config) {
             base.Channel.SetGeneralConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.B1ServerConfig GetB1ServerConfig() {
+        public RSPAgentServiceClient.B1ServerConfig GetB1ServerConfig() {
             return base.Channel.GetB1ServerConfig();
         }
 
-        public void SetB1ServerConfig(BELTARIAAgentServiceClient.B1ServerConfig config) {
+        public void SetB1ServerConfig(RSPAgentServiceClient.B1ServerConfig config) {
             base.Channel.SetB1ServerConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.DatabaseBackupConfig GetDatabaseBackupConfig() {
+        public RSPAgentServiceClient.DatabaseBackupConfig GetDatabaseBackupConfig() {
             return base.Channel.GetDatabaseBackupConfig();
         }
 
-        public void SetDatabaseBackupConfig(BELTARIAAgentServiceClient.DatabaseBackupConfig config) {
+        public void SetDatabaseBackupConfig(RSPAgentServiceClient.DatabaseBackupConfig config) {
             base.Channel.SetDatabaseBackupConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.ApprovalConfig GetApprovalConfig() {
+        public RSPAgentServiceClient.ApprovalConfig GetApprovalConfig() {
             return base.Channel.GetApprovalConfig();
         }
 
-        public void SetApprovalConfig(BELTARIAAgentServiceClient.ApprovalConfig config) {
+        public void SetApprovalConfig(RSPAgentServiceClient.ApprovalConfig config) {
             base.Channel.SetApprovalConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.LastRecordConfig GetLastRecordConfig() {
+        public RSPAgentServiceClient.LastRecordConfig GetLastRecordConfig() {
             return base.Channel.GetLastRecordConfig();
         }
 
-        public void SetLastRecordConfig(BELTARIAAgentServiceClient.LastRecordConfig config) {
+        public void SetLastRecordConfig(RSPAgentServiceClient.LastRecordConfig config) {
             base.Channel.SetLastRecordConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.DbConnectionConfig GetDatabaseConnectionConfig() {
+        public RSPAgentServiceClient.DbConnectionConfig GetDatabaseConnectionConfig() {
             return base.Channel.GetDatabaseConnectionConfig();
         }
 
-        public void SetDatabaseConnectionConfig(BELTARIAAgentServiceClient.DbConnectionConfig config) {
+        public void SetDatabaseConnectionConfig(RSPAgentServiceClient.DbConnectionConfig config) {
             base.Channel.SetDatabaseConnectionConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.B1CompanyConfig GetCompaniesConfig() {
+        public RSPAgentServiceClient.B1CompanyConfig GetCompaniesConfig() {
             return base.Channel.GetCompaniesConfig();
         }
 
-        public void SetCompaniesConfig(BELTARIAAgentServiceClient.B1CompanyConfig config) {
+        public void SetCompaniesConfig(RSPAgentServiceClient.B1CompanyConfig config) {
             base.Channel.SetCompaniesConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.ChannelConfig GetChannelConfig() {
+        public RSPAgentServiceClient.ChannelConfig GetChannelConfig() {
             return base.Channel.GetChannelConfig();
         }
 
-        public void SetChannelConfig(BELTARIAAgentServiceClient.ChannelConfig config) {
+        public void SetChannelConfig(RSPAgentServiceClient.ChannelConfig config) {
             base.Channel.SetChannelConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.DownloadConfig GetDownloadConfig() {
+        public RSPAgentServiceClient.DownloadConfig GetDownloadConfig() {
             return base.Channel.GetDownloadConfig();
         }
 
@@ -260,49 +260,49 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
             return base.Channel.GetDownloadFolderSize();
         }
 
-        public void SetDownloadConfig(BELTARIAAgentServiceClient.DownloadConfig config) {
+        public void SetDownloadConfig(RSPAgentServiceClient.DownloadConfig config) {
             base.Channel.SetDownloadConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.UploadConfig GetUploadConfig() {
+        public RSPAgentServiceClient.UploadConfig GetUploadConfig() {
             return base.Channel.GetUploadConfig();
         }
 
-        public void SetUploadConfig(BELTARIAAgentServiceClient.UploadConfig config) {
+        public void SetUploadConfig(RSPAgentServiceClient.UploadConfig config) {
             base.Channel.SetUploadConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.LogonConfig GetLogonConfig() {
+        public RSPAgentServiceClient.LogonConfig GetLogonConfig() {
             return base.Channel.GetLogonConfig();
         }
 
-        public void SetLogonConfig(BELTARIAAgentServiceClient.LogonConfig config) {
+        public void SetLogonConfig(RSPAgentServiceClient.LogonConfig config) {
             base.Channel.SetLogonConfig(config);
         }
 
-        public BELTARIAAgentServiceClient.B1ConnectionConfig GetB1ConnectionConfig() {
+        public RSPAgentServiceClient.B1ConnectionConfig GetB1ConnectionConfig() {
             return base.Channel.GetB1ConnectionConfig();
         }
 
-        public void SetB1ConnectionConfig(BELTARIAAgentServiceClient.B1ConnectionConfig b1ConnectionConfig) {
+        public void SetB1ConnectionConfig(RSPAgentServiceClient.B1ConnectionConfig b1ConnectionConfig) {
             base.Channel.SetB1ConnectionConfig(b1ConnectionConfig);
         }
 
-        public BELTARIAAgentServiceClient.SLDConfig GetSLDConfig() {
+        public RSPAgentServiceClient.SLDConfig GetSLDConfig() {
             return base.Channel.GetSLDConfig();
         }
 
-        public void SetSLDConfig(BELTARIAAgentServiceClient.SLDConfig config) {
+        public void SetSLDConfig(RSPAgentServiceClient.SLDConfig config) {
             base.Channel.SetSLDConfig(config);
         }
     }
 }
 
-namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class CorrectiveTaskServiceClient : System.ServiceModel.ClientBase<BELTARIAAgentServiceClient.ICorrectiveTaskService>, BELTARIAAgentServiceClient.ICorrectiveTaskService {
+    public class CorrectiveTaskServiceClient : System.ServiceModel.ClientBase<RSPAgentServiceClient.ICorrectiveTaskService>, RSPAgentServiceClient.ICorrectiveTaskService {
 
         public CorrectiveTaskServiceClient() {
         }
@@ -331,17 +331,17 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
             return base.Channel.IsTaskRepetitiveEnabled(healingTaskGuid);
         }
 
-        public System.Collections.ObjectModel.ObservableCollection<BELTARIAAgentServiceClient.ResultEntity> GetHealingFixingHistory(int taskID, string companyDbName, int taskVersion) {
+        public System.Collections.ObjectModel.ObservableCollection<RSPAgentServiceClient.ResultEntity> GetHealingFixingHistory(int taskID, string companyDbName, int taskVersion) {
             return base.Channel.GetHealingFixingHistory(taskID, companyDbName, taskVersion);
         }
     }
 }
 
-namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
 
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class FileServiceClient : System.ServiceModel.DuplexClientBase<BELTARIAAgentServiceClient.IFileService>, BELTARIAAgentServiceClient.IFileService {
+    public class FileServiceClient : System.ServiceModel.DuplexClientBase<RSPAgentServiceClient.IFileService>, RSPAgentServiceClient.IFileService {
         
         public FileServiceClient(System.ServiceModel.InstanceContext callbackInstance) : 
                 base(callbackInstance) {
@@ -371,11 +371,11 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
             return base.Channel.FileExists(fileName);
         }
 
-        public bool FileExistsByLocationType(BELTARIAAgentServiceClient.FileContentLocationType fileLocationType, string fileName) {
+        public bool FileExistsByLocationType(RSPAgentServiceClient.FileContentLocationType fileLocationType, string fileName) {
             return base.Channel.FileExistsByLocationType(fileLocationType, fileName);
         }
 
-        public bool FolderExists(BELTARIAAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
+        public bool FolderExists(RSPAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
             return base.Channel.FolderExists(fileLocationType, folder);
         }
 
@@ -383,15 +383,15 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
             return base.Channel.GetFileSize(fileName);
         }
 
-        public System.Collections.ObjectModel.ObservableCollection<string> GetFilesInFolder(BELTARIAAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
+        public System.Collections.ObjectModel.ObservableCollection<string> GetFilesInFolder(RSPAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
             return base.Channel.GetFilesInFolder(fileLocationType, folder);
         }
 
-        public System.Collections.ObjectModel.ObservableCollection<string> GetFilesInFolderByCategory(BELTARIAAgentServiceClient.FileCategory category) {
+        public System.Collections.ObjectModel.ObservableCollection<string> GetFilesInFolderByCategory(RSPAgentServiceClient.FileCategory category) {
             return base.Channel.GetFilesInFolderByCategory(category);
         }
 
-        public long GetFreeDiskSpace(BELTARIAAgentServiceClient.FileContentLocationType fileLocationType, string driverName) {
+        public long GetFreeDiskSpace(RSPAgentServiceClient.FileContentLocationType fileLocationType, string driverName) {
             return base.Channel.GetFreeDiskSpace(fileLocationType, driverName);
         }
 
@@ -399,19 +399,19 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
             return base.Channel.GetPackageFileName(versionNumber);
         }
 
-        public string GetPackageFileNameByPackage(BELTARIAAgentServiceClient.PackageEntity package) {
+        public string GetPackageFileNameByPackage(RSPAgentServiceClient.PackageEntity package) {
             return base.Channel.GetPackageFileNameByPackage(package);
         }
 
-        public System.Collections.ObjectModel.ObservableCollection<string> GetSubFolders(BELTARIAAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
+        public System.Collections.ObjectModel.ObservableCollection<string> GetSubFolders(RSPAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
             return base.Channel.GetSubFolders(fileLocationType, folder);
         }
 
-        public bool IsFolderWriteable(BELTARIAAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
+        public bool IsFolderWriteable(RSPAgentServiceClient.FileContentLocationType fileLocationType, string folder) {
             return base.Channel.IsFolderWriteable(fileLocationType, folder);
         }
 
-        public bool UploadFile(BELTARIAAgentServiceClient.FileCategory category, byte[] data, long startPosition, string fileName, ref string fileNameOnService, bool overwriteExistingFile) {
+        public bool UploadFile(RSPAgentServiceClient.FileCategory category, byte[] data, long startPosition, string fileName, ref string fileNameOnService, bool overwriteExistingFile) {
             return base.Channel.UploadFile(category, data, startPosition, fileName, ref fileNameOnService, overwriteExistingFile);
         }
     }

@@ -1,24 +1,24 @@
-namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ConfigEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [System.SerializableAttribute()]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.GeneralConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.B1ServerConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.ApprovalConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.LastRecordConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.DbConnectionConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.B1CompanyConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.ChannelConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.DownloadConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.UploadConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.LogonConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.B1ConnectionConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.SLDConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.DatabaseBackupConfig))]
-    public partial class ConfigEntity : BELTARIA.Agent.Console.BELTARIAAgentServiceClient.Entity {
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.GeneralConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.B1ServerConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.ApprovalConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.LastRecordConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.DbConnectionConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.B1CompanyConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.ChannelConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.DownloadConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.UploadConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.LogonConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.B1ConnectionConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.SLDConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.DatabaseBackupConfig))]
+    public partial class ConfigEntity : BELTARIA.Agent.Console.RSPAgentServiceClient.Entity {
         
         private System.DateTime createTimeField;
         
@@ -40,7 +40,7 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Notification", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [System.SerializableAttribute()]
-    public partial class Notification : BELTARIA.Agent.Console.BELTARIAAgentServiceClient.Entity {
+    public partial class Notification : BELTARIA.Agent.Console.RSPAgentServiceClient.Entity {
         
         private bool enabledField;
         
@@ -77,7 +77,7 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="Proxy", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [System.SerializableAttribute()]
-    public partial class Proxy : BELTARIA.Agent.Console.BELTARIAAgentServiceClient.Entity {
+    public partial class Proxy : BELTARIA.Agent.Console.RSPAgentServiceClient.Entity {
         
         private bool enabledField;
         
@@ -174,7 +174,7 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="B1ServerConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [System.SerializableAttribute()]
-    public partial class B1ServerConfig : BELTARIA.Agent.Console.BELTARIAAgentServiceClient.ConfigEntity {
+    public partial class B1ServerConfig : BELTARIA.Agent.Console.RSPAgentServiceClient.ConfigEntity {
         
         private string hardwareKeyField;
         
@@ -605,12 +605,12 @@ namespace BELTARIA.Agent.Console.BELTARIAAgentServiceClient {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="AgentChannelConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.EmailChannelConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.PartnerChannelConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.SAPChannelConfig))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.BELTARIAAgentServiceClient.DirectoryChannelConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.EmailChannelConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.PartnerChannelConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.SAPChannelConfig))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.DirectoryChannelConfig))]
     [System.SerializableAttribute()]
-    public partial class AgentChannelConfig : BELTARIA.Agent.Console.BELTARIAAgentServiceClient.Entity {
+    public partial class AgentChannelConfig : BELTARIA.Agent.Console.RSPAgentServiceClient.Entity {
         
         private bool enabledField;
         

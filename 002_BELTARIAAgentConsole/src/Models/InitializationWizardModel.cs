@@ -324,7 +324,7 @@ namespace BELTARIA.Agent.Console.Models
             return true;
         }
 
-        private bool ValidatePartnerChannelConfig(PartnerChannelConfig partnerChannelConfig)
+        private bool ValidatePartnerChannelConfig(RSPAgentServiceClient.PartnerChannelConfig partnerChannelConfig)
         {
             if (partnerChannelConfig.enabled)
             {
@@ -346,7 +346,7 @@ namespace BELTARIA.Agent.Console.Models
             return true;
         }
 
-        private bool ValidateEmailChannelConfig(EmailChannelConfig emailChannelConfig)
+        private bool ValidateEmailChannelConfig(RSPAgentServiceClient.EmailChannelConfig emailChannelConfig)
         {
             if (emailChannelConfig.enabled)
             {
@@ -392,7 +392,7 @@ namespace BELTARIA.Agent.Console.Models
                 bool hasMonitored = false;
                 foreach (var companyEntity in companyConfig.companies)
                 {
-                    if (companyEntity.IsMonitored && companyEntity.systemType == InstallationType.System)
+                    if (companyEntity.IsMonitored && companyEntity.systemType == SystemType.Productive)
                     {
                         hasMonitored = true;
                         break;

@@ -1,5 +1,6 @@
 using BELTARIA.Agent.Common.NetMail;
 using BELTARIA.Agent.Common.Utilities.Security;
+using Cryptographer = BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using JalteVel;

@@ -5,7 +5,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="B1CertificationInformation", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="B1CertificationInformation", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [System.SerializableAttribute()]
     public class B1CertificationInformation : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         

@@ -7,7 +7,7 @@ using BELTARIA.Agent.Console.Utility;
 namespace BELTARIA.Agent.Console.RSPAgentServiceClient
 {
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [Serializable, DebuggerStepThrough, DataContract(Name = "B1ConnectionEntity", Namespace = "http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [Serializable, DebuggerStepThrough, DataContract(Name = "B1ConnectionEntity", Namespace = "http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class B1ConnectionEntity : DBBackupEntity
     {
         private string addressField;

@@ -4,7 +4,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="BackupStatisticEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BackupStatisticEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class BackupStatisticEntity : DBEntity {
         
         private ActionType actionTypeField;

@@ -8,7 +8,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
     [Serializable]
-    [DataContract(Name="DbConnectionConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [DataContract(Name="DbConnectionConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class DbConnectionConfig : BELTARIA.Agent.Console.RSPAgentServiceClient.ConfigEntity
     {
         private string instanceName;

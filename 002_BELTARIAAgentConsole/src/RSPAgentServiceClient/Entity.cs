@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "Entity", Namespace = "http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [DataContract(Name = "Entity", Namespace = "http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [KnownType(typeof(ConfigEntity))]
     [KnownType(typeof(GeneralConfig))]
     [KnownType(typeof(Notification))]
@@ -139,7 +139,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "CompanyEntity", Namespace = "http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [DataContract(Name = "CompanyEntity", Namespace = "http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class CompanyEntity : DBBackupEntity
     {
         bool compatible;
@@ -184,6 +184,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
             }
         }
 
+#if !AGENT_SERVICE_CLIENT // display members (console icon and texts): the WPF-free client library leaves them out
         public JalteVel.IconEnum CompatibleEnum
         {
             get {
@@ -202,6 +203,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
         {
             get { return BELTARIA.Agent.Console.Utility.ComboBoxUtility.CompanyStatusTypes[this.systemType]; }
         }
+#endif
 
         public bool Compatible
         {
@@ -730,7 +732,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
     [Serializable]
     [System.Diagnostics.DebuggerStepThrough]
     [System.CodeDom.Compiler.GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
-    [DataContract(Name = "PackageEntity", Namespace = "http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [DataContract(Name = "PackageEntity", Namespace = "http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class PackageEntity : DBEntity
     {
         private ObservableCollection<BaseVersion> baseVersionsField;

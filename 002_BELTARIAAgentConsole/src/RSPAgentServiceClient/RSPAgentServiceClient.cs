@@ -3,7 +3,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SystemTaskReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SystemTaskReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(SystemMaintenanceReport))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(TaskRetrieveReport))]
@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TaskReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(DatabaseTaskReport))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(PowerShellTaskReport))]
@@ -82,7 +82,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseTaskReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseTaskReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     public class DatabaseTaskReport : TaskReport {
         
@@ -169,7 +169,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SystemMaintenanceReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SystemMaintenanceReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     public class SystemMaintenanceReport : SystemTaskReport {
         
@@ -208,7 +208,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     public class TaskRetrieveReport : SystemTaskReport {
         

@@ -2,7 +2,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RSPFault", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RSPFault", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(DatabaseRecoveryMode))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(FileCategory))]
@@ -243,7 +243,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="UploadResultReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UploadResultReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     public class UploadResultReport : SystemTaskReport {
         

@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="CurContentEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="CurContentEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.DatabaseRecoveryMode))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.FileCategory))]
@@ -418,7 +418,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="AbstractContentDetails", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="AbstractContentDetails", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.DbContentDetails))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.FileContentDetails))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.B1LogContentDetails))]
@@ -487,7 +487,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="DbContentDetails", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="DbContentDetails", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class DbContentDetails : BELTARIA.Agent.Console.RSPAgentServiceClient.AbstractContentDetails {
         
         private string companyNameField;
@@ -577,7 +577,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="FileContentDetails", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="FileContentDetails", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class FileContentDetails : BELTARIA.Agent.Console.RSPAgentServiceClient.AbstractContentDetails {
         
         private BELTARIA.Agent.Console.RSPAgentServiceClient.FileContentLocationType typeField;
@@ -603,7 +603,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="B1LogContentDetails", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="B1LogContentDetails", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class B1LogContentDetails : BELTARIA.Agent.Console.RSPAgentServiceClient.AbstractContentDetails {
         
         private string commonDbNameField;
@@ -700,7 +700,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="CurDbUploadInformation", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="CurDbUploadInformation", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class CurDbUploadInformation : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [global::System.NonSerializedAttribute()]
@@ -758,7 +758,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [global::System.SerializableAttribute()]
     [global::System.Diagnostics.DebuggerStepThroughAttribute()]
-    [global::System.Runtime.Serialization.DataContractAttribute(Name="CurFileUploadInformation", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [global::System.Runtime.Serialization.DataContractAttribute(Name="CurFileUploadInformation", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class CurFileUploadInformation : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
         [global::System.NonSerializedAttribute()]

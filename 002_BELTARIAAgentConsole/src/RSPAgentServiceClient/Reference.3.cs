@@ -107,7 +107,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="B1LogItemMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities.MemoryEntities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="B1LogItemMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities.MemoryEntities")]
     [System.SerializableAttribute()]
     public partial class B1LogItemMemoryEntity : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
@@ -199,7 +199,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DbSessionMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities.MemoryEntities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DbSessionMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities.MemoryEntities")]
     [System.SerializableAttribute()]
     public partial class DbSessionMemoryEntity : MemoryEntity {
         
@@ -269,7 +269,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ConnectionStatusMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities.MemoryEntities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ConnectionStatusMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities.MemoryEntities")]
     [System.SerializableAttribute()]
     public partial class ConnectionStatusMemoryEntity : MemoryEntity {
         
@@ -402,7 +402,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     /// </summary>
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ConnectionResult", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Service.Business.TaskManagement" +
+    [System.Runtime.Serialization.DataContractAttribute(Name="ConnectionResult", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Service.Business.TaskManagement" +
         "")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(RSPFault))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(DatabaseRecoveryMode))]

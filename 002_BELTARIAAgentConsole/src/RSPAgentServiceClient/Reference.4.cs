@@ -4,7 +4,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CurContentStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CurContentStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum CurContentStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -45,7 +45,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CurUploadRequestStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CurUploadRequestStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum CurUploadRequestStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -77,7 +77,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CurContentType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CurContentType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum CurContentType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -94,7 +94,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ActionResultStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ActionResultStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ActionResultStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -108,7 +108,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="BackupType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BackupType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum BackupType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -125,7 +125,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CompanyStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CompanyStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum CompanyStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -139,7 +139,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="BackendSystemType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="BackendSystemType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum BackendSystemType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -156,7 +156,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ApprovalType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ApprovalType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ApprovalType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -170,7 +170,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DownloadAction", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DownloadAction", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum DownloadAction : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -193,7 +193,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="FileCategory", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="FileCategory", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     public enum FileCategory : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -219,7 +219,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CompressionAlgType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CompressionAlgType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum CompressionAlgType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -233,7 +233,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="FileContentLocationType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="FileContentLocationType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum FileContentLocationType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -247,7 +247,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ExecutionStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExecutionStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ExecutionStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -282,7 +282,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ConnectionStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ConnectionStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ConnectionStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -296,7 +296,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ExclusiveMode", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExclusiveMode", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ExclusiveMode : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -310,7 +310,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ExtensiveParameterType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ExtensiveParameterType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ExtensiveParameterType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]

@@ -4,7 +4,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ParameterType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ParameterType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ParameterType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -39,7 +39,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RSPCallBackOperation", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RSPCallBackOperation", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum RSPCallBackOperation : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -56,7 +56,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RatingValue", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RatingValue", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum RatingValue : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -73,7 +73,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RecurrenceType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RecurrenceType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum RecurrenceType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -99,7 +99,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ResultStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ResultStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ResultStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -128,7 +128,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="ResultUploadStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ResultUploadStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum ResultUploadStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -142,7 +142,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="RetrieveInternalStatus", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RetrieveInternalStatus", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     public enum RetrieveInternalStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -210,7 +210,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SLDProxy.InstallationType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Service.Business.SLDProxy")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SLDProxy.InstallationType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Service.Business.SLDProxy")]
     public enum SLDProxyInstallationType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -224,7 +224,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SLDVersion", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Services")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SLDVersion", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Services")]
     public enum SLDVersion : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -250,7 +250,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SpecialEventType", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SpecialEventType", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     public enum SpecialEventType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -273,7 +273,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="StateType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="StateType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum StateType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -287,7 +287,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TaskCategory", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskCategory", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum TaskCategory : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -328,7 +328,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TaskSourceType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskSourceType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum TaskSourceType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -348,7 +348,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TechType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TechType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum TechType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -362,7 +362,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TestConnectionStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Service.Business.TaskManagement")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TestConnectionStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Service.Business.TaskManagement")]
     public enum TestConnectionStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -379,7 +379,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="UploadChannelStatus", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UploadChannelStatus", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum UploadChannelStatus : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -396,7 +396,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="UserInterposalType", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UserInterposalType", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public enum UserInterposalType : int {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]

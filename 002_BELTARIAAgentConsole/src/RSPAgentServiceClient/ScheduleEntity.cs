@@ -9,7 +9,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
     [DebuggerStepThrough]
     [GeneratedCode("System.Runtime.Serialization", "4.0.0.0")]
     [Serializable]
-    [DataContract(Name="ScheduleEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [DataContract(Name="ScheduleEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class ScheduleEntity : BELTARIA.Agent.Console.RSPAgentServiceClient.DBEntity
     {
         private int monthlyDay;

@@ -1,7 +1,7 @@
 namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="SmtpSecurityLevel", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.NetMail")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SmtpSecurityLevel", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.NetMail")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public enum SmtpSecurityLevel : int {
         

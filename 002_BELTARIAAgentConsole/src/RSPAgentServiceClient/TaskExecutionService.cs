@@ -1,50 +1,50 @@
 namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.ServiceModel.ServiceContractAttribute(Namespace="http://service.sap.com/smb/sbo/rsp/", ConfigurationName="RSPAgentServiceClient.ITaskExecutionService", CallbackContract=typeof(ITaskExecutionServiceCallback))]
+    [System.ServiceModel.ServiceContractAttribute(Namespace="http://service.vendor.example/smb/sbo/rsp/", ConfigurationName="RSPAgentServiceClient.ITaskExecutionService", CallbackContract=typeof(ITaskExecutionServiceCallback))]
     public interface ITaskExecutionService {
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/ExecuteTask", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/ExecuteTaskResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/ExecuteTask", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/ExecuteTaskResponse")]
         void ExecuteTask(string taskGuid, TaskExecutionParameters taskExecutionParameters);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/CancelTask", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/CancelTaskResponse")]
-        [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/CancelTaskRSPFaultFault", Name="RSPFault")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/CancelTask", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/CancelTaskResponse")]
+        [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/CancelTaskRSPFaultFault", Name="RSPFault")]
         bool CancelTask(string taskGuid);
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface ITaskExecutionServiceCallback {
 
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnTaskNotification", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnTaskNotificationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskNotificationResponse")]
         void OnTaskNotification(string taskName, ExecutionStatus executionStatus);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReport", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReportRespon" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReport", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReportRespon" +
             "se")]
         void OnTaskExecutionReport(TaskReport report);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnStepNotification", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnStepNotificationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnStepNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnStepNotificationResponse")]
         void OnStepNotification(string stepName, StepNotificationEventType notificationType, System.Collections.Generic.Dictionary<string, string> properties);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotification", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotificati" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotificati" +
             "onResponse")]
         void OnDatabaseNotification(string databaseName, int companyID, ExecutionStatus executionStatus);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnMessageAlert", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnMessageAlertRespo" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnMessageAlert", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnMessageAlertRespo" +
             "nse")]
         void OnMessageAlert(string message);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnRemoteException", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnRemoteExceptionRespo" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnRemoteException", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnRemoteExceptionRespo" +
             "nse")]
         void OnRemoteException(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault fault);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnSqlNotification", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnSqlNotificationResp" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSqlNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSqlNotificationResp" +
             "onse")]
         void OnSqlNotification(string taskName, string content);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnSpecialEvent", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnSpecialEventRespo" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSpecialEvent", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSpecialEventRespo" +
             "nse")]
         int OnSpecialEvent(SpecialEventType specialEventType);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnExternalView", ReplyAction="http://service.sap.com/smb/sbo/rsp/ITaskExecutionService/OnExternalViewRespon" +
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnExternalView", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnExternalViewRespon" +
             "se")]
         int OnExternalView(string fileName);
     }

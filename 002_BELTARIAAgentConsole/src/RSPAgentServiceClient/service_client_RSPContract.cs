@@ -2,7 +2,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SAPChannelConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SAPChannelConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class SAPChannelConfig : AgentChannelConfig {
         
         private BELTARIA.Agent.Console.RSPAgentServiceClient.AuthenticationType authTypeField;
@@ -279,7 +279,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DownloadConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DownloadConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class DownloadConfig : ConfigEntity {
         
         private BELTARIA.Agent.Console.RSPAgentServiceClient.DownloadAction b1ActionField;
@@ -466,7 +466,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="UploadConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UploadConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class UploadConfig : ConfigEntity {
         
         private long chunkSizeField;
@@ -653,7 +653,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="LogonConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="LogonConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class LogonConfig : ConfigEntity {
         
         private uint autoUnlockTimeField;
@@ -780,7 +780,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="B1ConnectionConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="B1ConnectionConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class B1ConnectionConfig : ConfigEntity {
         
         private System.Collections.ObjectModel.ObservableCollection<BELTARIA.Agent.Console.RSPAgentServiceClient.B1ConnectionEntity> connectionsField;
@@ -802,7 +802,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="SLDConfig", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SLDConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class SLDConfig : ConfigEntity {
         
         private string addressField;
@@ -914,7 +914,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="CurUploadRequestEntity", Namespace="http://schemas.datacontract.org/2004/07/RSP.Agent.Common.Entities")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CurUploadRequestEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
     public class CurUploadRequestEntity : DBEntity {
         
         private System.Collections.ObjectModel.ObservableCollection<BELTARIA.Agent.Console.RSPAgentServiceClient.CurContentEntity> contentsField;

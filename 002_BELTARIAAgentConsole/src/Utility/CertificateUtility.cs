@@ -101,7 +101,7 @@ namespace BELTARIA.Agent.Console.Utility
             // null is still returned.
             if (File.Exists(Path.Combine(userFolder, ".keystore")))
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Config_Warning_Keystore);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Warning_Keystore);
             }
             return null;
         }

@@ -73,7 +73,7 @@ namespace BELTARIA.Agent.Console.Utility
             //3. Email security types
             EmailSecurityLevels.Clear();
             EmailSecurityLevels.Add(SmtpSecurityLevel.None, GeneralResources.Email_Sec_None);
-            EmailSecurityLevels.Add(SmtpSecurityLevel.Tls, GeneralResources.Email_Sec_Tls);
+            EmailSecurityLevels.Add(SmtpSecurityLevel.TLS, GeneralResources.Email_Sec_Tls);
 
             //4. Staging download Action
             RSPDownloadActions.Clear();
@@ -141,7 +141,7 @@ namespace BELTARIA.Agent.Console.Utility
             //12. Email SMTP authentication types: Basic or OAuth
             SmtpAuthenticationTypes.Clear();
             SmtpAuthenticationTypes.Add(SmtpAuthenticationType.Basic, GeneralResources.Email_Basic_Authentication);
-            SmtpAuthenticationTypes.Add(SmtpAuthenticationType.OAuth, GeneralResources.Email_OAuth_Authentication);
+            SmtpAuthenticationTypes.Add(SmtpAuthenticationType.OAuth2, GeneralResources.Email_OAuth_Authentication);
         }
 
         #endregion

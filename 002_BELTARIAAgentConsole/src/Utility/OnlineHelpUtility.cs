@@ -106,7 +106,7 @@ namespace BELTARIA.Agent.Console.Utility
             catch (Exception e)
             {
                 LogManager.Logger.Error("Failed to open help file", e);
-                RSPMessageBox.ShowError(GeneralResources.System_Error_HelpNotFound);
+                BELTARIAMessageBox.ShowError(GeneralResources.System_Error_HelpNotFound);
             }
         }
 

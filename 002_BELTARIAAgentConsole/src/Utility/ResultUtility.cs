@@ -6,7 +6,7 @@ using System.Windows;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;
 using JalteVel;
 
@@ -57,10 +57,10 @@ namespace BELTARIA.Agent.Console.Utility
 				htmlContent = resultServiceClient.GetResultFileContent(fileName).ToString();
 
 			}
-			catch (System.ServiceModel.FaultException<BELTARIAFault> ex1)
+			catch (System.ServiceModel.FaultException<RSPFault> ex1)
 			{
 
-				UIExceptionHandler.HandleBELTARIAServiceFaultException(ex1);
+				UIExceptionHandler.HandleRSPServiceFaultException(ex1);
 
 			}
 			catch (Exception ex2)
@@ -117,7 +117,7 @@ namespace BELTARIA.Agent.Console.Utility
 				{
 					htmlContent = resultServiceClient.GetMultipleResultsHtml(results).ToString();
 				}
-				catch (System.ServiceModel.FaultException<BELTARIAFault>)
+				catch (System.ServiceModel.FaultException<RSPFault>)
 				{
 				}
 				catch (Exception ex)
@@ -156,9 +156,9 @@ namespace BELTARIA.Agent.Console.Utility
 			{
 				htmlContent = resultService.GetResultByPath(result).ToString();
 			}
-			catch (System.ServiceModel.FaultException<BELTARIAFault> ex1)
+			catch (System.ServiceModel.FaultException<RSPFault> ex1)
 			{
-				UIExceptionHandler.HandleBELTARIAServiceFaultException(ex1);
+				UIExceptionHandler.HandleRSPServiceFaultException(ex1);
 			}
 			catch (Exception ex2)
 			{
@@ -241,9 +241,9 @@ namespace BELTARIA.Agent.Console.Utility
 				// This channel stays open until the report has been fetched and opened.
 				ViewHTMLReport(resultService.GetResultByID(resultID));
 			}
-			catch (System.ServiceModel.FaultException<BELTARIAFault> ex1)
+			catch (System.ServiceModel.FaultException<RSPFault> ex1)
 			{
-				UIExceptionHandler.HandleBELTARIAServiceFaultException(ex1);
+				UIExceptionHandler.HandleRSPServiceFaultException(ex1);
 			}
 			catch (Exception ex2)
 			{

@@ -1,6 +1,5 @@
 using System.Windows;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Common.LicenseKeyValidation;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
 namespace BELTARIA.Agent.Console.Utility

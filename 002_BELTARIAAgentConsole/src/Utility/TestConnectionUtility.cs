@@ -157,7 +157,7 @@ namespace BELTARIA.Agent.Console.Utility
             return result;
         }
 
-        public static bool SendTestEmail(ObservableCollection<string> recipients, string from, string smtpServer, int smtpPort, string smtpUserName, string smtpPassword, SmtpSecurityLevel securityLevel, GeneralConfig generalConfig, string clientID = null, string clientSecret = null, SmtpAuthenticationType smtpAuthType = SmtpAuthenticationType.Plain)
+        public static bool SendTestEmail(ObservableCollection<string> recipients, string from, string smtpServer, int smtpPort, string smtpUserName, string smtpPassword, SmtpSecurityLevel securityLevel, GeneralConfig generalConfig, string clientID = null, string clientSecret = null, SmtpAuthenticationType smtpAuthType = SmtpAuthenticationType.Basic)
         {
             if (generalConfig != null)
             {

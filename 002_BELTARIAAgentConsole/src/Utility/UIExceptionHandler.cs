@@ -29,7 +29,7 @@ namespace BELTARIA.Agent.Console.Utility
                     case 4003:
                         if (ex.Detail.Parameters != null && ex.Detail.Parameters.Count > 0)
                         {
-                            RSPMessageBox.ShowError(string.Format(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.Detail.ErrorCode), ex.Detail.Parameters[0]));
+                            BELTARIAMessageBox.ShowError(string.Format(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.Detail.ErrorCode), ex.Detail.Parameters[0]));
                         }
                         break;
 
@@ -40,7 +40,7 @@ namespace BELTARIA.Agent.Console.Utility
                         break;
 
                     case 4008:
-                        RSPMessageBox.ShowWarning(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.Detail.ErrorCode));
+                        BELTARIAMessageBox.ShowWarning(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.Detail.ErrorCode));
                         break;
 
                     default:
@@ -49,7 +49,7 @@ namespace BELTARIA.Agent.Console.Utility
                             // Codes with no resource message are only logged.
                             if (!String.IsNullOrEmpty(errormessage))
                             {
-                                RSPMessageBox.ShowError(errormessage);
+                                BELTARIAMessageBox.ShowError(errormessage);
                             }
 
                         }
@@ -86,7 +86,7 @@ namespace BELTARIA.Agent.Console.Utility
         {
             try
             {
-                RSPMessageBox.ShowInfo(GeneralResources.App_ErrorAndRelogon);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.App_ErrorAndRelogon);
                 App.ShutDownApplication();
             }
             catch (System.Exception ex)

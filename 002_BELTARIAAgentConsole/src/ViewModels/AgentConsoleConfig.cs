@@ -16,7 +16,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// <summary>
     /// Describes agent configuration.
     /// </summary>
-    public class AgentConsoleConfig : BELTARIAData
+    public class AgentConsoleConfig : RSPData
     {
         /// <summary>
         /// Current culture info.
@@ -34,7 +34,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// <summary>
         /// BELTARIA server list.
         /// </summary>
-        private ObservableCollection<BELTARIAServer> configuredBELTARIAServer = new ObservableCollection<BELTARIAServer>();
+        private ObservableCollection<RSPServer> configuredBELTARIAServer = new ObservableCollection<RSPServer>();
 
         /// <summary>
         /// selected BELTARIA server name.
@@ -64,7 +64,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 // agent; any other value, including the "Default" text, resets the selection to
                 // null.
                 bool isAdded = false;
-                foreach (BELTARIAServer server in ConfiguredBELTARIAServer)
+                foreach (RSPServer server in ConfiguredBELTARIAServer)
                 {
                     if (!server.IsLocalAgent && server.Name == value)
                     {
@@ -92,7 +92,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// <summary>
         /// Gets or sets all configured BELTARIA server for UI binding
         /// </summary>
-        public ObservableCollection<BELTARIAServer> ConfiguredBELTARIAServer
+        public ObservableCollection<RSPServer> ConfiguredBELTARIAServer
         {
             get
             {
@@ -119,14 +119,14 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// <summary>
         /// Gets the Current BELTARIA Server.
         /// </summary>
-        public BELTARIAServer CurrentBELTARIAServer
+        public RSPServer CurrentBELTARIAServer
         {
             get
             {
                 // This reads the controller's shared config rather than this instance, so it
                 // resolves against the global selection even when called on another
                 // AgentConsoleConfig.
-                foreach (BELTARIAServer server in AgentConsoleController.Instance.AgentConsoleConfig.ConfiguredBELTARIAServer)
+                foreach (RSPServer server in AgentConsoleController.Instance.AgentConsoleConfig.ConfiguredBELTARIAServer)
                 {
                     if (server.Name == AgentConsoleController.Instance.AgentConsoleConfig.SelectAgent)
                     {
@@ -136,7 +136,7 @@ namespace BELTARIA.Agent.Console.ViewModels
 
                 // With no matching server, a new server is built from the static local endpoint
                 // (default localhost:48800, possibly overridden by LoadConfig).
-                return new BELTARIAServer() { ServiceAddress = LocalAgentAddress, ServicePort = LocalAgentPort };
+                return new RSPServer() { ServiceAddress = LocalAgentAddress, ServicePort = LocalAgentPort };
             }
         }
 
@@ -258,7 +258,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         public AgentConsoleConfig(GeneralSetting generalSetting)
         {
             // Server objects are shared with the GeneralSetting, not copied.
-            foreach (BELTARIAServer server in generalSetting.ConfiguredBELTARIAServer)
+            foreach (RSPServer server in generalSetting.ConfiguredBELTARIAServer)
             {
                 configuredBELTARIAServer.Add(server);
             }
@@ -297,7 +297,7 @@ namespace BELTARIA.Agent.Console.ViewModels
 
             generalSetting.Language = this.Language;
             generalSetting.TimeoutInterval = this.TimeoutInterval;
-            generalSetting.ConfiguredBELTARIAServer = new ObservableCollection<BELTARIAServer>();
+            generalSetting.ConfiguredBELTARIAServer = new ObservableCollection<RSPServer>();
             generalSetting.SelectedBELTARIAServer = this.SelectAgent;
             generalSetting.DomainUser = this.DomainUser;
             generalSetting.DomainPassword = this.DomainPassword;

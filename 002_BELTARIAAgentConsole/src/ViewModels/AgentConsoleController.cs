@@ -205,11 +205,11 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// </summary>
         private string GetServerHost()
         {
-            for (int i = 0; i < AgentConsoleConfig.ConfiguredRSPServer.Count; i = i + 1)
+            for (int i = 0; i < AgentConsoleConfig.ConfiguredBELTARIAServer.Count; i = i + 1)
             {
-                if (AgentConsoleConfig.ConfiguredRSPServer[i].Name == AgentConsoleConfig.SelectAgent)
+                if (AgentConsoleConfig.ConfiguredBELTARIAServer[i].Name == AgentConsoleConfig.SelectAgent)
                 {
-                    return AgentConsoleConfig.ConfiguredRSPServer[i].ServiceAddress;
+                    return AgentConsoleConfig.ConfiguredBELTARIAServer[i].ServiceAddress;
                 }
             }
             return AgentConsoleConfig.LocalAgentAddress;
@@ -575,11 +575,11 @@ namespace BELTARIA.Agent.Console.ViewModels
                     ServiceAddress = AgentConsoleConfig.LocalAgentAddress,
                     ServicePort = AgentConsoleConfig.LocalAgentPort
                 };
-                for (int i = 0; i < AgentConsoleConfig.ConfiguredRSPServer.Count; i = i + 1)
+                for (int i = 0; i < AgentConsoleConfig.ConfiguredBELTARIAServer.Count; i = i + 1)
                 {
-                    if (AgentConsoleConfig.ConfiguredRSPServer[i].Name == AgentConsoleConfig.SelectAgent)
+                    if (AgentConsoleConfig.ConfiguredBELTARIAServer[i].Name == AgentConsoleConfig.SelectAgent)
                     {
-                        currentRSPServer = AgentConsoleConfig.ConfiguredRSPServer[i];
+                        currentRSPServer = AgentConsoleConfig.ConfiguredBELTARIAServer[i];
                         break;
                     }
                 }

@@ -2,12 +2,10 @@ namespace BELTARIA.Agent.Console.ViewModels
 {
     #region System
 
-    using BELTARIA.Agent.Common.Constants;
     using BELTARIA.Agent.Common.Logging;
     using BELTARIA.Agent.Console.Globalization;
-    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+    using BELTARIA.Agent.Console.RSPAgentServiceClient;
     using BELTARIA.Agent.Console.Utility;
-    using BELTARIA.Agent.Console.Views.Healing;
     using JalteVel;
     using System;
     using System.Collections.Generic;
@@ -18,7 +16,7 @@ namespace BELTARIA.Agent.Console.ViewModels
 
     #endregion
 
-    public class BELTARIAHealingWizardViewModel : BELTARIAAbstractTaskWizardViewModel
+    public class BELTARIAHealingWizardViewModel : RSPAbstractTaskWizardViewModel
     {
         #region Members
         /// <summary>
@@ -376,9 +374,9 @@ namespace BELTARIA.Agent.Console.ViewModels
                 companyService = AgentConsoleController.Instance.CompanyService;
                 companyService.CheckCompanyExistence(CompanyEntity);
             }
-            catch (System.ServiceModel.FaultException<BELTARIAFault> faultEx)
+            catch (System.ServiceModel.FaultException<RSPFault> faultEx)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(faultEx);
+                UIExceptionHandler.HandleRSPServiceFaultException(faultEx);
                 // The field is set directly, so no property change is raised here.
                 companyExists = false;
                 if (this.ExecutionFinished != null)
@@ -438,10 +436,10 @@ namespace BELTARIA.Agent.Console.ViewModels
                 this.WaitUntilFinished();
 
             }
-            catch (System.ServiceModel.FaultException<BELTARIAFault> faultEx)
+            catch (System.ServiceModel.FaultException<RSPFault> faultEx)
             {
                 LogManager.Logger.Error("Failed to execute healing tasks", faultEx);
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(faultEx);
+                UIExceptionHandler.HandleRSPServiceFaultException(faultEx);
             }
             catch (System.Exception ex)
             {
@@ -472,10 +470,10 @@ namespace BELTARIA.Agent.Console.ViewModels
                     }
                     companyService.SaveCompanyStatus(CompanyEntity.id, CompanyEntity.status);
                 }
-                catch (System.ServiceModel.FaultException<BELTARIAFault> faultEx)
+                catch (System.ServiceModel.FaultException<RSPFault> faultEx)
                 {
                     LogManager.Logger.Error("Failed to restore database recovery mode", faultEx);
-                    UIExceptionHandler.HandleBELTARIAServiceFaultException(faultEx);
+                    UIExceptionHandler.HandleRSPServiceFaultException(faultEx);
                 }
                 catch (System.Exception ex)
                 {
@@ -634,9 +632,9 @@ namespace BELTARIA.Agent.Console.ViewModels
                     return true;
                 }
             }
-            catch (System.ServiceModel.FaultException<BELTARIAFault> faultEx)
+            catch (System.ServiceModel.FaultException<RSPFault> faultEx)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(faultEx);
+                UIExceptionHandler.HandleRSPServiceFaultException(faultEx);
             }
             catch (System.Exception ex)
             {
@@ -661,9 +659,9 @@ namespace BELTARIA.Agent.Console.ViewModels
                 databaseServiceClient = AgentConsoleController.Instance.DatabaseService;
                 return databaseServiceClient.PingDatabaseServer();
             }
-            catch (System.ServiceModel.FaultException<BELTARIAFault> faultEx)
+            catch (System.ServiceModel.FaultException<RSPFault> faultEx)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(faultEx);
+                UIExceptionHandler.HandleRSPServiceFaultException(faultEx);
                 return false;
             }
             catch (System.Exception ex)
@@ -712,7 +710,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             base.TaskExecutionServiceCallbackListener_DatabaseNotified(companyID, executionStatus);
         }
 
-        protected override void TaskExecutionServiceCallbackListener_ExceptionOccured(BELTARIAFault ex)
+        protected override void TaskExecutionServiceCallbackListener_ExceptionOccured(RSPFault ex)
         {
             base.TaskExecutionServiceCallbackListener_ExceptionOccured(ex);
         }

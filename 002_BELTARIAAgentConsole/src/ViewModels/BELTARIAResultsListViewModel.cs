@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using System.ServiceModel;
 using System.Windows;
 using System.Windows.Threading;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels.Commands.Result;
 using BELTARIA.Agent.Console.ViewModels.Overview;
@@ -16,7 +16,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Singleton view model for the result list: category counts, the current page of results,
     /// paging and the result commands.
     /// </summary>
-    public class BELTARIAResultsListViewModel : BELTARIABasicViewModel
+    public class BELTARIAResultsListViewModel : RSPBasicViewModel
     {
         private ObservableCollection<UITaskResultCategoryItem> uiTaskResultsCategoryItems = new ObservableCollection<UITaskResultCategoryItem>();
         private ObservableCollection<string> pageSizeList = new ObservableCollection<string>() { "10", "20", "30", "40", "50", "100" };
@@ -173,9 +173,9 @@ namespace BELTARIA.Agent.Console.ViewModels
                     }
                 }
             }
-            catch (FaultException<BELTARIAFault> ex)
+            catch (FaultException<RSPFault> ex)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(ex);
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
             }
             catch (Exception ex)
             {

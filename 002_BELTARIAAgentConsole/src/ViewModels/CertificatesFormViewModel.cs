@@ -1,4 +1,4 @@
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Common;
 using BELTARIA.Agent.Common.Extensions;
 using System;
@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 
 namespace BELTARIA.Agent.Console.ViewModels
 {
-    public class CertificatesFormViewModel : BELTARIABasicViewModel
+    public class CertificatesFormViewModel : RSPBasicViewModel
     {
         private UICertificate selectedCertificate;
         private bool okButtonEnable;

@@ -1,4 +1,4 @@
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
 namespace BELTARIA.Agent.Console.ViewModels
 {

@@ -10,6 +10,8 @@ using System.ServiceModel;
 using System.Text;
 using System.Windows;
 
+using EmailChannelConfig = BELTARIA.Agent.Console.RSPAgentServiceClient.EmailChannelConfig;
+
 namespace BELTARIA.Agent.Console.ViewModels
 {
     /// <summary>
@@ -65,7 +67,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 if (Enabled)
                 {
-                    return emailConfig.smtpAuthType == SmtpAuthenticationType.OAuth;
+                    return emailConfig.smtpAuthType == SmtpAuthenticationType.OAuth2;
                 }
 
                 return false;
@@ -198,7 +200,7 @@ namespace BELTARIA.Agent.Console.ViewModels
 
                     // Choosing OAuth forces TLS; SecurityLevel is raised afterwards so the view
                     // picks up the forced value.
-                    if (SmtpAuthentication == SmtpAuthenticationType.OAuth)
+                    if (SmtpAuthentication == SmtpAuthenticationType.OAuth2)
                     {
                         // Written to the field directly, so the SecurityLevel setter's own
                         // notifications do not run; they are raised just below.

@@ -158,7 +158,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 UIExceptionHandler.HandleUIException(ex);
             }
             // Runs even after a caught failure, so the wizard factory can receive a null task.
-            ITaskParameterUI taskDialog = TaskWizardFactory.CreateWizard(task);
+            System.Windows.Window taskDialog = TaskWizardFactory.CreateWizard(task);
             ((System.Windows.Window)taskDialog).ShowDialog();
         }
 

@@ -18,12 +18,12 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// <summary>
         /// BELTARIA server list.
         /// </summary>
-        private ObservableCollection<BELTARIAServer> configuredBELTARIAServer = new ObservableCollection<BELTARIAServer>();
+        private ObservableCollection<RSPServer> configuredBELTARIAServer = new ObservableCollection<RSPServer>();
 
         /// <summary>
         /// All configured BELTARIA servers.
         /// </summary>
-        public ObservableCollection<BELTARIAServer> ConfiguredBELTARIAServer
+        public ObservableCollection<RSPServer> ConfiguredBELTARIAServer
         {
             get { return configuredBELTARIAServer; }
 
@@ -218,14 +218,14 @@ namespace BELTARIA.Agent.Console.ViewModels
 
                 // Both the configuration name and the section name must match those used by
                 // SaveConfig, or a save followed by a load reads a different section.
-                BELTARIAConfigSection section = ConfigurationManager.getConfiguration("BELTARIA.Agent.Console", "Config.General").getBELTARIAConfigSection("BELTARIAConfiguration", "generalConfig");
+                RSPConfigSection section = ConfigurationManager.getConfiguration("BELTARIA.Agent.Console", "Config.General").getRSPConfigSection("BELTARIAConfiguration", "generalConfig");
 
                 if (section != null)
                 {
                     // Language is read without a ContainsProperty check, unlike the optional keys
                     // below; its value goes straight into the setting.
                     generalSetting.Language = section[LanageConfigurationName];
-                    generalSetting.ConfiguredBELTARIAServer = new ObservableCollection<BELTARIAServer>();
+                    generalSetting.ConfiguredBELTARIAServer = new ObservableCollection<RSPServer>();
                     string[] server_array = section[BELTARIAServerConfigurationName].Split(';');
                     foreach (string str in server_array)
                     {
@@ -235,7 +235,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                         string[] s = str.Split(':');
                         if (null != s && s.Length > 2)
                         {
-                            BELTARIAServer server = new BELTARIAServer();
+                            RSPServer server = new RSPServer();
                             server.Name = s[0];
                             server.ServiceAddress = s[1];
                             server.ServicePort = s[2];
@@ -310,9 +310,9 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 BELTARIA.Agent.Common.Utilities.Utility.ConfigurationFolder = configFolder;
 
-                BELTARIAConfiguration configuration = ConfigurationManager.getConfiguration("BELTARIA.Agent.Console", "Config.General");
+                RSPConfiguration configuration = ConfigurationManager.getConfiguration("BELTARIA.Agent.Console", "Config.General");
 
-                BELTARIAConfigSection section = configuration.getBELTARIAConfigSection("BELTARIAConfiguration", "generalConfig");
+                RSPConfigSection section = configuration.getRSPConfigSection("BELTARIAConfiguration", "generalConfig");
                 // An empty language is not written, so the value already in the file is kept
                 // instead of being cleared.
                 if (!string.IsNullOrEmpty(setting.Language))
@@ -321,7 +321,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 }
 
                 StringBuilder sb = new StringBuilder();
-                foreach (BELTARIAServer server in setting.ConfiguredBELTARIAServer)
+                foreach (RSPServer server in setting.ConfiguredBELTARIAServer)
                 {
                     // A server whose name equals the localized "Default" text is not persisted.
                     // The match is on the current UI language's text, so after a language switch

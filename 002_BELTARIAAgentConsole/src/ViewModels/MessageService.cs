@@ -16,17 +16,17 @@ namespace BELTARIA.Agent.Console.ViewModels {
 
         public void ShowWarning(string msg)
         {
-            RSPMessageBox.ShowWarning(owner, msg);
+            BELTARIAMessageBox.ShowWarning(owner, msg);
         }
 
         public void ShowInfo(string msg)
         {           
-            RSPMessageBox.ShowInfo(owner, msg);
+            BELTARIAMessageBox.ShowInfo(owner, msg);
         }
 
         public void ShowError(string msg)
         {           
-            RSPMessageBox.ShowError(owner, msg);
+            BELTARIAMessageBox.ShowError(owner, msg);
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
+using PartnerChannelConfig = BELTARIA.Agent.Console.RSPAgentServiceClient.PartnerChannelConfig;
+
 namespace BELTARIA.Agent.Console.ViewModels
 {
     /// <summary>

@@ -79,7 +79,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 // so edits made through it change Task.parameters directly.
                 foreach (var item in Task.parameters)
                 {
-                    if (item.visibility == ParameterVisibility.VISIBLE)
+                    if (item.visibility == VisibilityType.ReadWrite)
                     {
                         parameterEntities.Add(item);
                     }
@@ -616,7 +616,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// <param name="message">the message to be promoted</param>
         protected virtual void TaskExecutionServiceCallbackListener_MessageAlerted(string message)
         {
-            RSPMessageBox.ShowWarning(message);
+            BELTARIAMessageBox.ShowWarning(message);
         }
 
         /// <summary>
@@ -635,7 +635,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// <param name="ex">Exception message</param>
         protected virtual void TaskExecutionServiceCallbackListener_ExceptionOccured(RSPFault ex)
         {
-            RSPMessageBox.ShowError(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.ErrorCode));
+            BELTARIAMessageBox.ShowError(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.ErrorCode));
             // For this error code the wizard's view model is removed from the manager after the
             // error is shown.
             if (ex.ErrorCode == 58)

@@ -1,9 +1,9 @@
+using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ServiceModel;
 using System.Windows;
-using CloudServiceUtility.Library;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
@@ -328,7 +328,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                                                                                                                                     GetSelectedServer(),
                                                                                                                                     GetSelectedDatabase(),
                                                                                                                                     this.isAllDate,
-                                                                                                                                    queryDates);
+                                                                                                                                    queryDates).ToArray();
 
                     foreach (BackupStatisticEntity entity in backuptory)
                     {
@@ -371,7 +371,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 if (this.backupRestoreService != null)
                 {
                     dbServers.Add(GeneralResources.BKHistoryQuery_AllServer);
-                    string[] servers = this.backupRestoreService.GetAllServers();
+                    string[] servers = this.backupRestoreService.GetAllServers().ToArray();
 
                     foreach (string server in servers)
                     {

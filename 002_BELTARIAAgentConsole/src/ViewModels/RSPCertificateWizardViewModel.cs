@@ -371,7 +371,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                             bool result = certificateTransferService.InstallCertificate(Task.guid, certstatus[index].B1InstanceCompanyEntity.ID);
                             // A false result from the service marks the item Error. An exception
                             // leaves the item at Executing.
-                            UpdateInstallCertificateStatus(certstatus[index].B1InstanceCompanyEntity.ID, result ? InstallationStatus.Success : InstallationStatus.Error);
+                            UpdateInstallCertificateStatus(certstatus[index].B1InstanceCompanyEntity.ID, result ? InstallationStatus.Successful : InstallationStatus.Error);
                         }
                         catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault> fex)
                         {

@@ -18,43 +18,43 @@ namespace BELTARIA.Agent.Console.ViewModels
             // Every other outcome, failures included, uses an info dialog.
             if (result == 1)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Config_Info_DbConnectSuccess);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Config_Info_DbConnectSuccess);
             }
             else if (result == 0)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Database_RSP_Error);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Database_RSP_Error);
             }
             else if (result == -1)
             {
-                JalteVel.RSPMessageBox.ShowInfo(string.Format(GeneralResources.Database_Hostname_Error, server));
+                JalteVel.BELTARIAMessageBox.ShowInfo(string.Format(GeneralResources.Database_Hostname_Error, server));
             }
             else if (result == -2
                     || result == -4)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Database_Credential_Error);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Database_Credential_Error);
             }
             else if (result == -3)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Database_Server_Error);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Database_Server_Error);
             }
             else if (result == -5)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Database_Connection_Error);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Database_Connection_Error);
             }
             else if (result == -6)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Database_Input_Error);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Database_Input_Error);
             }
             else if (result == -7)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.Database_Permission_Error);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.Database_Permission_Error);
             }
             else if (result == -8)
             {
-                JalteVel.RSPMessageBox.ShowInfo(GeneralResources.App_Error_HanaClientNotInstalled);
+                JalteVel.BELTARIAMessageBox.ShowInfo(GeneralResources.App_Error_HanaClientNotInstalled);
             }
             else
-                JalteVel.RSPMessageBox.ShowError( GeneralResources.Config_Error_ConnectToDbFailed);
+                JalteVel.BELTARIAMessageBox.ShowError( GeneralResources.Config_Error_ConnectToDbFailed);
         }
     }
 }

@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.BELTARIAWizard;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Views.RSPWizard;
@@ -111,7 +112,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                     // The repair wizard is blocked while any row is still pending or running.
                     if (!IsFinished)
                     {
-                        RSPMessageBox.ShowError(GeneralResources.Service_Exception_Error_58);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Service_Exception_Error_58);
                         return;
                     }
 
@@ -124,7 +125,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                     {
                         foreach (UIHealingReportItem item in healingWizard.Report)
                         {
-                            if (item.Type == HealingReportItemType.TaskReport)
+                            if (item.Type == HealingReportType.Task)
                             {
                                 UITaskReportItem reportItem = item as UITaskReportItem;
                                 // Repair results are matched to this row by database name, not by
@@ -256,7 +257,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         {
             // When ServerStatus is Available and IsMonitored is enabled, can click next button.
             return TaskExecutionB1InstanceCompanyList
-                                    .Any(company => company.ServerStatus == ServerStatus.Available && company.IsMonitored);
+                                    .Any(company => company.ServerStatus == ServerStatus.Online && company.IsMonitored);
         }
     }
 }

@@ -61,11 +61,11 @@ namespace BELTARIA.Agent.Console.ViewModels
                 {
                     if (serviceEndpoint.Binding == null)
                     {
-                        serviceEndpoint.Binding = this.CreateBinding(selectedEndpoint.Binding, group);
+                        serviceEndpoint.Binding = CreateBinding(selectedEndpoint.Binding, group);
                     }
                     if (serviceEndpoint.Address == (EndpointAddress)null)
                     {
-                        serviceEndpoint.Address = new EndpointAddress(selectedEndpoint.Address, this.GetIdentity(selectedEndpoint.Identity), selectedEndpoint.Headers.Headers);
+                        serviceEndpoint.Address = new EndpointAddress(selectedEndpoint.Address, GetIdentity(selectedEndpoint.Identity), selectedEndpoint.Headers.Headers);
                     }
                     if (serviceEndpoint.Behaviors.Count == 0 && !string.IsNullOrEmpty(selectedEndpoint.BehaviorConfiguration))
                     {
@@ -79,7 +79,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             return serviceEndpoint;
         }
 
-        private Binding CreateBinding(string bindingName, ServiceModelSectionGroup group)
+        internal static Binding CreateBinding(string bindingName, ServiceModelSectionGroup group)
         {
             // Only the first configured binding of the named binding type is used. The result is
             // null when that type has no configured bindings.
@@ -101,7 +101,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             return null;
         }
 
-        private void AddBehaviors(string behaviorConfiguration, ServiceEndpoint serviceEndpoint,
+        internal static void AddBehaviors(string behaviorConfiguration, ServiceEndpoint serviceEndpoint,
             ServiceModelSectionGroup group)
         {
             EndpointBehaviorElement behaviorElement = group.Behaviors.EndpointBehaviors[behaviorConfiguration];
@@ -126,7 +126,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// The identity comes from the first attribute explicitly set in the file, checked in the
         /// order upn, spn, dns, rsa, certificate. The result is null when none of them is set.
         /// </summary>
-        private EndpointIdentity GetIdentity(IdentityElement element)
+        internal static EndpointIdentity GetIdentity(IdentityElement element)
         {
             EndpointIdentity identity = null;
 
@@ -169,7 +169,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         /// Returns an empty binding of the matching type, and ApplyConfiguration then copies in the
         /// configured settings. Types not listed give null.
         /// </summary>
-        private Binding GetBinding(IBindingConfigurationElement configurationElement)
+        private static Binding GetBinding(IBindingConfigurationElement configurationElement)
         {
             if (configurationElement is CustomBindingElement)
             {

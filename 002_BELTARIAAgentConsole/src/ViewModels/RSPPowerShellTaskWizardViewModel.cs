@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Data;
 using System.Windows.Threading;
-using BELTARIA.Agent.Console.Controls;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
@@ -154,7 +153,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 // the setter.
                 foreach (ParameterEntity parameter in Task.parameters)
                 {
-                    if (parameter.visibility == Visibility.Visible)
+                    if (parameter.visibility == VisibilityType.ReadWrite)
                     {
                         Entitys.Add(parameter);
                     }

@@ -247,7 +247,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                             // request.
                             if (category != TaskCategory.ContentUploadRequest && category != TaskCategory.B1Update && category != TaskCategory.RSPUpdate)
                             {
-                                if (item.Action == RetrieveAction.Add)
+                                if (item.Action == RetrieveAction.New)
                                 {
                                     addCnt++;
                                 }

@@ -2,7 +2,7 @@ using System;
 
 namespace BELTARIA.Agent.Console.ViewModels
 {
-    public class SelectedAllViewModel : BELTARIABasicViewModel
+    public class SelectedAllViewModel : RSPBasicViewModel
     {
         private static SelectedAllViewModel instance;
 

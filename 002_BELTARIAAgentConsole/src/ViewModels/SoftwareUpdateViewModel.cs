@@ -4,7 +4,6 @@ namespace BELTARIA.Agent.Console.ViewModels
     using BELTARIA.Agent.Console.RSPAgentServiceClient;
     using BELTARIA.Agent.Console.Utility;
     using BELTARIA.Agent.Console.ViewModels.Commands;
-    using BELTARIA.Agent.Console.ViewModels.CommonTaskLogicService;
     using JalteVel;
     using System;
     using System.Windows;
@@ -118,7 +117,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 {
                     // Unticking stores DownloadandNotification, so any other action the config
                     // came with is replaced the first time the setter runs.
-                    config.rspAction = value ? DownloadAction.DownloadandUpdate : DownloadAction.DownloadandNotification;
+                    config.rspAction = value ? DownloadAction.DownloadandUpdate : DownloadAction.DownloadandSendNotification;
 
                     OnPropertyChanged("KeepRspUpdate");
                 }
@@ -142,7 +141,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 {
                     // Unticking stores DownloadandNotification, a non-pretest action, which the
                     // getter then reads as false.
-                    config.b1Action = value ? DownloadAction.PretestAndDownload : DownloadAction.DownloadandNotification;
+                    config.b1Action = value ? DownloadAction.PretestAndDownload : DownloadAction.DownloadandSendNotification;
                     OnPropertyChanged("KeepB1Update");
                 }
             }
@@ -215,11 +214,11 @@ namespace BELTARIA.Agent.Console.ViewModels
         private void TestSoftwareDownload(object parameter) {
             if (TestConnection())
             {
-                RSPMessageBox.ShowInfo(GeneralResources.Config_Info_ConnToDownload_S);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.Config_Info_ConnToDownload_S);
             }
             else
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Config_Error_ConnToDownload_F);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Error_ConnToDownload_F);
             }
         }
 

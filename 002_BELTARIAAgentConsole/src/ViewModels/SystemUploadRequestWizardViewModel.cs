@@ -1,5 +1,4 @@
 using System;
-using BELTARIA.Agent.Console.Controls;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
@@ -106,7 +105,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             if (entity != null)
             {
                 // These states have no upload under way, so progress is shown as not available.
-                if (this.entity.status == CurUploadRequestStatus.NotStarted || this.entity.status == CurUploadRequestStatus.WaitingForApproval || this.entity.status == CurUploadRequestStatus.Rejected)
+                if (this.entity.status == CurUploadRequestStatus.New || this.entity.status == CurUploadRequestStatus.WaitingForApproval || this.entity.status == CurUploadRequestStatus.Rejected)
                 {
                     Progress = GeneralResources.General_Text_NotAvailable;
                     return;

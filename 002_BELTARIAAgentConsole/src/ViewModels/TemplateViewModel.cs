@@ -9,6 +9,9 @@ using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels.Commands;
 
+using EmailChannelConfig = BELTARIA.Agent.Console.Models.EmailChannelConfig;
+using PartnerChannelConfig = BELTARIA.Agent.Console.Models.PartnerChannelConfig;
+
 namespace BELTARIA.Agent.Console.ViewModels
 {
     public class TemplateViewModel : RSPData

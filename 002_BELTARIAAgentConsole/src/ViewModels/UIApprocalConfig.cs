@@ -3,9 +3,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 using BELTARIA.Agent.Common.Configuration;
-using BELTARIA.Agent.Common.Enumeration;
 using BELTARIA.Agent.Console.Models;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 
 namespace BELTARIA.Agent.Console.ViewModels
@@ -14,7 +13,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Wraps an ApprovalConfig for the approval settings screen; ApprovalConfig must be assigned
     /// before the approval or recipient properties are read.
     /// </summary>
-    public class UIApprocalConfig : BELTARIAData
+    public class UIApprocalConfig : RSPData
     {
         ObservableCollection<string> actionsList = new ObservableCollection<string>();
         ObservableCollection<string> backendAuthenticationList = new ObservableCollection<string>();

@@ -1,5 +1,4 @@
 using System;
-using BELTARIA.Agent.Common.Models.Helpers;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;

@@ -1,11 +1,11 @@
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Console.Models;
 
 namespace BELTARIA.Agent.Console.ViewModels
 {
-  public class UICUROpenDBConnectionItem : BELTARIAData
+  public class UICUROpenDBConnectionItem : RSPData
   {
     UICURSelectedDatabaseItem dbItem;
     DbSessionMemoryEntity sessionEntity;

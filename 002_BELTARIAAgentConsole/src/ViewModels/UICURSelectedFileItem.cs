@@ -1,7 +1,7 @@
 using BELTARIA.Agent.Common.Extensions;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using System;
 
 namespace BELTARIA.Agent.Console.ViewModels
@@ -9,7 +9,7 @@ namespace BELTARIA.Agent.Console.ViewModels
   /// <summary>
   /// this class is used for the UI data binding
   /// </summary>
-  public class UICURSelectedFileItem : BELTARIAData
+  public class UICURSelectedFileItem : RSPData
   {
     /// <summary>
     /// file name, it is the file key

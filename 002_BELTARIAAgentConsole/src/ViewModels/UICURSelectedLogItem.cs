@@ -1,7 +1,7 @@
 using System;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Models;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
 namespace BELTARIA.Agent.Console.ViewModels
 {
@@ -9,7 +9,7 @@ namespace BELTARIA.Agent.Console.ViewModels
   /// Selectable log entry shown on a screen. Each setter raises change notification with the
   /// property name as a string, so renaming a property means renaming that string too.
   /// </summary>
-  public class UICURSelectedLogItem : BELTARIAData
+  public class UICURSelectedLogItem : RSPData
   {
     // items 
     B1LogItemMemoryEntity entity = new B1LogItemMemoryEntity();

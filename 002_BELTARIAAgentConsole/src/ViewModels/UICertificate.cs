@@ -1,5 +1,5 @@
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using System;
 
 namespace BELTARIA.Agent.Console.ViewModels
@@ -8,7 +8,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Display wrapper around a service certificate item. Every getter tolerates a null Certificate
     /// and returns placeholder text instead of throwing.
     /// </summary>
-    public class UICertificate : BELTARIABasicViewModel
+    public class UICertificate : RSPBasicViewModel
     {
         public UICertificate(X509CertificateItem certificate)
         {

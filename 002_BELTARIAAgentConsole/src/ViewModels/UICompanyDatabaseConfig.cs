@@ -1,5 +1,4 @@
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Common.Utilities.Helpers;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;

@@ -1,5 +1,5 @@
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using System;
 using BELTARIA.Agent.Console.Models;
@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// One row per detected corruption flag, paired with the task that would repair it; the task
     /// may be null when none is known.
     /// </summary>
-    public class UICorruptionTaskItem : BELTARIAData
+    public class UICorruptionTaskItem : RSPData
     {
         private CorruptionFlagEntity entity;
         private bool securityCodeVerified;

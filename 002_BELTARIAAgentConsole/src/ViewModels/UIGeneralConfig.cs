@@ -4,13 +4,12 @@ using System.Text;
 using System.Windows;
 using System.Windows.Forms;
 using BELTARIA.Agent.Common.Configuration;
-using BELTARIA.Agent.Common.Enumeration;
 using BELTARIA.Agent.Common.Extensions;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels.Commands;
 
@@ -20,7 +19,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Wraps a GeneralConfig for the general settings screen; most properties read and write
     /// straight through to it, so GeneralConfig must be set before any of them is read.
     /// </summary>
-    public class UIGeneralConfig : BELTARIAData
+    public class UIGeneralConfig : RSPData
     {
         ObservableCollection<string> supportedLanguages = new ObservableCollection<string>();
 

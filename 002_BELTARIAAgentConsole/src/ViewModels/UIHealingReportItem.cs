@@ -8,7 +8,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Base for task and step rows in the healing report; subclasses fix Type in their
     /// constructors, which decides which description block is shown.
     /// </summary>
-    public abstract class UIHealingReportItem : BELTARIAData
+    public abstract class UIHealingReportItem : RSPData
     {
         private string name = string.Empty;
         private HealingReportStatus status;

@@ -1,5 +1,5 @@
 using System;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Models;
@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Row wrapper for one result in the list. The status, time and database properties derive from
     /// Result; their setters only raise change notification and store nothing.
     /// </summary>
-    public class UIResultItem : BELTARIAData
+    public class UIResultItem : RSPData
     {
         /// <summary>
         /// Gets or sets result status string for UI display.

@@ -5,7 +5,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// <summary>
     /// One status category in the result list, whose display text includes its count.
     /// </summary>
-    public class UITaskResultCategoryItem : BELTARIABasicViewModel
+    public class UITaskResultCategoryItem : RSPBasicViewModel
     {
         private string name;
 

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using JalteVel;
 
@@ -13,7 +13,7 @@ namespace BELTARIA.Agent.Console.ViewModels
     /// Holds logon policy, the current user, password entry fields and account lists for the user
     /// settings screen.
     /// </summary>
-    public class UIUserConfig : BELTARIAData
+    public class UIUserConfig : RSPData
     {
         /// <summary>
         /// Start empty rather than null so bindings and comparisons get a string.

@@ -13,8 +13,12 @@ namespace GTAUSTART {
 
         static void Main(string[] args) {
             //create a customer COM object    
-            var customer = (Customer)Activator.CreateInstance(Marshal.GetTypeFromCLSID(
-            new System.Guid("211CED34-64C6-45DE-912C-DE189A3CF9D3")));
+            var clsid = new System.Guid("211CED34-64C6-45DE-912C-DE189A3CF9D3");
+            Type customerType;
+            try { customerType = Marshal.GetTypeFromCLSID(clsid); }
+            // No COM here (Mono): take the class of the program that carries this CLSID.
+            catch (PlatformNotSupportedException) { customerType = Array.Find(typeof(Program).Assembly.GetTypes(), t => t.IsClass && t.GUID == clsid); }
+            var customer = (Customer)Activator.CreateInstance(customerType);
 
             //try to connect to gaming service by using GSID as parameter
             var progress = customer.join(args[0], "", "", false);

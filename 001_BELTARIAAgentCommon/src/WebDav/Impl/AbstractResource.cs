@@ -59,7 +59,9 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
             request.Headers["Depth"] = deep ? "Infinity" : "0";
             request.ContentType = "text/xml; charset=" + connection.ConnectionSetting.ContentEncoding.WebName;
 
-            using (Stream stream = request.GetRequestStream())
+            // The body is built first so Content-Length can be sent: Mono sends a buffered LOCK
+            // body without it, and the server then takes the request for a lock refresh.
+            using (Stream stream = new MemoryStream())
             {
                 XmlWriterSettings setting = new XmlWriterSettings();
                 setting.Encoding = connection.ConnectionSetting.ContentEncoding;
@@ -81,6 +83,10 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
                     writer.WriteEndElement();
                     writer.WriteEndDocument();
                 }
+                byte[] body = ((MemoryStream)stream).ToArray();
+                request.ContentLength = body.Length;
+                using (Stream requestStream = request.GetRequestStream())
+                    requestStream.Write(body, 0, body.Length);
             }
 
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)

@@ -7,7 +7,7 @@ using System.Net.Http;
 
 namespace BELTARIA.Agent.Console.ViewModels.Overview
 {
-    public class UISoftwareUpgradeStatusViewModel : BELTARIAData
+    public class UISoftwareUpgradeStatusViewModel : RSPData
     {
         #region Members
         private static readonly object lockFlag = new object();
@@ -106,7 +106,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Overview
         #endregion
     }
 
-    public class UIPackageItem : BELTARIAData
+    public class UIPackageItem : RSPData
     {
         #region Memebers
         private string latestPackageVersion;

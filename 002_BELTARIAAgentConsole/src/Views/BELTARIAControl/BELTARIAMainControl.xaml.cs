@@ -26,10 +26,10 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl
             this.DataContext = this;
             // Bindings sit on this control, so routed task commands only execute or enable for
             // elements inside it.
-            this.CommandBindings.Add(new CommandBinding(BELTARIATasksListViewModel.Instance.ExecuteRetrieveTask, BELTARIATasksListViewModel.Instance.ExecuteRetrieveTask.ExecutedEventHandler, BELTARIATasksListViewModel.Instance.ExecuteRetrieveTask.CanExecuteEventHandler));
-            this.CommandBindings.Add(new CommandBinding(BELTARIATasksListViewModel.Instance.UploadResultTask, BELTARIATasksListViewModel.Instance.UploadResultTask.ExecutedEventHandler, BELTARIATasksListViewModel.Instance.UploadResultTask.CanExecuteEventHandler));
-            this.CommandBindings.Add(new CommandBinding(BELTARIATasksListViewModel.Instance.ExecuteCURTask, BELTARIATasksListViewModel.Instance.ExecuteCURTask.ExecutedEventHandler, BELTARIATasksListViewModel.Instance.ExecuteCURTask.CanExecuteEventHandler));
-            this.CommandBindings.Add(new CommandBinding(BELTARIATasksListViewModel.Instance.ImportCertificate, BELTARIATasksListViewModel.Instance.ImportCertificate.ExecutedEventHandler, BELTARIATasksListViewModel.Instance.ImportCertificate.CanExecuteEventHandler));
+            this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ExecuteRetrieveTask, RSPTasksListViewModel.Instance.ExecuteRetrieveTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.ExecuteRetrieveTask.CanExecuteEventHandler));
+            this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.UploadResultTask, RSPTasksListViewModel.Instance.UploadResultTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.UploadResultTask.CanExecuteEventHandler));
+            this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ExecuteCURTask, RSPTasksListViewModel.Instance.ExecuteCURTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.ExecuteCURTask.CanExecuteEventHandler));
+            this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ImportCertificate, RSPTasksListViewModel.Instance.ImportCertificate.ExecutedEventHandler, RSPTasksListViewModel.Instance.ImportCertificate.CanExecuteEventHandler));
         }
 
         /// <summary>
@@ -39,9 +39,9 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl
         private void mainTabControl_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
         {
             // RefreshData may be unset; the null check skips the refresh rather than throwing.
-            if (e.AddedItems.Contains(this.overview) && BELTARIAAgentConsoleData.Instance.RefreshData != null)
+            if (e.AddedItems.Contains(this.overview) && RSPAgentConsoleData.Instance.RefreshData != null)
             {
-                BELTARIAAgentConsoleData.Instance.RefreshData();
+                RSPAgentConsoleData.Instance.RefreshData();
             }
         }
     }

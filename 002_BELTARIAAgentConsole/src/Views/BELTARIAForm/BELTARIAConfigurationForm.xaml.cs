@@ -12,13 +12,13 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
     /// </summary>
     public partial class BELTARIAConfigurationForm : FixedWindow
     {
-        BELTARIAConfigurationViewModel configurationViewModel;
+        RSPConfigurationViewModel configurationViewModel;
 
         public BELTARIAConfigurationForm()
         {
             InitializeComponent();
 
-            BELTARIAConfigurationViewModel cfg = BELTARIAConfigurationViewModel.Instance;
+            RSPConfigurationViewModel cfg = RSPConfigurationViewModel.Instance;
             this.configurationViewModel = cfg;
             DataContext = cfg;
 
@@ -42,7 +42,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
         {
             this.UnregisterName("tabConfig");
             Resources.Clear();
-            System.Uri resourceLocater = new System.Uri("/AgentConsole;component/views/rspform/rspconfigurationform.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/AgentConsole;component/src/views/beltariaform/beltariaconfigurationform.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
             InitializeComponent();
             base.Reload();
@@ -91,7 +91,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             // open starts on the first page.
             base.OnClosed(e);
             // Reset Tab config after close
-            configurationViewModel.BELTARIADatabaseConfiguration.SelectConfig = 0;
+            configurationViewModel.RSPDatabaseConfiguration.SelectConfig = 0;
             configurationViewModel.BELTARIAChannelConfiguration.SelectConfig = 0;
             configurationViewModel.BELTARIAAccountConfiguration.SelectConfig = 0;
         }
@@ -117,7 +117,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         private void OnTabChanging(InputEventArgs e, UIConfigType newConfigType)
         {
-            var viewModle = BELTARIAConfigurationViewModel.Instance;
+            var viewModle = RSPConfigurationViewModel.Instance;
             if (viewModle.IsConfigChanged(newConfigType))
             {
                 if (BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.Config_Confirm_Save) == WPFMessageBoxResult.Yes)

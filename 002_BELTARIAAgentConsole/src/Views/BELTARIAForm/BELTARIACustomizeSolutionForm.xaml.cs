@@ -1,7 +1,8 @@
+using BELTARIA.Agent.Console.Views.RSPForm;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;
 using BELTARIA.Agent.Console.ViewModels.CallbackListener;
 using JalteVel;
@@ -112,7 +113,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                             BELTARIAMessageBox.ShowError(GeneralResources.Custom_Solution_ParseError);
                         }
                     }
-                    catch (FaultException<BELTARIAFault> ex)
+                    catch (FaultException<RSPFault> ex)
                     {
                         LogManager.Logger.Error(ex.Message);
                         BELTARIAMessageBox.ShowError(GeneralResources.Custom_Solution_ParseError);
@@ -156,8 +157,8 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                         // startPos equal to the file length. For an empty file, that is the only
                         // call. Example: with a buffer size of 4, a 10-byte file is sent as chunks
                         // at 0, 4 and 8 with lengths 4, 4 and 2, then a null chunk at 10.
-                        byte[] data = new byte[Utility.MaximumBufferSize];
-                        count = stream1.Read(data, 0, Utility.MaximumBufferSize);
+                        byte[] data = new byte[BELTARIA.Agent.Common.Utilities.Utility.MaximumBufferSize];
+                        count = stream1.Read(data, 0, BELTARIA.Agent.Common.Utilities.Utility.MaximumBufferSize);
 
                         if (count == 0)
                         {
@@ -193,7 +194,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                     return true;
                 }
             }
-            catch (FaultException<BELTARIAFault> ex)
+            catch (FaultException<RSPFault> ex)
             {
                 LogManager.Logger.Error(ex.Message);
                 return false;
@@ -263,7 +264,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
                 return false;
             }
-            catch (FaultException<BELTARIAFault> faultEx)
+            catch (FaultException<RSPFault> faultEx)
             {
                 LogManager.Logger.Error("Failed to validate system ID", faultEx);
 
@@ -376,7 +377,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                     return isCreateSuccess;
 
                 }
-                catch (FaultException<BELTARIAFault> faultEx)
+                catch (FaultException<RSPFault> faultEx)
                 {
                     LogManager.Logger.Error(faultEx.Message);
                     return false;
@@ -451,10 +452,10 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         void Button_Click_Browse(object sender, RoutedEventArgs e)
         {
-            OpenFileDialog fileDialog = BELTARIAFolderBrowserForm.CreateLocalOpenFileDialog();
+            OpenFileDialog fileDialog = RSPFolderBrowserForm.CreateLocalOpenFileDialog();
             fileDialog.Filter = string.Format("{0} (*.beltaria)|*.beltaria|{1} (*.*)|*.*", GeneralResources.Custom_Solution_File, GeneralResources.FileFilter_AllFiles);
 
-            if (fileDialog.ShowDialog() == DialogResult.OK)
+            if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // The path is shown before the extension check, so a rejected file still appears
                 // in the box.

@@ -1,5 +1,7 @@
+using BELTARIA.Agent.Console.Views;
+using BELTARIA.Agent.Console.Views.RSPForm;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels;
 using JalteVel;
@@ -55,7 +57,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                 loginViewModel.Password = txtPassword.Password;
             }
 
-            BELTARIAAgentConsole consoleWindow = null;
+            RSPAgentConsole consoleWindow = null;
             LoginResult loginResult = loginViewModel.Logon();
 
             // User password is expired. Forced to change password
@@ -89,7 +91,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                     // the last change. Past that it only gets a warning.
                     if (ChangeDifference.TotalDays < 30)
                     {
-                        var _changePasswordWindow = new BELTARIAChangePasswordForm(AgentConsoleController.Instance.UserService.GetCurrentUser());
+                        var _changePasswordWindow = new RSPChangePasswordForm(AgentConsoleController.Instance.UserService.GetCurrentUser());
                         var Result = _changePasswordWindow.ShowDialog();
                         if (Result == true)
                         {
@@ -114,7 +116,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                 {
                     // Same ordering as above: the console exists and is made MainWindow before
                     // this form closes.
-                    consoleWindow = new BELTARIAAgentConsole();
+                    consoleWindow = new RSPAgentConsole();
                     AgentConsoleController.Instance.CurrentMainConsole = consoleWindow;
                     System.Windows.Application.Current.MainWindow = consoleWindow;//set login app's main window
                     this.Close();

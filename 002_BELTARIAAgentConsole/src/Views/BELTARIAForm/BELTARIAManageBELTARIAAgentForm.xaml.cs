@@ -27,9 +27,9 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             this.DeleteCommand = new RelayCommand(this.Delete, this.CanDelete);
 
             //Add the local agent to configured config table as default two line.
-            this.ConfiguredBELTARIAServer.Add(new BELTARIAServer { Name = GeneralResources.General_Text_Default, ServiceAddress = AgentConsoleConfig.LocalAgentAddress, ServicePort = AgentConsoleConfig.LocalAgentPort, IsLocalAgent = true });
-            this.duplicateServers = MemoryCloneUtility.MemoryClone(AgentConsoleController.Instance.AgentConsoleConfig.ConfiguredBELTARIAServer) as ObservableCollection<BELTARIAServer>;
-            foreach (BELTARIAServer server in this.duplicateServers)
+            this.ConfiguredBELTARIAServer.Add(new RSPServer { Name = GeneralResources.General_Text_Default, ServiceAddress = AgentConsoleConfig.LocalAgentAddress, ServicePort = AgentConsoleConfig.LocalAgentPort, IsLocalAgent = true });
+            this.duplicateServers = MemoryCloneUtility.MemoryClone(AgentConsoleController.Instance.AgentConsoleConfig.ConfiguredBELTARIAServer) as ObservableCollection<RSPServer>;
+            foreach (RSPServer server in this.duplicateServers)
             {
                 this.ConfiguredBELTARIAServer.Add(server);
             }
@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         private bool CanDelete(object parameter)
         {
-            BELTARIAServer monitoredBELTARIAAgent = parameter as BELTARIAServer;
+            RSPServer monitoredBELTARIAAgent = parameter as RSPServer;
             if (monitoredBELTARIAAgent == null || monitoredBELTARIAAgent.IsLocalAgent)
             {
                 return false;
@@ -51,7 +51,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         private void Delete(object parameter)
         {
-            BELTARIAServer monitoredBELTARIAAgent = parameter as BELTARIAServer;
+            RSPServer monitoredBELTARIAAgent = parameter as RSPServer;
             if (monitoredBELTARIAAgent == null)
             {
                 return;
@@ -75,7 +75,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         private void Add(object paramter)
         {
-            foreach (BELTARIAServer server in this.ConfiguredBELTARIAServer)
+            foreach (RSPServer server in this.ConfiguredBELTARIAServer)
             {
                 if (string.IsNullOrEmpty(server.Name) && string.IsNullOrEmpty(server.ServiceAddress) && string.IsNullOrEmpty(server.ServicePort))
                 {
@@ -85,7 +85,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                 }
             }
 
-            BELTARIAServer newMonitoredBELTARIAAgent = new BELTARIAServer { Name = string.Empty, ServiceAddress = string.Empty, ServicePort = string.Empty };
+            RSPServer newMonitoredBELTARIAAgent = new RSPServer { Name = string.Empty, ServiceAddress = string.Empty, ServicePort = string.Empty };
             this.ConfiguredBELTARIAServer.Add(newMonitoredBELTARIAAgent);
             this.duplicateServers.Add(newMonitoredBELTARIAAgent);
             this.SelectedServer = newMonitoredBELTARIAAgent;
@@ -97,7 +97,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         private bool CanSave(object parameter)
         {
-            foreach (BELTARIAServer server in this.ConfiguredBELTARIAServer)
+            foreach (RSPServer server in this.ConfiguredBELTARIAServer)
             {
                 if (string.IsNullOrEmpty(server.Name))
                 {
@@ -119,7 +119,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         private void Save(object parameter)
         {
-            foreach (BELTARIAServer server in this.ConfiguredBELTARIAServer)
+            foreach (RSPServer server in this.ConfiguredBELTARIAServer)
             {
                 if (string.IsNullOrEmpty(server.Name))
                 {
@@ -201,10 +201,10 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
         #region get set
 
-        private ObservableCollection<BELTARIAServer> configuredBELTARIAServer = new ObservableCollection<BELTARIAServer>();
-        private ObservableCollection<BELTARIAServer> duplicateServers;
-        //The configured BELTARIAServer which the user can edit.
-        public ObservableCollection<BELTARIAServer> ConfiguredBELTARIAServer
+        private ObservableCollection<RSPServer> configuredBELTARIAServer = new ObservableCollection<RSPServer>();
+        private ObservableCollection<RSPServer> duplicateServers;
+        //The configured RSPServer which the user can edit.
+        public ObservableCollection<RSPServer> ConfiguredBELTARIAServer
         {
             get
             {
@@ -217,9 +217,9 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             }
         }
 
-        private BELTARIAServer selectedServer = new BELTARIAServer();
+        private RSPServer selectedServer = new RSPServer();
         //Contains the current selected config table from ConfiguredBELTARIAServer
-        public BELTARIAServer SelectedServer
+        public RSPServer SelectedServer
         {
             get
             {
@@ -240,7 +240,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
         {
             var textbox = sender as System.Windows.Controls.TextBox;
 
-            BELTARIAServer server = textbox.Tag as BELTARIAServer;
+            RSPServer server = textbox.Tag as RSPServer;
             this.SelectedServer = server;
         }
 

@@ -96,7 +96,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 
                 if (result)
                 {
-                    BELTARIAAgentConsole.isPasswordChanged = true;
+                    RSPAgentConsole.isPasswordChanged = true;
                     BELTARIAMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
                     this.DialogResult = true;
                     // allowClose must be true before Close(), or OnClosing cancels the close.
@@ -113,7 +113,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                         // so the application still has a window while the new login form opens.
                         foreach (Window window in System.Windows.Application.Current.Windows)
                         {
-                            if (window.GetType().Name == "BELTARIAAgentConsole")
+                            if (window.GetType().Name == "RSPAgentConsole")
                             {
                                 window.Hide();
                             }
@@ -142,19 +142,19 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
         /// </summary>
         public bool ChangeUserPassword(string pwd, string newPwd)
         {
-            BELTARIAAgentServiceClient.IUserServiceChannel userService = null;
+            RSPAgentServiceClient.IUserServiceChannel userService = null;
             try
             {
                 AgentConsoleController.Instance.InitializeServiceClient();
                 userService = AgentConsoleController.Instance.UserService;
                 if (userService != null)
                 {
-                    return userService.ChangePasswordAgainstBELTARIA(userName, pwd, newPwd);
+                    return userService.ChangePasswordAgainstRSP(userName, pwd, newPwd);
                 }
             }
-            catch (FaultException<BELTARIAAgentServiceClient.BELTARIAFault> beltariaFaultEx)
+            catch (FaultException<RSPAgentServiceClient.RSPFault> beltariaFaultEx)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(beltariaFaultEx);
+                UIExceptionHandler.HandleRSPServiceFaultException(beltariaFaultEx);
             }
             catch (Exception ex)
             {
@@ -176,7 +176,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
         /// </summary>
         public bool ChangeUserPassword(string dbUserName, string dbPwd, string newPwd)
         {
-            BELTARIAAgentServiceClient.IUserServiceChannel userService = null;
+            RSPAgentServiceClient.IUserServiceChannel userService = null;
             try
             {
                 AgentConsoleController.Instance.InitializeServiceClient();
@@ -186,9 +186,9 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                     return userService.ChangePasswordAgainstDatabase(userName, dbUserName, dbPwd, newPwd);
                 }
             }
-            catch (FaultException<BELTARIAAgentServiceClient.BELTARIAFault> beltariaFaultEx)
+            catch (FaultException<RSPAgentServiceClient.RSPFault> beltariaFaultEx)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(beltariaFaultEx);
+                UIExceptionHandler.HandleRSPServiceFaultException(beltariaFaultEx);
             }
             catch (Exception ex)
             {

@@ -1,18 +1,19 @@
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;
 using System;
 using System.Windows;
+using BELTARIA.Agent.Console.Views.RSPForm;
 
 namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 {
     class MessageAlertDialogFactory
     {
         // Create the message dialog
-        public static BELTARIAMessageDialog CreateMessageDialog()
+        public static RSPMessageDialog CreateMessageDialog()
         {
             // Returns null when the backend is reachable or the stored flag is off.
-            if (GetSAPChannelStatus() != ConnectionStatus.Successful && BELTARIAMessageDialog.GetFlagFromDB("sys.show_new_backend_alert"))
-                return new BELTARIAMessageDialog(false);
+            if (GetSAPChannelStatus() != ConnectionStatus.Successful && RSPMessageDialog.GetFlagFromDB("sys.show_new_backend_alert"))
+                return new RSPMessageDialog(false);
             return null;
         }
 

@@ -1,10 +1,10 @@
 using BELTARIA.Agent.Console.Models;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 
 namespace BELTARIA.Agent.Console.Views.BELTARIAForm
 {
-    public class UICustomizedSolutionPackageInformation : BELTARIAData
+    public class UICustomizedSolutionPackageInformation : RSPData
     {
         private CustomizedSolutionPackageInformation customizedSolutionPackageInformation = new CustomizedSolutionPackageInformation();
         public CustomizedSolutionPackageInformation CustomizedSolutionPackageInformation

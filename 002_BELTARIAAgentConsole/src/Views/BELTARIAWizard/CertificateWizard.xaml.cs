@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;
 using JalteVel;
 
@@ -9,12 +9,12 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
     /// <summary>
     /// Interaction logic for CertificateWizard.xaml
     /// </summary>
-    public partial class CertificateWizard : BELTARIAWizardBase
+    public partial class CertificateWizard : RSPWizardBase
     {
         /// <summary>
         /// View model shared by the window and all certificate steps.
         /// </summary>
-        private BELTARIACertificateWizardViewModel beltariaCertificateWizardViewModel;
+        private RSPCertificateWizardViewModel beltariaCertificateWizardViewModel;
 
         public CertificateWizard() : this(null)
         {
@@ -29,7 +29,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
         {
             InitializeComponent();
 
-            beltariaCertificateWizardViewModel = new BELTARIACertificateWizardViewModel(entity);
+            beltariaCertificateWizardViewModel = new RSPCertificateWizardViewModel(entity);
             DataContext = beltariaCertificateWizardViewModel;
             beltariaCertificateWizardViewModel.RegisterListener();
 
@@ -85,7 +85,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
         {
             if (beltariaCertificateWizardViewModel == null)
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
 
             // A task is imported only when none was given; any failure, including an exception
@@ -96,14 +96,14 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
                 {
                     if (!beltariaCertificateWizardViewModel.ImportCertificateTask())
                     {
-                        throw new BELTARIAWizardNavigateFailedException();
+                        throw new RSPWizardNavigateFailedException();
                     }
                 }
                 catch
                 {
                     BELTARIAMessageBox.ShowError(this, Globalization.GeneralResources.Wizard_CerSelectTask_Invalid);
 
-                    throw new BELTARIAWizardNavigateFailedException();
+                    throw new RSPWizardNavigateFailedException();
                 }
             }
 
@@ -111,7 +111,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
             // information.
             if (!beltariaCertificateWizardViewModel.GetCertificateDetailInformation())
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
         }
 
@@ -120,7 +120,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
             // A null view model or a failed database match keeps the wizard on the detail step.
             if (beltariaCertificateWizardViewModel == null || !beltariaCertificateWizardViewModel.GetAllMatchedDatabase())
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
         }
 
@@ -128,14 +128,14 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
         {
             if (beltariaCertificateWizardViewModel == null)
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
 
             // Installing happens on leaving the database step; a false result blocks navigation so
             // the user can retry.
             if (!beltariaCertificateWizardViewModel.InstallCertificateOnDatabase())
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
         }
     }

@@ -1,6 +1,6 @@
 using System;
 using System.Windows;
-using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;
 using JalteVel;
 
@@ -9,7 +9,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
     /// <summary>
     /// Interaction logic for ContentUploadWizard.xaml
     /// </summary>
-    public partial class ContentUploadWizard : BELTARIAWizardBase
+    public partial class ContentUploadWizard : RSPWizardBase
     {
         /// <summary>
         /// View model shared by the window and every step; it is created in the constructor and
@@ -101,7 +101,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
         {
             if (!beltariaCURTaskWizardViewModel.InitialCURTask(key))
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
 
             // The database and open-connections steps go together: with no database request,
@@ -130,7 +130,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
                 beltariaCURTaskWizardViewModel.CUREntity.logUploadInformation == null)
             {
                 BELTARIAMessageBox.ShowError(String.Format(Globalization.GeneralResources.CUR_Error_InvalidRequest, beltariaCURTaskWizardViewModel.ChooseFilePath));
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
 
             // Hides Back on the first step once the request is loaded, so the user cannot go back
@@ -151,7 +151,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
             // on.
             if (!beltariaCURTaskWizardViewModel.UploadConsoleFile())
             {
-                throw new BELTARIAWizardNavigateFailedException();
+                throw new RSPWizardNavigateFailedException();
             }
         }
 

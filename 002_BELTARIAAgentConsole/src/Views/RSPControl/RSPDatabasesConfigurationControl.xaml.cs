@@ -64,7 +64,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                 // entry supplies the server name for the prompt and the connection ID that deletes
                 // the whole instance.
                 B1InstanceCompanyEntity entity = (B1InstanceCompanyEntity)((CollectionViewGroup)group.Items[0]).Items[0];
-                var result = RSPMessageBox.ShowQuestion(string.Format(GeneralResources.B1InstanceProp_DeleteConfirm, entity.WholeDbServer));
+                var result = BELTARIAMessageBox.ShowQuestion(string.Format(GeneralResources.B1InstanceProp_DeleteConfirm, entity.WholeDbServer));
                 if (result == WPFMessageBoxResult.No)
                 {
                     return;
@@ -80,6 +80,23 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             Window form = new RSPB1InstancePropertiesForm();
             form.Owner = Window.GetWindow(this);
             form.ShowDialog();
+            Refresh();
+        }
+
+        /// <summary>
+        /// Each instance dialog saves its own edits, so this page holds nothing unsaved.
+        /// </summary>
+        public bool IsChanged()
+        {
+            return false;
+        }
+
+        public void SaveConfiguration()
+        {
+        }
+
+        public void LoadConfiguration()
+        {
             Refresh();
         }
 
@@ -200,7 +217,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             RSPConfigurationViewModel viewModel = RSPConfigurationViewModel.Instance;
             if (viewModel.IsConfigChanged(configType))
             {
-                var result = RSPMessageBox.ShowQuestion(GeneralResources.Config_Confirm_Save);
+                var result = BELTARIAMessageBox.ShowQuestion(GeneralResources.Config_Confirm_Save);
                 if (result == WPFMessageBoxResult.Yes)
                 {
                     // Marking the event handled when the save fails keeps the user on the current

@@ -63,7 +63,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                     string remotingMsg = ResourceHelper.Instance.GetRemotingExceptionMessage(item.Entity.errorCode);
                     if (!string.IsNullOrEmpty(remotingMsg))
                     {
-                        RSPMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, remotingMsg);
+                        BELTARIAMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, remotingMsg);
                     }
                 }
             }
@@ -164,19 +164,19 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                             default:
                                 break;
                         }
-                        RSPMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, remotingExceptionMsg);
+                        BELTARIAMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, remotingExceptionMsg);
                     }
                     else
                     {
                         // Fallback when no text is found for the code.
-                        RSPMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, GeneralResources.Service_Exception_Error_2039);
+                        BELTARIAMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, GeneralResources.Service_Exception_Error_2039);
                     }
                     break;
                 case PackageStatus.WaitforUpgrade:
                     string upgradeError = ResourceHelper.Instance.GetRemotingExceptionMessage(selectedItem.ErrorCodeInt);
                     if (upgradeError != null)
                     {
-                        RSPMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, upgradeError);
+                        BELTARIAMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, upgradeError);
                     }
                     break;
                 default:
@@ -193,7 +193,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             this.UnregisterName("uploadDatagrid");
             this.UnregisterName("SoftwareDownloadDataGrid");
             this.Resources.Clear();
-            System.Uri resourceLocater = new System.Uri("/AgentConsole;component/views/RSPControl/RSPDownloadUploadControl.xaml", System.UriKind.Relative);
+            System.Uri resourceLocater = new System.Uri("/AgentConsole;component/src/views/rspcontrol/rspdownloaduploadcontrol.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
             InitializeComponent();
         }

@@ -30,7 +30,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             foreach (ParameterEntity item in list)
             {
                 //只用于显示可见的参数
-                if (item.visibility == ParameterVisibility.Visible)
+                if (item.visibility == VisibilityType.ReadWrite)
                 {
                     DisplayParameterList.Add(new UIParameterItem(item));
                 }

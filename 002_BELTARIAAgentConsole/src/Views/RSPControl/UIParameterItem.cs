@@ -317,7 +317,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             {
                 if (string.IsNullOrEmpty(this.ParameterEntity.value))
                 {
-                    RSPMessageBox.ShowError(ResourceHelper.Instance.FormatResourceString(GeneralResources.Config_Error_MandatoryParam));
+                    BELTARIAMessageBox.ShowError(ResourceHelper.Instance.FormatResourceString(GeneralResources.Config_Error_MandatoryParam));
                     return false;
                 }
             }
@@ -358,7 +358,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                             }
 
                             string dateMsg = string.Format(BELTARIA.Agent.Console.Globalization.GeneralResources.Val_Error_ValueRange, DateUtility.ToLocalLongFullDisplayString(min), DateUtility.ToLocalLongFullDisplayString(max));
-                            RSPMessageBox.ShowError(dateMsg);
+                            BELTARIAMessageBox.ShowError(dateMsg);
                             return false;
                         case ParameterType.Int:
                             int intMax = 0;
@@ -381,7 +381,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                             {
                             }
                             string intMsg = string.Format(BELTARIA.Agent.Console.Globalization.GeneralResources.Val_Error_ValueRange, intMin, intMax);
-                            RSPMessageBox.ShowError(intMsg);
+                            BELTARIAMessageBox.ShowError(intMsg);
                             return false;
                         case ParameterType.Long:
                             long longMax = 0;
@@ -401,7 +401,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                             {
                             }
                             string longMsg = string.Format(BELTARIA.Agent.Console.Globalization.GeneralResources.Val_Error_ValueRange, longMin, longMax);
-                            RSPMessageBox.ShowError(longMsg);
+                            BELTARIAMessageBox.ShowError(longMsg);
                             return false;
                         case ParameterType.Double:
                             double doubleMax = 0;
@@ -423,7 +423,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
 
                             }
                             string doubleMsg = string.Format(BELTARIA.Agent.Console.Globalization.GeneralResources.Val_Error_ValueRange, doubleMin, doubleMax);
-                            RSPMessageBox.ShowError(doubleMsg);
+                            BELTARIAMessageBox.ShowError(doubleMsg);
                             return false;
                         default:
                             return true;

@@ -30,7 +30,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // This runs on every close, including Cancel. If edits are unsaved, the user is asked
             // to save them; No discards them, and the close is never cancelled.
             base.OnClosing(e);
-            if (ViewModel.CanSave(null) && (RSPMessageBox.ShowQuestion(Globalization.GeneralResources.Backup_SaveWarningMessage) == WPFMessageBoxResult.Yes))
+            if (ViewModel.CanSave(null) && (BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.Backup_SaveWarningMessage) == WPFMessageBoxResult.Yes))
             {
                 ViewModel.Save(null);
             }
@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // A backup can only run once a backup path is configured.
             if (!string.IsNullOrEmpty(RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.BackupPath))
             {
-                RSPMessageBox.ShowInfo(Globalization.GeneralResources.BKStrategy_RunNow);
+                BELTARIAMessageBox.ShowInfo(Globalization.GeneralResources.BKStrategy_RunNow);
                 // Saving first makes the service run the strategy as it is edited here.
                 ViewModel.Save(null);
                 using (var backupChannel = ViewModels.AgentConsoleController.Instance.BackupRestoreService)
@@ -68,9 +68,9 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                     }
                 }
             }
-            else if (RSPMessageBox.ShowQuestion(Globalization.GeneralResources.Backup_NoShareFolderWarning) == WPFMessageBoxResult.Yes)
+            else if (BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.Backup_NoShareFolderWarning) == WPFMessageBoxResult.Yes)
             {
-                var configuration = new RSPConfigurationForm();
+                var configuration = new BELTARIA.Agent.Console.Views.BELTARIAForm.BELTARIAConfigurationForm();
                 configuration.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                 // This is set before ShowDialog so the configuration form opens on that selection.
                 ViewModels.RSPConfigurationViewModel.Instance.SelectedConfigIndex = 7;

@@ -17,7 +17,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
     /// </summary>
     public partial class InstanceStrategySettingForm : FixedWindow
     {
-        private readonly BackupManagerViewModel.UISettingStrategyBackupDatabaseItem ViewModel;
+        private readonly ViewModels.BackupManagerViewModel.UISettingStrategyBackupDatabaseItem ViewModel;
         private string HANABackupServiceLink = string.Empty;
         private string backupAvailableLink = string.Empty;
         private string backupAvailableText = "BackupAvailableText";
@@ -52,7 +52,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             InitializeComponent();
 
             // Settings are edited on a new item built around the current instance's backup entity.
-            ViewModel = new BackupManagerViewModel.UISettingStrategyBackupDatabaseItem(RSPBackupStrategyViewModel.Instance.CurrentUIBackupDatabaseEntity.DbBackupEntity);
+            ViewModel = new ViewModels.BackupManagerViewModel.UISettingStrategyBackupDatabaseItem(RSPBackupStrategyViewModel.Instance.CurrentUIBackupDatabaseEntity.DbBackupEntity);
 
             DataContext = ViewModel;
 
@@ -119,7 +119,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
             // Runs on every close path, including Cancel, so unsaved changes are offered once more
             // before closing.
-            if (ViewModel.CanSave(null) && (RSPMessageBox.ShowQuestion(GeneralResources.Backup_SaveWarningMessage) == WPFMessageBoxResult.Yes))
+            if (ViewModel.CanSave(null) && (BELTARIAMessageBox.ShowQuestion(GeneralResources.Backup_SaveWarningMessage) == WPFMessageBoxResult.Yes))
             {
                 ViewModel.Save(null);
             }
@@ -142,7 +142,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
         private void RunNowButton_Click(object sender, RoutedEventArgs e)
         {
-            RSPMessageBox.ShowInfo(GeneralResources.BKStrategy_RunNow);
+            BELTARIAMessageBox.ShowInfo(GeneralResources.BKStrategy_RunNow);
 
             //save data
             ViewModel.Save(null);
@@ -167,7 +167,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 // Check if the checkbox is being checked by user (not programmatically)
                 if (checkBox.IsKeyboardFocusWithin)
                 {
-                    RSPMessageBox.ShowInfo(Globalization.GeneralResources.SSForm_DelOldBackups_Info);
+                    BELTARIAMessageBox.ShowInfo(Globalization.GeneralResources.SSForm_DelOldBackups_Info);
                 }
             }
         }

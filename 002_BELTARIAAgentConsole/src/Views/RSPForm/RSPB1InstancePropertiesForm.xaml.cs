@@ -4,8 +4,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
-using BELTARIA.Agent.Console.ViewModels.ConfigViewModel.DatabaseConfig;
 using JalteVel;
+using BELTARIA.Agent.Console.ViewModels;
 
 namespace BELTARIA.Agent.Console.Views.RSPForm
 {
@@ -90,7 +90,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 // has changes.
                 if ((!this.ViewModel.IsEdit && this.ViewModel.Companies.Count > 0) || (this.ViewModel.IsEdit && this.ViewModel.HasChanged()))
                 {
-                    if (RSPMessageBox.ShowQuestion(Globalization.GeneralResources.TaskDetail_Confirm_Save) == WPFMessageBoxResult.Yes)
+                    if (BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.TaskDetail_Confirm_Save) == WPFMessageBoxResult.Yes)
                     {
                         if (this.ViewModel.SaveB1Instances())
                         {

@@ -18,7 +18,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
         private void LinkButton_Click(object sender, RoutedEventArgs e)
         {
-            System.Windows.Window form = new RSPConfigurationForm();
+            System.Windows.Window form = new BELTARIA.Agent.Console.Views.BELTARIAForm.BELTARIAConfigurationForm();
             form.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
             // Set before ShowDialog, which blocks until the configuration form closes.
             RSPConfigurationViewModel.Instance.SelectedConfigIndex = 7;

@@ -93,12 +93,12 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                     // Disabled only after the service call returns without throwing, so a failed
                     // install leaves the button available for a retry.
                     installButton.IsEnabled = false;
-                    RSPMessageBox.ShowInfo(GeneralResources.Cert_Install_Success);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.Cert_Install_Success);
                 }
             }
             catch
             {
-                RSPMessageBox.ShowError(GeneralResources.Cert_Install_Failed);
+                BELTARIAMessageBox.ShowError(GeneralResources.Cert_Install_Failed);
             }
 
         }

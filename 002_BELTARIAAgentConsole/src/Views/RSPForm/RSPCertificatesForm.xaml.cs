@@ -153,7 +153,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 try
                 {
                     proxy.InstallCertificateFromId(certificateId);
-                    RSPMessageBox.ShowInfo(GeneralResources.Cert_Install_Success);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.Cert_Install_Success);
                 }
                 catch (System.ServiceModel.FaultException<RSPFault> excep)
                 {
@@ -236,6 +236,31 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                     return GeneralResources.Boolean_No;
                 }
                 return GeneralResources.Boolean_Yes;
+            }
+        }
+    }
+}
+
+namespace BELTARIA.Agent.Console.Views.RSPForm
+{
+    /// <summary>
+    /// Shows the certificate of the row it is given (a <see cref="UICertificateItem"/>) in the
+    /// system's certificate dialog.
+    /// </summary>
+    public class ViewCertificateCommand : BELTARIA.Agent.Console.ViewModels.CommandBase
+    {
+        public override bool CanExecute(object parameter)
+        {
+            UICertificateItem item = parameter as UICertificateItem;
+            return item != null && item.Certificate != null;
+        }
+
+        public override void Execute(object parameter)
+        {
+            UICertificateItem item = parameter as UICertificateItem;
+            if (item != null && item.Certificate != null)
+            {
+                BELTARIA.Agent.Console.Utility.CertificateUtility.ViewCertificate(System.Windows.Application.Current.MainWindow, item.Certificate);
             }
         }
     }

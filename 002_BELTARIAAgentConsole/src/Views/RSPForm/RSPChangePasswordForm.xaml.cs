@@ -45,7 +45,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             {
                 // Success is shown before the dialog result is set, so the message box is owned by
                 // this still-open window.
-                RSPMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
+                BELTARIAMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
                 // Setting DialogResult on a modal window also closes it; the caller sees true only
                 // after a successful change.
                 DialogResult = true;
@@ -74,14 +74,14 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             {
                 // Empty checks run first so the mismatch and policy checks never see an empty
                 // password.
-                RSPMessageBox.ShowError(GeneralResources.Config_Error_PwdMissing);
+                BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_PwdMissing);
                 return false;
             }
 
             //Check when two password is not matched.
             if (textBoxNewPassword.Password != textBoxConfirmPassword.Password)
             {
-                RSPMessageBox.ShowError(GeneralResources.Config_Error_PwdNotMatch);
+                BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_PwdNotMatch);
                 return false;
             }
 
@@ -90,7 +90,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             {
                 // The server-side policy decides acceptance; the coloured checklist is only a hint
                 // and can show all green while this still fails.
-                RSPMessageBox.ShowError(GeneralResources.Validation_Error_PasswordPolicy);
+                BELTARIAMessageBox.ShowError(GeneralResources.Validation_Error_PasswordPolicy);
                 return false;
             }
 

@@ -7,7 +7,6 @@ using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.ViewModels;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.Views.Components.UserControls;
 using JalteVel;
 
 namespace BELTARIA.Agent.Console.Views.RSPForm

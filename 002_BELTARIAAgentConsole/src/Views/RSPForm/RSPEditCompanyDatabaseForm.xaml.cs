@@ -9,7 +9,6 @@ using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.ViewModels;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.Views.Components.UserControls;
 using JalteVel;
 
 namespace BELTARIA.Agent.Console.Views.RSPForm
@@ -127,7 +126,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
             if (!result)
             {
-                RSPMessageBox.ShowError(string.Format(BELTARIA.Agent.Console.Globalization.GeneralResources.SQLAccessDenied_BKPath, this.BackupPack));
+                BELTARIAMessageBox.ShowError(string.Format(BELTARIA.Agent.Console.Globalization.GeneralResources.SQLAccessDenied_BKPath, this.BackupPack));
                 return;
             }
 
@@ -137,7 +136,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             {
                 if (string.IsNullOrEmpty(entity.InstallationNumber) || string.IsNullOrEmpty(entity.SystemNumber))
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Config_Error_MandatoryParam);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_MandatoryParam);
                     return;
                 }
             }

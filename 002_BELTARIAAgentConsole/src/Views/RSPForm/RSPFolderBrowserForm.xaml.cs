@@ -457,7 +457,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // temp folder에 access permission를 가지고 있는지 체크.
             if (isShowFile == false && checkWritePermission && HasWritePermission() == false)
             {
-                RSPMessageBox.ShowError(string.Format(GeneralResources.RSPAccessDenied_TempFolder, SelectedPath));
+                BELTARIAMessageBox.ShowError(string.Format(GeneralResources.RSPAccessDenied_TempFolder, SelectedPath));
                 return;
             }
 

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Common.ConfigurationEntity;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;

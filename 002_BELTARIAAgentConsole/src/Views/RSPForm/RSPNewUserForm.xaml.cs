@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.BELTARIAForm;
 using BELTARIA.Agent.Console;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Models;
@@ -78,7 +79,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 }
                 else
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Service_Exception_Error_4005);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Service_Exception_Error_4005);
                 }
             }
         }
@@ -107,7 +108,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 // password forces a new login.
                 if (String.Compare(currentUser.name, userName) == 0)
                 {
-                    RSPMessageBox.ShowInfo(GeneralResources.Password_Changed_App_Invalid);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.Password_Changed_App_Invalid);
                     // Close Agent Console and habndle the re-login in the login window...
                     foreach (Window window in Application.Current.Windows)
                     {
@@ -122,7 +123,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                             window.Close();
                         }
                     }
-                    RSPLoginForm logonWindow = new RSPLoginForm();
+                    BELTARIALoginForm logonWindow = new BELTARIALoginForm();
                     logonWindow.Show();
                 }
             }
@@ -131,6 +132,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         private void PasswordEntryBox_PasswordChanged(object sender, RoutedEventArgs e)
         {
             string password = PasswordEntryBox.Password;
+            ViewModel.Password = password;
 
             // Feedback only: the colours reflect the rules but do not block saving.
             PasswordPolicyMinLength.Foreground = (password.Length >= 8) ? Brushes.Green : Brushes.Red;
@@ -144,6 +146,11 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
             bool hasNumbers = password.Any(char.IsDigit);
             PasswordPolicyNumbers.Foreground = (hasNumbers) ? Brushes.Green : Brushes.Red;
+        }
+
+        private void ConfirmPasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            ViewModel.ConfirmPassword = ConfirmPasswordBox.Password;
         }
 
         private void PasswordEntryBox_GotFocus(object sender, RoutedEventArgs e)

@@ -37,7 +37,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         private void Folder_Link_Click(object sender, RoutedEventArgs e)
         {
             // Opens the same folder the view model displays, read again from Utility.
-            LinkUtility.OpenPath(Utility.ServiceConnectionFolder);
+            LinkUtility.OpenPath(BELTARIA.Agent.Common.Utilities.Utility.ServiceConnectionFolder);
         }
 
         private void FixedWindow_Loaded(object sender, RoutedEventArgs e)

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.ComponentModel;
-using JalteVel.InputValueValidation;
 using JalteVel;
 using System.Windows.Controls;
 using System.Windows.Automation;
@@ -103,7 +102,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         {
             if (!VerifySecurityCode())
             {
-                JalteVel.RSPMessageBox.ShowError(this, Globalization.GeneralResources.SecCheck_InvalidCode);
+                JalteVel.BELTARIAMessageBox.ShowError(this, Globalization.GeneralResources.SecCheck_InvalidCode);
                 // Setting DialogResult closes the dialog, so a wrong code ends it with false
                 // rather than allowing another try.
                 this.DialogResult = false;

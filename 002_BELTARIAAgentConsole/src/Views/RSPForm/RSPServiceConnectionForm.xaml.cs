@@ -2,6 +2,7 @@ using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.ViewModels;
+using BELTARIA.Agent.Console.Utility;
 using JalteVel;
 using System;
 using System.Collections.Generic;
@@ -70,7 +71,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         {
             viewModel.SaveSUserConf();
 
-            RSPMessageBox.Show(GeneralResources.Config_Info_SaveSuccess);
+            BELTARIAMessageBox.Show(GeneralResources.Config_Info_SaveSuccess);
         }
 
         private void RCCW_Link_Click(object sender, RoutedEventArgs e)
@@ -112,7 +113,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
         private void Troubleshooting_Link_Click(object sender, RoutedEventArgs e)
         {
-            LinkUtility.OpenPath(Utility.RemoteConnectionLogFolder);
+            LinkUtility.OpenPath(BELTARIA.Agent.Common.Utilities.Utility.RemoteConnectionLogFolder);
         }
 
         #region Helpers methods
@@ -122,7 +123,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         /// </summary>
         private string GetServiceConnectionJarPath()
         {
-            return Path.Combine(Utility.ServiceConnectionFolder, SERVICE_CONNECTION_JAR);
+            return Path.Combine(BELTARIA.Agent.Common.Utilities.Utility.ServiceConnectionFolder, SERVICE_CONNECTION_JAR);
         }
 
         /// <summary>
@@ -183,10 +184,10 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             switch (jarAppRes)
             {
                 case SystemInvoker.JavaError.NoPrivileges:
-                    RSPMessageBox.ShowError(GeneralResources.JavaExecErr_NoPrivileges);
+                    BELTARIAMessageBox.ShowError(GeneralResources.JavaExecErr_NoPrivileges);
                     break;
                 case SystemInvoker.JavaError.PreReqWarning:
-                    RSPMessageBox.ShowError(GeneralResources.ServConn_Prereq_Warning);
+                    BELTARIAMessageBox.ShowError(GeneralResources.ServConn_Prereq_Warning);
                     break;
             }
         }
@@ -228,7 +229,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                     {
                         if (string.IsNullOrWhiteSpace(e.Output) == false)
                         {
-                            RSPMessageBox.Show(String.Format(GeneralResources.ServConn_JAVA_Error, e.Output));
+                            BELTARIAMessageBox.Show(String.Format(GeneralResources.ServConn_JAVA_Error, e.Output));
                         }
                     }));
             }

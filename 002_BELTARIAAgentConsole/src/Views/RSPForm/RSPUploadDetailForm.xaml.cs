@@ -118,7 +118,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         {
             if (viewModel != null)
             {
-                if (RSPMessageBox.ShowQuestion(GeneralResources.CUR_Info_DeleteDbContent)
+                if (BELTARIAMessageBox.ShowQuestion(GeneralResources.CUR_Info_DeleteDbContent)
                 == WPFMessageBoxResult.Yes)
                 {
                     IList selectedItems = dbs.SelectedItems;
@@ -269,7 +269,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         {
             if (viewModel != null)
             {
-                if (RSPMessageBox.ShowQuestion(GeneralResources.CUR_Info_DeleteFileContent)
+                if (BELTARIAMessageBox.ShowQuestion(GeneralResources.CUR_Info_DeleteFileContent)
                 == WPFMessageBoxResult.Yes)
                 {
                     IList selectedItems = files.SelectedItems;
@@ -329,7 +329,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         {
             if (viewModel != null)
             {
-                if (RSPMessageBox.ShowQuestion(GeneralResources.CUR_Info_DeleteLogContent)
+                if (BELTARIAMessageBox.ShowQuestion(GeneralResources.CUR_Info_DeleteLogContent)
                 == WPFMessageBoxResult.Yes)
                 {
                     IList selectedItems = logs.SelectedItems;

@@ -28,7 +28,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // typed, spaces included.
             if(string.IsNullOrWhiteSpace(password) || string.IsNullOrWhiteSpace(confirmPassword))
             {
-                RSPMessageBox.ShowError(GeneralResources.CUR_Error_PasswordNotNull);
+                BELTARIAMessageBox.ShowError(GeneralResources.CUR_Error_PasswordNotNull);
                 return;
             }
             if(password == confirmPassword)
@@ -38,7 +38,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             }
             else
             {
-                RSPMessageBox.ShowError(GeneralResources.CUR_Error_PasswordNotMatch);
+                BELTARIAMessageBox.ShowError(GeneralResources.CUR_Error_PasswordNotMatch);
                 // Only the confirmation is cleared on a mismatch, so the first entry can be
                 // retyped against it.
                 ConfirmPasswordTextBox.Clear();

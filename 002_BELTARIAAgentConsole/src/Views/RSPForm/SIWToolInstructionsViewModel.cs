@@ -11,7 +11,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         public SIWToolInstructionsViewModel()
         {
             // Read once, so later changes to the folder setting are not reflected.
-            this.serviceConnectionFolder = Utility.ServiceConnectionFolder;
+            this.serviceConnectionFolder = BELTARIA.Agent.Common.Utilities.Utility.ServiceConnectionFolder;
         }
 
         private string serviceConnectionFolder;

@@ -17,7 +17,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
     /// </summary>
     public partial class SchemaStrategySettingForm : FixedWindow
     {
-        private readonly BackupManagerViewModel.UISettingStrategyBackupDatabaseItem ViewModel = null;
+        private readonly ViewModels.BackupManagerViewModel.UISettingStrategyBackupDatabaseItem ViewModel = null;
         private string HANABackupServiceLink = string.Empty;
         private bool InitUI = false;
         private string backupAvailableLink = string.Empty;
@@ -61,12 +61,12 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             if (RSPBackupStrategyViewModel.Instance.CurrentUIBackupDatabaseEntity.DbBackupEntity.dataBaseName == "RSP")
                 this.AdditionalOptions.Visibility = Visibility.Collapsed;
 
-            ViewModel = new BackupManagerViewModel.UISettingStrategyBackupDatabaseItem(RSPBackupStrategyViewModel.Instance.CurrentUIBackupDatabaseEntity.DbBackupEntity);
+            ViewModel = new ViewModels.BackupManagerViewModel.UISettingStrategyBackupDatabaseItem(RSPBackupStrategyViewModel.Instance.CurrentUIBackupDatabaseEntity.DbBackupEntity);
 
             this.RunNowButton.IsEnabled = HANABackupServiceLink != string.Empty;
 
             // Turning the backup on asks for confirmation in EnabledBackupDatabase.
-            this.ViewModel.FullBackupStrategy.EnableBackupDatabase += new BackupManagerViewModel.EnableBackupDatabase(EnabledBackupDatabase);
+            this.ViewModel.FullBackupStrategy.EnableBackupDatabase += new ViewModels.BackupManagerViewModel.EnableBackupDatabase(EnabledBackupDatabase);
 
             DataContext = this.ViewModel;
             this.CommandBindings.Add(new System.Windows.Input.CommandBinding(this.ViewModel.SaveCommand));
@@ -87,7 +87,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 // option is reported and reset.
                 if (this.ViewModel.KillOtherSessions != RSPAgentServiceClient.KillOtherSessions.Ingnore && c.GetRSPSLDInterfaceVersion() < 2)
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Msg_ConnAction_NotSupported);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Msg_ConnAction_NotSupported);
                     ViewModel.KillOtherSessions = RSPAgentServiceClient.KillOtherSessions.Ingnore;
                 }
             }
@@ -106,7 +106,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         {
             // Answering anything but Yes turns the backup back off.
             if (this.ViewModel.FullBackupStrategy.EnableBackup)
-                if (RSPMessageBox.Show(GeneralResources.MessageBox_Title_Confirmation, GeneralResources.SSForm_SchemaDataConsistency, RSPMessageBoxButtons.YesNo, RSPMessageBoxImage.Question) != WPFMessageBoxResult.Yes)
+                if (BELTARIAMessageBox.Show(GeneralResources.MessageBox_Title_Confirmation, GeneralResources.SSForm_SchemaDataConsistency, BELTARIAMessageBoxButtons.YesNo, BELTARIAMessageBoxImage.Question) != WPFMessageBoxResult.Yes)
                     this.ViewModel.FullBackupStrategy.EnableBackup = false;
 
         }
@@ -174,7 +174,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // the close is never cancelled.
             base.OnClosing(e);
             if (ViewModel.CanSave(null))
-                if (RSPMessageBox.ShowQuestion(GeneralResources.Backup_SaveWarningMessage) == WPFMessageBoxResult.Yes)
+                if (BELTARIAMessageBox.ShowQuestion(GeneralResources.Backup_SaveWarningMessage) == WPFMessageBoxResult.Yes)
                 {
                     ViewModel.Save(null);
                 }
@@ -193,7 +193,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
         private void RunNowButton_Click(object sender, RoutedEventArgs e)
         {
-            RSPMessageBox.ShowInfo(GeneralResources.BKStrategy_RunNow);
+            BELTARIAMessageBox.ShowInfo(GeneralResources.BKStrategy_RunNow);
             // Saves first, so the service runs the settings shown in the dialog.
             ViewModel.Save(null);
             using (var c = AgentConsoleController.Instance.BackupRestoreService)
@@ -220,7 +220,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 // Same version rule as in the constructor, skipped while InitUI is true.
                 if (!this.InitUI && this.ViewModel.KillOtherSessions != RSPAgentServiceClient.KillOtherSessions.Ingnore && c.GetRSPSLDInterfaceVersion() < 2)
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Msg_ConnAction_NotSupported);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Msg_ConnAction_NotSupported);
                     ViewModel.KillOtherSessions = RSPAgentServiceClient.KillOtherSessions.Ingnore;
                     e.Handled = true;
                 }

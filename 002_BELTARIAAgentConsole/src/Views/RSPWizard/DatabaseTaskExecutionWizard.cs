@@ -52,7 +52,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
             // model reports the run as unfinished, and any answer other than Yes keeps the window
             // open.
             base.OnClosing(e);
-            if (!rspTaskWizardViewModel.IsFinished && RSPMessageBox.ShowQuestion(Globalization.GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
+            if (!rspTaskWizardViewModel.IsFinished && BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
             {
                 e.Cancel = true;
             }
@@ -105,7 +105,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                 {
                     // Only installed and monitored companies are listed. The execution step clears
                     // this list and rebuilds it when it loads.
-                    if (account.ServerStatus == BELTARIA.Agent.Console.RSPAgentServiceClient.ServerStatus.Installed && account.IsMonitored)
+                    if (account.ServerStatus == BELTARIA.Agent.Console.RSPAgentServiceClient.ServerStatus.Online && account.IsMonitored)
                     {
                         UIDatabaseBasedTaskExecutionItem item = new UIDatabaseBasedTaskExecutionItem()
                         {
@@ -156,7 +156,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                 ObservableCollection<int> companyIdList = new ObservableCollection<int>();
                 foreach (B1InstanceCompanyEntity account in this.rspTaskWizardViewModel.TaskExecutionB1InstanceCompanyList)
                 {
-                    if (account.ServerStatus == BELTARIA.Agent.Console.RSPAgentServiceClient.ServerStatus.Installed && account.IsMonitored)
+                    if (account.ServerStatus == BELTARIA.Agent.Console.RSPAgentServiceClient.ServerStatus.Online && account.IsMonitored)
                     {
                         BELTARIA.Agent.Console.RSPAgentServiceClient.B1ConnectionEntity connection = BELTARIA.Agent.Console.Models.RSPAgentConsoleData.Instance.GetB1ConnectionEntityByConnectionId(account.B1ConnectionID);
                         // A company whose connection cannot be found is neither shown nor run.
@@ -221,7 +221,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                 // and monitored company is required; ToList iterates a snapshot.
                 if (runningFlag) { return true; }
                 if (rspTaskWizardViewModel != null)
-                    return rspTaskWizardViewModel.TaskExecutionB1InstanceCompanyList.ToList().Any(item => item.ServerStatus == BELTARIA.Agent.Console.RSPAgentServiceClient.ServerStatus.Installed && item.IsMonitored);
+                    return rspTaskWizardViewModel.TaskExecutionB1InstanceCompanyList.ToList().Any(item => item.ServerStatus == BELTARIA.Agent.Console.RSPAgentServiceClient.ServerStatus.Online && item.IsMonitored);
                 return true;
             }
         }

@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.ViewModels.Overview;
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
@@ -176,7 +177,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
 
             if (!this.isFinishing)
             {
-                if (RSPMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
+                if (BELTARIAMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
                 {
                     e.Cancel = true;
                 }
@@ -369,7 +370,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                     }
                     else
                     {
-                        RSPMessageBox.ShowWarning(GeneralResources.Config_Error_ConnectToDbFailed);
+                        BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Error_ConnectToDbFailed);
                         throw new RSPWizardNavigateFailedException();
                     }
                 }

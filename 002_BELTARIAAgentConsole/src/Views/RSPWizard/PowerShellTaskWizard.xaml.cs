@@ -102,7 +102,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         /// </summary>
         private void taskExecutionWizard_Closing(object sender, CancelEventArgs e)
         {
-            if (!RSPPowerShellTaskWizardViewModel.IsFinished && RSPMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
+            if (!RSPPowerShellTaskWizardViewModel.IsFinished && BELTARIAMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
             {
                 e.Cancel = true;
             }

@@ -58,7 +58,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         {
             if (!this.rspSystemTaskWizardViewModel.IsFinished)
             {
-               if (RSPMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
+               if (BELTARIAMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
                 {
 
                     e.Cancel = true;

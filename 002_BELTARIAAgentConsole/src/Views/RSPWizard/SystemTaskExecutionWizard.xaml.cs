@@ -43,7 +43,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
             // finished one closes without a prompt.
             if (this.rspSystemTaskWizardViewModel != null && !this.rspSystemTaskWizardViewModel.IsFinished)
             {
-                if (RSPMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
+                if (BELTARIAMessageBox.ShowQuestion(GeneralResources.General_Wizard_ExitMessage) != WPFMessageBoxResult.Yes)
                 {
                     e.Cancel = true;
                 }

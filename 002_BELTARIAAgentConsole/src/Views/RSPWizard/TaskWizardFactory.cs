@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.BELTARIAWizard;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels;
@@ -127,12 +128,12 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         /// Refreshes console data before choosing a wizard by task category. Returns null only for
         /// a null task; an unknown category falls back to the database task wizard.
         /// </summary>
-        public static RSPWizardBase CreateWizard(TaskEntity task)
+        public static FixedWindow CreateWizard(TaskEntity task)
         {
             BELTARIA.Agent.Console.Models.RSPAgentConsoleData.Instance.RefreshData();
             if (task != null)
             {
-                RSPWizardBase wizard = null;
+                FixedWindow wizard = null;
 
                 // GeneralHealthCheck is default, or for unknown reason, it's set to O.
                 if (task.category == TaskCategory.GenericHealthCheck || task.category == (TaskCategory)0 || task.category == TaskCategory.DBMaintenance)

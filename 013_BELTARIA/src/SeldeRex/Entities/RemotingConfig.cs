@@ -116,7 +116,7 @@ namespace SeldeRex.Entities
 
         public int GetPort()
         {
-            var Patterns = this.PublicServiceAddress.GetValues(":(?<port>[0-9]+)/", "port");
+            var Patterns = this.PublicServiceAddress.GetValues(":(?<port>[0-9]+)/", new[] { "port" });
 
             // Throws when the address has no port followed by a slash, or when
             // PublicServiceAddress was never set.

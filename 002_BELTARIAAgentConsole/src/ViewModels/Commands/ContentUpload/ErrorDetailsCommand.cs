@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                 // A code with no resource message shows nothing rather than an empty box.
                 if (!String.IsNullOrEmpty(message))
                 {
-                    RSPMessageBox.ShowInfo(message);
+                    BELTARIAMessageBox.ShowInfo(message);
                 }
             }
         }

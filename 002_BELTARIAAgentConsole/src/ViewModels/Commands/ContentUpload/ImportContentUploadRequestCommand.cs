@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.BELTARIAWizard;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Properties;

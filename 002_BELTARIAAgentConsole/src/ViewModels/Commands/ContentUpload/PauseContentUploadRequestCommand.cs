@@ -58,19 +58,19 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                 {
                     if (isPromptMsg)
                     {
-                        RSPMessageBox.ShowInfo(String.Format(GeneralResources.CUR_Info_RequestPaused, item.Entity.task.name));
+                        BELTARIAMessageBox.ShowInfo(String.Format(GeneralResources.CUR_Info_RequestPaused, item.Entity.task.name));
                     }
                     else
                     {
                         // When the message is suppressed, a blank modal window is shown in its
                         // place.
-                        RSPBlankWindow window = new RSPBlankWindow();
+                        BELTARIABlankWindow window = new BELTARIABlankWindow();
                         window.ShowDialog();
                     }
                 }
                 else
                 {
-                    RSPMessageBox.ShowError(String.Format(GeneralResources.CUR_Error_FailedPauseCur, item.Entity.task.name));
+                    BELTARIAMessageBox.ShowError(String.Format(GeneralResources.CUR_Error_FailedPauseCur, item.Entity.task.name));
                 }
             }
             catch (FaultException<RSPFault> ex)

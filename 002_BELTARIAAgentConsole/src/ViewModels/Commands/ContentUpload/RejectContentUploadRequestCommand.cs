@@ -40,14 +40,14 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
 
             // The service is called only after the user answers Yes; a false result from
             // RejectRequest shows no message.
-            WPFMessageBoxResult messageResult = RSPMessageBox.ShowQuestion(GeneralResources.CUR_Info_RejectRequest);
+            WPFMessageBoxResult messageResult = BELTARIAMessageBox.ShowQuestion(GeneralResources.CUR_Info_RejectRequest);
             if (messageResult == WPFMessageBoxResult.Yes)
             {
                 try
                 {
                     if (AgentConsoleController.Instance.ContentUploadService.RejectRequest(item.Entity.task.guid))
                     {
-                        RSPMessageBox.ShowInfo(String.Format(GeneralResources.CUR_Info_RequestRejected, item.Entity.task.name));
+                        BELTARIAMessageBox.ShowInfo(String.Format(GeneralResources.CUR_Info_RequestRejected, item.Entity.task.name));
                     }
                 }
                 catch (FaultException<RSPFault> ex)

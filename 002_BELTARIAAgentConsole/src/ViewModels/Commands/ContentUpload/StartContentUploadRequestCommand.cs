@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.BELTARIAWizard;
 using System;
 using System.Windows;
 using BELTARIA.Agent.Common.Logging;
@@ -111,7 +112,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                         if (item.Entity.status == CurUploadRequestStatus.Suspended)
                         {
                             //if user clicks cancel button, return
-                            if (RSPMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(String.Format(GeneralResources.CUR_Error_StartSuspended, item.Entity.task.name))) != WPFMessageBoxResult.Yes)
+                            if (BELTARIAMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(String.Format(GeneralResources.CUR_Error_StartSuspended, item.Entity.task.name))) != WPFMessageBoxResult.Yes)
                             {
                                 return;
                             }
@@ -119,7 +120,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                             {
                                 if (!AgentConsoleController.Instance.ContentUploadService.TimeLimitIgnored(item.Entity.task.guid))
                                 {
-                                    RSPMessageBox.ShowError(String.Format(GeneralResources.CUR_Error_FailedStartCur, item.Entity.task.name));
+                                    BELTARIAMessageBox.ShowError(String.Format(GeneralResources.CUR_Error_FailedStartCur, item.Entity.task.name));
                                 }
                                 // Returns here on both success and failure, so the started message
                                 // below never shows for a suspended request.
@@ -131,7 +132,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                         if (!AgentConsoleController.Instance.ContentUploadService.StartRequest(item.Entity.task.guid))
                         {
                             //if start failed, show error
-                            RSPMessageBox.ShowError(String.Format(GeneralResources.CUR_Error_FailedStartCur, item.Entity.task.name));
+                            BELTARIAMessageBox.ShowError(String.Format(GeneralResources.CUR_Error_FailedStartCur, item.Entity.task.name));
                             return;
                         }
                     }
@@ -149,11 +150,11 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                     // Reached only after StartRequest returned true.
                     if (isPromptMsg)
                     {
-                        RSPMessageBox.ShowInfo(String.Format(GeneralResources.CUR_Info_RequestStarted, item.Entity.task.name));
+                        BELTARIAMessageBox.ShowInfo(String.Format(GeneralResources.CUR_Info_RequestStarted, item.Entity.task.name));
                     }
                     else
                     {
-                        RSPBlankWindow window = new RSPBlankWindow();
+                        BELTARIABlankWindow window = new BELTARIABlankWindow();
                         window.ShowDialog();
                     }
 

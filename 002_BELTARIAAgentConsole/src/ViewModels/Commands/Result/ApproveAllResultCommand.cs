@@ -68,8 +68,8 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                 }
                 // The refresh and the all-approved message also run when the parameter is missing
                 // or is of another category.
-                RSPResultsListViewModel.Instance.RefreshResultList();
-                RSPMessageBox.ShowInfo(GeneralResources.Result_Message_AllApproved);
+                BELTARIAResultsListViewModel.Instance.RefreshResultList();
+                BELTARIAMessageBox.ShowInfo(GeneralResources.Result_Message_AllApproved);
             }
             catch (FaultException<RSPFault> ex)
             {

@@ -89,8 +89,8 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                                 resultService.ConfirmResultByID(result.id);
                         }
                         
-                        RSPResultsListViewModel.Instance.RefreshResultList();
-                        RSPMessageBox.ShowInfo(GeneralResources.Result_Message_Approved);
+                        BELTARIAResultsListViewModel.Instance.RefreshResultList();
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Result_Message_Approved);
 
                     }
 

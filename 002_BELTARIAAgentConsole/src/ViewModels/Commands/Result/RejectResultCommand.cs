@@ -98,8 +98,8 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                         }
                         // The refresh and message follow only a completed loop; a service fault
                         // goes to the fault handler instead.
-                        RSPResultsListViewModel.Instance.RefreshResultList();
-                        RSPMessageBox.ShowInfo(GeneralResources.Result_Message_Rejected);
+                        BELTARIAResultsListViewModel.Instance.RefreshResultList();
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Result_Message_Rejected);
                     }
                     
                 }

@@ -2,7 +2,6 @@ using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Properties;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.Views;
-using BELTARIA.Agent.Console.Plugins.IdentityProvider;
 using BELTARIA.Agent.Console.Views.RSPForm;
 using BELTARIA.Agent.Console.Views.RSPWizard;
 using JalteVel;
@@ -65,7 +64,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                     ((Window)TaskWizardFactory.CreateWizard(entity)).ShowDialog();
                     // Runs only after the modal wizard closes, so the list shows whatever the
                     // wizard changed.
-                    RSPResultsListViewModel.Instance.RefreshResultList();
+                    BELTARIAResultsListViewModel.Instance.RefreshResultList();
                 }
             }
             catch (FaultException<RSPFault> ex)

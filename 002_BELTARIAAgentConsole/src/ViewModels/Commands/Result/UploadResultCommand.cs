@@ -9,12 +9,10 @@ using System.ServiceModel;
 using System.Windows;
 
 using System.Windows.Input;
-using BELTARIA.Agent.Console.Plugins.IdentityProvider;
 using System.Collections;
 using System.Collections.ObjectModel;
 using JalteVel;
 using BELTARIA.Agent.Common;
-using BELTARIA.Agent.Common.Properties;
 using BELTARIA.Agent.Console.Views.RSPForm;
 
 using System.Windows.Controls;
@@ -121,19 +119,19 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                     {
                         //Must do this otherwise the associated list is messed up(rearranged) after reloaded, user will be confused as he feels no actions were performed
                         //Since RefreshResultList is called in the result list reload event, 'close channel' was added at the end of the method.
-                        RSPResultsListViewModel.Instance.RefreshResultList();
+                        BELTARIAResultsListViewModel.Instance.RefreshResultList();
                         //show results;
                         if (uploadResultReport.TotalCount_PartnerWebDav == 0)
                         {
-                            RSPMessageBox.ShowInfo(string.Format(GeneralResources.Result_Message_SAPPannel, uploadResultReport.SuccessCount, uploadResultReport.FailureCount, uploadResultReport.IgnoreCount));
+                            BELTARIAMessageBox.ShowInfo(string.Format(GeneralResources.Result_Message_SAPPannel, uploadResultReport.SuccessCount, uploadResultReport.FailureCount, uploadResultReport.IgnoreCount));
                         }
                         else if (uploadResultReport.TotalCount_SAP == 0)
                         {
-                            RSPMessageBox.ShowInfo(string.Format(GeneralResources.Result_Message_PartnerPannel, uploadResultReport.SuccessCount_PartnerWebDav, uploadResultReport.FailureCount_PartnerWebDav, uploadResultReport.IgnoreCount_PartnerWebDav));
+                            BELTARIAMessageBox.ShowInfo(string.Format(GeneralResources.Result_Message_PartnerPannel, uploadResultReport.SuccessCount_PartnerWebDav, uploadResultReport.FailureCount_PartnerWebDav, uploadResultReport.IgnoreCount_PartnerWebDav));
                         }
                         else
                         {
-                            RSPMessageBox.ShowInfo(string.Format(GeneralResources.Result_Message_SAPPannel, uploadResultReport.SuccessCount, uploadResultReport.FailureCount, uploadResultReport.IgnoreCount) + Environment.NewLine +
+                            BELTARIAMessageBox.ShowInfo(string.Format(GeneralResources.Result_Message_SAPPannel, uploadResultReport.SuccessCount, uploadResultReport.FailureCount, uploadResultReport.IgnoreCount) + Environment.NewLine +
                                                          string.Format(GeneralResources.Result_Message_PartnerPannel, uploadResultReport.SuccessCount_PartnerWebDav, uploadResultReport.FailureCount_PartnerWebDav, uploadResultReport.IgnoreCount_PartnerWebDav));
                         }
                     }

@@ -2,7 +2,6 @@ using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Properties;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.Views;
-using BELTARIA.Agent.Console.Plugins.IdentityProvider;
 using BELTARIA.Agent.Console.Views.RSPForm;
 using BELTARIA.Agent.Console.Views.RSPWizard;
 using JalteVel;

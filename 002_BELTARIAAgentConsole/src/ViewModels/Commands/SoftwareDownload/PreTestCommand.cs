@@ -22,7 +22,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
             {
                 UIDownloadItem item = e.Parameter as UIDownloadItem;
 
-                if (item != null && item.Entity.packageCategory == PackageCategory.Content
+                if (item != null && item.Entity.packageCategory == PackageCategory.B1
                         && (item.PreTestPackageStatus == PackageStatus.WaitForPretest || item.PreTestPackageStatus == PackageStatus.Pretested))
                 {
                     e.CanExecute = true;

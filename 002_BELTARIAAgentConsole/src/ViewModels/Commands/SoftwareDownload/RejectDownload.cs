@@ -40,7 +40,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
 
                 if (AgentConsoleController.Instance.PackageDownloadService.Reject(downloadItem.Entity.id))
                 {
-                    RSPMessageBox.ShowInfo(GeneralResources.Package_Info_DownloadReject);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.Package_Info_DownloadReject);
                 }
             }
 

@@ -1,7 +1,4 @@
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Console.CommonControlLibrary.Buttons;
-using BELTARIA.Agent.Console.DialogWindows;
-using BELTARIA.Agent.Console.Enums;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
@@ -30,7 +27,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                 {
                     // Every status from which the service can begin or resume a download;
                     // downloading states are left to the stop command.
-                    if (item.PackageStatus == PackageStatus.Available
+                    if (item.PackageStatus == PackageStatus.WaitforApprove
                         || item.PackageStatus == PackageStatus.WaitforApproveNotified
                         || item.PackageStatus == PackageStatus.Failed
                         || item.PackageStatus == PackageStatus.Paused
@@ -75,7 +72,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                         // Set by the last matching processing package that passes the check, so a
                         // later blocked package can clear an earlier true.
                         bool isCanDownload = false;
-                        List<PackageEntity> packageEntities = AgentConsoleController.Instance.PackageDownloadService.GetProcessingRSPPackages();
+                        System.Collections.ObjectModel.ObservableCollection<PackageEntity> packageEntities = AgentConsoleController.Instance.PackageDownloadService.GetProcessingRSPPackages();
 
                         foreach (PackageEntity packageEntity in packageEntities)
                         {
@@ -88,12 +85,12 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                                     RSPVersion current = new RSPVersion(packageEntity.versionNumber);
                                     RSPVersion next = new RSPVersion(item.Entity.versionNumber);
 
-                                    if (VersionCheckUtility.ValidateVersion(current, next) == RSPVersion.VersionComponent.Sub_Version)
+                                    if (current.Major == next.Major && current.Minor == next.Minor && current.ServicePack == next.ServicePack)
                                     {
                                         // A patch level or hotfix on top of a downloaded service
                                         // or support pack of the same sub-version does not replace
                                         // it, so no invalidation is offered.
-                                        if (packageEntity.packageType == PackageType.ServicePack
+                                        if (packageEntity.packageType == PackageType.SupportPackage
                                             || packageEntity.packageType == PackageType.SupportPackage)
                                         {
                                             if (item.Entity.packageType == PackageType.PatchLevel
@@ -112,7 +109,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
 
                         if (isCanDownload)
                         {
-                            if (RSPMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
+                            if (BELTARIAMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
                                 GeneralResources.PD_Message_DownloadNewVersion)) == WPFMessageBoxResult.Yes)
                             {
                                 // Invalidation happens only after the user answers Yes; declining
@@ -135,7 +132,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                             {
                                 // Declining cancels the whole start, including any invalidation
                                 // already done above.
-                                if (RSPMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
+                                if (BELTARIAMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
                                     GeneralResources.PD_Message_DownloadAgain)) != WPFMessageBoxResult.Yes) return;
                             }
                         }
@@ -152,7 +149,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                             if (item.PreTestPackageId.HasValue
                                 && !AgentConsoleController.Instance.PackageDownloadService.PackageDownloadTimeLimitEnabled(item.PreTestPackageId.Value))
                             {
-                                if (RSPMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
+                                if (BELTARIAMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
                                     GeneralResources.PD_Error_StartSuspended)) == WPFMessageBoxResult.Yes)
                                 {
                                     AgentConsoleController.Instance.PackageDownloadService.UpdatePackageIgnoreTimeLimit(item.PreTestPackageId.Value, true);
@@ -163,7 +160,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                         }
                         else if (!AgentConsoleController.Instance.PackageDownloadService.PackageDownloadTimeLimitEnabled(item.Entity.id))
                         {
-                            if (RSPMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
+                            if (BELTARIAMessageBox.ShowQuestion(ResourceHelper.Instance.FormatResourceString(
                                 GeneralResources.PD_Error_StartSuspended)) == WPFMessageBoxResult.Yes)
                             {
                                 AgentConsoleController.Instance.PackageDownloadService.UpdatePackageIgnoreTimeLimit(item.Entity.id, true);
@@ -176,7 +173,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
 
                     // The modal blank window blocks the console until it is closed after the start
                     // call.
-                    RSPBlankWindow blankWindow = new RSPBlankWindow();
+                    BELTARIABlankWindow blankWindow = new BELTARIABlankWindow();
                     blankWindow.ShowDialog();
                 }
             }

@@ -1,6 +1,3 @@
-using BELTARIA.Agent.Console.CommonControlLibrary.Buttons;
-using BELTARIA.Agent.Console.DialogWindows;
-using BELTARIA.Agent.Console.Enums;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using JalteVel;
@@ -44,7 +41,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                 // succeeded.
                 if (AgentConsoleController.Instance.PackageDownloadService.Pause(item.Entity.id))
                 {
-                    RSPMessageBox.ShowInfo(GeneralResources.Package_Info_DownloadPause);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.Package_Info_DownloadPause);
                 }
             }
         }

@@ -89,7 +89,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                 }
                 // The message is shown even when some items were skipped because they were not
                 // tasks.
-                RSPMessageBox.ShowInfo(GeneralResources.TaskDetail_Info_ActivateSuccess);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.TaskDetail_Info_ActivateSuccess);
 
             }
             catch (FaultException<RSPFault> ex)

@@ -95,15 +95,15 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                             // stops with an error.
                             if (task.guid == "0002578688" && !AgentConsoleController.Instance.ConfigurationService.GetSLDConfig().sldEnable)
                             {
-                                RSPMessageBox.ShowError(GeneralResources.Bckp_HANABackupsSLDConfErr);
+                                BELTARIAMessageBox.ShowError(GeneralResources.Bckp_HANABackupsSLDConfErr);
                                 return;
                             }
-                            TaskWizard wizard = TaskWizardFactory.CreateWizard(task);
+                            System.Windows.Window wizard = TaskWizardFactory.CreateWizard(task);
                             wizard.ShowDialog();
                             
                             // Refreshed after the modal wizard closes, so results it produced
                             // appear in the list.
-                            RSPResultsListViewModel.Instance.RefreshResultList();
+                            BELTARIAResultsListViewModel.Instance.RefreshResultList();
                         }
                     }
 
@@ -132,7 +132,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                 var companies = configurationService.GetCompaniesConfig().companies;
                 if (companies == null || companies.Count == 0)
                 {
-                    RSPMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, GeneralResources.TaskDetail_Error_NoCompany);
+                    BELTARIAMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, GeneralResources.TaskDetail_Error_NoCompany);
                     return false;
                 }
                 else
@@ -149,7 +149,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
 
                     if (!monitorable)
                     {
-                        RSPMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, GeneralResources.TaskDetail_Error_NoCompany);
+                        BELTARIAMessageBox.ShowError(AgentConsoleController.Instance.CurrentMainConsole, GeneralResources.TaskDetail_Error_NoCompany);
                         return false;
                     }
 

@@ -61,7 +61,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                     // took effect.
                     if (task != null)
                         if (taskService.ActivateTask(task.guid))
-                            RSPMessageBox.ShowInfo(GeneralResources.TaskDetail_Info_ActivateSuccess);
+                            BELTARIAMessageBox.ShowInfo(GeneralResources.TaskDetail_Info_ActivateSuccess);
                  
                 }
                 catch (FaultException<RSPFault> ex)

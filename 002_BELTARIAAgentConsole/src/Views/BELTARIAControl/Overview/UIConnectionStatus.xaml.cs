@@ -39,21 +39,21 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl.Overview
                 switch ((ConnectionKind)button.Tag)
                 {
                     case ConnectionKind.Database:
-                        BELTARIAConfigurationViewModel.Instance.SelectedConfigIndex = 3;
+                        RSPConfigurationViewModel.Instance.SelectedConfigIndex = 3;
                         break;
                     // Email, SAP and WebDAV share SelectedConfigIndex 4 and differ only by
                     // SelectConfig, so all three values must change together.
                     case ConnectionKind.Email:
-                        BELTARIAConfigurationViewModel.Instance.SelectedConfigIndex = 4;
-                        BELTARIAConfigurationViewModel.Instance.BELTARIAChannelConfiguration.SelectConfig = 1;
+                        RSPConfigurationViewModel.Instance.SelectedConfigIndex = 4;
+                        RSPConfigurationViewModel.Instance.BELTARIAChannelConfiguration.SelectConfig = 1;
                         break;
                     case ConnectionKind.SAP:
-                        BELTARIAConfigurationViewModel.Instance.SelectedConfigIndex = 4;
-                        BELTARIAConfigurationViewModel.Instance.BELTARIAChannelConfiguration.SelectConfig = 2;
+                        RSPConfigurationViewModel.Instance.SelectedConfigIndex = 4;
+                        RSPConfigurationViewModel.Instance.BELTARIAChannelConfiguration.SelectConfig = 2;
                         break;
                     case ConnectionKind.WebDAV:
-                        BELTARIAConfigurationViewModel.Instance.SelectedConfigIndex = 4;
-                        BELTARIAConfigurationViewModel.Instance.BELTARIAChannelConfiguration.SelectConfig = 3;
+                        RSPConfigurationViewModel.Instance.SelectedConfigIndex = 4;
+                        RSPConfigurationViewModel.Instance.BELTARIAChannelConfiguration.SelectConfig = 3;
                         break;
                     // Other kinds change nothing, so the form opens on whichever page the shared
                     // view model last had selected.

@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.RSPWizard;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -44,11 +45,11 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl.Overview
                 var task = AgentConsoleController.Instance.TaskService.GetTaskByGuid("0001290087");
                 TaskWizardFactory.CreateWizard(task).ShowDialog();
             }
-            catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.BELTARIAAgentServiceClient.BELTARIAFault> fe)
+            catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault> fe)
             {
                 // The typed fault clause must stay above the general one, which would otherwise
                 // take service faults too.
-                Utility.UIExceptionHandler.HandleBELTARIAServiceFaultException(fe);
+                Utility.UIExceptionHandler.HandleRSPServiceFaultException(fe);
             }
             catch (Exception ex)
             {

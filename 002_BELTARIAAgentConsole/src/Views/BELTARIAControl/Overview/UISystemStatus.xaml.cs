@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.RSPWizard;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels;
 using BELTARIA.Agent.Console.ViewModels.Overview;
@@ -23,7 +24,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl.Overview
         private void ViewReport(object sender, RoutedEventArgs e)
         {
             // The Report column binds this to the row's Entity; a null parameter does nothing.
-            object param = ((Button)sender).CommandParameter;
+            object param = ((System.Windows.Controls.Button)sender).CommandParameter;
             if (param != null)
             {
                 Models.B1InstanceCompanyEntity entity = (Models.B1InstanceCompanyEntity)param;
@@ -45,11 +46,11 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl.Overview
                 // sender nor the row is read. The data refresh runs only after the modal wizard
                 // closes without throwing.
                 TaskWizardFactory.CreateWizard(AgentConsoleController.Instance.TaskService.GetTaskByGuid("0001290086")).ShowDialog();
-                Models.BELTARIAAgentConsoleData.Instance.RefreshData();
+                Models.RSPAgentConsoleData.Instance.RefreshData();
             }
-            catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.BELTARIAAgentServiceClient.BELTARIAFault> ex)
+            catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault> ex)
             {
-                UIExceptionHandler.HandleBELTARIAServiceFaultException(ex);
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
             }
             catch (Exception ex)
             {
@@ -63,8 +64,8 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl.Overview
             configurationForm.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             // These are set on the shared view model before ShowDialog so the form opens on that
             // page, and the selection stays for later openings.
-            ViewModels.BELTARIAConfigurationViewModel.Instance.SelectedConfigIndex = 3;
-            ViewModels.BELTARIAConfigurationViewModel.Instance.BELTARIADatabaseConfiguration.SelectConfig = 2;
+            ViewModels.RSPConfigurationViewModel.Instance.SelectedConfigIndex = 3;
+            ViewModels.RSPConfigurationViewModel.Instance.RSPDatabaseConfiguration.SelectConfig = 2;
             configurationForm.ShowDialog();
         }
 
@@ -79,17 +80,17 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl.Overview
                 {
                     // A company missing from the current list, for example one removed since the
                     // last refresh, is skipped silently.
-                    var company = Models.BELTARIAAgentConsoleData.Instance.CompanyEntities.FirstOrDefault(it => it.id == param.Entity.ID);
+                    var company = Models.RSPAgentConsoleData.Instance.CompanyEntities.FirstOrDefault(it => it.id == param.Entity.ID);
                     if (company != null)
                     {
                         try
                         {
                             TaskWizardFactory.FireHealingWizard(company, null);
-                            Models.BELTARIAAgentConsoleData.Instance.RefreshData();
+                            Models.RSPAgentConsoleData.Instance.RefreshData();
                         }
-                        catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.BELTARIAAgentServiceClient.BELTARIAFault> ex)
+                        catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault> ex)
                         {
-                            UIExceptionHandler.HandleBELTARIAServiceFaultException(ex);
+                            UIExceptionHandler.HandleRSPServiceFaultException(ex);
                         }
                         catch (Exception ex)
                         {

@@ -8,7 +8,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
     using BELTARIA.Agent.Console.Globalization;
     using BELTARIA.Agent.Console.Utility;
     using System.Windows.Controls;
-    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+    using BELTARIA.Agent.Console.RSPAgentServiceClient;
     using System.Collections.ObjectModel;
     using BELTARIA.Agent.Console.ViewModels;
 

@@ -4,7 +4,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
     using System.Windows;
 
     using BELTARIA.Agent.Console.Globalization;
-    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+    using BELTARIA.Agent.Console.RSPAgentServiceClient;
     using BELTARIA.Agent.Console.Utility;
 
     using JalteVel;

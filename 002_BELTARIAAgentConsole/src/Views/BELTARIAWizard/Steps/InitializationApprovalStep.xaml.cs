@@ -6,11 +6,11 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
     using BELTARIA.Agent.Console.Globalization;
     using BELTARIA.Agent.Console.ViewModels;
 
-    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+    using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
     using JalteVel;
 
-    public partial class InitializationApprovalStep : JalteVel.BELTARIAWizardContentBase
+    public partial class InitializationApprovalStep : JalteVel.RSPWizardContentBase
     {
         private SapApprovalViewModel viewModel;
 

@@ -5,13 +5,13 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
 
     using BELTARIA.Agent.Console.Globalization;
 
-    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+    using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
     using BELTARIA.Agent.Console.Utility;
     using System.Security;
     using BELTARIA.Agent.Console.ViewModels;
 
-    public partial class InitializationCompanyStep : JalteVel.BELTARIAWizardContentBase
+    public partial class InitializationCompanyStep : JalteVel.RSPWizardContentBase
     {
         CompanyConfigViewModel viewModel;
 

@@ -6,13 +6,13 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
 
     using BELTARIA.Agent.Console.Globalization;
 
-    using BELTARIA.Agent.Console.BELTARIAAgentServiceClient;
+    using BELTARIA.Agent.Console.RSPAgentServiceClient;
 
     using BELTARIA.Agent.Console.Utility;
     using System.ComponentModel;
     using BELTARIA.Agent.Console.ViewModels;
 
-    public partial class InitializationConnectionStep : JalteVel.BELTARIAWizardContentBase
+    public partial class InitializationConnectionStep : JalteVel.RSPWizardContentBase
     {
      
 

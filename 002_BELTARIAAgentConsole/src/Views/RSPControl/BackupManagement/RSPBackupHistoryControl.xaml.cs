@@ -83,7 +83,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.BackupManagement
                 // accepted.
                 if (fromTime > toTime)
                 {
-                    RSPMessageBox.ShowInfo(GeneralResources.BKHistoryInfo_DateIncorrect);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.BKHistoryInfo_DateIncorrect);
                     return;
                 }
             }

@@ -22,7 +22,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.BackupManagement
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            var button = sender as Button;
+            var button = sender as System.Windows.Controls.Button;
             if (button != null)
             {
                 // Tag holds the row's data item; a Tag that is not a UIBackupDatabaseEntity

@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.Configuration
             if (RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableMSSQLBackupStrategy)
             {
 
-                var result = RSPMessageBox.ShowQuestion(GeneralResources.Backup_Enable_WarningInfo);
+                var result = BELTARIAMessageBox.ShowQuestion(GeneralResources.Backup_Enable_WarningInfo);
                 if (result == WPFMessageBoxResult.No)
                 {
                     RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableMSSQLBackupStrategy = false;
@@ -71,7 +71,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.Configuration
                 var sldStatus = AgentConsoleController.Instance.ConfigurationService.GetSLDConfig().sldEnable;
                 if (!sldStatus)
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Bckp_HANABackupsSLDConfErr);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Bckp_HANABackupsSLDConfErr);
                     RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableHANABackupStrategy = false;
                 }
                 else
@@ -80,12 +80,12 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.Configuration
                     // An interface version below 1 is treated as lacking HANA backup support.
                     if (sldVersion < 1)
                     {
-                        RSPMessageBox.ShowError(GeneralResources.Bckp_HANABackupsAvailabilityErr);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Bckp_HANABackupsAvailabilityErr);
                         RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableHANABackupStrategy = false;
                     }
                     else
                     {
-                        var result = RSPMessageBox.ShowQuestion(GeneralResources.Backup_Enable_WarningInfo);
+                        var result = BELTARIAMessageBox.ShowQuestion(GeneralResources.Backup_Enable_WarningInfo);
                         if (result == WPFMessageBoxResult.No)
                         {
                             RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableHANABackupStrategy = false
@@ -107,7 +107,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.Configuration
             {
                 if (!RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableMSSQLBackupStrategy)
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Bckp_RSP_MSSQLBackupsErr);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Bckp_RSP_MSSQLBackupsErr);
                     RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableRSPBackupStrategy = false;
                     return;
                 }
@@ -120,14 +120,14 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.Configuration
             // the user was unticking it.
             if (rspDatabaseType == DbServerType.HANA && hanaConnectionResult != 1)
             {
-                RSPMessageBox.ShowError(GeneralResources.Bckp_RSP_DB_HANABackupErr);
+                BELTARIAMessageBox.ShowError(GeneralResources.Bckp_RSP_DB_HANABackupErr);
                 RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableRSPBackupStrategy = false;
                 return;
             }
             // Confirmation is only asked when turning the strategy on; turning it off needs none.
             if (RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableRSPBackupStrategy)
             {
-                var result = RSPMessageBox.ShowQuestion(GeneralResources.Backup_Enable_WarningInfo);
+                var result = BELTARIAMessageBox.ShowQuestion(GeneralResources.Backup_Enable_WarningInfo);
                 if (result == WPFMessageBoxResult.No)
                 {
                     RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableRSPBackupStrategy = false;

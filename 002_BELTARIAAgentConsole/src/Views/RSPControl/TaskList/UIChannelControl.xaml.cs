@@ -439,7 +439,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                 // 如果TASK 有修改, 則先Save
                 if (vm.CanSave(task))
                 {
-                    var result = RSPMessageBox.ShowQuestion(Globalization.GeneralResources.Config_Confirm_Save);
+                    var result = BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.Config_Confirm_Save);
                     if (result == WPFMessageBoxResult.Yes)
                     {
                         try
@@ -500,7 +500,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                     this.IsEmailOnlyIssueFoundChecked = Boolean.Parse(issueFoundChecked.value);
                 }
             }
-            else if (category == TaskCategory.GenericHealthCheck || category == TaskCategory.None)
+            else if (category == TaskCategory.GenericHealthCheck || category == TaskCategory.SpecificHealthCheck)
             {
                 this.resultChangedChecked = GetParameter(parameters, "EmailOnlyIfResultChanged");
                 if (resultChangedChecked != null)

@@ -2,7 +2,6 @@ using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels;
-using BELTARIA.Agent.Console.Views.Tools;
 using JalteVel;
 using System;
 using System.Collections.Generic;
@@ -362,7 +361,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                 var task = currentTask.Task;
                 if (RSPTasksListViewModel.Instance.CanSave(task))
                 {
-                    if (RSPMessageBox.ShowQuestion(BELTARIA.Agent.Console.Globalization.GeneralResources.Config_Confirm_Save) == WPFMessageBoxResult.Yes)
+                    if (BELTARIAMessageBox.ShowQuestion(BELTARIA.Agent.Console.Globalization.GeneralResources.Config_Confirm_Save) == WPFMessageBoxResult.Yes)
                     {
                         try
                         {

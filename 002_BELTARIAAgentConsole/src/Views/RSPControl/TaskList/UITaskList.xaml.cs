@@ -1,6 +1,5 @@
+using System.Windows.Controls.Primitives;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
-using BELTARIA.Agent.Console.Views.RSPControl.RSPChannelEditControl;
-using BELTARIA.Agent.Console.Views.RSPControl.RSPTaskDetail;
 using BELTARIA.Agent.Console.ViewModels;
 using System;
 using System.Linq;
@@ -13,8 +12,6 @@ using System.Windows.Media;
 using System.Text.RegularExpressions;
 using System.Windows.Documents;
 using JalteVel;
-using BELTARIA.Agent.Console.Common;
-using BELTARIA.Agent.Console.Services;
 
 namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
 {
@@ -77,7 +74,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
             var task = (datagridTasks.SelectedItem as UITaskItem).Task;
             if (viewModel.CanSave(task)) //是否被编辑过
             {
-                if (RSPMessageBox.ShowQuestion(BELTARIA.Agent.Console.Globalization.GeneralResources.Config_Confirm_Save) == WPFMessageBoxResult.Yes) //提示保存
+                if (BELTARIAMessageBox.ShowQuestion(BELTARIA.Agent.Console.Globalization.GeneralResources.Config_Confirm_Save) == WPFMessageBoxResult.Yes) //提示保存
                 {
                     try
                     {
@@ -189,7 +186,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                                 // The parameter tab appears only if at least one parameter is
                                 // Public; a task with only non-public parameters shows no
                                 // parameter tab.
-                                if (o.visibility == ParameterVisibilityType.Public)
+                                if (o.visibility == VisibilityType.ReadWrite)
                                 {
                                     parameterControlExist = true;
                                     break;

@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
     /// <summary>
     /// Interaction logic for HealingCorruptionListStep.xaml
     /// </summary>
-    public partial class HealingCorruptionListStep : RSPWizardContentBase
+    public partial class HealingCorruptionListStep : BELTARIAWizardContentBase
     {
         public HealingCorruptionListStep()
         {
@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
             if (checkBox != null)
             {
                 var corruptionTaskItem = checkBox.Tag as UICorruptionTaskItem;
-                var healingWizardViewModel = this.DataContext as RSPHealingWizardViewModel;
+                var healingWizardViewModel = this.DataContext as BELTARIAHealingWizardViewModel;
 
                 if (corruptionTaskItem != null)
                 {
@@ -79,7 +79,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
         /// </summary>
         private void HealingCorruptionListStep_OnLoaded(object sender, RoutedEventArgs e)
         {
-            var healingWizardViewModel = this.DataContext as RSPHealingWizardViewModel;
+            var healingWizardViewModel = this.DataContext as BELTARIAHealingWizardViewModel;
 
             if (healingWizardViewModel != null)
             {
@@ -93,7 +93,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
         /// </summary>
         private void CheckBox_Click(object sender, RoutedEventArgs e)
         {
-            var healingWizardViewModel = this.DataContext as RSPHealingWizardViewModel;
+            var healingWizardViewModel = this.DataContext as BELTARIAHealingWizardViewModel;
 
             if (healingWizardViewModel != null)
             {

@@ -81,7 +81,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
                 || (viewModel.IsSmtpBasicAuthEnabled && string.IsNullOrEmpty(viewModel.SmtpPassword))
                 || (viewModel.IsSmtpOAuthEnabled && (string.IsNullOrEmpty(viewModel.ClientID) || string.IsNullOrEmpty(viewModel.ClientSecret))))
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Config_Error_MandatoryParam);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Error_MandatoryParam);
 
                 throw new RSPWizardNavigateFailedException();
             }
@@ -91,7 +91,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
             string agentEmail = viewModel.AgentEmail;
             if (string.IsNullOrEmpty(agentEmail))
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Config_Error_MandatoryParam);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Error_MandatoryParam);
 
                 txtAgentEmail.Focus();
 
@@ -101,7 +101,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
             string recipients = viewModel.RecipientsString;
             if (string.IsNullOrEmpty(recipients))
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Config_Error_MandatoryParam);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Error_MandatoryParam);
 
                 txtRecipients.Focus();
 
@@ -111,7 +111,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
             //validate the email addresses.
             if (!ValidateUtility.ValidateEmail(agentEmail))
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Email_Error_InvalidFormat);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Email_Error_InvalidFormat);
 
                 txtAgentEmail.Focus();
 
@@ -120,7 +120,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
 
             if (!ValidateUtility.ValidateEmailRecipients(recipients))
             {
-                RSPMessageBox.ShowWarning(GeneralResources.Email_Error_InvalidFormat);
+                BELTARIAMessageBox.ShowWarning(GeneralResources.Email_Error_InvalidFormat);
 
                 txtRecipients.Focus();
 

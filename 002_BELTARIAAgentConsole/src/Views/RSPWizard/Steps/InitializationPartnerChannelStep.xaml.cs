@@ -1,3 +1,4 @@
+using BELTARIA.Agent.Console.Views.BELTARIAForm;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.Utility;
 using BELTARIA.Agent.Console.ViewModels;
@@ -39,14 +40,14 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
                 switch (connectionResult.Status)
                 {
                     case TestConnectionStatus.Failed:
-                        RSPMessageBox.ShowError(GeneralResources.Config_Error_ConnToPartner_F);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_ConnToPartner_F);
 
                         isTested = true;
                         throw new RSPWizardNavigateFailedException();
                     // A certificate validation error does not set isTested. Every further Next
                     // retests and stays blocked while the error remains.
                     case TestConnectionStatus.CertificateErrored:
-                        RSPMessageBox.ShowError(GeneralResources.Certificate_Validation_Error);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Certificate_Validation_Error);
                         throw new RSPWizardNavigateFailedException();
                     case TestConnectionStatus.Succeed:
                         break;
@@ -65,7 +66,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
 
                         if (testResult == false)
                         {
-                            RSPMessageBox.ShowInfo(GeneralResources.Config_Error_ConnToPartner_F);
+                            BELTARIAMessageBox.ShowInfo(GeneralResources.Config_Error_ConnToPartner_F);
 
                             isTested = true;
                             throw new RSPWizardNavigateFailedException();

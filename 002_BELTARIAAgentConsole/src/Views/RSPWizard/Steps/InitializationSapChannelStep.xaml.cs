@@ -29,7 +29,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
             switch (connectionResult.Status)
             {
                 case TestConnectionStatus.Failed:
-                    RSPMessageBox.ShowError(GeneralResources.Config_Error_ConnToSAP_F);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_ConnToSAP_F);
                     throw new RSPWizardNavigateFailedException();
                 case TestConnectionStatus.Succeed:
                     break;
@@ -48,7 +48,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
 
                     if (testResult == false)
                     {
-                        RSPMessageBox.ShowInfo(GeneralResources.Config_Error_ConnToSAP_F);
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Config_Error_ConnToSAP_F);
                         throw new RSPWizardNavigateFailedException();
                     }
                     break;

@@ -62,7 +62,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
                 isTested = true;
                 if (!result)
                 {
-                    RSPMessageBox.ShowWarning(GeneralResources.Config_Error_ConnToDownload_F);
+                    BELTARIAMessageBox.ShowWarning(GeneralResources.Config_Error_ConnToDownload_F);
                     throw new RSPWizardNavigateFailedException();
                 }
             }

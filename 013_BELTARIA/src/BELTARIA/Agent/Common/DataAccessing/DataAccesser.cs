@@ -17,6 +17,11 @@ namespace BELTARIA.Agent.Common.DataAccessing
     {
         #region Common SQLs.
 
+        // Step type names that Execute(type, script, ...) takes.
+        public const string TechNonQuerySql = "NonQuerySql";
+        public const string TechQuerySql = "QuerySql";
+        public const string TechStoredProcedure = "StoredProcedure";
+
        
         public abstract string CreateSP { get; }
 

@@ -131,7 +131,7 @@ namespace BELTARIA.Agent.Common.Entities
             set { base.UpdateProperty<PackageType>("packageType", value); }
         }
 
-        private PackageCategory packageCategory = PackageCategory.BELTARIA;
+        private PackageCategory packageCategory = PackageCategory.RSP;
         [PropertyMapping("[PackageCategory]", DbType.Int32)]
         public PackageCategory PackageCategory
         {

@@ -261,7 +261,7 @@ namespace BELTARIA.Agent.Common.Entities
                 string isUserLock = this.Section[_groupName, "IsUserLock"];
                 // Only "0" or "Disabled" (exact case) mean Disabled. Any other text, empty
                 // included, means Enabled.
-                _user.IsUserLock = (isUserLock == "0" || isUserLock == IsUserLock.Disabled.ToString() ? IsUserLock.Disabled : IsUserLock.Enabled);
+                _user.IsUserLock = (isUserLock == "0" || isUserLock == IsUserLock.Disabled.ToString() ? IsUserLock.Disabled : IsUserLock.Active);
                 // Current-culture parsing pairs with the current-culture ToString in
                 // ObjectToConfig, so save and load must run under the same culture.
                 _user.PasswordModifyDate = DateTime.Parse(this.Section[_groupName, "PasswordModifyDate"]);

@@ -589,7 +589,7 @@ namespace BELTARIA.Agent.Common.Persisting
         /// </summary>
         public DbParameter CreateDbParameter(string name, object value)
         {
-            IDataAccesserProviderFactory factory = DataAccesserFactory.GetProviderFactory(this.DataAccesser.GetDbServerType());
+            DbProviderFactory factory = DataAccesserFactory.GetProviderFactory(this.DataAccesser.GetDbServerType());
 
             DbParameter param = factory.CreateParameter();
 

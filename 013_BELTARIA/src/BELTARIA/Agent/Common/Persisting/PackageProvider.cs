@@ -49,27 +49,27 @@ namespace BELTARIA.Agent.Common.Persisting
         public PackageEntity GetRSPSupportPackageByVersion(string version)
         {
             // Only the version is bound as a parameter; category and type are enum ints written
-            // into the SQL. This matches RSP packages of type SupportPack or FullPatch.
-            string whereClause = string.Format("Where \"Version\" = {0} \r\n" + "and \"PackageCategory\" = {1} \r\n" + "and (\"PackageType\" = {2} or \"PackageType\" = {3})", GetParamName("Version"), (int)PackageCategory.RSP,(int)PackageType.SupportPack, (int)PackageType.FullPatch);
+            // into the SQL. This matches RSP packages of type SupportPackage or MajorRelease.
+            string whereClause = string.Format("Where \"Version\" = {0} \r\n" + "and \"PackageCategory\" = {1} \r\n" + "and (\"PackageType\" = {2} or \"PackageType\" = {3})", GetParamName("Version"), (int)PackageCategory.RSP,(int)PackageType.SupportPackage, (int)PackageType.MajorRelease);
             return GetEntity(whereClause, CreateVersionParameters(version));
         }
 
         public PackageEntity GetRSPPatchLevelByVersion(string version)
         {
-            // Same as above, but for types UpgradePatch or Manual.
-            string whereClause = string.Format("Where \"Version\" = {0} \r\n" + "and \"PackageCategory\" = {1} \r\n" + "and (\"PackageType\" = {2} or \"PackageType\" = {3})", GetParamName("Version"), (int)PackageCategory.RSP,(int)PackageType.UpgradePatch, (int)PackageType.Manual);
+            // Same as above, but for types PatchLevel or Hotfix.
+            string whereClause = string.Format("Where \"Version\" = {0} \r\n" + "and \"PackageCategory\" = {1} \r\n" + "and (\"PackageType\" = {2} or \"PackageType\" = {3})", GetParamName("Version"), (int)PackageCategory.RSP,(int)PackageType.PatchLevel, (int)PackageType.Hotfix);
             return GetEntity(whereClause, CreateVersionParameters(version));
         }
 
         public IList<PackageEntity> GetRSPSupportPackageByStatus(PackageStatus status)
         {
-            string whereClause = string.Format("Where \"PackageStatus\" = {0} \r\n" + "and (\"PackageType\" = {1} or \"PackageType\" = {2})", (int)status, (int)PackageType.SupportPack, (int)PackageType.FullPatch);
+            string whereClause = string.Format("Where \"PackageStatus\" = {0} \r\n" + "and (\"PackageType\" = {1} or \"PackageType\" = {2})", (int)status, (int)PackageType.SupportPackage, (int)PackageType.MajorRelease);
             return GetEntities(whereClause);
         }
 
         public IList<PackageEntity> GetRSPPatchLevelByStatus(PackageStatus status)
         {
-            string whereClause = string.Format("Where \"PackageStatus\" = {0} \r\n" + "and (\"PackageType\" = {1} or \"PackageType\" = {2})", (int)status,(int)PackageType.UpgradePatch, (int)PackageType.Manual);
+            string whereClause = string.Format("Where \"PackageStatus\" = {0} \r\n" + "and (\"PackageType\" = {1} or \"PackageType\" = {2})", (int)status,(int)PackageType.PatchLevel, (int)PackageType.Hotfix);
             return GetEntities(whereClause);
         }
 
@@ -140,7 +140,7 @@ namespace BELTARIA.Agent.Common.Persisting
         }
         public IList<PackageEntity> GetAllB1Packages()
         {
-            List<PackageEntity> PackageResult = GetEntities(string.Format("WHERE (\"PackageCategory\" = {0} or \"PackageCategory\" = {1})", (int)PackageCategory.B1, (int)PackageCategory.FullB1),"","", "ORDER BY \"Version\" DESC");
+            List<PackageEntity> PackageResult = GetEntities(string.Format("WHERE (\"PackageCategory\" = {0} or \"PackageCategory\" = {1})", (int)PackageCategory.B1, (int)PackageCategory.B1Pretest),"","", "ORDER BY \"Version\" DESC");
             return PackageResult;
         }
 

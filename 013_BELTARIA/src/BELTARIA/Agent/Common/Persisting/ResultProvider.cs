@@ -108,10 +108,10 @@ namespace BELTARIA.Agent.Common.Persisting
         /// <returns>The results that satisfy the specified condition.</returns>
         public List<ResultEntity> GetHealingFixingHistory(int taskID, string companyDbName, int taskVersion)
         {
-            // Only results that finished with ExecuteStatus.CompletedNormal for this exact task
+            // Only results that finished with ExecutionStatus.Succeeded for this exact task
             // version and company database are returned.
             return GetEntities(String.Format("WHERE \"TaskID\" = {0} AND \"DbName\" = '{1}' AND \"ExecuteStatus\" = {2} AND \"Version\" = {3}",
-                taskID, EscapeLiteral(companyDbName), (int)ExecuteStatus.CompletedNormal, taskVersion));
+                taskID, EscapeLiteral(companyDbName), (int)ExecutionStatus.Succeeded, taskVersion));
         }
 
         /// <summary>

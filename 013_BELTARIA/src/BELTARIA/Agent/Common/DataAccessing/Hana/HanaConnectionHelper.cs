@@ -133,7 +133,7 @@ namespace BELTARIA.Agent.Common.DataAccessing.Hana
         {
             // In a system landscape the trusted-connection setting decides whether TLS is used.
             // Otherwise the explicit TLS setting does.
-            bool isTlsEnabled = DbServerType.SystemLandscape == DbServerType
+            bool isTlsEnabled = DbServerType.MSSQL == DbServerType
                 ? RSPUseTrustedConnection
                 : RSPTlsEnabled;
 
@@ -143,7 +143,7 @@ namespace BELTARIA.Agent.Common.DataAccessing.Hana
 
         public override DbConnectionStringBuilder PrepareRSPSystemDBConnectionStringBuilder()
         {
-            bool isTlsEnabled = DbServerType.SystemLandscape == DbServerType
+            bool isTlsEnabled = DbServerType.MSSQL == DbServerType
                 ? RSPUseTrustedConnection
                 : RSPTlsEnabled;
 

@@ -11,8 +11,7 @@ namespace BELTARIA.Agent.Common.WebDav
     /// RSPConfiguration/webdavConnection: the property names the agent's config upgrade carries over, plus
     /// webdav.user/webdav.password for a share without client certificate and database.* for the reporting
     /// database fields of the setting).
-    /// Used by SyveTia, the studio and task management. Belongs to the common library; it is compiled into
-    /// SyveTia until that library holds it.
+    /// Used by SyveTia, the studio and task management.
     /// </summary>
     public static class WebDavConnectionSettingUtility
     {

@@ -5,7 +5,7 @@ namespace BELTARIA.Agent.Common.Utilities.Security
 {
     /// <summary>
     /// MD5 digest as text, used for the recording archive password (SyveTia) and the SSR upload hash (agent
-    /// service). Belongs to the common library; it is compiled into SyveTia until that library holds it.
+    /// service).
     /// </summary>
     public static class MD5Cryptographer
     {

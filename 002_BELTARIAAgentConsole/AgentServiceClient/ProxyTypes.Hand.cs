@@ -1,0 +1,530 @@
+// Proxy types that no copy of the proxy holds and whose service side is written from its callers too:
+// the members are the ones the service (016 CompanyManager, PretestStep, GeneralConfig, CertificateManager) and the console use.
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="MemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities.MemoryEntities")]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(DatabaseMemoryEntity))]
+    public abstract partial class MemoryEntity : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [field:System.NonSerializedAttribute()]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="X509CertificateItem", Namespace="http://schemas.datacontract.org/2004/07/SeldeRex.Entities")]
+    public partial class X509CertificateItem : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string NameField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string IssuedToField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string IssuedByField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.DateTime ExpirationDateField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.DateTime EffectiveDateField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string SerialNumberField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private byte[] HashField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string IssuedTo {
+            get {
+                return this.IssuedToField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.IssuedToField, value) != true)) {
+                    this.IssuedToField = value;
+                    this.RaisePropertyChanged("IssuedTo");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string IssuedBy {
+            get {
+                return this.IssuedByField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.IssuedByField, value) != true)) {
+                    this.IssuedByField = value;
+                    this.RaisePropertyChanged("IssuedBy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime ExpirationDate {
+            get {
+                return this.ExpirationDateField;
+            }
+            set {
+                if ((this.ExpirationDateField.Equals(value) != true)) {
+                    this.ExpirationDateField = value;
+                    this.RaisePropertyChanged("ExpirationDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime EffectiveDate {
+            get {
+                return this.EffectiveDateField;
+            }
+            set {
+                if ((this.EffectiveDateField.Equals(value) != true)) {
+                    this.EffectiveDateField = value;
+                    this.RaisePropertyChanged("EffectiveDate");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SerialNumber {
+            get {
+                return this.SerialNumberField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SerialNumberField, value) != true)) {
+                    this.SerialNumberField = value;
+                    this.RaisePropertyChanged("SerialNumber");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte[] Hash {
+            get {
+                return this.HashField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.HashField, value) != true)) {
+                    this.HashField = value;
+                    this.RaisePropertyChanged("Hash");
+                }
+            }
+        }
+        
+        [field:System.NonSerializedAttribute()]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RatingDescriptionEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
+    public partial class RatingDescriptionEntity : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string DescriptionField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string SolutionField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Description {
+            get {
+                return this.DescriptionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.DescriptionField, value) != true)) {
+                    this.DescriptionField = value;
+                    this.RaisePropertyChanged("Description");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Solution {
+            get {
+                return this.SolutionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SolutionField, value) != true)) {
+                    this.SolutionField = value;
+                    this.RaisePropertyChanged("Solution");
+                }
+            }
+        }
+        
+        [field:System.NonSerializedAttribute()]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RatingEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
+    public partial class RatingEntity : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string NameField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string GeneralDescriptionField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string TitleField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ScriptField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private RatingDescriptionEntity PoorField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private RatingDescriptionEntity AcceptableField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private RatingDescriptionEntity ExcellentField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.NameField, value) != true)) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string GeneralDescription {
+            get {
+                return this.GeneralDescriptionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.GeneralDescriptionField, value) != true)) {
+                    this.GeneralDescriptionField = value;
+                    this.RaisePropertyChanged("GeneralDescription");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Title {
+            get {
+                return this.TitleField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TitleField, value) != true)) {
+                    this.TitleField = value;
+                    this.RaisePropertyChanged("Title");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Script {
+            get {
+                return this.ScriptField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ScriptField, value) != true)) {
+                    this.ScriptField = value;
+                    this.RaisePropertyChanged("Script");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RatingDescriptionEntity Poor {
+            get {
+                return this.PoorField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.PoorField, value) != true)) {
+                    this.PoorField = value;
+                    this.RaisePropertyChanged("Poor");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RatingDescriptionEntity Acceptable {
+            get {
+                return this.AcceptableField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AcceptableField, value) != true)) {
+                    this.AcceptableField = value;
+                    this.RaisePropertyChanged("Acceptable");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RatingDescriptionEntity Excellent {
+            get {
+                return this.ExcellentField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ExcellentField, value) != true)) {
+                    this.ExcellentField = value;
+                    this.RaisePropertyChanged("Excellent");
+                }
+            }
+        }
+        
+        [field:System.NonSerializedAttribute()]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseBackupConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
+    public partial class DatabaseBackupConfig : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string BackupPathField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool EnableMSSQLBackupStrategyField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool EnableHANABackupStrategyField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private bool EnableRSPBackupStrategyField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string BackupPath {
+            get {
+                return this.BackupPathField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.BackupPathField, value) != true)) {
+                    this.BackupPathField = value;
+                    this.RaisePropertyChanged("BackupPath");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool EnableMSSQLBackupStrategy {
+            get {
+                return this.EnableMSSQLBackupStrategyField;
+            }
+            set {
+                if ((this.EnableMSSQLBackupStrategyField.Equals(value) != true)) {
+                    this.EnableMSSQLBackupStrategyField = value;
+                    this.RaisePropertyChanged("EnableMSSQLBackupStrategy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool EnableHANABackupStrategy {
+            get {
+                return this.EnableHANABackupStrategyField;
+            }
+            set {
+                if ((this.EnableHANABackupStrategyField.Equals(value) != true)) {
+                    this.EnableHANABackupStrategyField = value;
+                    this.RaisePropertyChanged("EnableHANABackupStrategy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool EnableRSPBackupStrategy {
+            get {
+                return this.EnableRSPBackupStrategyField;
+            }
+            set {
+                if ((this.EnableRSPBackupStrategyField.Equals(value) != true)) {
+                    this.EnableRSPBackupStrategyField = value;
+                    this.RaisePropertyChanged("EnableRSPBackupStrategy");
+                }
+            }
+        }
+        
+        [field:System.NonSerializedAttribute()]
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="PowerShellTaskReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
+    public class PowerShellTaskReport : TaskReport {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private ExecutionStatus ExecutionStatusField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private TaskEntity TaskEntityField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private ResultEntity ResultField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ExecutionStatus ExecutionStatus {
+            get {
+                return this.ExecutionStatusField;
+            }
+            set {
+                if ((this.ExecutionStatusField.Equals(value) != true)) {
+                    this.ExecutionStatusField = value;
+                    this.RaisePropertyChanged("ExecutionStatus");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public TaskEntity TaskEntity {
+            get {
+                return this.TaskEntityField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TaskEntityField, value) != true)) {
+                    this.TaskEntityField = value;
+                    this.RaisePropertyChanged("TaskEntity");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ResultEntity Result {
+            get {
+                return this.ResultField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ResultField, value) != true)) {
+                    this.ResultField = value;
+                    this.RaisePropertyChanged("Result");
+                }
+            }
+        }
+    }
+}

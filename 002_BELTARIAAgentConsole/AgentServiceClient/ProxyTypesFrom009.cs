@@ -1,0 +1,534 @@
+// Proxy types only the older copy in 009_BELTARIA/src/Agent/Console/RSPAgentServiceClient holds
+// (DBEntity.cs, Reference.2.cs, Reference.4.cs, TaskRetrieveInternalReport.cs, TaskRetrieveReportItem.cs);
+// TaskRetrieveInternalReport gets the Param* members the service's report (016) carries and the older copy lacks;
+// that copy stays out of the build, these blocks are built once here with the service's wire namespaces.
+namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
+    using System.Runtime.Serialization;
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DBEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ScheduleEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(StylesheetApplicantEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ResultEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(DBBackupEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(B1ConnectionEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(B1CommonDBEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CompanyEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CorruptionFlagEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TaskXCompanyEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TaskEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(TaskChannelEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ParameterEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(StylesheetEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ValidityEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CurUploadRequestEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(CurContentEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(PackageEntity))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(BackupStatisticEntity))]
+    [System.SerializableAttribute()]
+    public class DBEntity : Entity {
+        
+        private int idField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int id {
+            get {
+                return this.idField;
+            }
+            set {
+                if ((this.idField.Equals(value) != true)) {
+                    this.idField = value;
+                    this.RaisePropertyChanged("id");
+                }
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="B1CommonDBEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
+    public class B1CommonDBEntity : BELTARIA.Agent.Console.RSPAgentServiceClient.DBBackupEntity {
+        
+        private System.Collections.ObjectModel.ObservableCollection<BELTARIA.Agent.Console.RSPAgentServiceClient.CompanyEntity> b1CommpaniesField;
+        
+        private int b1ConnectionIDField;
+        
+        private string commonDBNameField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public System.Collections.ObjectModel.ObservableCollection<BELTARIA.Agent.Console.RSPAgentServiceClient.CompanyEntity> b1Commpanies {
+            get {
+                return this.b1CommpaniesField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.b1CommpaniesField, value) != true)) {
+                    this.b1CommpaniesField = value;
+                    this.RaisePropertyChanged("b1Commpanies");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int b1ConnectionID {
+            get {
+                return this.b1ConnectionIDField;
+            }
+            set {
+                if ((this.b1ConnectionIDField.Equals(value) != true)) {
+                    this.b1ConnectionIDField = value;
+                    this.RaisePropertyChanged("b1ConnectionID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string commonDBName {
+            get {
+                return this.commonDBNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.commonDBNameField, value) != true)) {
+                    this.commonDBNameField = value;
+                    this.RaisePropertyChanged("commonDBName");
+                }
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="CorruptionFlagEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
+    public class CorruptionFlagEntity : BELTARIA.Agent.Console.RSPAgentServiceClient.DBEntity {
+        
+        private int companyIDField;
+        
+        private bool fixingFailedFlagField;
+        
+        private string healingTaskGUIDField;
+        
+        private System.DateTime issueDateTimeField;
+        
+        private System.DateTime lastFixingDateTimeField;
+        
+        private BELTARIA.Agent.Console.RSPAgentServiceClient.TaskPriority priorityField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public int companyID {
+            get {
+                return this.companyIDField;
+            }
+            set {
+                if ((this.companyIDField.Equals(value) != true)) {
+                    this.companyIDField = value;
+                    this.RaisePropertyChanged("companyID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public bool fixingFailedFlag {
+            get {
+                return this.fixingFailedFlagField;
+            }
+            set {
+                if ((this.fixingFailedFlagField.Equals(value) != true)) {
+                    this.fixingFailedFlagField = value;
+                    this.RaisePropertyChanged("fixingFailedFlag");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string healingTaskGUID {
+            get {
+                return this.healingTaskGUIDField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.healingTaskGUIDField, value) != true)) {
+                    this.healingTaskGUIDField = value;
+                    this.RaisePropertyChanged("healingTaskGUID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public System.DateTime issueDateTime {
+            get {
+                return this.issueDateTimeField;
+            }
+            set {
+                if ((this.issueDateTimeField.Equals(value) != true)) {
+                    this.issueDateTimeField = value;
+                    this.RaisePropertyChanged("issueDateTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public System.DateTime lastFixingDateTime {
+            get {
+                return this.lastFixingDateTimeField;
+            }
+            set {
+                if ((this.lastFixingDateTimeField.Equals(value) != true)) {
+                    this.lastFixingDateTimeField = value;
+                    this.RaisePropertyChanged("lastFixingDateTime");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public BELTARIA.Agent.Console.RSPAgentServiceClient.TaskPriority priority {
+            get {
+                return this.priorityField;
+            }
+            set {
+                if ((this.priorityField.Equals(value) != true)) {
+                    this.priorityField = value;
+                    this.RaisePropertyChanged("priority");
+                }
+            }
+        }
+    }
+
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseMemoryEntity", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities.MemoryEntities")]
+    public partial class DatabaseMemoryEntity : MemoryEntity {
+        
+        private string databaseNameField;
+        
+        private DbConnectionConfig dbConnConfigField;
+        
+        private long sizeField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public string databaseName {
+            get {
+                return this.databaseNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.databaseNameField, value) != true)) {
+                    this.databaseNameField = value;
+                    this.RaisePropertyChanged("databaseName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public DbConnectionConfig dbConnConfig {
+            get {
+                return this.dbConnConfigField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.dbConnConfigField, value) != true)) {
+                    this.dbConnConfigField = value;
+                    this.RaisePropertyChanged("dbConnConfig");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public long size {
+            get {
+                return this.sizeField;
+            }
+            set {
+                if ((this.sizeField.Equals(value) != true)) {
+                    this.sizeField = value;
+                    this.RaisePropertyChanged("size");
+                }
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveInternalReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
+    [System.SerializableAttribute()]
+    public class TaskRetrieveInternalReport : SystemTaskReport {
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private RetrieveInternalStatus InternalStatusField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int ParamCountField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private int ParamErrorCodeField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ParamTaskGuidField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ParamTaskNameField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ParamTaskVersionField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RetrieveInternalStatus InternalStatus {
+            get {
+                return this.InternalStatusField;
+            }
+            set {
+                if ((this.InternalStatusField.Equals(value) != true)) {
+                    this.InternalStatusField = value;
+                    this.RaisePropertyChanged("InternalStatus");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int ParamCount {
+            get {
+                return this.ParamCountField;
+            }
+            set {
+                if ((this.ParamCountField.Equals(value) != true)) {
+                    this.ParamCountField = value;
+                    this.RaisePropertyChanged("ParamCount");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int ParamErrorCode {
+            get {
+                return this.ParamErrorCodeField;
+            }
+            set {
+                if ((this.ParamErrorCodeField.Equals(value) != true)) {
+                    this.ParamErrorCodeField = value;
+                    this.RaisePropertyChanged("ParamErrorCode");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ParamTaskGuid {
+            get {
+                return this.ParamTaskGuidField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ParamTaskGuidField, value) != true)) {
+                    this.ParamTaskGuidField = value;
+                    this.RaisePropertyChanged("ParamTaskGuid");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ParamTaskName {
+            get {
+                return this.ParamTaskNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ParamTaskNameField, value) != true)) {
+                    this.ParamTaskNameField = value;
+                    this.RaisePropertyChanged("ParamTaskName");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ParamTaskVersion {
+            get {
+                return this.ParamTaskVersionField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ParamTaskVersionField, value) != true)) {
+                    this.ParamTaskVersionField = value;
+                    this.RaisePropertyChanged("ParamTaskVersion");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ParamSystemNumberField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ParamSystemNumber {
+            get {
+                return this.ParamSystemNumberField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ParamSystemNumberField, value) != true)) {
+                    this.ParamSystemNumberField = value;
+                    this.RaisePropertyChanged("ParamSystemNumber");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string ParamPostboxMessageIDField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ParamPostboxMessageID {
+            get {
+                return this.ParamPostboxMessageIDField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ParamPostboxMessageIDField, value) != true)) {
+                    this.ParamPostboxMessageIDField = value;
+                    this.RaisePropertyChanged("ParamPostboxMessageID");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private System.DateTime ParamTimestampField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.DateTime ParamTimestamp {
+            get {
+                return this.ParamTimestampField;
+            }
+            set {
+                if ((this.ParamTimestampField.Equals(value) != true)) {
+                    this.ParamTimestampField = value;
+                    this.RaisePropertyChanged("ParamTimestamp");
+                }
+            }
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveReportItem", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
+    [System.SerializableAttribute()]
+    public class TaskRetrieveReportItem : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private RetrieveAction ActionField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private ExecutionStatus ExecutionStatusField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string GuidField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private TaskCategory TaskCategoryField;
+
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string TaskNameField;
+        
+        private System.ComponentModel.PropertyChangedEventHandler propertyChangedField;
+        
+        [global::System.ComponentModel.BrowsableAttribute(false)]
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public RetrieveAction Action {
+            get {
+                return this.ActionField;
+            }
+            set {
+                if ((this.ActionField.Equals(value) != true)) {
+                    this.ActionField = value;
+                    this.RaisePropertyChanged("Action");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ExecutionStatus ExecutionStatus {
+            get {
+                return this.ExecutionStatusField;
+            }
+            set {
+                if ((this.ExecutionStatusField.Equals(value) != true)) {
+                    this.ExecutionStatusField = value;
+                    this.RaisePropertyChanged("ExecutionStatus");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Guid {
+            get {
+                return this.GuidField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.GuidField, value) != true)) {
+                    this.GuidField = value;
+                    this.RaisePropertyChanged("Guid");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public TaskCategory TaskCategory {
+            get {
+                return this.TaskCategoryField;
+            }
+            set {
+                if ((this.TaskCategoryField.Equals(value) != true)) {
+                    this.TaskCategoryField = value;
+                    this.RaisePropertyChanged("TaskCategory");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string TaskName {
+            get {
+                return this.TaskNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TaskNameField, value) != true)) {
+                    this.TaskNameField = value;
+                    this.RaisePropertyChanged("TaskName");
+                }
+            }
+        }
+        
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
+            add {
+                System.ComponentModel.PropertyChangedEventHandler PropertyChangedCopy = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler prevPropertyChangedHandler;
+                System.ComponentModel.PropertyChangedEventHandler newPropertyChangedHandler;
+                do {
+                    prevPropertyChangedHandler = PropertyChangedCopy;
+                    newPropertyChangedHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(prevPropertyChangedHandler, value)));
+                    PropertyChangedCopy = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newPropertyChangedHandler, prevPropertyChangedHandler);
+                }
+                    while ((object.ReferenceEquals(PropertyChangedCopy, prevPropertyChangedHandler) == false));
+            }
+            remove {
+                System.ComponentModel.PropertyChangedEventHandler PropertyChangedCopy = this.propertyChangedField;
+                System.ComponentModel.PropertyChangedEventHandler prevPropertyChangedHandler;
+                System.ComponentModel.PropertyChangedEventHandler newPropertyChangedHandler;
+                do {
+                    prevPropertyChangedHandler = PropertyChangedCopy;
+                    newPropertyChangedHandler = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(prevPropertyChangedHandler, value)));
+                    PropertyChangedCopy = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedField, newPropertyChangedHandler, prevPropertyChangedHandler);
+                }
+                    while ((object.ReferenceEquals(PropertyChangedCopy, prevPropertyChangedHandler) == false));
+            }
+        }
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedField;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+
+}

@@ -1,0 +1,314 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using BELTARIA.Agent.Common.ORMapping;
+using SeldeRex.Entities;
+
+namespace BELTARIA.Agent.Common.Entities
+{
+    /// <summary>
+    /// A task: its definition row in [Task] plus the child lists the providers load and save.
+    /// </summary>
+    [Serializable]
+    [EntityMapping("[Task]")]
+    public class TaskEntity : DBEntity
+    {
+        private string guid;
+        private string name;
+        private string referredTaskID;
+        private TaskCategory category;
+        private TaskStatus status;
+        private TaskPriority priority;
+        private TechType techType;
+        private string description;
+        private string document;
+        private ExclusiveMode exclusive;
+        private ExecutionModeType executionMode;
+        private bool deleteAfterExecution;
+        private bool invisible;
+        private bool isImmediateTask;
+        private ExecutionStatus lastExecutionStatus;
+        private DateTime lastExecutionTime;
+        private string notes;
+        private DateTime publishDate;
+        private TaskSourceType source;
+        private string version;
+        private string workflow;
+        private string checksum;
+        private List<TaskChannelEntity> allChannels = new List<TaskChannelEntity>();
+        private List<TaskChannelEntity> channels = new List<TaskChannelEntity>();
+        private List<ParameterEntity> parameters = new List<ParameterEntity>();
+        private ScheduleEntity schedule;
+        private List<ScheduleEntity> schedules = new List<ScheduleEntity>();
+        private List<StylesheetApplicantEntity> stylesheetApplicants = new List<StylesheetApplicantEntity>();
+        private List<StylesheetEntity> stylesheets = new List<StylesheetEntity>();
+        private List<StepEntity> steps = new List<StepEntity>();
+        private ValidityEntity validity;
+
+        [PropertyMapping("[GUID]", DbType.String)]
+        [Unique]
+        public string Guid
+        {
+            get { return guid; }
+            set { UpdateProperty("guid", value); }
+        }
+
+        [PropertyMapping("[Name]", DbType.String)]
+        public string Name
+        {
+            get { return name; }
+            set { UpdateProperty("name", value); }
+        }
+
+        [PropertyMapping("[ReferredTaskID]", DbType.String)]
+        public string ReferredTaskID
+        {
+            get { return referredTaskID; }
+            set { UpdateProperty("referredTaskID", value); }
+        }
+
+        [PropertyMapping("[Category]", DbType.Int32)]
+        public TaskCategory Category
+        {
+            get { return category; }
+            set { UpdateProperty("category", value); }
+        }
+
+        [PropertyMapping("[Status]", DbType.Int32)]
+        public TaskStatus Status
+        {
+            get { return status; }
+            set { UpdateProperty("status", value); }
+        }
+
+        [PropertyMapping("[Priority]", DbType.Int32)]
+        public TaskPriority Priority
+        {
+            get { return priority; }
+            set { UpdateProperty("priority", value); }
+        }
+
+        [PropertyMapping("[TechType]", DbType.Int32)]
+        public TechType TechType
+        {
+            get { return techType; }
+            set { UpdateProperty("techType", value); }
+        }
+
+        [PropertyMapping("[Description]", DbType.String)]
+        public string Description
+        {
+            get { return description; }
+            set { UpdateProperty("description", value); }
+        }
+
+        [PropertyMapping("[Document]", DbType.String)]
+        public string Document
+        {
+            get { return document; }
+            set { UpdateProperty("document", value); }
+        }
+
+        [PropertyMapping("[Exclusive]", DbType.Int32)]
+        public ExclusiveMode Exclusive
+        {
+            get { return exclusive; }
+            set { UpdateProperty("exclusive", value); }
+        }
+
+        [PropertyMapping("[ExecutionMode]", DbType.Int32)]
+        public ExecutionModeType ExecutionMode
+        {
+            get { return executionMode; }
+            set { UpdateProperty("executionMode", value); }
+        }
+
+        [PropertyMapping("[DeleteAfterExecution]", DbType.Int32)]
+        public bool DeleteAfterExecution
+        {
+            get { return deleteAfterExecution; }
+            set { UpdateProperty("deleteAfterExecution", value); }
+        }
+
+        [PropertyMapping("[Invisible]", DbType.Int32)]
+        public bool Invisible
+        {
+            get { return invisible; }
+            set { UpdateProperty("invisible", value); }
+        }
+
+        [PropertyMapping("[IsImmediateTask]", DbType.Int32)]
+        public bool IsImmediateTask
+        {
+            get { return isImmediateTask; }
+            set { UpdateProperty("isImmediateTask", value); }
+        }
+
+        [PropertyMapping("[LastExecutionStatus]", DbType.Int32)]
+        public ExecutionStatus LastExecutionStatus
+        {
+            get { return lastExecutionStatus; }
+            set { UpdateProperty("lastExecutionStatus", value); }
+        }
+
+        [PropertyMapping("[LastExecutionTime]", DbType.DateTime)]
+        public DateTime LastExecutionTime
+        {
+            get { return lastExecutionTime; }
+            set { UpdateProperty("lastExecutionTime", value); }
+        }
+
+        [PropertyMapping("[Notes]", DbType.String)]
+        public string Notes
+        {
+            get { return notes; }
+            set { UpdateProperty("notes", value); }
+        }
+
+        [PropertyMapping("[PublishDate]", DbType.DateTime)]
+        public DateTime PublishDate
+        {
+            get { return publishDate; }
+            set { UpdateProperty("publishDate", value); }
+        }
+
+        [PropertyMapping("[Source]", DbType.Int32)]
+        public TaskSourceType Source
+        {
+            get { return source; }
+            set { UpdateProperty("source", value); }
+        }
+
+        [PropertyMapping("[Version]", DbType.String)]
+        public string Version
+        {
+            get { return version; }
+            set { UpdateProperty("version", value); }
+        }
+
+        [PropertyMapping("[Workflow]", DbType.String)]
+        public string Workflow
+        {
+            get { return workflow; }
+            set { UpdateProperty("workflow", value); }
+        }
+
+        [PropertyMapping("[Checksum]", DbType.String)]
+        public string Checksum
+        {
+            get { return checksum; }
+            set { UpdateProperty("checksum", value); }
+        }
+
+        [NonPersist]
+        public List<TaskChannelEntity> AllChannels
+        {
+            get { return allChannels; }
+            set { UpdateProperty("allChannels", (IList<TaskChannelEntity>)value); }
+        }
+
+        [NonPersist]
+        public List<TaskChannelEntity> Channels
+        {
+            get { return channels; }
+            set { UpdateProperty("channels", (IList<TaskChannelEntity>)value); }
+        }
+
+        [NonPersist]
+        public List<ParameterEntity> Parameters
+        {
+            get { return parameters; }
+            set { UpdateProperty("parameters", (IList<ParameterEntity>)value); }
+        }
+
+        [NonPersist]
+        public ScheduleEntity Schedule
+        {
+            get { return schedule; }
+            set { UpdateProperty("schedule", value); }
+        }
+
+        [NonPersist]
+        public List<ScheduleEntity> Schedules
+        {
+            get { return schedules; }
+            set { UpdateProperty("schedules", (IList<ScheduleEntity>)value); }
+        }
+
+        [NonPersist]
+        public List<StylesheetApplicantEntity> StylesheetApplicants
+        {
+            get { return stylesheetApplicants; }
+            set { UpdateProperty("stylesheetApplicants", (IList<StylesheetApplicantEntity>)value); }
+        }
+
+        [NonPersist]
+        public List<StylesheetEntity> Stylesheets
+        {
+            get { return stylesheets; }
+            set { UpdateProperty("stylesheets", (IList<StylesheetEntity>)value); }
+        }
+
+        [NonPersist]
+        public List<StepEntity> Steps
+        {
+            get { return steps; }
+            set { UpdateProperty("steps", (IList<StepEntity>)value); }
+        }
+
+        [NonPersist]
+        public ValidityEntity Validity
+        {
+            get { return validity; }
+            set { UpdateProperty("validity", value); }
+        }
+
+        /// <summary>
+        /// Version as a number ("3" gives 3); 0 when it is not one.
+        /// </summary>
+        [NonPersist]
+        public int VersionNumber
+        {
+            get
+            {
+                int number;
+                return int.TryParse(version, out number) ? number : 0;
+            }
+        }
+
+        public TaskEntity()
+        {
+        }
+
+        /// <summary>
+        /// Takes over all values of another task (child lists are shared), for task types that
+        /// extend a loaded task.
+        /// </summary>
+        public TaskEntity(TaskEntity task)
+        {
+            for (Type type = typeof(TaskEntity); type != null && type != typeof(object); type = type.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                    field.SetValue(this, field.GetValue(task));
+            }
+        }
+
+        /// <summary>
+        /// Reads the task's own fields from the attributes of the &lt;Task&gt; element and, where the
+        /// document has one, from the elements of its &lt;General&gt; part (Name, GUID, Version...).
+        /// </summary>
+        public override void LoadFromXml(System.Xml.XmlNode xmlNode)
+        {
+            base.LoadFromXml(xmlNode);
+            System.Xml.XmlNode general = xmlNode == null ? null : xmlNode.SelectSingleNode("General");
+            if (general == null) return;
+            foreach (System.Xml.XmlNode child in general.ChildNodes)
+            {
+                // Only elements holding just text; "GUID" sets Guid (names match in any case).
+                if (child.NodeType == System.Xml.XmlNodeType.Element && child.ChildNodes.Count == 1
+                    && (child.FirstChild.NodeType == System.Xml.XmlNodeType.Text || child.FirstChild.NodeType == System.Xml.XmlNodeType.CDATA))
+                    SetSimpleProperty(child.Name, child.InnerText.Trim());
+            }
+        }
+    }
+}

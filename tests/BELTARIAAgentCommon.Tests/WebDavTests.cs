@@ -1,0 +1,55 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using BELTARIA.Agent.Common.WebDav;
+using Xunit;
+
+namespace BELTARIAAgentCommon.Tests
+{
+    public class WebDavTests
+    {
+        [Fact]
+        public void ClientListsPutsGetsLocksAndDeletesOnTheServer()
+        {
+            WebDavStandIn.EnsureRunning();
+            ConnectionSetting setting = new ConnectionSetting(WebDavStandIn.Url, false)
+            {
+                Credential = new NetworkCredential(WebDavStandIn.User, WebDavStandIn.Password)
+            };
+            WebDavConnection connection = new WebDavConnection(setting);
+            IFolder root = connection.OpenFolder(setting.Root);
+            Assert.NotNull(root);
+
+            string folderName = "test-" + Guid.NewGuid().ToString("N");
+            IFolder folder = root.CreateFolder(folderName);
+            Assert.Contains(root.GetChildren(false), r => r.ItemType == ItemType.Folder && r.DisplayName == folderName);
+
+            IFile file = folder.CreateFile("Result.xml");
+            byte[] content = Encoding.UTF8.GetBytes("<Result>ok</Result>");
+            file.Upload(new MemoryStream(content));
+
+            IFile listed = folder.GetChildren(false).OfType<IFile>().Single(f => f.DisplayName == "Result.xml");
+            Assert.Equal(content.Length, listed.ContentLength);
+            IFile read = folder.GetFile("Result.xml");
+            using (StreamReader reader = new StreamReader(read.GetReadStream(), Encoding.UTF8))
+                Assert.Equal("<Result>ok</Result>", reader.ReadToEnd());
+
+            read.Delete();
+            Assert.DoesNotContain(folder.GetChildren(false), r => r.DisplayName == "Result.xml");
+
+            // An exclusive lock keeps other writers out until it times out.
+            IFile locked = folder.CreateFile("Locked.xml");
+            LockInfo lockInfo = locked.Lock(LockScope.Exclusive, false, "agent", TimeSpan.FromSeconds(5));
+            Assert.Equal(LockScope.Exclusive, lockInfo.LockScope);
+            Assert.Equal("agent", lockInfo.Owner);
+            WebException refused = Assert.Throws<WebException>(() => locked.Upload(new MemoryStream(content)));
+            Assert.Equal((HttpStatusCode)423, ((HttpWebResponse)refused.Response).StatusCode);
+            System.Threading.Thread.Sleep(5500);
+
+            folder.Delete();
+            Assert.DoesNotContain(root.GetChildren(false), r => r.DisplayName == folderName);
+        }
+    }
+}
