@@ -10,7 +10,6 @@ using System.Security.Permissions;
 using System.Collections;
 
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Configuring;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Common.DataAccessing;
 using BELTARIA.Agent.Service.Business.TaskManagement;
@@ -68,8 +67,8 @@ namespace BELTARIA.Agent.Service
 
 			if (1 == args.Length && "-c" == args[0])
 			{
-				Console.WriteLine("Start RSP Agent Service in Console mode");
-				AgentController.Current.Start(ManagerMode.Service);
+				System.Console.WriteLine("Start RSP Agent Service in Console mode");
+				AgentController.Current.Start(ManagerMode.Full);
 				while (true)
 				{
 					BELTARIA.Agent.Common.Utilities.Threading.Thread.Sleep(1000);
@@ -85,9 +84,9 @@ namespace BELTARIA.Agent.Service
 		{
 			System.Threading.Thread workerThread = new System.Threading.Thread(() =>
 			{
-				AgentController.Current.Status = ControllerStatus.BeingStarted;
-				AgentController.Current.Start(ManagerMode.Service);
-				AgentController.Current.Status = ControllerStatus.Running;
+				AgentController.Current.Status = ControllerStatus.Starting;
+				AgentController.Current.Start(ManagerMode.Full);
+				AgentController.Current.Status = ControllerStatus.Started;
 			});
 
 			workerThread.Start();
@@ -98,7 +97,7 @@ namespace BELTARIA.Agent.Service
 		{
 			System.Threading.Thread workerThread = new System.Threading.Thread(() =>
 			{
-				AgentController.Current.Status = ControllerStatus.BeingStopped;
+				AgentController.Current.Status = ControllerStatus.Stopping;
 				AgentController.Current.Stop();
 				AgentController.Current.Status = ControllerStatus.Stopped;
 			});

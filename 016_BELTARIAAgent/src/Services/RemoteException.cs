@@ -3,7 +3,7 @@ using System.ServiceModel;
 using BELTARIA.Agent.Services.Faults;
 
 namespace BELTARIA.Agent.Services {
-	internal class RemoteException : FaultException<RSPFault>
+	internal partial class RemoteException : FaultException<RSPFault>
 	{
 		/// <summary>
 		/// Error code 0 with a fixed reason text, for throwing without any specific error.

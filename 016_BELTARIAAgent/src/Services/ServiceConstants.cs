@@ -4,6 +4,6 @@ namespace BELTARIA.Agent.Services {
 		/// <summary>
 		/// Shared by the data contracts so fault and data types use the same XML namespace.
 		/// </summary>
-		public const string ServiceNamespace = "http://service.example/smb/sbo/rsp/";
+		public const string ServiceNamespace = "http://service.vendor.example/smb/sbo/rsp/";
 	}
 }

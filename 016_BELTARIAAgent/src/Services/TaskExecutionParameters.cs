@@ -8,7 +8,7 @@ namespace BELTARIA.Agent.Services
     /// Settings for one task run, sent over WCF; every collection starts empty so a new instance
     /// never hands out null lists.
     /// </summary>
-    [DataContract(Namespace = "http://service.example/smb/sbo/rsp/")]
+    [DataContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
     public class TaskExecutionParameters
     {
         private int entry = 0;

@@ -17,7 +17,7 @@ namespace BELTARIA.Agent.Service.Legacy
 
             try
             {
-                ChannelServices.RegisterChannel(new TcpChannel(GetRemotingPort()), true);
+                ChannelServices.RegisterChannel(new TcpChannel(GetRemotingPort()), Environment.OSVersion.Platform == PlatformID.Win32NT);
                 RemotingConfiguration.RegisterWellKnownServiceType(typeof(LegacyServiceEmulator), "TaskMgrService.rem", WellKnownObjectMode.Singleton);
 
                 LogManager.Logger.Info("Legacy remoting service started");

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Service.Business.Audit;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Persisting;
 using BELTARIA.Agent.Common.DataAccessing;
 using BELTARIA.Agent.Services;
-using BELTARIA.Agent.Service.Business.Task;
 using BELTARIA.Agent.Service.Business.Session;
 using BELTARIA.Agent.Service.Business;
 using BELTARIA.Agent.Service.Business.Utilities;
@@ -145,12 +143,12 @@ namespace BELTARIA.Agent.Service.Infrastructure
             List<string> errorChannel = new List<string>();// Uploading channels that had an error
             // Any status other than NA puts the channel on the list, for example "Partner WebDAV,
             // SAP Backend".
-            if (uploadStatusPartner != UploadChannelStatus.NA) errorChannel.Add("Partner WebDAV");
-            if (uploadStatusSAP != UploadChannelStatus.NA) errorChannel.Add("SAP Backend");
+            if (uploadStatusPartner != UploadChannelStatus.None) errorChannel.Add("Partner WebDAV");
+            if (uploadStatusSAP != UploadChannelStatus.None) errorChannel.Add("SAP Backend");
 
             switch (newStatus)
             {
-                case ResultStatus.Confirmed:
+                case ResultStatus.Approved:
                     action = "Confirm Result";
                     memo = string.Format("Result {0} (Result ID ={1}) confirmed", resultName, resultID);
                     break;
@@ -162,7 +160,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     action = "Upload Result";
                     memo = string.Format("Result {0} (Result ID ={1}) uploaded to backend", resultName, resultID);
                     break;
-                case ResultStatus.Error:
+                case ResultStatus.UploadFailed:
                     action = "Upload Result";
                     memo = string.Format("Failed to send task result {0} (Result ID ={1}) to [{2}]", resultName, resultID, string.Join(", ", errorChannel.ToArray()));
                     break;
@@ -171,14 +169,14 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     LogManager.Logger.Warning("Invalid result status: {0}", newStatus);
                     return;
             }
-            Log(trans, type, SourceType.TaskManager, "Task Manager", action, memo, DateTime.Now, DateTime.Now, resultID);
+            Log(trans, type, SourceType.Task, "Task Manager", action, memo, DateTime.Now, DateTime.Now, resultID);
         }
 
         public void LogResultDeleteOperation(AuditType type, string taskName, string taskGuid, string resultID, DateTime resultCreateTime)
         {
             // The memo contains a CRLF line break, so the record spans two lines.
             string memo = string.Format("Task results in directory channel exceeds the maximum size. \r\nOld task results removed on {0}, created on {1}, Task Name/ID: {2}/{3}", DateTime.Now, resultCreateTime, taskName, taskGuid);
-            Log(null, type, SourceType.TaskManager, taskGuid, "Delete", memo, DateTime.Now, DateTime.Now, resultID);
+            Log(null, type, SourceType.Task, taskGuid, "Delete", memo, DateTime.Now, DateTime.Now, resultID);
         }
 
         public void LogBackendOperation(AuditType type, string operation, string memo)
@@ -197,7 +195,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             LogManager.Logger.Debug(string.Format("Record a backend audit log, Config = {0}, Properties= {1}, Memo = {2}", configurationName, properties, memo));
             // Success is recorded as Information and failure as Error. The configuration name is
             // the source.
-            Log(null, success ? AuditType.Information : AuditType.Error, SourceType.AGENT, configurationName, "Save Configuration", memo);
+            Log(null, success ? AuditType.Information : AuditType.Error, SourceType.System, configurationName, "Save Configuration", memo);
         }
 
         /// <summary>
@@ -206,7 +204,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         public void LogSystemOperation(AuditType type, string operation, string memo)
         {
             LogManager.Logger.Debug("Record a system audit log, Operation = {0}, Memo = {1}", operation, memo);
-            Log(null, type, SourceType.RP_SYSTEM, "System", operation, memo);
+            Log(null, type, SourceType.System, "System", operation, memo);
         }
 
         public void LogTaskOperation(PersistTransaction trans, string taskName, string taskGuid, string operation, string action, bool success)

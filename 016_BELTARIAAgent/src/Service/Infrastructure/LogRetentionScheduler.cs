@@ -4,7 +4,6 @@ using BELTARIA.Agent.Common.Utilities.Threading;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Persisting;
-using BELTARIA.Agent.Service.ExceptionHandling;
 using System.IO;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Common.Logging;

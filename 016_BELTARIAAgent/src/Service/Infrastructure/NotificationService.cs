@@ -10,7 +10,6 @@ using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.Notification;
-using BELTARIA.Agent.Service.Common.Entities;
 using BELTARIA.Agent.Service.Globalization;
 using BELTARIA.Agent.Service.Business.B1;
 
@@ -569,7 +568,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             if (request == null) return false;
 
             string databaseLists = "N/A";
-            var databaseEntities = request.Contents.Where(it => it.Type.IsDatabase() && it.Status == CurContentStatus.Failed).ToList();
+            var databaseEntities = request.Contents.Where(it => it.Type.IsDatabase() && it.Status == CurContentStatus.Error).ToList();
             if (databaseEntities.Count != 0)
             {
                 // Cast throws InvalidCastException if a failed database item carries details of
@@ -578,14 +577,14 @@ namespace BELTARIA.Agent.Service.Infrastructure
             }
 
             string logLists = "N/A";
-            var logEntities = request.Contents.Where(it => it.Type == CurContentType.ManagementLog && it.Status == CurContentStatus.Failed).ToList();
+            var logEntities = request.Contents.Where(it => it.Type == CurContentType.B1Log && it.Status == CurContentStatus.Error).ToList();
             if (logEntities.Count != 0)
             {
                 logLists = logEntities.Aggregate(RSPCharHelper.NewLine, (current, it) => current + RSPCharHelper.Tab + it.FileName + RSPCharHelper.NewLine);
             }
 
             string fileLists = "N/A";
-            var fileEntities = request.Contents.Where(it => it.Type == CurContentType.B1Log && it.Status == CurContentStatus.Failed).ToList();
+            var fileEntities = request.Contents.Where(it => it.Type == CurContentType.B1Log && it.Status == CurContentStatus.Error).ToList();
             if (fileEntities.Count != 0)
             {
                 fileLists = fileEntities.Select(it => it.ContentDetails).Cast<B1LogContentDetails>().Aggregate(RSPCharHelper.NewLine, (current, it) => current + RSPCharHelper.Tab + it.PcName + RSPCharHelper.NewLine);
@@ -625,11 +624,11 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
             var parameters = new Dictionary<PlaceHolder, string>()
             {
-                { EmailTemplatePlaceholders.PackageVersion, package.PackageCategory == PackageCategory.RSPVersion ? Utility.FormatVersion(Utility.VersionNumber) : package.VersionNumber },
+                { EmailTemplatePlaceholders.PackageVersion, package.PackageCategory == PackageCategory.RSP ? Utility.FormatVersion(Utility.VersionNumber) : package.VersionNumber },
             };
             SetSystemIDTemplateParameters(parameters);
 
-            StringBuilder template = EmailTemplateService.Instance.ReadTemplate(package.PackageCategory == PackageCategory.RSPVersion ? "RSPVersionObsolete" : "B1VersionObsolete");
+            StringBuilder template = EmailTemplateService.Instance.ReadTemplate(package.PackageCategory == PackageCategory.RSP ? "RSPVersionObsolete" : "B1VersionObsolete");
             if (template == null) return false;
 
             ApplyParameters(template, parameters);
@@ -810,7 +809,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             {
                 strStatus = ServiceResources.BKHistory_FileBKFail;
             }
-            else if (result.ExecuteStatus == ExecutionStatus.Success)
+            else if (result.ExecuteStatus == ExecutionStatus.Succeeded)
             {
                 strStatus = ServiceResources.Result_Success;
             }
@@ -884,7 +883,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         /// false. Callers that return void drop that result, so a failed send has no other effect
         /// on them. Only the subject is written to the debug log.
         /// </summary>
-        private bool SendNotification(StringBuilder email, Notification notification)
+        private bool SendNotification(StringBuilder email, Business.Notification.Notification notification)
         {
             try
             {

@@ -209,7 +209,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     $"OAuth test email sent successfully to {recipients.Count} recipient(s).");
 
                 // Any success, even a test send, marks the connection as restored.
-                RecordConnectionStatus(ConnectionStatus.Restored);
+                RecordConnectionStatus(ConnectionStatus.Successful);
 
                 return true;
             }
@@ -221,7 +221,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
                 // Every exception, including one from bad input reaching MimeKit parsing, is
                 // reported as a broken connection.
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 return false;
             }
         }
@@ -259,7 +259,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     }
                     // EnableSsl on this client means STARTTLS, not implicit TLS, so any level
                     // other than Normal needs a server that offers STARTTLS.
-                    smtp.EnableSsl = securityLevel != SmtpSecurityLevel.Normal;
+                    smtp.EnableSsl = securityLevel != SmtpSecurityLevel.None;
 
                     // If specified, take the username, then if the username is empty, no credentials will be used to log on
                     if (!string.IsNullOrEmpty(userName))
@@ -292,13 +292,13 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
                 }
                 LogManager.Logger.Info("Test Email sent.");
-                RecordConnectionStatus(ConnectionStatus.Restored);
+                RecordConnectionStatus(ConnectionStatus.Successful);
                 return true;
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Failed to send test email", ex);
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 return false;
             }
         }
@@ -466,7 +466,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 }
 
                 LogManager.Logger.Info("OAuth Email sent.");
-                RecordConnectionStatus(ConnectionStatus.Restored);
+                RecordConnectionStatus(ConnectionStatus.Successful);
 
                 return true;
             }
@@ -476,7 +476,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     "Failed to send OAuth email",
                     ex);
 
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 return false;
             }
         }
@@ -492,7 +492,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
             // If the channel config is missing, emailConfig is null and this line throws outside
             // the try block, so the caller gets the exception and no event is raised.
-            if (emailConfig.SmtpAuthType == SmtpAuthenticationType.OAuth)
+            if (emailConfig.SmtpAuthType == SmtpAuthenticationType.OAuth2)
             {
                 return SendMailOAuth(recipients, subject, body, attachments, taskGuid, priority);
             }
@@ -515,7 +515,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                         cred = new NetworkCredential(emailConfig.SmtpUserName, emailConfig.SmtpPassword);
                     }
                     smtp.Credentials = cred;
-                    smtp.EnableSsl = emailConfig.SecurityLevel != SmtpSecurityLevel.Normal;
+                    smtp.EnableSsl = emailConfig.SecurityLevel != SmtpSecurityLevel.None;
 
                     if (!ValidateRules.ValidateEmailAddress(emailConfig.AgentEmail))
                     {
@@ -581,14 +581,14 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 }
                 LogManager.Logger.Info("Email sent.");
 
-                RecordConnectionStatus(ConnectionStatus.Restored);
+                RecordConnectionStatus(ConnectionStatus.Successful);
 
                 return true;
             }
             catch (Exception e)
             {
                 LogManager.Logger.Error("Failed to send email", e);
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 return false;
             }
         }
@@ -600,11 +600,11 @@ namespace BELTARIA.Agent.Service.Infrastructure
         {
             switch (status)
             {
-                case ConnectionStatus.Restored:
+                case ConnectionStatus.Successful:
                     if (ConnectionRestored != null)
                         ConnectionRestored(null, null);
                     break;
-                case ConnectionStatus.Broken:
+                case ConnectionStatus.Failed:
                     if (ConnectionBroken != null)
                         ConnectionBroken(null, null);
                     break;

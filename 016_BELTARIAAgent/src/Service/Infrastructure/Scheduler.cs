@@ -5,9 +5,7 @@ using System.Linq;
 
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Utilities.Resource;
 using BELTARIA.Agent.Common.Utilities.Threading;
-using BELTARIA.Agent.Service.Business.Entities;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Utilities;
@@ -131,7 +129,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     // are eligible.
                     List<CompanyEntity> selectedDBList = AgentController.Current.FindSelectedCompanies()
                         .Select(it => new { it, b1Connection = AgentController.Current.GetB1ConnectionEntityByCompany(it) })
-                        .Where(c => c.b1Connection != null && c.b1Connection.ServerStatus == ServerStatus.Running)
+                        .Where(c => c.b1Connection != null && c.b1Connection.ServerStatus == ServerStatus.Online)
                         .Select(c => c.it)
                         .ToList();
                     // A database task with no eligible database is skipped for this pass, though
@@ -143,7 +141,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                         || SystemNumberObject.AreSNEqual(scheduleItem.Target1.SystemNumber, ""))
                     {
                         Thread thread = new Thread(scheduleItem.Task);
-                        BELTARIABizUtilities.RefreshThreadCulture(thread);
+                        RSPBizUtilities.RefreshThreadCulture(thread);
                         thread.Start();
                     }
                     else
@@ -177,7 +175,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                             scheduleItem.Task, taskExecutionParameters
                         }; // arraylist avoid to overpass the paramterizedThread 1 argument limit
 
-                        BELTARIABizUtilities.RefreshThreadCulture(currsTread);
+                        RSPBizUtilities.RefreshThreadCulture(currsTread);
                         currsTread.Start(dataArgs);
                     }
                 }
@@ -311,7 +309,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         /// </summary>
         public override void Run()
         {
-            BELTARIABizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
+            RSPBizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
             LogManager.Logger.Info("Starting task dispatcher...");
 
             while (Enabled)

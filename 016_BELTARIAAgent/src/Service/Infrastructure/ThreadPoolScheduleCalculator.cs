@@ -37,11 +37,11 @@ namespace BELTARIA.Agent.Service.Infrastructure
             resultTime = DateTime.MinValue;
             switch (strategyType)
             {
-                case StrategyType.SCHEDULE_DAILY:
+                case StrategyType.Daily:
                     return this.GetDailyNextTimeAfter(startTime, runTime, out resultTime);
-                case StrategyType.SCHEDULE_WEEKLY:
+                case StrategyType.Weekly:
                     return this.GetWeeklyNextTimeAfter(startTime, runTime, dayOfWeek, out resultTime);
-                case StrategyType.SCHEDULE_MONTHLY:
+                case StrategyType.Monthly:
                     return this.GetMonthlyNextTimeAfter(startTime, runTime, dayOfMonth, out resultTime);
             }
             return false;

@@ -6,7 +6,6 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Utilities.Threading;
 using SeldeRex.Entities;
-using SeldeRex.Service;
 using BELTARIA.Agent.Common.Utilities;
 
 using BELTARIA.Agent.Service.Business.Utilities;
@@ -136,15 +135,15 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
                 switch (scheduleItem.StrategyType)
                 {
-                    case StrategyType.SCHEDULE_DAILY:                        
+                    case StrategyType.Daily:                        
                         scheduleItem.NextScheduleTime = scheduleItem.NextScheduleTime.AddDays(1);
                         break;
 
-                    case StrategyType.SCHEDULE_WEEKLY:
+                    case StrategyType.Weekly:
                         scheduleItem.NextScheduleTime = scheduleItem.NextScheduleTime.AddDays(7);
                         break;
 
-                    case StrategyType.SCHEDULE_MONTHLY:
+                    case StrategyType.Monthly:
                         scheduleItem.NextScheduleTime = scheduleItem.NextScheduleTime.AddMonths(1);
                         break;
                 }
@@ -162,7 +161,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         /// </summary>
         public override void Run()
         {
-            BELTARIABizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
+            RSPBizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
 
             
             LogManager.Logger.Info("Starting thread pool schedules dispatcher...");

@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Network;
 using BELTARIA.Agent.Common.Persisting;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Service.Business.Data;
 using BELTARIA.Agent.Service.Business.Data.Hana;
-using BELTARIA.Agent.Service.Business.SchedulingGenerator;
 using BELTARIA.Agent.Service.Business.TaskManagement;
-using BELTARIA.Agent.Service.Common;
 using BELTARIA.Agent.Service.Business.SLDProxy;
-using BELTARIA.Agent.Service.Infrastructure.Serialization;
 
 namespace BELTARIA.Agent.Service.Infrastructure
 {
@@ -91,7 +87,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             // MS SQL matches any type string that contains its name. Hana matches only on exact
             // equality.
             existsMsSql = currentType.Contains(DbServerType.MSSQL.ToString());
-            existsHana = currentType == DbServerType.Hana.ToString();
+            existsHana = currentType == DbServerType.HANA.ToString();
 
             bool isValidSLDInstallation = false;
             // When SLD is disabled, the install always counts as on-premise.
@@ -132,7 +128,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 // both types count as present.
                 foreach (B1ConnectionEntity conn in connections)
                 {
-                    existsHana |= conn.DbServerType == DbServerType.Hana;
+                    existsHana |= conn.DbServerType == DbServerType.HANA;
                     existsMsSql |= conn.DbServerType == DbServerType.MSSQL;
                 }
             }
@@ -141,7 +137,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             bool filterAllTypes = validity.DbTypeList.Contains(RANGE_ALL_DB_TYPES);
             // serverVersions and supportedTypes feed only the log message.
             string serverVersions = "";
-            if (existsHana) serverVersions += DbServerType.Hana.ToString();
+            if (existsHana) serverVersions += DbServerType.HANA.ToString();
             if (existsMsSql)
             {
                 if (serverVersions.Length > 0) serverVersions += ", ";
@@ -153,7 +149,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 // Same rule as above: MS SQL by substring, Hana by equality. Any single matching
                 // entry accepts the task.
                 if ((dbType.Contains(DbServerType.MSSQL.ToString()) && existsMsSql) ||
-                    (dbType == DbServerType.Hana.ToString() && existsHana))
+                    (dbType == DbServerType.HANA.ToString() && existsHana))
                 {
                     filterAllTypes = true;
                 }
@@ -163,7 +159,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             filterAllTypes |= (existsMsSql && validity.DbTypeList.Contains("*"));
 
             // Tasks in the Database category pass even when no database type matches.
-            if (!filterAllTypes && taskEntity.Category != Common.Entities.TaskCategory.Database)
+            if (!filterAllTypes && taskEntity.Category != Common.Entities.TaskCategory.DBMaintenance)
             {
                 LogManager.Logger.Info("Database server is not supported by the task, database server version = {0}, task supported database types: {1}", serverVersions, supportedTypes);
                 throw new RemoteException(44, "System Database Type");
@@ -270,7 +266,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     // converted by ConvertHanaVersion first.
                     if (dbType == serverType)
                     {
-                        if (serverType.Contains(DbServerType.Hana.ToString()))
+                        if (serverType.Contains(DbServerType.HANA.ToString()))
                         {
                             string serverVersion = DatabaseManagerFactory.CurrentByConnection(conn).GetServerVersion(conn);
                             if (Utility.ValidateVersion(HanaDatabaseManager.ConvertHanaVersion(validity.HanaVersionFrom),

@@ -3,8 +3,6 @@ using System.ServiceModel;
 using System.ServiceModel.Activation;
 using System.IO;
 using System.Web;
-using RSP.Common.DataContract;
-using BELTARIA.Agent.Common.Utility;
 using System.Security;
 using System.ServiceModel.Web;
 
@@ -15,7 +13,7 @@ namespace BELTARIA.Agent.Service.Services
 	///
       /// It serves files requested by path over HTTP GET
 	   /// </summary>
-	[ServiceContract(Namespace = "http://service.example/smb/sbo/rsp/")]
+	[ServiceContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
 	public interface IWebServer
 	{
 		#region GUI methods forwarding

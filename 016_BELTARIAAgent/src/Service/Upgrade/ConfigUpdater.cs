@@ -1767,8 +1767,8 @@ namespace BELTARIA.Agent.Service.Upgrade
                 {
                     // A "no action" value from the old file is replaced by the archived-folder
                     // action, so the upgraded file never keeps NoAction.
-                    if (b1Action == ((int)DownloadB1Action.NoAction).ToString())                                                                               // when no action, the default action will be b1 archived folder.
-                        b1Action = ((int)DownloadB1Action.NotifyAttachmentB1ArchivedFolder).ToString();
+                    if (b1Action == ((int)DownloadAction.DoNothing).ToString())                                                                               // when no action, the default action will be b1 archived folder.
+                        b1Action = ((int)DownloadAction.SendNotification).ToString();
                     UpdateElement(sourceFile, xPath, "B1Action", b1Action);
                 }
 

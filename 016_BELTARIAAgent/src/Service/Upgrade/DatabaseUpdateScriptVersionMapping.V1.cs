@@ -44,7 +44,7 @@ namespace BELTARIA.Agent.Service.Upgrade
         {
             switch (dbServerType)
             {
-                case DbServerType.SQL:
+                case DbServerType.MSSQL:
                     return mappingSQL;
                 case DbServerType.HANA:
                     return mappingHANA;
@@ -113,7 +113,7 @@ namespace BELTARIA.Agent.Service.Upgrade
 
         private static void AddMapping(int version, string resource)
         {
-            mappingSQL.Add(version, DBResources.GetScriptsFromResource(resource, DbServerType.SQL));
+            mappingSQL.Add(version, DBResources.GetScriptsFromResource(resource, DbServerType.MSSQL));
             // The comparison is strict, so HANA gets scripts only above 310000; the 310000 script
             // itself is SQL only.
             if (version > RSP1stHANAVersion)
@@ -122,7 +122,7 @@ namespace BELTARIA.Agent.Service.Upgrade
 
         private static void AddStudioMapping(int version, string resource)
         {
-            studioMappingSQL.Add(version, DBResources.GetScriptsFromResource(resource, DbServerType.SQL));
+            studioMappingSQL.Add(version, DBResources.GetScriptsFromResource(resource, DbServerType.MSSQL));
         }
     }
 }

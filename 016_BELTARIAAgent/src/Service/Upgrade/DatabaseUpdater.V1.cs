@@ -7,6 +7,7 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Persisting;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Common.Utilities.Security;
+using Cryptographer = BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Setup;
 
@@ -339,7 +340,7 @@ namespace BELTARIA.Agent.Service.Upgrade
                     string instance = ser != null && ser.Length > 1 ? ser[1] : string.Empty;
                     // For SQL Server this flag reflects trusted connection, and for other servers
                     // TLS.
-                    int proUseDefDBCreden = (helper.DbServerType == DbServerType.SQL ? helper.RSPUseTrustedConnection : helper.RSPTlsEnabled) ? 1 : 0;
+                    int proUseDefDBCreden = (helper.DbServerType == DbServerType.MSSQL ? helper.RSPUseTrustedConnection : helper.RSPTlsEnabled) ? 1 : 0;
                     int proUseApllEncryp = 0;
                     int proPgePageID = 0;
                     string proAdmUsrUseID = helper.RSPUserID;

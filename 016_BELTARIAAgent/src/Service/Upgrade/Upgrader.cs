@@ -18,7 +18,7 @@ namespace BELTARIA.Agent.Service.Upgrade
     /// where 0 is success, 2 means the step was skipped and negative values are failures.
     /// </summary>
     [ComVisible(true)]
-    public class Upgrader : AbstractInstaller, IConfigUpdater
+    public partial class Upgrader : AbstractInstaller, IConfigUpdater
     {
         private DatabaseUpdater databaseUpdater = null;
         private ConfigUpdater configUpdater = null;
@@ -263,7 +263,7 @@ namespace BELTARIA.Agent.Service.Upgrade
                         int status = ts.Value;
 
                         //If the task was marked as "Updated By Studio" or "Studio Disabled" in old version, do not reset the status in the new version.
-                        if (status == (int)TaskStatus.UpdatedByStudio || status == (int)TaskStatus.StudioDisabled)
+                        if (status == (int)TaskStatus.New || status == (int)TaskStatus.Hidden)
                         {
                             continue;
                         }
@@ -345,7 +345,7 @@ namespace BELTARIA.Agent.Service.Upgrade
 
             // The connection configuration is parsed from the install path before the update
             // connects.
-            DbConnectionHelperFactory.ParseBELTARIADatabaseConnectionConfiguration(installPath);
+            DbConnectionHelperFactory.ParseRSPDatabaseConnectionConfiguration(installPath);
 
             // Triggers are installed only after the schema update succeeds, and checksums are
             // refreshed only after both.
@@ -563,7 +563,7 @@ namespace BELTARIA.Agent.Service.Upgrade
             sourceFolder = InstallshieldUtility.TransformString(sourceFolder);
             upgradeFolder = InstallshieldUtility.TransformString(upgradeFolder);
 
-            BELTARIAVersion currentVersion = new BELTARIAVersion(consoleVersion);
+            RSPVersion currentVersion = new RSPVersion(consoleVersion);
 
             // Only major version 2 is handled here; any 2.x other than 2.1 SP0 uses the 2.1 SP01
             // path. Other majors return -1.
@@ -596,7 +596,7 @@ namespace BELTARIA.Agent.Service.Upgrade
             sourceFolder = InstallshieldUtility.TransformString(sourceFolder);
             upgradeFolder = InstallshieldUtility.TransformString(upgradeFolder);
 
-            BELTARIAVersion currentVersion = new BELTARIAVersion(serviceVersion);
+            RSPVersion currentVersion = new RSPVersion(serviceVersion);
 
             // 2.1 SP0 and SP1 each have their own path, 2.2 and 2.3 use the 2.3 PL05 path, and the
             // other 2.x versions and all 3.x use the 2.1 SP01 path.
@@ -687,7 +687,7 @@ namespace BELTARIA.Agent.Service.Upgrade
         {
             filename = InstallshieldUtility.TransformString(filename);
 
-            return configUpdater.ValidateBELTARIAStudioDatabaseConnection(filename);
+            return configUpdater.ValidateRSPStudioDatabaseConnection(filename);
         }
 
         public int ValidateAdminAccount(string filename)
@@ -802,7 +802,7 @@ namespace BELTARIA.Agent.Service.Upgrade
 
         public int RemoveShortCuts()
         {
-           return ShortCutHelper.RemoveBELTARIAShortCut() ? 0 : -1;
+           return ShortCutHelper.RemoveRSPShortCut() ? 0 : -1;
         }
     }
 }

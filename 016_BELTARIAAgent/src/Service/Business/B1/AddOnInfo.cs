@@ -12,7 +12,7 @@ namespace BELTARIA.Agent.Service.Business.B1
 		/// <summary>
 		/// New instances rate GREEN until set otherwise.
 		/// </summary>
-		private RatingValue rating = RatingValue.GREEN;
+		private RatingValue rating = RatingValue.Excellent;
 
 		public AddOnInfo() 
 		{

@@ -29,7 +29,7 @@ namespace BELTARIA.Agent.Service.Business.B1
             }
 
             IList<B1ConnectionEntity> result = new List<B1ConnectionEntity>();
-            var r = AgentController.Current.GetAllB1ConnectionEntity().Where(it => it.ServerStatus == ServerStatus.Running);
+            var r = AgentController.Current.GetAllB1ConnectionEntity().Where(it => it.ServerStatus == ServerStatus.Online);
 
             foreach (var con in r)
             {
@@ -132,7 +132,7 @@ namespace BELTARIA.Agent.Service.Business.B1
                     return false;
                 }
                 if (task != null)
-                    task.LastExecutionStatus = ExecutionStatus.Successful;
+                    task.LastExecutionStatus = ExecutionStatus.Succeeded;
 
             }
             catch (Exception ex)

@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Service.Business.B1
     /// <summary>
     /// Maps rating values to fixed English names and to localised display text.
     /// </summary>
-    class RatingString
+    static class RatingString
     {
         [SuppressMessage( "Microsoft.MSInternal", "CA908:AvoidTypesThatRequireJitCompilationInPrecompiledAssemblies", Justification = "no need for NGEN")]
         public const string Excellent = "Excellent";
@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Service.Business.B1
         /// <summary>
         /// Matching ignores case, and unknown text is returned unchanged. A null rating throws.
         /// </summary>
-        public static string TranslateRating(string rating)
+        public static string TranslateRating(this string rating)
         {
             var result = rating;
             if (rating.Equals(RatingString.Excellent, StringComparison.OrdinalIgnoreCase))

@@ -56,12 +56,12 @@ namespace BELTARIA.Agent.Service.Business.Backend
         {
             switch (status)
             {
-                case ConnectionStatus.Okay:
+                case ConnectionStatus.Successful:
                     if (ConnectionRestored != null)
                         ConnectionRestored(null, null);
                     break;
 
-                case ConnectionStatus.Broken:
+                case ConnectionStatus.Failed:
                     if (ConnectionBroken != null)
                         ConnectionBroken(null, null);
                     break;
@@ -94,7 +94,7 @@ namespace BELTARIA.Agent.Service.Business.Backend
         }
         public bool Ping(string systemNumber, string user = null, string pw = null)
         {
-            AuditLogService.Instance.LogBackendOperation(AuditType.Ping, "Ping", "ping backend");
+            AuditLogService.Instance.LogBackendOperation(AuditType.Information, "Ping", "ping backend");
 
             bool pingResult = false;
 
@@ -132,17 +132,17 @@ namespace BELTARIA.Agent.Service.Business.Backend
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Ping to backend failed.", ex);
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 pingResult = false;
             }
 
-            AuditLogService.Instance.LogBackendOperation(AuditType.Ping, "Ping", "ping:" + pingResult.ToString());
+            AuditLogService.Instance.LogBackendOperation(AuditType.Information, "Ping", "ping:" + pingResult.ToString());
             return pingResult;
         }
 
         public ConnectionResult PingWithCertificate(string user, string password, AuthenticationType authType)
         {
-            AuditLogService.Instance.LogBackendOperation(AuditType.Ping, "Ping", "ping backend");
+            AuditLogService.Instance.LogBackendOperation(AuditType.Information, "Ping", "ping backend");
 
             bool pingResult = true;
             bool behindProxy = true;
@@ -162,7 +162,7 @@ namespace BELTARIA.Agent.Service.Business.Backend
                     // The password is passed only for direct authentication, which also turns off
                     // the proxy flag. For any other authentication type only the user name is
                     // sent, through the proxy.
-                    if (authType == AuthenticationType.Direct)
+                    if (authType == AuthenticationType.Password)
                     {
                         credentials.UserName.Password = password;
                         behindProxy = false;
@@ -184,12 +184,12 @@ namespace BELTARIA.Agent.Service.Business.Backend
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Ping with certificate to backend failed.", ex);
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 pingResult = false;
             }
 
-            AuditLogService.Instance.LogBackendOperation(AuditType.Ping, "Ping", "ping:" + pingResult.ToString());
-            return new ConnectionResult(pingResult ? TestConnectionStatus.Ok : TestConnectionStatus.Unvailable, null);
+            AuditLogService.Instance.LogBackendOperation(AuditType.Information, "Ping", "ping:" + pingResult.ToString());
+            return new ConnectionResult(pingResult ? TestConnectionStatus.Succeed : TestConnectionStatus.Failed, null);
         }
 
         public RequestParamsPut PrepareUploadSystemDataReq(string systemNumber, string payload)
@@ -220,7 +220,7 @@ namespace BELTARIA.Agent.Service.Business.Backend
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Uploading to backend failed.", ex);
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 uploadResult = false;
             }
             return uploadResult;
@@ -309,7 +309,7 @@ namespace BELTARIA.Agent.Service.Business.Backend
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Backend list task request for system number failed.", ex);
-                RecordConnectionStatus(ConnectionStatus.Broken);
+                RecordConnectionStatus(ConnectionStatus.Failed);
                 getResult = false;
             }
 

@@ -123,7 +123,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
                 {
                     case ChannelType.Directory: return channelSetting.DirectoryChannel;
                     case ChannelType.Email: return channelSetting.EmailChannel;
-                    case ChannelType.SAPMII:return channelSetting.SapChannel;
+                    case ChannelType.GenericIF:return channelSetting.SapChannel;
                     default:
                         LogManager.Logger.Warning("Unsupported channel type: " + type);
                         return null;

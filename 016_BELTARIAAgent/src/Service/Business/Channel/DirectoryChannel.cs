@@ -21,13 +21,13 @@ namespace BELTARIA.Agent.Service.Business.Channel
     class DirectoryChannel : Channel
     {
         public DirectoryChannel()
-            : base(ChannelType.File)
+            : base(ChannelType.Directory)
         {
         }
 
         protected override AgentChannelConfig GetAgentChannel()
         {
-            return ChannelService.GetAgentChannelByType(ChannelType.File);
+            return ChannelService.GetAgentChannelByType(ChannelType.Directory);
         }
 
         protected override bool IsEnabled(AgentChannelConfig agentChannel, TaskChannelEntity taskChannel)
@@ -51,7 +51,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
             // log.
             if (task == null)
             {
-                return new DistributionResult(ChannelType.File, DistributionStatus.None);
+                return new DistributionResult(ChannelType.Directory, DistributionStatus.None);
             }
             else // (task != null)
             {
@@ -82,7 +82,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
 
                     bOperSuccess = true;
 
-                    return new DistributionResult(ChannelType.File, DistributionStatus.Distributed);
+                    return new DistributionResult(ChannelType.Directory, DistributionStatus.Distributed);
                 }
                 catch (Exception e)
                 {

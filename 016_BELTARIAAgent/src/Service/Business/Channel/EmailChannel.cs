@@ -44,7 +44,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
             EmailChannelConfig emailChannel = GetAgentChannel() as EmailChannelConfig;
             // Agent-level recipients are used when the task has no channel of its own or its
             // channel is agent level; otherwise the task's own list is used.
-            if (taskChannel == null || taskChannel.Level == ChannelLevelType.AgentLevel)
+            if (taskChannel == null || taskChannel.Level == ChannelLevelType.Default)
             {
                 return emailChannel.Recipients;
             }
@@ -69,9 +69,9 @@ namespace BELTARIA.Agent.Service.Business.Channel
             CompanyEntity company = AgentController.Current.GetCompanyByID(result.CompanyID); 
             // A successful monitoring run is treated as "no issue", so by default it is not
             // mailed; the parameter defaults to true when absent.
-            if (task.Category == TaskCategory.Monitoring && result.ExecuteStatus == ExecutionStatus.Success)
+            if (task.Category == TaskCategory.GenericHealthCheck && result.ExecuteStatus == ExecutionStatus.Succeeded)
             {
-                bool bEmailOnlyIfIssueFound = RSPBizUtilities.GetSpecificParameterValue<bool>(task, "EmailOnlyIfIssueFound", true);
+                bool bEmailOnlyIfIssueFound = RSPBizUtilities.GetSpecificParameterValue(task, "EmailOnlyIfIssueFound", true);
                 if (bEmailOnlyIfIssueFound)
                 {
                     LogManager.Logger.Warning(String.Format("Result {0} of Task {1}({2}) is ignored, because it is configured not to send repetitive results.", result.ID, task.Name, task.Guid));
@@ -80,9 +80,9 @@ namespace BELTARIA.Agent.Service.Business.Channel
             }
             
             // DISCOVERY or USER tasks
-            if (task.Category == TaskCategory.Discovery || task.Category == TaskCategory.User)
+            if (task.Category == TaskCategory.System || task.Category == TaskCategory.GenericHealthCheck)
             {
-                bool bEmailOnlyIfResultChanged = RSPBizUtilities.GetSpecificParameterValue<bool>(task, "EmailOnlyIfResultChanged", true);
+                bool bEmailOnlyIfResultChanged = RSPBizUtilities.GetSpecificParameterValue(task, "EmailOnlyIfResultChanged", true);
                 // By default discovery and user task results are mailed only when they differ from
                 // the previous result.
                 if (bEmailOnlyIfResultChanged && !result.Changed)

@@ -8,7 +8,6 @@ using System.IO;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.WebDav;
-using BELTARIA.Agent.Common.Model;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Common.Utilities;
 
@@ -68,7 +67,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
                 return new DistributionResult(ChannelType.PartnerWebDav, DistributionStatus.None);
             }
 
-            if (result.Status == ResultStatus.Ignore)
+            if (result.Status == ResultStatus.UploadIgnored)
             {
                 LogManager.Logger.Warning(string.Format("Result {0} of Task {1}({2}) is ignored.", result.ID, task.Name, task.Guid));
                 return new DistributionResult(ChannelType.PartnerWebDav, DistributionStatus.None);
@@ -76,7 +75,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
 
             // Automatic runs skip results already uploaded here, while a manual run uploads them
             // again.
-            if (!manualExec && result.UploadPartnerStatus == UploadChannelStatus.Success)
+            if (!manualExec && result.UploadPartnerStatus == UploadChannelStatus.Succeeded)
             {
                 LogManager.Logger.Warning(string.Format("Result {0} of Task {1}({2}) is ignored, because it was already successfully uploaded to Partner WebDAV.", result.ID, task.Name, task.Guid));
                 return new DistributionResult(ChannelType.PartnerWebDav, DistributionStatus.None);
@@ -93,7 +92,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
                     // Basic auth is treated as certificate mode: the certificate goes on the
                     // connection and the credential is left empty. Any other auth type sends the
                     // configured user name and password.
-                    isProviderMode = AuthenticationType.Basic == AgentController.Current.ChannelConfig.PartnerChannel.AuthType;
+                    isProviderMode = AuthenticationType.Password == AgentController.Current.ChannelConfig.PartnerChannel.AuthType;
                     ConnectionSetting connSetting = new ConnectionSetting(AgentController.Current.ChannelConfig.PartnerChannel.WebDavAddress, isProviderMode);
                     if (!isProviderMode)
                     {
@@ -147,18 +146,18 @@ namespace BELTARIA.Agent.Service.Business.Channel
             {
                 // This is a non-short-circuit AND over two bools, so it gives the same value as
                 // &&.
-                status = (result.UploadSAPStatus == UploadChannelStatus.Success & upload) ? ResultStatus.Upload: ResultStatus.Download;
+                status = (result.UploadSAPStatus == UploadChannelStatus.Succeeded & upload) ? ResultStatus.Uploaded: ResultStatus.Approved;
             }
             else
             {
-                status = upload ? ResultStatus.Upload : ResultStatus.Download;
+                status = upload ? ResultStatus.Uploaded : ResultStatus.Approved;
             }           
 
-            UploadChannelStatus channelStatus = upload ? UploadChannelStatus.Success : UploadChannelStatus.Fail;
+            UploadChannelStatus channelStatus = upload ? UploadChannelStatus.Succeeded : UploadChannelStatus.Failed1;
             // This writes this channel's success or fail status and passes Undefined for the other
             // channel's status.
-            AgentController.Current.UpdateResultStatus(result, status, channelStatus, UploadChannelStatus.Undefined);
-            return new DistributionResult(ChannelType.PartnerWebDav, upload ? DistributionStatus.Success : DistributionStatus.Fail);
+            AgentController.Current.UpdateResultStatus(result, status, channelStatus, UploadChannelStatus.None);
+            return new DistributionResult(ChannelType.PartnerWebDav, upload ? DistributionStatus.Distributed : DistributionStatus.Failed);
         }
 
         /// <summary>
@@ -207,7 +206,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
             {
                 sysNumber = AgentController.Current.GetAgentLevelSystemNumber(true);
 
-                if (task.Category == TaskCategory.SAPSY)
+                if (task.Category == TaskCategory.System)
                     return sysNumber;
 
                 CompanyEntity comp = AgentController.Current.GetCompanyByID(result.CompanyID);
@@ -302,13 +301,13 @@ namespace BELTARIA.Agent.Service.Business.Channel
             // Generate flags
             taskInfo.Flags = 0;
             // Bit0 = 1 ( is not a on-demand task)
-            if (task.ExecutionMode != ExecutionModeType.OnDemande && task.Schedules != null && task.Schedules.Count > 0)
+            if (task.ExecutionMode != ExecutionModeType.ManualOnly && task.Schedules != null && task.Schedules.Count > 0)
             {
                 // One schedule that is not SAP on-demand is enough to set bit 0. SAP on-demand
                 // schedules alone leave the flag at 0.
                 foreach (ScheduleEntity schedule in task.Schedules)
                 {
-                    if (schedule.RecurrenceType == RecurrenceType.SAP_OnDemand)
+                    if (schedule.RecurrenceType == RecurrenceType.Disabled)
                         continue;
                     taskInfo.Flags |= 1;
                     break;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 
 using BELTARIA.Agent.Service.Business.Backend;
-using BELTARIA.Agent.Service.Business.RSPServer;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Backend.SupportHubProxy;
@@ -25,17 +24,17 @@ namespace BELTARIA.Agent.Service.Business.Channel
     class SAPBackendChannel : Channel
     {
         public SAPBackendChannel()
-            : base(ChannelType.SAPBackend)
+            : base(ChannelType.SAP)
         {
         }
         protected override AgentChannelConfig GetAgentChannel()
         {
-            return ChannelService.GetAgentChannelByType(ChannelType.SAPBackend);
+            return ChannelService.GetAgentChannelByType(ChannelType.SAP);
         }
 
         protected override TaskChannelEntity GetTaskChannel(int taskID)
         {
-            return AgentController.Current.GetChannelseByTaskIDandType(taskID, ChannelType.SAPBackend);
+            return AgentController.Current.GetChannelseByTaskIDandType(taskID, ChannelType.SAP);
         }
 
         /// <summary>
@@ -137,18 +136,18 @@ namespace BELTARIA.Agent.Service.Business.Channel
             if (task == null)
             {
                 LogManager.Logger.Warning(string.Format("Cannot find the task for result(ID={0})", result.TaskID));
-                return new DistributionResult(ChannelType.SAPBackend, DistributionStatus.None);
+                return new DistributionResult(ChannelType.SAP, DistributionStatus.None);
             }
 
-            if (result.Status == ResultStatus.DataDeleted)
+            if (result.Status == ResultStatus.Hidden)
             {
                 LogManager.Logger.Warning(String.Format("Result {0} of Task {1}({2}) is ignored.", result.ID, task.Name, task.Guid));
-                return new DistributionResult(ChannelType.SAPBackend, DistributionStatus.None);
+                return new DistributionResult(ChannelType.SAP, DistributionStatus.None);
             }
-            if (!manualExec && result.UploadSAPStatus == UploadChannelStatus.Uploaded)
+            if (!manualExec && result.UploadSAPStatus == UploadChannelStatus.Succeeded)
             {
                 LogManager.Logger.Warning(String.Format("Result {0} of Task {1}({2}) is ignored, because it was already successfully uploaded to SAP backend.", result.ID, task.Name, task.Guid));
-                return new DistributionResult(ChannelType.SAPBackend, DistributionStatus.None);
+                return new DistributionResult(ChannelType.SAP, DistributionStatus.None);
             }
             
             // The system number is resolved before the try, so a failure here propagates instead
@@ -169,10 +168,10 @@ namespace BELTARIA.Agent.Service.Business.Channel
             // The status is always written after an attempt, so a failed upload is stored as
             // Failed and can be retried on a later non-manual run.
             AgentController.Current.UpdateResultStatus(result,
-                        upSuccess ? ResultStatus.UploadSucceeded : ResultStatus.UploadFailed,
-                        UploadChannelStatus.NotUploaded,
-                        upSuccess ? UploadChannelStatus.Uploaded : UploadChannelStatus.Failed);
-            return new DistributionResult(ChannelType.SAPBackend,
+                        upSuccess ? ResultStatus.Uploaded : ResultStatus.UploadFailed,
+                        UploadChannelStatus.None,
+                        upSuccess ? UploadChannelStatus.Succeeded : UploadChannelStatus.Failed1);
+            return new DistributionResult(ChannelType.SAP,
                             (upSuccess ? DistributionStatus.Distributed : DistributionStatus.Failed));
         }
 

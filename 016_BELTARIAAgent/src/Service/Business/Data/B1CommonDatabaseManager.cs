@@ -14,10 +14,8 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 
 using BELTARIA.Agent.Service.Business.Utilities;
-using BELTARIA.Agent.Service.Business.Exceptions;
 using BELTARIA.Agent.Service.Business.B1;
 using BELTARIA.Agent.Service.Business.TaskManagement;
-using BELTARIA.Agent.Common.Entities.Restore;
 using System.Data.Common;
 
 namespace BELTARIA.Agent.Service.Business.Data
@@ -414,7 +412,7 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
                                 companyEntity.BackupPath = manager.GetDefaultBackupPath(b1ConnectionEntity ?? AgentController.Current.GetB1ConnectionEntityByB1CommonDB(b1CommonDB));
                                 // DBCC is enabled only for SQL Server; other server types leave
                                 // the flag at its default.
-                                if (accesser.GetDbServerType() == DbServerType.Sql)
+                                if (accesser.GetDbServerType() == DbServerType.MSSQL)
                                     companyEntity.DBCCEnable = true;
 
                                 B1CompanyList.Add(companyEntity);

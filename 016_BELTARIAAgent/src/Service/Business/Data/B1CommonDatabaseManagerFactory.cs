@@ -16,8 +16,8 @@ namespace BELTARIA.Agent.Service.Business.Data
         {
             return dbServerType switch
             {
-                DbServerType.SqlServer => new SqlB1CommonDatabaseManager(commonDB),
-                DbServerType.Hana => new HanaB1CommonDatabaseManager(commonDB),
+                DbServerType.MSSQL => new SqlB1CommonDatabaseManager(commonDB),
+                DbServerType.HANA => new HanaB1CommonDatabaseManager(commonDB),
                 _ => throw new DataAccessException("Unsupported database server type: " + DbConnectionHelperFactory.CurrentDatabaseType)
             };
         }
@@ -47,8 +47,8 @@ namespace BELTARIA.Agent.Service.Business.Data
         {
             return dbServerType switch
             {
-                DbServerType.SqlServer => new SqlB1CommonDatabaseManager(b1LogContentDetails),
-                DbServerType.Hana => new HanaB1CommonDatabaseManager(b1LogContentDetails),
+                DbServerType.MSSQL => new SqlB1CommonDatabaseManager(b1LogContentDetails),
+                DbServerType.HANA => new HanaB1CommonDatabaseManager(b1LogContentDetails),
                 _ => throw new DataAccessException("Unsupported database server type: " + DbConnectionHelperFactory.CurrentDatabaseType)
             };
         }

@@ -19,10 +19,10 @@ namespace BELTARIA.Agent.Service.Business.Data
             {
                 switch (connectInfo.DbServerType)
                 {
-                    case DbServerType.SqlServer:
+                    case DbServerType.MSSQL:
                         versionManager = new SqlB1InstanceManager(connectInfo);
                         break;
-                    case DbServerType.Hana:
+                    case DbServerType.HANA:
                         versionManager = new HanaB1InstanceManager(connectInfo);
                         break;
                 }
@@ -33,10 +33,10 @@ namespace BELTARIA.Agent.Service.Business.Data
                 // with a null connection.
                 switch (DbConnectionHelperFactory.CurrentDatabaseType)
                 {
-                    case DbServerType.SqlServer:
+                    case DbServerType.MSSQL:
                         versionManager = new SqlB1InstanceManager(connectInfo);
                         break;
-                    case DbServerType.Hana:
+                    case DbServerType.HANA:
                         versionManager = new HanaB1InstanceManager(connectInfo);
                         break;
                 }

@@ -1,7 +1,6 @@
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Entities.MemoryEntities;
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Service.Business.LogManagement;
 using BELTARIA.Agent.Service.Business.Utilities;
 using System.Collections.Generic;
 using System.Data.SqlClient;

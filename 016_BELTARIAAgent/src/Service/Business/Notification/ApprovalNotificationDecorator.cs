@@ -1,6 +1,5 @@
 using BELTARIA.Agent.Service.Business.TaskManagement;
 
-using BELTARIA.Agent.Common.CompAgent;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
 
@@ -20,12 +19,12 @@ namespace BELTARIA.Agent.Service.Business.Notification
 
         public virtual ApprovalType ApprovalType
         {
-            get { return ApprovalType.None; }
+            get { return ApprovalType.Auto; }
         }
 
         public override void Notify()
         {
-            if (this.ApprovalType == ApprovalType.NoApproval)
+            if (this.ApprovalType == ApprovalType.Disabled)
             {
                 LogManager.Logger.Info("The approval notification is disabled. No approval notification will be sent.");
                 return ;

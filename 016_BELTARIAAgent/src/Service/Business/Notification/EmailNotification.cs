@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 
-using BELTARIA.Agent.Common.CompAgent;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.Serializer;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
-using BELTARIA.Agent.Service.Infrastructure.DbProvider.Core;
 using BELTARIA.Agent.Service.Business.Channel;
 
 namespace BELTARIA.Agent.Service.Business.Notification

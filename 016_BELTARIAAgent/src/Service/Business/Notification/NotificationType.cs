@@ -1,4 +1,3 @@
-using BELTARIA.Agent.Common.Localization;
 
 namespace BELTARIA.Agent.Service.Business.Notification
 {

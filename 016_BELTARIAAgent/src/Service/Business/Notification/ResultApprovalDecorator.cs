@@ -1,8 +1,6 @@
 using BELTARIA.Agent.Service.Business.TaskManagement;
 
-using BELTARIA.Agent.Common.CompAgent;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.Serializer;
 using BELTARIA.Agent.Common.Logging;
 
 namespace BELTARIA.Agent.Service.Business.Notification

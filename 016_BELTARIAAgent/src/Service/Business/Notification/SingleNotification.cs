@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using BELTARIA.Agent.Service.Business.TaskManagement;
 
-using BELTARIA.Agent.Common.CompAgent;
 using BELTARIA.Agent.Common.Entities;
 
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using BELTARIA.Agent.Common.CompAgent;
 using BELTARIA.Agent.Common.Entities;
 
 

@@ -1,4 +1,3 @@
-using BELTARIA.Agent.Common.CompAgent;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;

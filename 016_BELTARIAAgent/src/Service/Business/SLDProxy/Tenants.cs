@@ -1,5 +1,3 @@
-using BELTARIA.Agent.Common.CompAgent;
-using Agent.Common.SystemLandscape;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 
 namespace BELTARIA.Agent.Service.Business.SLDProxy

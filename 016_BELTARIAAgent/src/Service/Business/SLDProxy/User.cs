@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Agent.Common.SystemLandscape;
 
 namespace BELTARIA.Agent.Service.Business.SLDProxy
 {

@@ -107,7 +107,7 @@ namespace BELTARIA.Agent.Service.Business.Session
                 {
                     string message = string.Format("Logon from IP address [UserInput] {0} [/UserInput] refused, another session from IP address [UserInput] {1} [/UserInput] already exists, client: [UserInput] {2} [/UserInput]", client, sessionToOtherIPSameClient.IPAddress, clientType);
                     LogManager.Logger.Warning(message);
-                    Infrastructure.AuditLogService.Instance.LogSystemOperation(AuditType.Security, "Validate Session", message);
+                    Infrastructure.AuditLogService.Instance.LogSystemOperation(AuditType.Warning, "Validate Session", message);
                     throw new RemoteException(52);
                 }
             }

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Security;
-using BELTARIA.Agent.Common.CLR;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.Entities.Qfix;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Persistence;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.Data.PowerShell;
 using BELTARIA.Agent.Service.Business.OnDemand;
@@ -16,7 +13,7 @@ using BELTARIA.Agent.Services;
 namespace BELTARIA.Agent.Service.Business.Steps
 {
     [StepBelongTo(
-        new TaskCategory[] { TaskCategory.BackgroundTask })]
+        new TaskCategory[] { TaskCategory.System })]
     class RecordedScenarioUploadStep : InternalStep
     {
         public const string RecordedScenarioUploadStr = "Recorded Scenario Upload";
@@ -67,7 +64,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// <summary>
     /// B1 on demand license allocation step.
     /// </summary>
-    [StepBelongTo(new TaskCategory[] { TaskCategory.BackgroundTask })]
+    [StepBelongTo(new TaskCategory[] { TaskCategory.System })]
     class B1OnDemandStep : InternalStep
     {
         public const string LicenseAllocation = "License Allocation";
@@ -107,7 +104,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// <summary>
     /// B1 version step.
     /// </summary>
-    [StepBelongTo(new TaskCategory[] { TaskCategory.BackgroundTask })]
+    [StepBelongTo(new TaskCategory[] { TaskCategory.System })]
     public class B1VersionStep : InternalStep
     {
         public B1VersionStep(Task task, StepEntity stepEntity)
@@ -126,7 +123,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// <summary>
     /// BatchStep.
     /// </summary>
-    [StepNotBelongTo(new TaskCategory[] { TaskCategory.MonitorTask, TaskCategory.ChangeFile, TaskCategory.RecordingTask, TaskCategory.PlaybackTask })]
+    [StepNotBelongTo(new TaskCategory[] { TaskCategory.System, TaskCategory.ContentUploadRequest, TaskCategory.System, TaskCategory.SimplePowerShell })]
     class BatchStep : InternalStep
     {
         /// <summary>
@@ -167,7 +164,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// <summary>
     /// B1 Certification step.
     /// </summary>
-    [StepBelongTo(new TaskCategory[] { TaskCategory.Certification })]
+    [StepBelongTo(new TaskCategory[] { TaskCategory.Certificate })]
     public class B1CertificationStep : InternalStep
     {
         /// <summary>
@@ -191,7 +188,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
     #region CurB1LogUploadStep
 
-    [StepBelongTo(TaskCategory.ChangeFile)]
+    [StepBelongTo(TaskCategory.ContentUploadRequest)]
     public class CurB1LogUploadStep : InternalStep
     {
         public CurB1LogUploadStep(Task task, StepEntity stepEntity) : base(task, stepEntity)
@@ -207,7 +204,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
     #region CurDbUploadStep
 
-    [StepBelongTo(TaskCategory.ChangeFile)]
+    [StepBelongTo(TaskCategory.ContentUploadRequest)]
     public class CurDbUploadStep : InternalStep
     {
         public CurDbUploadStep(Task task, StepEntity stepEntity) : base(task, stepEntity)
@@ -224,7 +221,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
     #region CurFileUploadStep
 
-    [StepBelongTo(TaskCategory.ChangeFile)]
+    [StepBelongTo(TaskCategory.ContentUploadRequest)]
     public class CurFileUploadStep : InternalStep
     {
         public CurFileUploadStep(Task task, StepEntity stepEntity) : base(task, stepEntity)
@@ -257,7 +254,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
 
     #region DiskspaceConfirmStep
-    [StepBelongTo(new TaskCategory[] { TaskCategory.Setup })]
+    [StepBelongTo(new TaskCategory[] { TaskCategory.PowerShell })]
     public class DiskspaceConfirmStep : InternalStep
     {
         public DiskspaceConfirmStep(Task task, StepEntity stepEntity)
@@ -273,7 +270,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
             int confirm = Task.CallbackHelper.FireSpecialEvent(SpecialEventType.CheckDiskspace);
             List<StepParameterEntity> parms = this.Parameters;
             // -1 for cancel
-            if (parms != null && parms.Count == 1 && parms[0].DirectionType == ParaDirectionType.Ref)
+            if (parms != null && parms.Count == 1 && parms[0].DirectionType == ParaDirectionType.InputOutput)
             {
                 ParameterEntity para = GetRefParameter(parms[0]);
                 para.Value = confirm.ToString();

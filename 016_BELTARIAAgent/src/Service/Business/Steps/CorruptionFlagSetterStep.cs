@@ -14,7 +14,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// Sets or clears the corruption flag for the company from the exit code of an earlier step,
     /// then sends the matching notification.
     /// </summary>
-    [StepBelongTo(TaskCategory.DBRepair)]
+    [StepBelongTo(TaskCategory.Healing)]
     class CorruptionFlagSetterStep : InternalStep
     {
 		public CorruptionFlagSetterStep(Task task, StepEntity stepEntity)
@@ -49,7 +49,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 				string taskGuid = this.Task.Guid;
 
                 var param = GetRefParameter(parameters[0]);
-				if (param.Type != ParameterType.Output)
+				if (param.Type != ParameterType.String)
 				{
                     LogManager.Logger.Warning("Invalid step parameter type: " + param.Type);
 					throw new StepParameterException();

@@ -1,23 +1,16 @@
-using MC.Plugin;
 
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Services.Exceptions;
 using BELTARIA.Agent.Service.Business.B1;
-using BELTARIA.Agent.Service.Business.B1.Tables;
-using BELTARIA.Agent.Service.Business.B1.Tables.Interface;
 using BELTARIA.Agent.Service.Business.Data;
-using BELTARIA.Agent.Service.Business.Infrastructure;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Services;
-using BELTARIA.Agent.Services.CenterHubServiceCommunication.Interface.DataContracts;
 using System;
 using System.IO;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Services.DataContracts;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.DataAccessing;
-using BELTARIA.Agent.Service.Business.Infrastructures;
 
 namespace BELTARIA.Agent.Service.Business.Steps
 {
@@ -25,7 +18,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 	/// Backs up the company database, either full or transaction log, and reports the path and, for
 	/// SQL Server, the timing and size.
 	/// </summary>
-	[StepBelongTo(TaskCategory.AgentUpgradeProcess, TaskCategory.SAPB1RuntimeProcess)]
+	[StepBelongTo(TaskCategory.RSPUpdate, TaskCategory.B1Update)]
 	internal class DBBackUpStep : SQLStep
     {
 		public DBBackUpStep(BELTARIA.Agent.Service.Business.Tasks.Task task, StepEntity stepEntity)
@@ -65,7 +58,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 					string strResultMessage = string.Format("{0} to backup.\r\nDatabase Name:{1}\r\nBackup Path:  {2}",
 													   "Successful", dbContext.DbName, backupPath);
 
-					if(wrapper.DataAccesser.ConnectionHelper.DbServerType == DbServerType.MsSql)
+					if(wrapper.DataAccesser.ConnectionHelper.DbServerType == DbServerType.MSSQL)
 					{
 						DbBackupInfo lastDbBackupInfo = null;
 

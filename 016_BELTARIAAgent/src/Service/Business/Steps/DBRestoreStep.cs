@@ -1,13 +1,7 @@
-using BELTARIA.Agent.Service.Business.Infrastructures;
 
-using MC.Message;
-using MC.Plugin;
 
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Services.Exceptions;
-using BELTARIA.Agent.Services.CenterHubServiceCommunication.Interface.DataContracts;
 using BELTARIA.Agent.Service.Business.Data;
-using BELTARIA.Agent.Service.Business.Infrastructure;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Services;
@@ -27,7 +21,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// Restores the company database from its recorded backup chain: HANA in one call, SQL Server
     /// by replaying every listed backup.
     /// </summary>
-    [StepBelongTo(TaskCategory.AgentUpgradeProcess, TaskCategory.SAPB1RuntimeProcess)]
+    [StepBelongTo(TaskCategory.RSPUpdate, TaskCategory.B1Update)]
     internal class DBRestoreStep : SQLStep
     {
         public DBRestoreStep(BELTARIA.Agent.Service.Business.Tasks.Task task, StepEntity stepEntity) : base (task, stepEntity)
@@ -97,7 +91,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                     IList<BackupInfo> backupInfoList = null;
                     // Backups are checked before anything changes, so a missing file stops the
                     // step before any restore runs.
-                    if (dao.ConnectionHelper.DbServerType == DbServerType.MsSql)
+                    if (dao.ConnectionHelper.DbServerType == DbServerType.MSSQL)
                     {
 						backupInfoList = PrepareBackupInfoList(dbName, dao);
 

@@ -23,7 +23,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 			List<StepParameterEntity> parameters = this.Parameters;
 			// Exactly one parameter, with direction Input, is required; anything else fails the
 			// step.
-			if (parameters.Count != 1 || parameters[0].DirectionType != ParameterDirection.Input
+			if (parameters.Count != 1 || parameters[0].DirectionType != ParaDirectionType.Input
 				)
 			{
 				LogManager.Logger.Warning("Invalid step parameters");

@@ -11,7 +11,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// Parses a downloaded package descriptor out of the step content and saves it as one package
     /// record; nothing is saved when no key/value block matches.
     /// </summary>
-    [StepBelongTo(TaskCategory.f01_ByTableEntity, TaskCategory.Autoload)]
+    [StepBelongTo(TaskCategory.B1Update, TaskCategory.RSPUpdate)]
     public class PPMSStep : InternalStep
     {
         public PPMSStep(BELTARIA.Agent.Service.Business.Tasks.Task task, StepEntity stepEntity)
@@ -71,7 +71,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                         if (mathValue.Groups["KEY"].Value == "UpgradeMode") packageEntity.UpgradeMode = (UpgradeMode)Enum.Parse(typeof(UpgradeMode), mathValue.Groups["VALUE"].Value);
                         // The value given for PackageStatus is ignored; any package recorded here
                         // starts as New.
-                        if (mathValue.Groups["KEY"].Value == "PackageStatus") packageEntity.PackageStatus = PackageStatus.New;
+                        if (mathValue.Groups["KEY"].Value == "PackageStatus") packageEntity.PackageStatus = PackageStatus.WaitforApprove;
                     }
 
                     provider.Save(packageEntity, false);

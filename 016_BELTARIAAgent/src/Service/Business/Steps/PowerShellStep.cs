@@ -1,5 +1,4 @@
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.Entities.Qfix;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Service.Business.Data;
 using BELTARIA.Agent.Service.Business.Data.PowerShell;
@@ -13,7 +12,7 @@ using System.Text.RegularExpressions;
 
 namespace BELTARIA.Agent.Service.Business.Steps
 {
-    [StepBelongTo(TaskCategory.Setup, TaskCategory.Uninstall, TaskCategory.Cleanup, TaskCategory.PlaybackTask)]
+    [StepBelongTo(TaskCategory.PowerShell, TaskCategory.PowerShell, TaskCategory.PowerShell, TaskCategory.SimplePowerShell)]
     public class PowerShellStep : Step
     {
         public PowerShellStep(Task task, StepEntity entity) : base(task,entity)
@@ -77,7 +76,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
             strXmlStepResult =
                 string.Format(
                     "\r\n<Result Status=\"{0}\" Rating=\"{1}\" Type=\"Message\">\r\n    <Message>{2}</Message>\r\n    <AffectedRows>{3}</AffectedRows>\r\n</Result>",
-                    ResultStatus.Failed.ToString(), RatingValue.Red, SecurityElement.Escape(message), "0");
+                    ResultStatus.UploadFailed.ToString(), RatingValue.Poor, SecurityElement.Escape(message), "0");
         }
 
         /// <summary>
@@ -120,7 +119,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                 }
 
                 xmlresult += string.Format("\r\n<Result Status=\"{0}\" Type=\"Data\">    \r\n\t{1}\r\n</Result>",
-                    ResultStatus.Success, tableXml);
+                    ResultStatus.Uploaded, tableXml);
             }
 
             return xmlresult;

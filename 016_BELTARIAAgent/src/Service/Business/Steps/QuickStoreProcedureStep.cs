@@ -13,7 +13,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// <summary>
     /// Quick store procedure step class
     /// </summary>
-    [StepNotBelongTo(new TaskCategory[] { TaskCategory.Diagnosis, TaskCategory.Report, TaskCategory.UserOperation, TaskCategory.Fixing})]
+    [StepNotBelongTo(new TaskCategory[] { TaskCategory.GenericHealthCheck, TaskCategory.SpecificHealthCheck, TaskCategory.SQLSimpleTask, TaskCategory.Healing})]
     public class QuickStoreProcedureStep : SQLStep
     {
         public QuickStoreProcedureStep(Task task, StepEntity stepEntity) : base(task,stepEntity)
@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                 {
                     // The script is chosen by server type: the HANA script for HANA, the plain
                     // script otherwise.
-                    string storedProcedureScript = context.EvaluateContext.ConsolidateParameter(executionContext.DataAccesser.GetDbServerType() == DbServerType.Hana ? StepEntity.HanaScript : StepEntity.Script).Trim();
+                    string storedProcedureScript = context.EvaluateContext.ConsolidateParameter(executionContext.DataAccesser.GetDbServerType() == DbServerType.HANA ? StepEntity.HanaScript : StepEntity.Script).Trim();
                     // The name joins task GUID, step ID and run time down to milliseconds, so two
                     // runs of one step get distinct procedures. Parts are not zero-padded, so 1
                     // Nov 10:05 and 11 Jan 00:05 both give "11" then "1005"-like runs that can
@@ -80,7 +80,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                                 outputParaNumber++;
                             // Only HANA takes positional "?" placeholders in the exec call; other
                             // servers bind by name.
-                            if (executionContext.DataAccesser.GetDbServerType() == DbServerType.Hana)
+                            if (executionContext.DataAccesser.GetDbServerType() == DbServerType.HANA)
                             {
                                 execParaString += "?,";
                             }
@@ -139,7 +139,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                             // On HANA a verification task with one output parameter and no XML
                             // result takes that output as its return value; a non-integer value
                             // becomes -1.
-                            if (executionContext.DataAccesser is BELTARIA.Agent.Common.DataAccessing.Hana.HanaDataAccesser && result.Xml == string.Empty && this.Task.Category == TaskCategory.Verification && parameterList !=null && parameterList.Count ==1 && parameterList[0].Direction == ParameterDirection.Output)
+                            if (executionContext.DataAccesser is BELTARIA.Agent.Common.DataAccessing.Hana.HanaDataAccesser && result.Xml == string.Empty && this.Task.Category == TaskCategory.GenericHealthCheck && parameterList !=null && parameterList.Count ==1 && parameterList[0].Direction == ParameterDirection.Output)
                             {
                                 // Hana
 

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Text.RegularExpressions;
 using BELTARIA.Agent.Common.DataAccessing;
 using BELTARIA.Agent.Common.DataAccessing.Hana;
-using BELTARIA.Agent.Common.DataAccessing.SqlServer;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Persisting;
@@ -19,7 +18,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// <summary>
     /// SQL step class
     /// </summary>
-    [StepNotBelongTo(new TaskCategory[] { TaskCategory.Diagnosis, TaskCategory.Report, TaskCategory.UserOperation })]
+    [StepNotBelongTo(new TaskCategory[] { TaskCategory.GenericHealthCheck, TaskCategory.SpecificHealthCheck, TaskCategory.SQLSimpleTask })]
     public class SQLStep : Step
     {
         private ICancellable cancellableTarget = null;
@@ -66,7 +65,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                         dbPara.Size = refPara.Value.Length;
                     // HANA has no return value direction, so the value is bound as an output
                     // parameter.
-                    if (dbPara.Direction == ParameterDirection.ReturnValue && dbServerType == DbServerType.Hana)
+                    if (dbPara.Direction == ParameterDirection.ReturnValue && dbServerType == DbServerType.HANA)
                         dbPara.Direction = ParameterDirection.Output;
                     paraList.Add(dbPara);
                 }
@@ -85,7 +84,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
         {
             DataResult result = dao.Execute(techType, sql, dbParams);
             // Data is fetched fully only for monitoring tasks.
-            result.FetchData(Task.Category == TaskCategory.Monitoring);
+            result.FetchData(Task.Category == TaskCategory.GenericHealthCheck);
 
             ////添加todo事件出发
             string todoPattern = @"(?<=TODO\[{3}).*(?=\]{3})";
@@ -180,7 +179,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                 DbServerType dbServerType = isRSPDatabase ? AgentController.Current.DbConnectionConfig.Type : AgentController.Current.GetB1ConnectionEntityByCompany(deContext.Company).DbServerType;
 
                 string storeProcedureScript = string.Empty;
-                storeProcedureScript = context.EvaluateContext.ConsolidateParameter(dbServerType == DbServerType.Hana ? StepEntity.HanaScript : StepEntity.Script);
+                storeProcedureScript = context.EvaluateContext.ConsolidateParameter(dbServerType == DbServerType.HANA ? StepEntity.HanaScript : StepEntity.Script);
                 
                 if (isRSPDatabase)
                 {//Task needs to be executed in RSP database

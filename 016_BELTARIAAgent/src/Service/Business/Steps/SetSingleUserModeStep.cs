@@ -15,7 +15,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
     /// Only for B1 tasks. Asks for connection clearance, then switches the company database to
     /// single-user mode.
     /// </summary>
-    [StepBelongTo(TaskCategory.B1)]
+    [StepBelongTo(TaskCategory.B1Update)]
     class SetSingleUserModeStep : InternalStep
     {
         public SetSingleUserModeStep(Task task, StepEntity stepEntity) : base(task, stepEntity)
@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
             List<StepParameterEntity> parameters = this.Parameters;
             // Only a step with exactly one Out parameter gets the raw event result; other
             // parameter shapes are ignored.
-            if (null != parameters && parameters.Count == 1 && parameters[0].DirectionType == ParaDirectionType.Out)
+            if (null != parameters && parameters.Count == 1 && parameters[0].DirectionType == ParaDirectionType.Output)
             {
                 ParameterEntity ret1 = this.GetRefParameter(parameters[0]);
                 ret1.Value = ret.ToString();

@@ -341,7 +341,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                     ParameterEntity rowCount = new ParameterEntity();
                     rowCount.Name = TaskRuntimeProperty.this_row_count.ToString();
                     rowCount.Type = ParameterType.Int;
-                    rowCount.State = StateType.Out;
+                    rowCount.State = StateType.None;
                     rowCount.Value = lstRows.Count.ToString();
                     AgentController.Current.ParameterManager.AddSystemTaskProperty(this.Task.Guid, rowCount);
 
@@ -364,7 +364,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                             ParameterEntity thisRow = new ParameterEntity();
                             thisRow.Name = TaskRuntimeProperty.this_row.ToString();
                             thisRow.Type = ParameterType.String;
-                            thisRow.State = StateType.Out;
+                            thisRow.State = StateType.None;
                             thisRow.Value = string.Empty;
                             AgentController.Current.ParameterManager.AddSystemTaskProperty(this.Task.Guid, thisRow);
 
@@ -389,8 +389,8 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
                                 ParameterEntity thisCol = new ParameterEntity();
                                 thisCol.Name = TaskRuntimeProperty.this_column.ToString();
-                                thisCol.Type = ParameterType.Datetime;
-                                thisCol.State = StateType.Out;
+                                thisCol.Type = ParameterType.DateTime;
+                                thisCol.State = StateType.None;
                                 thisCol.Value = columnVal;
                                 AgentController.Current.ParameterManager.AddSystemTaskProperty(this.Task.Guid, thisCol);
 

@@ -1,8 +1,6 @@
 using BELTARIA.Agent.Common.Logging;
 
 using BELTARIA.Agent.Service.Business.B1;
-using BELTARIA.Agent.Service.Business.B1.Tables;
-using BELTARIA.Agent.Service.Business.B1.Tables.Interface;
 using BELTARIA.Agent.Service.Business.Data;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Tasks;
@@ -17,7 +15,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 	/// <summary>
 	/// Gathers one kind of system status, chosen by the step name, as XML for the result.
 	/// </summary>
-	[StepBelongTo(TaskCategory.SystemStatus)]
+	[StepBelongTo(TaskCategory.System)]
 	class SystemStatusStep : InternalStep
 	{
         #region Constructor
@@ -67,7 +65,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                         var dbSrv = AgentController.Current.GetB1ConnectionEntityByCompany( dbContext.Company );
                         // Local disks are added only for SQL Server; the common database disk list
                         // is added for every server type.
-                        if ( dbSrv.DbServerType == DbServerType.MsSql) // local only when MSSQL, otherwise suppose to be local machine
+                        if ( dbSrv.DbServerType == DbServerType.MSSQL) // local only when MSSQL, otherwise suppose to be local machine
                             diskSpaces.AddRange(WmiHelper.GetDiskInfoListFromLocalMachine());
 
 						diskSpaces.AddRange(B1CommonDatabaseManagerFactory.CreateB1CommonDatabaseManager(AgentController.Current.GetB1CommonDBEntityByCompany(dbContext.Company)).GetDiskSpaceInfoList(dbContext.DbName, ClientIsValidFor));

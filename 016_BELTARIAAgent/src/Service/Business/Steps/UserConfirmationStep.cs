@@ -6,7 +6,7 @@ using BELTARIA.Agent.Services;
 
 namespace BELTARIA.Agent.Service.Business.Steps
 {
-    [StepNotBelongTo(TaskCategory.Import, TaskCategory.Export, TaskCategory.System, TaskCategory.Upgrade)]
+    [StepNotBelongTo(TaskCategory.ContentUploadRequest, TaskCategory.ContentUploadRequest, TaskCategory.System, TaskCategory.RSPUpdate)]
     class UserConfirmationStep : InternalStep
     {
         public UserConfirmationStep(Task task, StepEntity stepEntity)
@@ -26,7 +26,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
             List<StepParameterEntity> parameters = this.Parameters;
             // Only a single Out parameter receives the raw event result.
-            if (null != parameters && parameters.Count == 1 && parameters[0].DirectionType == ParaDirectionType.Out)
+            if (null != parameters && parameters.Count == 1 && parameters[0].DirectionType == ParaDirectionType.Output)
             {
                 ParameterEntity ret1 = this.GetRefParameter(parameters[0]);
                 ret1.Value = ret.ToString();

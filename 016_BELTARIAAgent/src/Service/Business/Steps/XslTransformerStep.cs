@@ -13,7 +13,7 @@ using BELTARIA.Agent.Service.Business.SLDProxy;
 
 namespace BELTARIA.Agent.Service.Business.Steps
 {
-    [StepNotBelongTo(TaskCategory.Import, TaskCategory.Export, TaskCategory.System, TaskCategory.Upgrade)]
+    [StepNotBelongTo(TaskCategory.ContentUploadRequest, TaskCategory.ContentUploadRequest, TaskCategory.System, TaskCategory.RSPUpdate)]
     class XslTransformerStep : InternalStep
     {
         public XslTransformerStep(Task task, StepEntity stepEntity)

@@ -154,7 +154,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
         protected bool IsSupportPackage(PackageEntity package)
         {
-            return (package.PackageType == PackageType.Patch || package.PackageType == PackageType.Transport);
+            return (package.PackageType == PackageType.PatchLevel || package.PackageType == PackageType.Hotfix);
         }
 
         /// <summary>
@@ -213,15 +213,15 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 package.IsGeneric = taskEntity.IsGeneric;
 
                 // Precheck packages
-                if (taskEntity.Category == TaskCategory.PrecheckPackage)
+                if (taskEntity.Category == TaskCategory.B1Update)
                 {
-                    if (package.PackageCategory != PackageCategory.ComplianceCheck)
+                    if (package.PackageCategory != PackageCategory.B1Pretest)
                     {
-                        package.PackageCategory = PackageCategory.PreOrPostCheck;
+                        package.PackageCategory = PackageCategory.B1Pretest;
                     }
                 }
-                else if (taskEntity.Category == TaskCategory.ACKPackage)
-                    package.PackageCategory = PackageCategory.ACKPackage;
+                else if (taskEntity.Category == TaskCategory.B1Update)
+                    package.PackageCategory = PackageCategory.B1;
 
                 // The result is ignored. The call only fills UpgradeMode, UpgradeNote and Valid on
                 // a match.
@@ -364,18 +364,18 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // Callers ask for the generic Scheduled or Downloading. These are mapped to
                     // the CC or Normal variant by category, so the stored status is never the
                     // generic one for these two requests.
-                    if (newStatus == PackageStatus.Scheduled)
+                    if (newStatus == PackageStatus.Approved)
                     {
-                        newStatus = package.PackageCategory == PackageCategory.ComplianceCheck
-                            ? PackageStatus.CCScheduled
-                            : PackageStatus.NormalScheduled;
+                        newStatus = package.PackageCategory == PackageCategory.B1Pretest
+                            ? PackageStatus.WaitForDownloadingPretestPackage
+                            : PackageStatus.WaitForDownloadingUpgradePackage;
                     }
 
                     if (newStatus == PackageStatus.Downloading)
                     {
-                        newStatus = package.PackageCategory == PackageCategory.ComplianceCheck
-                            ? PackageStatus.CCDownloading
-                            : PackageStatus.NormalDownloading;
+                        newStatus = package.PackageCategory == PackageCategory.B1Pretest
+                            ? PackageStatus.DownloadingPretestPackage
+                            : PackageStatus.DownloadingUpgradePackage;
                     }
 
                     using (PackageProvider pkproder = new PackageProvider())
@@ -388,7 +388,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                     // Aborted is reported to listeners as a Delete. Every other change is reported
                     // as an Update.
-                    FirePackageChangedEvent(package, newStatus == PackageStatus.Aborted ? RSPCallBackOperation.Delete : RSPCallBackOperation.Update);
+                    FirePackageChangedEvent(package, newStatus == PackageStatus.Rejected ? RSPCallBackOperation.Delete : RSPCallBackOperation.Update);
                 }
             }
             catch (Exception ex)
@@ -518,7 +518,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
         public bool StartPackageDownload(PackageEntity package)
         {
-            if (package.PackageCategory == PackageCategory.PreOrPostCheck)
+            if (package.PackageCategory == PackageCategory.B1Pretest)
             {
                 // For a pre/post-check package, an existing pretest entry with the same TaskGUID
                 // that is waiting, failed, paused, rejected or suspended is rescheduled in place
@@ -529,18 +529,18 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // Waiting for user to approve/reject the package
                     (oldPkg.PackageStatus.IsWaitForApprove() ||
                     oldPkg.PackageStatus == PackageStatus.Failed ||
-                    oldPkg.PackageStatus == PackageStatus.Pausd ||
+                    oldPkg.PackageStatus == PackageStatus.Paused ||
                     // The package is rejected by the user
                     oldPkg.PackageStatus == PackageStatus.Rejected ||
                     oldPkg.PackageStatus == PackageStatus.Suspended)
                     )
                 {
-                    UpdatePackageStatus(oldPkg, PackageStatus.Scheduled);
+                    UpdatePackageStatus(oldPkg, PackageStatus.Approved);
                     return true;
                 }
             }
 
-            UpdatePackageStatus(package, PackageStatus.Scheduled);
+            UpdatePackageStatus(package, PackageStatus.Approved);
             return true;
         }
 
@@ -550,13 +550,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // entry is in CC download.
             if (package.PackageStatus.IsWaitForApprove() || package.PackageStatus == PackageStatus.Rejected)
             {
-                if (package.PackageCategory == PackageCategory.PreOrPostCheck)
+                if (package.PackageCategory == PackageCategory.B1Pretest)
                 {
                     PackageEntity oldPkg = AgentController.Current.GetAllPretestPackages()
                             .FirstOrDefault(it => it.TaskGUID == package.TaskGUID);
-                    if (oldPkg != null && oldPkg.PackageStatus == PackageStatus.CCDownloading)
+                    if (oldPkg != null && oldPkg.PackageStatus == PackageStatus.DownloadingPretestPackage)
                     {
-                        UpdatePackageStatus(oldPkg, PackageStatus.Pausd);
+                        UpdatePackageStatus(oldPkg, PackageStatus.Paused);
                         return true;
                     }
                 }
@@ -565,9 +565,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // Only Downloading and NormalDownloading are paused here. CCDownloading on this
             // package, and approved packages, keep their status even though
             // PauseAllPackageDownload selects them. The method always returns true.
-            if (package.PackageStatus == PackageStatus.Downloading || package.PackageStatus == PackageStatus.NormalDownloading)
+            if (package.PackageStatus == PackageStatus.Downloading || package.PackageStatus == PackageStatus.DownloadingUpgradePackage)
             {
-                UpdatePackageStatus(package, PackageStatus.Pausd);
+                UpdatePackageStatus(package, PackageStatus.Paused);
             }
             return true;
         }
@@ -854,7 +854,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // The file is deleted before the Aborted status is set. Setting Aborted fires a Delete
             // event to listeners.
             DeletePackageFile(package);
-            UpdatePackageStatus(package, PackageStatus.Aborted);
+            UpdatePackageStatus(package, PackageStatus.Rejected);
         }
 
         private void DeletePackageFile(PackageEntity package, int part = 0)
@@ -902,14 +902,14 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             return (package.PackageStatus.IsWaitForApprove() ||
                     package.PackageStatus == PackageStatus.Suspended ||
                     package.PackageStatus == PackageStatus.Rejected ||
-                    package.PackageStatus == PackageStatus.Pausd ||
+                    package.PackageStatus == PackageStatus.Paused ||
                     package.PackageStatus == PackageStatus.Downloading ||
                     package.PackageStatus == PackageStatus.Failed ||
-                    package.PackageStatus == PackageStatus.Cancelling ||
-                    package.PackageStatus == PackageStatus.DownloadCompleted ||
-                    package.PackageStatus == PackageStatus.Distributing ||
+                    package.PackageStatus == PackageStatus.Rejected ||
+                    package.PackageStatus == PackageStatus.Downloaded ||
+                    package.PackageStatus == PackageStatus.Downloading ||
                     package.PackageStatus.IsApproved() ||
-                    package.PackageStatus == PackageStatus.CCPending);
+                    package.PackageStatus == PackageStatus.WaitForDownloadingPretestPackage);
         }
 
         #region IManager Members

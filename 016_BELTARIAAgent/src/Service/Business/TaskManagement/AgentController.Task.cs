@@ -19,35 +19,19 @@ using System.Net.Sockets;
 using System.Net.Http;
 using System.Management;  
 using System.ServiceModel.Web;
-using AgentCommon.Entities;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.Entities.Core;
 using BELTARIA.Agent.Common.Entities.MemoryEntities;
-using BELTARIA.Agent.Common.Entities.ProcessParam;
-using BELTARIA.Agent.Common.ExceptionHandling;
 using BELTARIA.Agent.Common.Extensions;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Persisting;
-using BELTARIA.Agent.Common.Configure;
-using BELTARIA.Agent.Common.Serialization;
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Common.Utilities.Internal;
-using BELTARIA.Agent.Service.Business.ECC;
-using BELTARIA.Agent.Service.Business.TaskActivation;
 using BELTARIA.Agent.Service.Business.TaskManagement;
-using BELTARIA.Agent.Service.Business.NavigationAssembly;
-using BELTARIA.Agent.Service.Business.CSD2;
 using BELTARIA.Agent.Services;
-using BELTARIA.Agent.Service.Utilities;
 using SeldeRex.Entities;
-using BELTARIA.Agent.Service.Business.CompressionManager;
 using SharpSevenZip;
 using MimeKit;
 using System.ServiceModel.Dispatcher;
 using MailKit.Security;
-using BELTARIA.Agent.Common.Exceptions;
-using BELTARIA.Agent.Common.Exceptions.TenantManage;
-using BELTARIA.Agent.Service.Business.TaskManagement.TaskHandlerShell;
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement
 {
@@ -681,7 +665,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             // Each result gets its own timestamped folder, so part files from different runs do
             // not mix.
-            var fileFolder = Path.Combine(Utility.ResultsFolder, $"{resultName}_{DateTime.Now.ToFullDate()}");
+            var fileFolder = Path.Combine(BELTARIA.Agent.Common.Utilities.Utility.ResultsFolder, $"{resultName}_{DateTime.Now.ToFullDate()}");
             if (Directory.Exists(fileFolder))
             {
                 Directory.Delete(fileFolder);

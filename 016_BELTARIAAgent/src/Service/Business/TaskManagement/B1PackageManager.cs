@@ -2,19 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.ChannelService;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
 using BELTARIA.Agent.Service.Business;
 using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Common.Utilities;
 using System.Data.SqlTypes;
-using BELTARIA.Agent.Common.Constants;
-using BELTARIA.Agent.Common.Conversion;
-using BELTARIA.Agent.Common.Policy;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Persisting;
-using BELTARIA.Agent.Common.Common;
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement
 {
@@ -68,12 +63,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
 
             //Ignore packages already notified.
-            if (package.PackageStatus == PackageStatus.PackageNotificationSent)
+            if (package.PackageStatus == PackageStatus.WaitforApproveNotified)
                 return false;
 
             switch (package.PackageCategory)
             {
-                case PackageCategory.Formal:
+                case PackageCategory.B1:
                     switch (action.B1Action)
                     {
                         case DownloadAction.SendNotification:
@@ -97,7 +92,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     break;
                 // Pretest packages are never e-mailed. They are downloaded only under the two
                 // Pretest actions.
-                case PackageCategory.Pretest:
+                case PackageCategory.B1Pretest:
                     var b1Action = action.B1Action;
                     if (b1Action == DownloadAction.PretestAndNotification || b1Action == DownloadAction.PretestAndDownload)
                     {
@@ -108,7 +103,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
 
             //update status
-            UpdatePackageStatus(package, PackageStatus.PackageNotificationSent);
+            UpdatePackageStatus(package, PackageStatus.WaitforApproveNotified);
             return true;
         }
 
@@ -209,14 +204,14 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 				this.UpdatePackage(exist, package);
 
                 //clone new information & set to wait for approve, then trigger notification
-                if (exist.PackageStatus != PackageStatus.Installed)
+                if (exist.PackageStatus != PackageStatus.Upgraded)
                 {
                     LogManager.Logger.Warning(string.Format("B1 package {0} version {1} already be updated.", exist.TaskGUID, exist.Version));
 					return;
                 }
                 else
                 {
-                    this.UpdatePackageStatus(exist, PackageStatus.WaitForApprove);
+                    this.UpdatePackageStatus(exist, PackageStatus.WaitforApprove);
                     LogManager.Logger.Warning(string.Format("B1 package {0} found in local list, it will be updated and reset to 'WaitForApprove'.", package.VersionNumber));
                 }
             }
@@ -316,8 +311,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (var pkg in packages)
                 {
-                    if (pkg.PackageStatus != PackageStatus.Installed)
-                        this.UpdatePackageStatus(pkg, PackageStatus.Installed);
+                    if (pkg.PackageStatus != PackageStatus.Upgraded)
+                        this.UpdatePackageStatus(pkg, PackageStatus.Upgraded);
                 }
                 AddPackages(packages);
             }
@@ -339,10 +334,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // is forced to Installed.
                     if (pkg.VersionNumber.CompareTo(currentVar[0]) > 0)
                     {
-                        if( pkg.PackageStatus == PackageStatus.Installed )
+                        if( pkg.PackageStatus == PackageStatus.Upgraded )
                         {
                             pkg.Valid = true;
-                            pkg.PackageStatus = PackageStatus.WaitForApprove;
+                            pkg.PackageStatus = PackageStatus.WaitforApprove;
 
                             // The package is saved with a separate provider because the first
                             // provider was disposed after loading.
@@ -355,8 +350,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
                     else
                     {
-                        if (pkg.PackageStatus != PackageStatus.Installed)
-                            this.UpdatePackageStatus(pkg, PackageStatus.Installed);
+                        if (pkg.PackageStatus != PackageStatus.Upgraded)
+                            this.UpdatePackageStatus(pkg, PackageStatus.Upgraded);
                     }
                 }
                 // add packages into cache

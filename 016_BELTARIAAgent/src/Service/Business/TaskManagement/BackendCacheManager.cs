@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     LogManager.Logger.Info("Synchronizing backend cache from database...");
                     Refresh();
                     LogManager.Logger.Info("Backend cache loaded");
-                    AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.InformationalMessage, "Service Start", "Loading backend cache successfully");
+                    AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.Information, "Service Start", "Loading backend cache successfully");
                 }
                 catch (Exception e)
                 {
@@ -57,7 +57,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 LogManager.Logger.Info("Starting backend cache monitor...");
                 backendCacheMonitor.Start();
             }
-            AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.InformationalMessage, "Service Start", "Task manager started");
+            AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.Information, "Service Start", "Task manager started");
             return true;
         }
 
@@ -73,7 +73,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 Refresh();
             }
 
-            AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.InformationalMessage, "Service Stop", "backend cache manager stopped");
+            AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.Information, "Service Stop", "backend cache manager stopped");
             return true;
         }
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Threading;
 
 using SeldeRex.Entities;
-using BELTARIA.Agent.Common.Configuations;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Utilities.Time;
 using BELTARIA.Agent.Service.Infrastructure;
 using BELTARIA.Agent.Services;
 
@@ -123,7 +121,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         DayOfWeek = entity.DiffBackupTime.DayOfWeek,
                         RunTime = entity.DiffBackupTime.Time,
                         StrategyType = entity.DiffBackup,
-                        Memo = BackupType.Diff
+                        Memo = BackupType.Differential
                     };
                     item.ThreadPoolCallback = new WaitCallback(item_ThreadPoolCallback);
                     ThreadPoolScheduler.Instance.AddSchedule(item);

@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 foreach (B1ConnectionEntity conn in conns)
                 {
-                    if (conn.DbServerType == DbServerType.Aws)
+                    if (conn.DbServerType == DbServerType.HANA)
                         list.Add((DBBackupEntity)conn);
                     foreach (B1CommonDBEntity instance in conn.B1Instances)
                     {
@@ -57,7 +57,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         }
                     }
 
-                    foreach (BELTARIAInfoEntity rspinfo in conn.BELTARIAInstances)
+                    foreach (RSPInfoEntity rspinfo in conn.RSPInstances)
                     {
                         list.Add((DBBackupEntity)rspinfo);
                     }
@@ -87,12 +87,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // A broken connection is reported with the database name. Every other failure maps
                 // to a fixed code with no details.
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("GetBackupHistoryCountByServerDatabaseDate failed", ex);
-                throw new Services.RemoteException(92);
+                throw new Agent.Services.RemoteException(92);
             }
         }
 
@@ -112,12 +112,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Get backup histories by server,database,date failed ", ex);
-                throw new Services.RemoteException(91);
+                throw new Agent.Services.RemoteException(91);
             }
         }
 
@@ -136,12 +136,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Get all servers failed ", ex);
-                throw new Services.RemoteException(93);
+                throw new Agent.Services.RemoteException(93);
             }
         }
 
@@ -160,12 +160,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Get all dbNames by server failed ", ex);
-                throw new Services.RemoteException(94);
+                throw new Agent.Services.RemoteException(94);
             }
         }
 
@@ -185,7 +185,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 }
                 LogManager.Logger.Info("Backup histories loaded.");
             }
-            catch (Services.RemoteException)
+            catch (Agent.Services.RemoteException)
             {
                 throw;
             }
@@ -215,7 +215,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 backupContainer.Init();
                 ThreadPoolScheduler.Instance.Start();
             }
-            AuditLogService.Instance.LogSystemOperation(AuditType.System, "Service Start", "BackupRestore manager started");
+            AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Service Start", "BackupRestore manager started");
             return true;
         }
 
@@ -226,7 +226,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 LogManager.Logger.Info("Stopping backup scheduler...");
                 ThreadPoolScheduler.Instance.Stop();
             }
-            AuditLogService.Instance.LogSystemOperation(AuditType.System, "Service Stop", "BackupRestore manager stopped");
+            AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Service Stop", "BackupRestore manager stopped");
             return true;
         }
 
@@ -270,7 +270,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // File backup is added only for a full backup on a Normal server. For an entity that
             // is not a connection, conn comes from FindB1ConnectionEntity and is dereferenced
             // here.
-            if (dbBackupEntity.FullBackupEnable && backupType == BackupType.Full && conn.DbServerType == DbServerType.Normal)
+            if (dbBackupEntity.FullBackupEnable && backupType == BackupType.Full && conn.DbServerType == DbServerType.MSSQL)
             {
                 stepList.Add(DatabaseBackupStep.FilesBackup);
             }
@@ -294,8 +294,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // An instance backup on an Aws connection uses the system data accesser for the
                 // connection itself. Every other case uses an accesser bound to the specific
                 // database entity.
-                if (dbBackupEntity is B1ConnectionEntity && (dbBackupEntity as B1ConnectionEntity).DbServerType == DbServerType.Aws &&
-                    backupType == BackupType.DatabaseInstanceBackup)
+                if (dbBackupEntity is B1ConnectionEntity && (dbBackupEntity as B1ConnectionEntity).DbServerType == DbServerType.HANA &&
+                    backupType == BackupType.Instance)
                 {
                     B1ConnectionEntity conn = AgentController.Current.FindB1ConnectionEntity(dbBackupEntity);
                     using (DataAccesser da = DataAccesserFactory.CreateSystemDataAccesser(conn))
@@ -381,7 +381,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
@@ -407,7 +407,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
@@ -430,7 +430,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
@@ -465,7 +465,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     stepList.Add(DatabaseBackupStep.Validity);
                 }
-                if (dbBackupEntity.FullBackupEnable && conn.DbServerType == DbServerType.Normal)
+                if (dbBackupEntity.FullBackupEnable && conn.DbServerType == DbServerType.MSSQL)
                 {
                     stepList.Add(DatabaseBackupStep.FilesBackup);
                 }
@@ -485,7 +485,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             TaskExecutionParameters parameters = new TaskExecutionParameters();
 
             parameters.ObjParameters.Add("dbBackupEntity", dbBackupEntity);
-            parameters.ObjParameters.Add("BackupType", BackupType.DatabaseInstanceBackup);
+            parameters.ObjParameters.Add("BackupType", BackupType.Instance);
             parameters.ObjParameters.Add("EnableSendResultByEmail", true);
             List<DatabaseBackupStep> stepList = new List<DatabaseBackupStep>();
             if (dbBackupEntity.DBCCEnable)
@@ -542,7 +542,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             backupContainer.ScheduleDBBackup(dbBackupEntity);
         }
 
-        public void UpdateRSPDBBackupStrategy(BELTARIAInfoEntity dbBackupEntity)
+        public void UpdateRSPDBBackupStrategy(RSPInfoEntity dbBackupEntity)
         {
             backupContainer.UnscheduleDBBackup(dbBackupEntity);
             backupContainer.ScheduleDBBackup(dbBackupEntity);

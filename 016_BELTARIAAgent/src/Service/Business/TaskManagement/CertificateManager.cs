@@ -210,7 +210,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             var compressor = new SharpSevenZipCompressor
             {
                 ArchiveFormat = OutArchiveFormat.Zip,
-                CompressionLevel = CompressionLevel.Normal,
+                CompressionLevel = SharpSevenZip.CompressionLevel.Normal,
                 CompressionMode = CompressionMode.Create,
             };
 

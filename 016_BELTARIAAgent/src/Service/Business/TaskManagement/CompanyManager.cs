@@ -254,7 +254,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 }
                 catch (Exception ex)
                 {
-                    AuditLogService.Instance.LogSystemOperation(AuditType.Failure, "Service Start", "Failed to load companies");
+                    AuditLogService.Instance.LogSystemOperation(AuditType.Error, "Service Start", "Failed to load companies");
                     LogManager.Logger.Error("Loading companies failed", ex);
                     NotificationService.Instance.NotifySysemException("Failed to load companies", ex);
                 }
@@ -586,12 +586,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (var item in monitorStatus)
                 {
-                    FindByCompanyId(item.Key).Status = item.Value.Equals(default(KeyValuePair<int, bool>)) ? CompanyStatus.Monitor : CompanyStatus.UnMonitor;
+                    FindByCompanyId(item.Key).Status = item.Value.Equals(default(KeyValuePair<int, bool>)) ? CompanyStatus.Enabled : CompanyStatus.Disabled;
                 }
 
                 b1Conn.Address = address;
                 b1Conn.InstanceName = instanceName;
-                if (b1Conn.DbServerType == DbServerType.Microsoft)
+                if (b1Conn.DbServerType == DbServerType.MSSQL)
                     b1Conn.Trusted = trusted;
                 else
                     b1Conn.TLSEnabled = trusted;
@@ -1636,7 +1636,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 for (int i = oldCompanies.Count - 1; i >= 0; i--)
                 {
                     CompanyEntity oldCompany = oldCompanies[i];
-                    if (!oldCompany.IsValid && oldCompany.Status != CompanyStatus.Deleting)
+                    if (!oldCompany.IsValid && oldCompany.Status != CompanyStatus.Disabled)
                     {
                         LogManager.Logger.Warning(string.Format("Company DB {0} on common ID={1} not found - Removing company DB from monitoring",
                                 oldCompany.DbName, oldCompany.B1CommonDBID));

@@ -402,7 +402,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     if (!value.EmailChannel.Enabled)
                     {
                         // if email-channel is not enabled, we need to update the status here since there won't be any new heartbeats
-                        AgentController.Current.UpdateSmtpConnectionStatus(ConnectionStatus.CONNECTION_STATUS_STOPPED);
+                        AgentController.Current.UpdateSmtpConnectionStatus(ConnectionStatus.Unavailable);
                     }
                 }
                 catch (Exception ex)

@@ -1,10 +1,8 @@
 using System;
 using System.Linq;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.EntityAgents;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Service.Business.Steps;
-using BELTARIA.Agent.Service.Business.Steps.FileSteps;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Infrastructure;
 using BELTARIA.Agent.Services;
@@ -69,7 +67,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 // Status and notes are set before AddTask so the stored record already carries
                 // them.
-                task.Entity.Status = TaskStatus.TASK_READY_TO_PRE_PROCESS;
+                task.Entity.Status = TaskStatus.New;
                 task.Entity.Notes = request.Information.IncidentUrl; // The URL to CUR feedback
                 // Add CUR task into database.
                 bool isDBSuccess;
@@ -100,7 +98,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
             else
             {
-                request.Status = CurUploadRequestStatus.PendingApproval;
+                request.Status = CurUploadRequestStatus.WaitingForApproval;
             }
             // Loaded after the status is set and the information text is assigned, so it sees
             // both.
@@ -118,7 +116,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 return false;
             }
             // If the request is pending approval for end user send notification email to end user.
-            if (request.Status == CurUploadRequestStatus.PendingApproval && request.Task.Source == TaskSourceType.Backend)
+            if (request.Status == CurUploadRequestStatus.WaitingForApproval && request.Task.Source == TaskSourceType.Backend)
             {
                 // The email goes out only for backend requests waiting for approval, and only
                 // after the save succeeded.

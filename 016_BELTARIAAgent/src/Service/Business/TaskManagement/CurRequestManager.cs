@@ -64,7 +64,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// </summary>
         private void OnUploadFailed(object sender, ContentUploadErrorEventArgs e)
         {
-            e.Content.Status = CurContentStatus.Fail;
+            e.Content.Status = CurContentStatus.Error;
             SaveContent(e.Content);
             CurUploadRequestEntity request = GetRequestByID(e.Content.RequestID);
             if (request != null)
@@ -213,20 +213,20 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         }
                         break;
 
-                    case CurUploadRequestStatus.ResumeCheckFailed:
+                    case CurUploadRequestStatus.Suspended:
                         ResumeRequest(request);
                         break;
-                    case CurUploadRequestStatus.Uploading:
+                    case CurUploadRequestStatus.Executing:
                     case CurUploadRequestStatus.Paused:
-                    case CurUploadRequestStatus.Failed:
+                    case CurUploadRequestStatus.Error:
                         // When all contents already succeeded, nothing is re-uploaded: only the
                         // info file is sent and the request moves to Uploaded, skipping the common
                         // Uploading update below.
-                        if (request.Contents.All(it => it.Status == CurContentStatus.Success))
+                        if (request.Contents.All(it => it.Status == CurContentStatus.Uploaded))
                         {
                             uploadManager.UploadInfoFile(request);
                             request.ErrorCode = 0;
-                            UpdateRequestStatus(request, CurUploadRequestStatus.Uploaded);
+                            UpdateRequestStatus(request, CurUploadRequestStatus.Finished);
                             return true;
                         }
                         else
@@ -244,7 +244,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // error code is cleared and the request is marked Uploading even when
                 // ResumeRequest has already set that status.
                 request.ErrorCode = 0;
-                UpdateRequestStatus(request, CurUploadRequestStatus.Uploading);
+                UpdateRequestStatus(request, CurUploadRequestStatus.Executing);
 
                 LogManager.Logger.Info("Start content upload request[{0}({1})] successfully", request.Task.Name, request.Task.Guid);
                 return true;
@@ -277,7 +277,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     LogManager.Logger.Error("Invalid CUR request");
                     return false;
                 }
-                if (request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.Created && request.Status != CurUploadRequestStatus.Rejected)
+                if (request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.Rejected)
                 {
                     LogManager.Logger.Warning((string.Format("Invalid request status.[{0}].", request.Status)));
                     return false;
@@ -320,7 +320,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 // Uploads are paused before the stored contents are deleted, so no upload thread
                 // keeps writing progress for contents that no longer exist.
-                if (request.Status == CurUploadRequestStatus.Uploading || request.Status == CurUploadRequestStatus.Paused || request.Status == CurUploadRequestStatus.ResumeCheckFailed)
+                if (request.Status == CurUploadRequestStatus.Executing || request.Status == CurUploadRequestStatus.Paused || request.Status == CurUploadRequestStatus.Suspended)
                 {//stop uploading thread first
                     uploadManager.PauseUpload(request.Contents);
                 }
@@ -341,7 +341,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
         }
 
-        private void FireUploadChangedEvent(CurUploadRequestEntity curUploadRequestEntity, BELTARIACallBackOperation operation)
+        private void FireUploadChangedEvent(CurUploadRequestEntity curUploadRequestEntity, RSPCallBackOperation operation)
         {
             lock (lockObject)
             {
@@ -352,7 +352,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
         }
 
-        private void FireCurContentUploadChangedEvent(CurContentEntity curContentEntity, BELTARIACallBackOperation operation)
+        private void FireCurContentUploadChangedEvent(CurContentEntity curContentEntity, RSPCallBackOperation operation)
         {
             lock (lockObject)
             {
@@ -375,7 +375,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // Setting the flag is stored together with a forced move to Uploading, whatever the
             // request's current status.
             request.IgnoreTimeLimit = true;
-            return UpdateRequestStatus(request, CurUploadRequestStatus.Uploading);
+            return UpdateRequestStatus(request, CurUploadRequestStatus.Executing);
         }
 
         public bool PauseRequest(string requestGuid)
@@ -403,7 +403,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 // Only Uploading or Approved requests are paused; in any other status the call
                 // does nothing and still reports success.
-                if (request.Status == CurUploadRequestStatus.Uploading || request.Status == CurUploadRequestStatus.Approved)
+                if (request.Status == CurUploadRequestStatus.Executing || request.Status == CurUploadRequestStatus.Approved)
                 {
                     uploadManager.PauseUpload(request.Contents);
                     result &= UpdateRequestStatus(request, CurUploadRequestStatus.Paused);
@@ -453,13 +453,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 if (request.Status == CurUploadRequestStatus.Paused && uploadManager != null)
                 {
                     uploadManager.StartUpload(request.Contents);
-                    result &= UpdateRequestStatus(request, CurUploadRequestStatus.Uploading);
+                    result &= UpdateRequestStatus(request, CurUploadRequestStatus.Executing);
                 }
                 // This check is separate from the Paused branch, not an else. After the first
                 // branch the status is Uploading, so at most one branch runs.
-                if (request.Status == CurUploadRequestStatus.ResumeCheckFailed)
+                if (request.Status == CurUploadRequestStatus.Suspended)
                 {
-                    request.Status = CurUploadRequestStatus.Uploading;
+                    request.Status = CurUploadRequestStatus.Executing;
                     result &= SaveRequest(request);
                     uploadManager.StartUpload(request.Contents);
                 }
@@ -478,7 +478,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             foreach (CurUploadRequestEntity request in Requests)
             {
-                if (request.Status == CurUploadRequestStatus.ResumeCheckFailed)
+                if (request.Status == CurUploadRequestStatus.Suspended)
                     ResumeRequest(request);
             }
             return true;
@@ -512,11 +512,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 // All() is true for an empty content list, so a request without contents falls
                 // through to the info-file upload as if it had succeeded.
-                if (request.Contents.All(it => it.Status == CurContentStatus.Fail || it.Status == CurContentStatus.Success))
+                if (request.Contents.All(it => it.Status == CurContentStatus.Error || it.Status == CurContentStatus.Uploaded))
                 {
-                    if (request.Contents.Any(it => it.Status == CurContentStatus.Fail))
+                    if (request.Contents.Any(it => it.Status == CurContentStatus.Error))
                     {
-                        UpdateRequestStatus(request, CurUploadRequestStatus.Failed);
+                        UpdateRequestStatus(request, CurUploadRequestStatus.Error);
                         LogManager.Logger.Info("Finished CUR request[{0}({1})] failed", request.Task.Name, request.Task.Guid);
                         NotificationService.Instance.NotifyContentUploadFailed(request);
                     }
@@ -524,13 +524,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     {
                         if (!uploadManager.UploadInfoFile(request))
                         {
-                            UpdateRequestStatus(request, CurUploadRequestStatus.Failed);
+                            UpdateRequestStatus(request, CurUploadRequestStatus.Error);
                             LogManager.Logger.Info("Finished CUR request[{0}({1})] failed", request.Task.Name, request.Task.Guid);
                             NotificationService.Instance.NotifyContentUploadFailed(request);
                         }
                         else
                         {
-                            UpdateRequestStatus(request, CurUploadRequestStatus.Uploaded);
+                            UpdateRequestStatus(request, CurUploadRequestStatus.Finished);
                             LogManager.Logger.Info("Finished CUR request[{0}({1})] successfully", request.Task.Name, request.Task.Guid);
                             if(request.Task.IsImmediateTask)
                             {
@@ -581,16 +581,16 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // A request counts as Uploaded only when it has at least one content and every
                 // content is Success. With 3 contents and 3 successes it becomes Uploaded; with no
                 // contents, checkCount is 0 and the status stays as it is.
-                if (request.Status != CurUploadRequestStatus.Rejected && request.Status != CurUploadRequestStatus.Created && request.Status != CurUploadRequestStatus.Uploaded)
+                if (request.Status != CurUploadRequestStatus.Rejected && request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.Finished)
                 {
                     int checkCount = 0;
                     foreach (CurContentEntity content in request.Contents)
                     {
-                        if (content.Status == CurContentStatus.Success)
+                        if (content.Status == CurContentStatus.Uploaded)
                             checkCount++;
                     }
                     if (checkCount > 0 && (checkCount >= request.Contents.Count))
-                        request.Status = CurUploadRequestStatus.Uploaded;
+                        request.Status = CurUploadRequestStatus.Finished;
                 }
 
                 // The in-memory copy is updated before the database write, so a failed commit
@@ -624,11 +624,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 }
                 if (result)
                 {
-                    FireUploadChangedEvent(request, BELTARIACallBackOperation.Update);
+                    FireUploadChangedEvent(request, RSPCallBackOperation.Update);
                 }
                 // Once the request is Uploaded, the info file is uploaded on every save, including
                 // saves that only repeat that status.
-                if (request.Status == CurUploadRequestStatus.Uploaded)
+                if (request.Status == CurUploadRequestStatus.Finished)
                 {
                     uploadManager.UploadInfoFile(request);
                 }
@@ -681,7 +681,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             IList<CurUploadRequestEntity> list = new List<CurUploadRequestEntity>();
             foreach (CurUploadRequestEntity request in Requests)
             {
-                if (request.Status != CurUploadRequestStatus.Rejected && request.Status !=  CurUploadRequestStatus.Uploaded)
+                if (request.Status != CurUploadRequestStatus.Rejected && request.Status !=  CurUploadRequestStatus.Finished)
                     list.Add(request);
             }
             return list;
@@ -769,7 +769,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 }
             }
             // A content still uploading is reported with Insert and any other status with Update.
-            FireCurContentUploadChangedEvent(content, content.Status == CurContentStatus.Uploading ? BELTARIACallBackOperation.Insert : BELTARIACallBackOperation.Update);
+            FireCurContentUploadChangedEvent(content, content.Status == CurContentStatus.Uploading ? RSPCallBackOperation.Add : RSPCallBackOperation.Update);
             return true;
         }
 
@@ -777,7 +777,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             if (content == null)
                 return false;
-            content.Status = CurContentStatus.Success;
+            content.Status = CurContentStatus.Uploaded;
 
             if (!SaveContent(content))
                 return false;
@@ -871,7 +871,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             foreach (CurContentEntity content in request.Contents)
             {
                 content.ChunkCount = -1;
-                content.Status = CurContentStatus.Pending;
+                content.Status = CurContentStatus.New;
                 content.Size = -1;
                 content.LastFinishedChunkIndex = -1;
                 if (content.FileName != null && content.FileName.EndsWith(".zip"))
@@ -909,7 +909,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // Every status change is broadcast with the Delete callback operation, while
                 // SaveRequest broadcasts Update; listeners that tell the two apart receive
                 // different kinds for these two paths.
-                FireUploadChangedEvent(request, BELTARIACallBackOperation.Delete);
+                FireUploadChangedEvent(request, RSPCallBackOperation.Delete);
             }
             return result;
         }
@@ -985,7 +985,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (request == null || request.Contents == null)
                 return false;
             //force to initial the uploaded size of contents
-            foreach (CurContentEntity content in request.Contents.Where(content => ((content.Status != CurContentStatus.Success && content.Status != CurContentStatus.Cancelled))))
+            foreach (CurContentEntity content in request.Contents.Where(content => ((content.Status != CurContentStatus.Uploaded && content.Status != CurContentStatus.Rejected))))
             {
                 // Only contents that are neither Success nor Cancelled have their uploaded size
                 // recomputed, since finished or cancelled contents do not resume.

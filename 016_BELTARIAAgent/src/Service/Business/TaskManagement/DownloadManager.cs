@@ -34,7 +34,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
             // Log system shutdown - ensure audit log is written before service stops
             Infrastructure.AuditLogService.Instance.LogSystemOperation(
-                Common.Entities.AuditType.Shutdown,
+                Common.Entities.AuditType.Information,
                 "Service Stop",
                 "Download manager stopped");
             return true;
@@ -57,7 +57,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             // Completion events with any status other than DownFinished are ignored, so no status
             // change or notification happens for them.
-            if (!e.Package.PackageStatus.Equals(PackageStatus.DownFinished))  return;
+            if (!e.Package.PackageStatus.Equals(PackageStatus.Downloaded))  return;
             LogManager.Logger.Info($"Package {e.Package.Component} successfully downloaded.");
             // Progress is written with the package's total size and part -1, which marks the whole
             // package as downloaded and not any single part.
@@ -71,7 +71,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 case PackageCategory.RSP:
                     OnRSPPackageDownloadCompleted(e.Package, AgentController.Current.DownloadConfig.RSPAction);
                     break;
-                case PackageCategory.Pretest:
+                case PackageCategory.B1Pretest:
                     // Pretest packages are given the B1 action, not an action of their own,
                     // because they release a B1 task.
                     OnPretestPackageDownloadCompleted(e.Package, AgentController.Current.DownloadConfig.B1Action);
@@ -100,8 +100,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 switch (action)
                 {
-                    case DownloadAction.Download:
-                        AgentController.Current.UpdatePackageStatus(b1.ID, PackageStatus.WaitForDownload);
+                    case DownloadAction.DownloadandSendNotification:
+                        AgentController.Current.UpdatePackageStatus(b1.ID, PackageStatus.WaitForDownloadingUpgradePackage);
                         break;
                     default:
                         break;
@@ -119,11 +119,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             //Mark package status.
             switch (action)
             {
-                case DownloadAction.None:
+                case DownloadAction.DoNothing:
                     LogManager.Logger.Info("The configuration is download and send notification.");
                     NotificationService.Instance.NotifyNewUpdateDownloadFinished(package);
                     break;
-                case DownloadAction.DownloadAndInstall:
+                case DownloadAction.DownloadandUpdate:
                     LogManager.Logger.Info("The configuration is download and upgrade");
                     if (package.UpgradeMode == UpgradeMode.MANUAL)
                     {
@@ -144,7 +144,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             NotificationService.Instance.NotifyUpgradeWait(package);
                         }
 
-                        AgentController.Current.UpdatePackageStatus(package.ID,PackageStatus.WaitForInstall); 
+                        AgentController.Current.UpdatePackageStatus(package.ID,PackageStatus.WaitforUpgrade); 
                     }
                 
                     break;

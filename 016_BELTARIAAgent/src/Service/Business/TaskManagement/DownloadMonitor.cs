@@ -76,27 +76,27 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 bool result = AgentController.Current.GetAllRSPPackages()
                     .Union(AgentController.Current.GetAllB1Packages())
                     .Union(AgentController.Current.GetAllPretestPackages())
-                    .Any(p => p.PackageStatus == PackageStatus.InProgress 
-                        || p.PackageStatus == PackageStatus.WaitingForPretest || p.PackageStatus.IsApproved());
+                    .Any(p => p.PackageStatus == PackageStatus.Downloading 
+                        || p.PackageStatus == PackageStatus.WaitForPretest || p.PackageStatus.IsApproved());
                 return result;
             }
         }
 
         public void Initialize()
         {
-            if (AgentController.Current.DownloadConfig.RSPAction != DownloadAction.Done)
+            if (AgentController.Current.DownloadConfig.RSPAction != DownloadAction.DoNothing)
             {                
                 ResumeFailedPackages(AgentController.Current.GetAllRSPPackages());
             }
 
-            if (AgentController.Current.DownloadConfig.B1Action != DownloadAction.Done)
+            if (AgentController.Current.DownloadConfig.B1Action != DownloadAction.DoNothing)
             {                
                 ResumeFailedPackages(AgentController.Current.GetAllB1Packages());
             }
 
             foreach (PackageEntity package in AgentController.Current.GetAllRSPPackages())
             {
-                if (package.PackageStatus == PackageStatus.InvalidPackage)
+                if (package.PackageStatus == PackageStatus.Invalid)
                 {
                     DeleteInvalidPackage(package);
                 }
@@ -113,7 +113,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 if (package.PackageStatus == PackageStatus.Failed)
                 {
                     LogManager.Logger.Info("Resume downloading failed package: " + package.Version);
-                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.WaitingForDownload);
+                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.WaitForDownloadingUpgradePackage);
                 }
             }
         }
@@ -155,15 +155,15 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     try
                     {
-                        if (AgentController.Current.DownloadConfig.B1Action == DownloadAction.CREPretest
-                            || AgentController.Current.DownloadConfig.B1Action == DownloadAction.CREPretestTimer)
+                        if (AgentController.Current.DownloadConfig.B1Action == DownloadAction.PretestAndNotification
+                            || AgentController.Current.DownloadConfig.B1Action == DownloadAction.PretestAndDownload)
                         {
                             foreach (PackageEntity package in AgentController.Current.GetAllPretestPackages())
                             {
                                 if (!Enabled)
                                     return;
 
-                                if (package.PackageStatus == PackageStatus.WaitingForPretest)
+                                if (package.PackageStatus == PackageStatus.WaitForPretest)
                                     InvokePretest(package);
                             }
                         }
@@ -200,7 +200,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             try
             {
-                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Pretesting);
+                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.PerformingPretest);
 
                 AgentController.Current.ExecuteTaskWithCurrentThread("0001223455", AgentController.Current.GetExecutionParameters(refPackageID));                
             }
@@ -213,18 +213,18 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             switch (AgentController.Current.DownloadConfig.B1Action)
             {
-                case DownloadAction.CREPretestTimer:
+                case DownloadAction.PretestAndDownload:
                     if (pkgResult.PackageStatus.IsWaitForApprove() || pkgResult.PackageStatus == PackageStatus.Approved)
                     {
-                        AgentController.Current.UpdatePackageStatus(refPackageID, PackageStatus.WaitingForDownload);
+                        AgentController.Current.UpdatePackageStatus(refPackageID, PackageStatus.WaitForDownloadingUpgradePackage);
                         LogManager.Logger.Info(string.Format("B1 package {0} has been approved after pretest is executed.", pkgResult.Version));
                     }
                     break;
 
-                case DownloadAction.CREPretest:
+                case DownloadAction.PretestAndNotification:
                     if (pkgResult.PackageStatus == PackageStatus.Approved)
                     {
-                        AgentController.Current.UpdatePackageStatus(refPackageID, PackageStatus.WaitForApprove);
+                        AgentController.Current.UpdatePackageStatus(refPackageID, PackageStatus.WaitforApprove);
                     }
                     break;
             }
@@ -289,8 +289,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 if (package.TotalSize <= 0 || (RSPBizUtilities.IsMultipleFilePckg(package) && package.PackageParts[i].TotalSize < 0))
                 {
                     LogManager.Logger.Warning("Invalid package, the file size should not be equal with or smaller than 0.");
-                    package.SetPackagePartStatus(i, PackagePartStatus.InvalidPackage);
-                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.InvalidPackage);
+                    package.SetPackagePartStatus(i, PackagePartStatus.Invalid);
+                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Invalid);
                     return;
                 }
 
@@ -300,14 +300,14 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                        , package.ID, i);
 
                     LogManager.Logger.Info(message);
-                    AgentController.Current.UpdatePackagePartStatus(package, i, PackagePartStatus.Completed);
+                    AgentController.Current.UpdatePackagePartStatus(package, i, PackagePartStatus.Downloaded);
                     continue;
                 }
                 else if (localFileLength >= package.TotalSize && package.DownloadSize > 0 && package.HasAllPartsDownloaded())
                 {
                     LogManager.Logger.Info("Downloaded size is equal or greater than total size, it is supposed to be fully downloaded.");
                     OnProgressChanged(new DownloadProgressEventArgs(localFileLength, package.TotalSize, "The package has been already downloaded", package,i));
-                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Completed);
+                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloaded);
                     OnDownloadCompleted(new DownloadCompleteEventArgs(package));
                     return;
                 }
@@ -324,7 +324,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     package.SetPackagePartStatus(i, PackagePartStatus.Failed);
                     AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
 
-                    int iErrorCode = (int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR;                  
+                    int iErrorCode = (int)ErrorCode.NERWORK_GENERIC_ERROR;                  
 
                     String sPackageDownloadErrMsg = string.Format("{0}", (int)iErrorCode);
 
@@ -361,12 +361,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     LogManager.Logger.Info("Empty package download url");
 
-                    package.SetPackagePartErrorCode(i, ((int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR).ToString());
+                    package.SetPackagePartErrorCode(i, ((int)ErrorCode.NERWORK_GENERIC_ERROR).ToString());
 
                     package.SetPackagePartStatus(i, PackagePartStatus.Failed);
                     AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
 
-                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR));
+                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.NERWORK_GENERIC_ERROR));
                     return;
                 }
 
@@ -381,12 +381,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     LogManager.Logger.Info("Download path {0} does not exist.", AgentController.Current.DownloadConfig.DownloadPath);
 
-                    package.SetPackagePartErrorCode(i, ((int)RemoteException.ErrorCode.INVALID_DL_LOC).ToString());
+                    package.SetPackagePartErrorCode(i, ((int)ErrorCode.INVALID_DL_LOC).ToString());
                     package.SetPackagePartStatus(i, PackagePartStatus.Failed);
                     AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
-                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)RemoteException.ErrorCode.INVALID_DL_LOC));
+                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.INVALID_DL_LOC));
 
-                    throw new RemoteException(RemoteException.ErrorCode.INVALID_DL_LOC);
+                    throw new RemoteException(ErrorCode.INVALID_DL_LOC);
                     #endregion
                 }
             }
@@ -486,12 +486,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                                                 
                         OnDownloadError(new DownloadErrorEventArgs(ex, string.Format("Exception occured during downloading and copying file from {0}.", url), package));
 
-                        package.SetPackagePartErrorCode(part, ((int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR).ToString());
+                        package.SetPackagePartErrorCode(part, ((int)ErrorCode.NERWORK_GENERIC_ERROR).ToString());
                         package.SetPackagePartStatus(part, PackagePartStatus.Failed);
                         AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
-                        AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR));
+                        AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.NERWORK_GENERIC_ERROR));
 
-                        throw new RemoteException(RemoteException.ErrorCode.NERWORK_GENERIC_ERROR);
+                        throw new RemoteException(ErrorCode.NERWORK_GENERIC_ERROR);
                     }
                 }
             }
@@ -550,7 +550,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                                 if (url == errorResponse.ResponseUri.AbsoluteUri) // Unauthorized
                                 {
                                     LogManager.Logger.Error(string.Format("Unauthorized user"), ex);
-                                    throw new RemoteException(RemoteException.ErrorCode.ERROR_NETWORK_AUTH);
+                                    throw new RemoteException(ErrorCode.ERROR_NETWORK_AUTH);
                                 }
                                 url = errorResponse.ResponseUri.AbsoluteUri;
                                 CookieCollection cookies = errorResponse.Cookies;
@@ -568,7 +568,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     LogManager.Logger.Error("Maximum number of redirections reached");
 
                 if (!requestEstablished)
-                    throw new RemoteException(RemoteException.ErrorCode.ERROR_NETWORK_INITIALIZATION);
+                    throw new RemoteException(ErrorCode.ERROR_NETWORK_INITIALIZATION);
 
                 string ranges = response.Headers["Accept-Ranges"];
 
@@ -598,8 +598,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         AgentController.Current.UpdatePackageSize(package.ID, contentLength + startPoint);
 
                     OnProgressChanged(new DownloadProgressEventArgs(0, contentLength, "Start download process...", package, part));
-                    package.SetPackagePartStatus(part, PackagePartStatus.InProgress);
-                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.InProgress);
+                    package.SetPackagePartStatus(part, PackagePartStatus.Downloading);
+                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloading);
 
                     int bytesSize;
                     long totalSize = startPoint;
@@ -665,11 +665,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
                 }
 
-                AgentController.Current.UpdatePackagePartStatus(package, part, PackagePartStatus.Completed);
+                AgentController.Current.UpdatePackagePartStatus(package, part, PackagePartStatus.Downloaded);
 
                 if (!RSPBizUtilities.IsMultipleFilePckg(package))
                 {
-                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Completed);
+                    AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloaded);
                 }
 
                 // copy temp file to Download path
@@ -683,7 +683,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     if (RSPBizUtilities.IsMultipleFilePckg(package))
                     {
-                        AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Completed);
+                        AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloaded);
                     }
 
                     OnDownloadCompleted(new DownloadCompleteEventArgs(package));
@@ -701,11 +701,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 OnDownloadError(new DownloadErrorEventArgs(ex, string.Format("Exception occured during downloading and copying file from {0} to {1}.", url, zipFilePath), package));
 
                 package.SetPackagePartStatus(part, PackagePartStatus.Failed);
-                package.SetPackagePartErrorCode(part, ((int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR).ToString());
+                package.SetPackagePartErrorCode(part, ((int)ErrorCode.NERWORK_GENERIC_ERROR).ToString());
                 AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
-                AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)RemoteException.ErrorCode.NERWORK_GENERIC_ERROR));
+                AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.NERWORK_GENERIC_ERROR));
 
-                throw new RemoteException(RemoteException.ErrorCode.NERWORK_GENERIC_ERROR);
+                throw new RemoteException(ErrorCode.NERWORK_GENERIC_ERROR);
             }
             finally
             {
@@ -751,7 +751,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
         private bool DownloadingEnabled(PackageEntity package)
         {
-            return (package.PackageStatus == PackageStatus.InProgress
+            return (package.PackageStatus == PackageStatus.Downloading
                 || package.PackageStatus.IsApproved());
         }
 
@@ -762,7 +762,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (PackagePartEntity part in package.PackageParts)
                 {
-                    if (part.PartStatus != PackagePartStatus.Completed)
+                    if (part.PartStatus != PackagePartStatus.Downloaded)
                     {
                         return false;
                     }

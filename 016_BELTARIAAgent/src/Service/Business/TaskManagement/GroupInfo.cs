@@ -14,7 +14,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             get { return name; }
             set{ name = value;}
         }
-        private RatingValue rating = RatingValue.Success;
+        private RatingValue rating = RatingValue.Excellent;
         public RatingValue Rating 
         {
             get { return rating ; }

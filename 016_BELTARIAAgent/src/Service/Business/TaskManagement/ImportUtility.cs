@@ -6,8 +6,6 @@ using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
-using BELTARIA.Agent.Service.Business.EntitySpecifications;
-using BELTARIA.Agent.Persisting;
 using BELTARIA.Agent.Services.DataContracts;
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement {
@@ -29,11 +27,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 Task task = TaskFactory.CreateTask(this.taskEntity);
                 bool hasTaskEntityAdded;
                 AgentController.Current.AddTask(task, out hasTaskEntityAdded);
-                if ((this.taskEntity.Source == TaskSourceType.FirstImported || this.taskEntity.Source == TaskSourceType.Imported || this.taskEntity.Source == TaskSourceType.ServerSide) && task.Guid != "0001223450" && !SuppressApprovals) {
+                if ((this.taskEntity.Source == TaskSourceType.Import || this.taskEntity.Source == TaskSourceType.Import || this.taskEntity.Source == TaskSourceType.Backend) && task.Guid != "0001223450" && !SuppressApprovals) {
                     AgentController.Current.ApplyNewTaskApproval(task,hasTaskEntityAdded);
 
                     if (AgentController.Current.TaskCallbackHelper != null) {
-                        AgentController.Current.TaskCallbackHelper.FireTaskChangedEvent(this.taskEntity, RSPCallBackOperation.TaskAdd);
+                        AgentController.Current.TaskCallbackHelper.FireTaskChangedEvent(this.taskEntity, RSPCallBackOperation.Add);
                     }
 
 

@@ -4,8 +4,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Properties;
-using BELTARIA.Agent.Common.Enumerations;
 using BELTARIA.Agent.Common.Persisting;
 
 using System.ServiceModel;
@@ -380,7 +378,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // in the name is not applied here, because there is no list yet to index into.
                     ParameterEntity entity = new ParameterEntity();
                     entity.Name = parameterIndex.ParameterName;
-                    entity.Type = ParameterType.SYSTEM;
+                    entity.Type = ParameterType.String;
                     entity.Value = value;
                     systemProperties.Add(entity.Name, entity);
                 }
@@ -521,7 +519,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
                     foreach (ParameterEntity parameter in parameters)
                     {
-                        if (parameter.State == StateType.STATE)
+                        if (parameter.State == StateType.Session)
                         {
                             SessionParameterEntity sessionparameterentity = new SessionParameterEntity();
                             sessionparameterentity.ParameterID = parameter.ID;
@@ -560,7 +558,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             }
                             foreach (ParameterEntity parameter in parameters)
                             {
-                                if (parameter.State == StateType.STATE)
+                                if (parameter.State == StateType.Session)
                                 {
                                     SessionParameterEntity sessionparameterentity = new SessionParameterEntity();
                                     sessionparameterentity.ParameterID = parameter.ID;
@@ -589,7 +587,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         }
                         foreach (ParameterEntity parameter in parameters)
                         {
-                            if (parameter.State == StateType.STATE)
+                            if (parameter.State == StateType.Session)
                             {
                                 SessionParameterEntity sessionparameterentity = new SessionParameterEntity();
                                 sessionparameterentity.ParameterID = parameter.ID;
@@ -640,7 +638,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             {
                                 foreach (ParameterEntity parameter in parameters)
                                 {
-                                    if (parameter.State == StateType.STATE)
+                                    if (parameter.State == StateType.Session)
                                     {
                                         // GetSessionByKey is called once per STATE parameter and
                                         // assumes the session exists. A missing session fails with
@@ -681,7 +679,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                                     {
                                         foreach (ParameterEntity parameter in parameters)
                                         {
-                                            if (parameter.State == StateType.STATE)
+                                            if (parameter.State == StateType.Session)
                                             {
                                                 SessionParameterEntity sessionparameterentity = sessionparameterprovider.GetByParameterName(sessionprovider.GetSessionByKey(sessionKey).ID, parameter.Name);
                                                 entries.Add(parameter.Name, sessionparameterentity);
@@ -944,7 +942,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     taskentityparameters = AgentController.Current.GetTaskEntityByGUID(taskGUID).Parameters;
                     foreach (ParameterEntity parameter in parameters.Values)
                     {
-                        if (parameter.State == StateType.TSTATE)
+                        if (parameter.State == StateType.Task)
                         {
                             foreach (ParameterEntity oldparameter in taskentityparameters)
                             {
@@ -977,7 +975,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     {
                         foreach (ParameterEntity paremetereentity in item.Values)
                         {
-                            if (paremetereentity.State == StateType.TSTATE)
+                            if (paremetereentity.State == StateType.Task)
                             {
                                 provider.Save(paremetereentity, false);
                             }
@@ -1004,7 +1002,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                         foreach (ParameterEntity parameter in parameters.Values)
                         {
-                            if (parameter.State == StateType.STATELESS)
+                            if (parameter.State == StateType.None)
                             {
                                 provider.Save(parameter, false);
                             }
@@ -1037,7 +1035,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     
                     foreach (ParameterEntity parameter in parameters.Values)
                     {
-                        if (parameter.State == StateType.STATELESS)
+                        if (parameter.State == StateType.None)
                         {
                             provider.Delete(parameter);
                         }
@@ -1062,7 +1060,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 }
                 foreach (ParameterEntity parameter in parameters)
                 {
-                    if (parameter.State == StateType.STATELESS)
+                    if (parameter.State == StateType.None)
                     {
                         parameterentries.Add(parameter.Name, parameter);
                     }
@@ -1103,7 +1101,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // is no session kind on this path.
                 if (taskParameter.ContainsKey(taskGUID) && taskParameter[taskGUID].ContainsKey(parameterName))
                 {
-                    return taskParameter[taskGUID][parameterName].State == StateType.TSTATE ? ParameterKind.TaskState : ParameterKind.TaskStateless;
+                    return taskParameter[taskGUID][parameterName].State == StateType.Task ? ParameterKind.TaskState : ParameterKind.TaskStateless;
                 }
                 else
                 {
@@ -1132,11 +1130,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         LogManager.Logger.Error("Cannot get the parameter by TaskID " + taskentity.ID.ToString() + ", parameter " + parameterName);
                         return ParameterKind.Null;
                     }
-                    if (parameterentity.State == StateType.TSTATE)
+                    if (parameterentity.State == StateType.Task)
                     {
                         return ParameterKind.TaskState;
                     }
-                    else if (parameterentity.State == StateType.STATE)
+                    else if (parameterentity.State == StateType.Session)
                     {
                         return ParameterKind.SessionState;
                     }

@@ -8,7 +8,6 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
-using BELTARIA.Agent.Common.EventArguments;
 using BELTARIA.Agent.Services;
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement
@@ -48,18 +47,18 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     // WaitForAPPInform at the installed version means the silent installer
                     // finished, so the success mail is sent only in this case.
-                    if (package.PackageStatus == PackageStatus.WaitForAPPInform)//It's silent install mode, and the installer has inform service the result, let's set the package as installed
+                    if (package.PackageStatus == PackageStatus.WaitforApproveNotified)//It's silent install mode, and the installer has inform service the result, let's set the package as installed
                     {
                         LogManager.Logger.Info("RSP package version " + package.Version + " has been already silently installed.");
-                        AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Completion);
+                        AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloaded);
                         LogManager.Logger.Info("Start send upgrade successfully email notification");
                         NotificationService.Instance.NotifyUpgradeSuccessfully(package);
                     }
                     //The operation on Completion and Invalid already implemented
-                    else if (package.PackageStatus != PackageStatus.Completion && package.PackageStatus != PackageStatus.Invalid)//For other status, we think it's installed
+                    else if (package.PackageStatus != PackageStatus.Downloaded && package.PackageStatus != PackageStatus.Invalid)//For other status, we think it's installed
                     {
                         LogManager.Logger.Warning(string.Format("RSP package {0} is already upgraded/installed", package.Version));
-                        AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Completion);
+                        AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloaded);
                     }
                 }
                 //versionCompareResult < 0 will be check in the following
@@ -96,10 +95,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             package.VersionNumber = version.Value.ToString();
             package.Component = "RSP";
             package.Description = "Remote support platform";
-            package.PackageCategory = PackageCategory.System;
+            package.PackageCategory = PackageCategory.RSP;
             //Package of current installation, mark it as installed
-            package.PackageStatus = PackageStatus.Completion;
-            package.PackageType = version.PatchLevel > 0 ? PackageType.RSPPL : PackageType.RSPSP;
+            package.PackageStatus = PackageStatus.Downloaded;
+            package.PackageType = version.PatchLevel > 0 ? PackageType.PatchLevel : PackageType.SupportPackage;
             package.TaskGUID = "System";
             AddNewPackage(package, false);
         }
@@ -151,12 +150,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // returned.
             switch (config.RSPAction)
             {
-                case DownloadAction.NotifyWhenNewUpdateFound:
+                case DownloadAction.SendNotification:
                     NotificationService.Instance.NotifyNewUpdateFound(package);
                     break;
 
-                case DownloadAction.StartDownload:
-                case DownloadAction.StartDownloadAndInstall:
+                case DownloadAction.DownloadandSendNotification:
+                case DownloadAction.DownloadandUpdate:
                     {
                         AgentController.Current.StartPackageDownload(package.ID);
                         break;
@@ -179,7 +178,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             List<PackageEntity> retrievedPackages = new List<PackageEntity>();
             foreach (var task in taskList)
             {
-                packageFromDC = packageFromDC && task.Source == TaskSourceType.DC;
+                packageFromDC = packageFromDC && task.Source == TaskSourceType.Backend;
                 // Every task needs at least the SP step. A task without steps aborts the whole
                 // batch, including tasks that were already processed.
                 if (task.Steps == null || task.Steps.Count < 1)
@@ -305,7 +304,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // stored row.
                     plPackage.ID = localPackage.ID;
                     //Change status to wait for approve, and let user decide if download it again
-                    UpdatePackageStatus(localPackage, PackageStatus.WaitForApprove);
+                    UpdatePackageStatus(localPackage, PackageStatus.WaitforApprove);
                     LogManager.Logger.Warning(string.Format("PL package {0} found in local list, it will be updated and reset to 'WaitForApprove'.", plPackage.VersionNumber));
                 }
                 else
@@ -320,12 +319,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             foreach (var package in Packages)
             {
                 //Skip SP package
-                if (package.PackageType != PackageType.RSPPL && package.PackageType != PackageType.RSPHotfix)
+                if (package.PackageType != PackageType.PatchLevel && package.PackageType != PackageType.Hotfix)
                     continue;
                 var compareResult = VersionCheckUtility.ValidateVersion(new RSPVersion(package.VersionNumber), new RSPVersion(plPackage.VersionNumber));
                 // Valid means the local package belongs to the same service pack as the new PL.
                 // Packages from other service packs are skipped.
-                if (compareResult != VersionCompareResult.Valid)//Not the same version
+                if (compareResult != VersionCompareResult.Equal)//Not the same version
                     continue;
                 if (package.VersionNumber.CompareTo(plPackage.VersionNumber) < 0)//Old version, update it
                     InvalidateLocalPackage(package);
@@ -357,7 +356,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     spPackage.ID = localPackage.ID;
                     //Change status to wait for approve, and let user decide if download it again
-                    UpdatePackageStatus(localPackage, PackageStatus.WaitForApprove);
+                    UpdatePackageStatus(localPackage, PackageStatus.WaitforApprove);
                     LogManager.Logger.Warning(string.Format("SP package {0} found in local list, it will be updated and reset to 'WaitForApprove'.", spPackage.VersionNumber));
                 }
                 else
@@ -396,17 +395,17 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // In notify-only mode, packages that are downloaded, downloading or waiting to install
             // are left untouched so the user keeps control over them. In every other case they are
             // rejected and invalidated below.
-            if (AgentController.Current.DownloadConfig.RSPAction == DownloadAction.NotifyWhenNewUpdateFound &
+            if (AgentController.Current.DownloadConfig.RSPAction == DownloadAction.SendNotification &
                 //Inbox
-                (package.PackageStatus == PackageStatus.Download ||
-                  package.PackageStatus == PackageStatus.Download_Progressing ||
-                  package.PackageStatus == PackageStatus.Download_Completion ||
-                  package.PackageStatus == PackageStatus.WaitForRetry ||
-                  package.PackageStatus == PackageStatus.DownloadCancel ||
+                (package.PackageStatus == PackageStatus.Downloading ||
+                  package.PackageStatus == PackageStatus.Downloading ||
+                  package.PackageStatus == PackageStatus.Downloaded ||
+                  package.PackageStatus == PackageStatus.Failed ||
+                  package.PackageStatus == PackageStatus.Rejected ||
                   //Ready to install
-                  package.PackageStatus == PackageStatus.NotifyRSPUpdate ||
+                  package.PackageStatus == PackageStatus.WaitforApproveNotified ||
                   //Finished
-                  package.PackageStatus == PackageStatus.WaitForAPPInform))
+                  package.PackageStatus == PackageStatus.WaitforApproveNotified))
             //Send notification and let user decide
             {
                 LogManager.Logger.Info("RSP download action is send notification, the downloaded package will not be impacted.");
@@ -414,13 +413,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             else
             {
                 //In some status, the mission will be deleted if the corresponding file is existed
-                if (package.PackageStatus == PackageStatus.Download ||
-                  package.PackageStatus == PackageStatus.Download_Progressing ||
-                  package.PackageStatus == PackageStatus.Download_Completion ||
-                  package.PackageStatus == PackageStatus.WaitForRetry ||
-                  package.PackageStatus == PackageStatus.DownloadCancel ||
-                  package.PackageStatus == PackageStatus.NotifyRSPUpdate ||
-                  package.PackageStatus == PackageStatus.WaitForAPPInform)
+                if (package.PackageStatus == PackageStatus.Downloading ||
+                  package.PackageStatus == PackageStatus.Downloading ||
+                  package.PackageStatus == PackageStatus.Downloaded ||
+                  package.PackageStatus == PackageStatus.Failed ||
+                  package.PackageStatus == PackageStatus.Rejected ||
+                  package.PackageStatus == PackageStatus.WaitforApproveNotified ||
+                  package.PackageStatus == PackageStatus.WaitforApproveNotified)
                 {
                     LogManager.Logger.Info(string.Format("Reject downloaded file for package {0}", package.VersionNumber));
                     //Reject downloaded file with NORMAL mode
@@ -488,7 +487,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 // An installed package cannot be marked invalid like the others, so it is only
                 // recorded here and the loop ends.
-                if (localPackage.PackageStatus == PackageStatus.Completion)//Installed
+                if (localPackage.PackageStatus == PackageStatus.Downloaded)//Installed
                 {
                     LogManager.Logger.Info("Invalid package was installed, RSP will go to emergency mode");
                     installedPackage = localPackage;
@@ -500,10 +499,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // below only fires if the changed status still matches one of the listed
                     // download states.
                     UpdatePackageStatus(localPackage, PackageStatus.Invalid);
-                    if (localPackage.PackageStatus == PackageStatus.NotifyRSPUpdate ||
-                        localPackage.PackageStatus == PackageStatus.Download ||
-                        localPackage.PackageStatus == PackageStatus.Download_Progressing ||
-                        localPackage.PackageStatus == PackageStatus.Download_Completion)
+                    if (localPackage.PackageStatus == PackageStatus.WaitforApproveNotified ||
+                        localPackage.PackageStatus == PackageStatus.Downloading ||
+                        localPackage.PackageStatus == PackageStatus.Downloading ||
+                        localPackage.PackageStatus == PackageStatus.Downloaded)
                         NotificationService.Instance.NotifyDownloadedUpdateRemoved(localPackage);
                 }
             }

@@ -18,12 +18,8 @@ using BELTARIA.Agent.Service.Infrastructure;
 using BELTARIA.Agent.Service.Business.Channel;
 using BELTARIA.Agent.Service.Business.TaskReports;
 using BELTARIA.Agent.Service.Business.Utilities;
-using BELTARIA.Agent.Service.Business.TaskExecution.Backup;
 using BELTARIA.Agent.Service.Business.Threshold;
 using BELTARIA.Agent.Service.Business.Data;
-using BELTARIA.Agent.Service.Utilities;
-using BELTARIA.Agent.Service.Business.Mailing;
-using BELTARIA.Agent.Common.Languages.Translator;
 
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement
@@ -548,8 +544,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         }
 
         public bool UpdateResultStatus(ResultEntity result, ResultStatus newStatus, 
-            UploadChannelStatus uploadStatusPartner = UploadChannelStatus.Unknown, 
-            UploadChannelStatus uploadStatusSAP = UploadChannelStatus.Unknown)
+            UploadChannelStatus uploadStatusPartner = UploadChannelStatus.None, 
+            UploadChannelStatus uploadStatusSAP = UploadChannelStatus.None)
         {
             LogManager.Logger.Debug("Start to update the result status.");
             if (result == null)
@@ -560,7 +556,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
 
             // 2. update result status
-            if (newStatus == ResultStatus.All)
+            if (!Enum.IsDefined(typeof(ResultStatus), newStatus))
             {
                 LogManager.Logger.Warning("Invalid result status: {0}", newStatus);
                 return false;
@@ -587,7 +583,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
 
                     // write audit log
-                    AuditLogService.Instance.LogResultUpdateOperation(pt, AuditType.Info, result.Name, result.ID.ToString(), newStatus, uploadStatusPartner, uploadStatusSAP);
+                    AuditLogService.Instance.LogResultUpdateOperation(pt, AuditType.Information, result.Name, result.ID.ToString(), newStatus, uploadStatusPartner, uploadStatusSAP);
 
                     pt.CommitTransaction();
 
@@ -606,7 +602,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // Failures are mapped to an operation-specific error for reject and confirm, and
                 // to the generic update error otherwise.
                 if (newStatus == ResultStatus.Rejected) throw new RemoteException(ExceptionType.UpdateResultToBeConfirmedFailed);
-                if (newStatus == ResultStatus.Confirmed) throw new RemoteException(ExceptionType.UpdateResultConfirmedFailed);
+                if (newStatus == ResultStatus.Approved) throw new RemoteException(ExceptionType.UpdateResultConfirmedFailed);
                 throw new RemoteException(ExceptionType.UpdateResultStatusFailed);
             }
         }
@@ -615,7 +611,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             LogManager.Logger.Debug("Start to confirm the result.");
             // to-confirm result can be rejected or confirmed directly.
-            return UpdateResultStatusByID(ID, ResultStatus.Confirmed);
+            return UpdateResultStatusByID(ID, ResultStatus.Approved);
         }
 
         public bool RejectResultByID(int ID)
@@ -658,7 +654,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             bool status = true;
             foreach (ResultEntity result in resultsNeedToBeConfirmed)
             {
-                status &= UpdateResultStatus(result, ResultStatus.Confirmed);
+                status &= UpdateResultStatus(result, ResultStatus.Approved);
             }
 
             return status;
@@ -691,10 +687,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // The cutoff is 14 days after CreateTime in local time. For example, a result
                 // created on the 1st becomes obsolete on any run after the same time on the 15th.
                 if (resultList[j].CreateTime.AddDays(14) < DateTime.Now
-                    && resultList[j].Status != ResultStatus.Obsolete)
+                    && resultList[j].Status != ResultStatus.Outdated)
                 {
                     //update the status
-                    UpdateResultStatus(resultList[j], ResultStatus.Obsolete);
+                    UpdateResultStatus(resultList[j], ResultStatus.Outdated);
 
                     resultList.RemoveAt(j);
 
@@ -749,7 +745,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 report.TotalCount_PartnerWebDav++;
 
                 // Ignore upload if the result has been upload succesfully
-                if (result.Status == ResultStatus.UploadedSuccessfully)
+                if (result.Status == ResultStatus.Uploaded)
                 {
                     LogManager.Logger.Warning(String.Format("Result {0} already uploaded, ignore it", result.Name));
 
@@ -831,13 +827,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // result was ignored keeps the previous status.
                     if (report.FailureCount > 0 || report.FailureCount_PartnerWebDav > 0)
                     {
-                        config.UploadResultStatus = ResultUploadStatus.Failure;
+                        config.UploadResultStatus = ResultUploadStatus.Failed;
                     }
                     else
                     {
                         if (report.SuccessCount > 0 || report.SuccessCount_PartnerWebDav > 0)
                         {
-                            config.UploadResultStatus = ResultUploadStatus.Success;
+                            config.UploadResultStatus = ResultUploadStatus.Successful;
                         }
                     }
 
@@ -864,7 +860,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             // This checks the status held on the entity after distribution. Only a
                             // report recorded as uploaded successfully gets stamped, so a failed
                             // upload never advances the company's last-report date.
-                            if (result.Status != ResultStatus.UploadedSuccessfully)
+                            if (result.Status != ResultStatus.Uploaded)
                             {
                                 LogManager.Logger.Info("System Status Report (Company: " + company.DbName + ") status will be not updated in company db, due to failed upload");
                                 continue;

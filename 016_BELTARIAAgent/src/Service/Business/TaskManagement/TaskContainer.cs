@@ -5,7 +5,6 @@ using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Persisting;
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Service.Business.Infrastructure;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
 using BELTARIA.Agent.Service.Setup;
@@ -65,7 +64,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // longer in the list.
                     if (task.IsRunning) return false;
                     if (task.Entity.Status == TaskStatus.Active &&
-                       task.Entity.ExecutionMode == ExecutionModeType.Auto)
+                       task.Entity.ExecutionMode == ExecutionModeType.AutoManual)
                         UnscheduleTask(task);
                     return true;
                 });
@@ -82,7 +81,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         // Only tasks that are both Active and Auto get a scheduler entry. This is
                         // the same rule that ScheduleTask checks on its own.
                         if (taskEntity.Status == TaskStatus.Active &&
-                         taskEntity.ExecutionMode == ExecutionModeType.Auto)
+                         taskEntity.ExecutionMode == ExecutionModeType.AutoManual)
                             ScheduleTask(task);
                     }
 
@@ -101,7 +100,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 foreach (Task task in tasks)
                 {
                     var entity = task.Entity;
-                    if (entity.Status == TaskStatus.Active && entity.ExecutionMode == ExecutionModeType.Auto)
+                    if (entity.Status == TaskStatus.Active && entity.ExecutionMode == ExecutionModeType.AutoManual)
                         UnscheduleTask(task);
                 }
             }
@@ -116,7 +115,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 foreach (Task task in tasks)
                 {
                     var entity = task.Entity;
-                    if (entity.Status == TaskStatus.Active && entity.ExecutionMode == ExecutionModeType.Auto)
+                    if (entity.Status == TaskStatus.Active && entity.ExecutionMode == ExecutionModeType.AutoManual)
                     {
                         LogManager.Logger.Debug("Schedule task [" + task.Name + "]");
                         ScheduleTask(task);
@@ -226,7 +225,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
 
             if (result)
-                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Import, TaskActivityResult.Succeeded, String.Format("Task {0} imported", task.Name)));
+                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Retrieve, TaskActivityResult.Successful, String.Format("Task {0} imported", task.Name)));
 
             return result;
         }
@@ -305,7 +304,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (Task task in Tasks)
                 {
-                    if (task.Status == TaskStatus.Deleted || task.Status == TaskStatus.Uninstalled)
+                    if (task.Status == TaskStatus.Uninstalled || task.Status == TaskStatus.Uninstalled)
                         continue;
                     if (task.Entity.Priority.Equals(priority))
                     {
@@ -327,7 +326,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (Task task in Tasks)
                 {
-                    if (task.Status == TaskStatus.Deleted || task.Status == TaskStatus.Uninstalled)
+                    if (task.Status == TaskStatus.Uninstalled || task.Status == TaskStatus.Uninstalled)
                         continue;
                     if (task.Category.Equals(category))
                     {
@@ -335,7 +334,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
                     // A Key task is also counted as Norm. Since Key is not Norm, the first check
                     // cannot also match, so a task is added only once.
-                    if (category == TaskCategory.Norm && task.Category == TaskCategory.Key) //key still considered norm
+                    if (category == TaskCategory.GenericHealthCheck && task.Category == TaskCategory.SpecificHealthCheck) //key still considered norm
                     {
                         taskList.Add(task);
                     }
@@ -375,7 +374,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     // Returns running tasks whose exclusive mode is anything other than Common.
                     // These are the ones that cannot share execution.
-                    if (task.IsRunning && task.Entity.Exclusive != ExclusiveMode.Common)
+                    if (task.IsRunning && task.Entity.Exclusive != ExclusiveMode.Share)
                         taskList.Add(task.Entity);
                 }
             }
@@ -431,7 +430,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (Task task in Tasks)
                 {
-                    if (task.Status == TaskStatus.Deleted || task.Status == TaskStatus.Uninstalled)
+                    if (task.Status == TaskStatus.Uninstalled || task.Status == TaskStatus.Uninstalled)
                         continue;
                     if (!invisibleIncluded && task.Entity.Invisible)
                         continue;
@@ -459,12 +458,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (Task task in Tasks)
                 {
-                    if (task.Status == TaskStatus.Deleted || task.Status == TaskStatus.Uninstalled)
+                    if (task.Status == TaskStatus.Uninstalled || task.Status == TaskStatus.Uninstalled)
                         continue;
                     if (!invisibleIncluded && task.Entity.Invisible)
                         continue;
                     // Key tasks are counted under Norm as well as under Key.
-                    if (category == TaskCategory.Norm && task.Category == TaskCategory.Key)//key still considered norm
+                    if (category == TaskCategory.GenericHealthCheck && task.Category == TaskCategory.SpecificHealthCheck)//key still considered norm
                         count++;
                     else if (task.Category == category)
                         count++;
@@ -821,7 +820,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             // Only Pending or Hold tasks can be approved. The task is scheduled only after a
             // successful save, and ScheduleTask skips it unless it is automatic.
-            if (task.Status != TaskStatus.Pending && task.Status != TaskStatus.Hold)
+            if (task.Status != TaskStatus.New && task.Status != TaskStatus.Inactive)
             {
                 LogManager.Logger.Warning("Invalid task status, cannot be approved, status: " + task.Status);
                 return false;
@@ -862,7 +861,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             // Pending or Active tasks can be rejected, and either becomes Hold. An active one is
             // unscheduled before the save, so a failed save leaves it unscheduled but still Active
             // in the database.
-            if (task.Status != TaskStatus.Pending && task.Status != TaskStatus.Active)
+            if (task.Status != TaskStatus.New && task.Status != TaskStatus.Active)
             {
                 LogManager.Logger.Warning("Invalid task status, cannot be rejected, status: " + task.Status);
                 return false;
@@ -879,7 +878,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             try
             {
-                task.Entity.Status = TaskStatus.Hold;
+                task.Entity.Status = TaskStatus.Inactive;
 
                 result &= SaveTask(task, "Reject task");
             }
@@ -901,7 +900,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
         public bool ActivateTask(Task task)
         {
-            if (task.Status != TaskStatus.Deactive)
+            if (task.Status != TaskStatus.Inactive)
             {
                 LogManager.Logger.Warning("Invalid task status, cannot be activated, status: " + task.Status);
                 return false;
@@ -955,7 +954,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             try
             {
-                task.Entity.Status = TaskStatus.Deactive;
+                task.Entity.Status = TaskStatus.Inactive;
 
                 result &= SaveTask(task, "Deactivate task");
             }
@@ -988,7 +987,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             UnscheduleTask(task);
             try
             {
-                task.Entity.Schedule.RecurrenceType = RecurrenceType.Null;
+                task.Entity.Schedule.RecurrenceType = RecurrenceType.None;
                 result &= SaveTask(task, "disable task schedule", true);
             }
             catch (InvalidConnectionException e)
@@ -1012,7 +1011,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// </summary>
         public void ScheduleTask(Task task)
         {
-            if (task.Entity.ExecutionMode != ExecutionModeType.Auto)
+            if (task.Entity.ExecutionMode != ExecutionModeType.AutoManual)
             {
                 LogManager.Logger.Debug(string.Format("Task is not automatic, cannot be scheduled. Task name = {0}", task.Name));
                 return;
@@ -1049,7 +1048,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// </summary>
         public void UnscheduleTask(Task task)
         {
-            if (task.Entity.ExecutionMode != ExecutionModeType.Auto)
+            if (task.Entity.ExecutionMode != ExecutionModeType.AutoManual)
             {
                 LogManager.Logger.Info(string.Format("Task is not automatic, cannot be unscheduled. Task name = {0}", task.Name));
                 return;
@@ -1210,7 +1209,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 AddTasks(GetValidTasksFromDB(needValidate));
 
                 LogManager.Logger.Info(tasks.Count + " tasks have been loaded from DB");
-                AuditLogService.Instance.LogSystemOperation(AuditType.Info, "Load tasks", tasks.Count + " tasks have been loaded from DB");
+                AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Load tasks", tasks.Count + " tasks have been loaded from DB");
 
                 LastUpdateSuccess = true;
 

@@ -55,7 +55,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         public override void Run()
         {           
             // Set the culture for this thread
-            BELTARIABizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
+            RSPBizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
 
             while (Enabled)
             {

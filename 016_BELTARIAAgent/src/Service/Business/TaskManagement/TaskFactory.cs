@@ -27,23 +27,23 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // by task category
                     switch (entity.Category)
                     {
-                        case TaskCategory.SQLServerJob:
-                        case TaskCategory.SQLServerAgentJob:
-                        case TaskCategory.OracleJob:
-                        case TaskCategory.MySQLEvent:
-                        case TaskCategory.MariaDBEvent:
-                        case TaskCategory.PostgreSQLJob:
+                        case TaskCategory.SpecificHealthCheck:
+                        case TaskCategory.DBMaintenance:
+                        case TaskCategory.GenericHealthCheck:
+                        case TaskCategory.Healing:
+                        case TaskCategory.SQLSimpleTask:
+                        case TaskCategory.ContentUploadRequest:
                             return new Tasks.DatabaseTask(entity);
 
-                        case TaskCategory.WindowsScheduledTask:
-                        case TaskCategory.WindowsService:
+                        case TaskCategory.System:
+                        case TaskCategory.Certificate:
                             return new Tasks.SystemTask(entity);
 
                         // Processes map to the same task type as scheduled tasks and services.
-                        case TaskCategory.WindowsProcess:
+                        case TaskCategory.PowerShell:
                             return new Tasks.SystemTask(entity);
 
-                        case TaskCategory.SimplePowerShellScript:
+                        case TaskCategory.SimplePowerShell:
                             return new Tasks.SimplePowerShellTask(entity);
 
                         // Any category not listed here raises an exception naming the task instead

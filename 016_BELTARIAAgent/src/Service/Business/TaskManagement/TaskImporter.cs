@@ -9,9 +9,7 @@ using System.Xml.XPath;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Extensions;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Persisting;
 using BELTARIA.Agent.Services;
-using BELTARIA.Agent.Service.Business.EntitySpecifications;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
@@ -64,7 +62,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                         foreach (FileInfo fileInfo in files) {
                             LogManager.Logger.Info("Importing task {0} ...", fileInfo.Name);
 
-                            if (!TaskImporter.Current.ImportTaskFile(fileInfo.FullName, TaskSourceType.SystemBuiltIn)) {
+                            if (!TaskImporter.Current.ImportTaskFile(fileInfo.FullName, TaskSourceType.BuiltIn)) {
                                 break;
                             }
 
@@ -186,7 +184,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
             {
                 return false;
             }
-            return this.ImportTaskDocument(doc, stylesheets, TaskSourceType.ServerSide, suppressApprovals);
+            return this.ImportTaskDocument(doc, stylesheets, TaskSourceType.Backend, suppressApprovals);
         }
 
         private void ValidateTaskParameters(TaskEntity taskEntity) {
@@ -260,7 +258,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                         customizedSolutionPackageInformation.Version = taskEntity.Version;
                         customizedSolutionPackageInformation.Priority = taskEntity.Priority;
                         foreach (ParameterEntity parameter in taskEntity.Parameters) {
-                            if (parameter.Visibility == VisibilityType.Public) {
+                            if (parameter.Visibility == VisibilityType.ReadWrite) {
                                 if (parameter.Name == "sys.systemnumber") {
                                     customizedSolutionPackageInformation.SystemNumber = parameter.Value;
                                 }
@@ -546,8 +544,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
 
             ImportUtility utility;
             switch (taskEntity.Category) {
-                case TaskCategory.BuGGS:
-                case TaskCategory.SoftwareUpdate:
+                case TaskCategory.Healing:
+                case TaskCategory.RSPUpdate:
                     utility = new UpgradeTaskImportUtility(taskEntity, sourceType);
                     break;
                 case TaskCategory.ContentUploadRequest:
@@ -562,7 +560,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
             if (!utility.Import())
                 return false;
 
-            if (taskEntity.Category == TaskCategory.Certificate && sourceType == TaskSourceType.Imported) {
+            if (taskEntity.Category == TaskCategory.Certificate && sourceType == TaskSourceType.Import) {
                 NotificationService.Instance.NotifyNewCertificateTask(taskEntity);
             }
             return true;
@@ -584,7 +582,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
         }
 
         private void ValidateTaskName(string taskName) {
-            if (String.IsNullOrEmpty(taskName)) {
+            if (string.IsNullOrEmpty(taskName)) {
                 LogManager.Logger.Error("Importing task failed: task name is empty");
                 throw new RemoteException(RemoteException.EmptyTaskName);
             }

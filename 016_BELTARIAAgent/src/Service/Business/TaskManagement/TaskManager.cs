@@ -15,7 +15,6 @@ using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.TaskReports;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Infrastructure;
-using BELTARIA.Agent.Service.Utils;
 using BELTARIA.Agent.Services;
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement
@@ -124,7 +123,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         public ArrayList GetTaskEntities()
         {
             //Approved
-            List<Task> entities = taskContainer.GetByStatus(TaskStatus.Approved);
+            List<Task> entities = taskContainer.GetByStatus(TaskStatus.Active);
             ArrayList arylASAllTaskEntities = new ArrayList();
 
             foreach (Task t_approved in entities)
@@ -133,7 +132,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
 
             //Disabled
-            entities = taskContainer.GetByStatus(TaskStatus.Disabled);
+            entities = taskContainer.GetByStatus(TaskStatus.Inactive);
             foreach (Task t_disable in entities)
             {
                 arylASAllTaskEntities.Add(t_disable.Entity);
@@ -147,7 +146,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
 
             //Failed
-            entities = taskContainer.GetByStatus(TaskStatus.Failed);
+            entities = taskContainer.GetByStatus(TaskStatus.Error);
             foreach (Task t_failed in entities)
             {
                 arylASAllTaskEntities.Add(t_failed.Entity);
@@ -230,7 +229,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 if (taskDB == null)
                 {
                     LogManager.Logger.Debug("It is a new task.");
-                    return VerionComparision.New;
+                    return VerionComparision.None;
                 }
                 taskDBVersion = taskDB.Version;
 
@@ -277,23 +276,23 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (ret)
             {
                 LogManager.Logger.Debug("compare the task DB and file verion via float.");
-                if (floatXML < floatDB) return VerionComparision.Less;
+                if (floatXML < floatDB) return VerionComparision.Lower;
                 else if (floatXML == floatDB) return VerionComparision.Equal;
-                else if (floatXML > floatDB) return VerionComparision.Greater;
+                else if (floatXML > floatDB) return VerionComparision.Higher;
             }
             else
             {
                 LogManager.Logger.Debug("compare the Task DB and file verion via string comparision.");
                 // Fallback when either version is not numeric. This is a culture-sensitive string
                 // comparison, so "1.10" sorts before "1.9" here.
-                if (taskFileVerson.CompareTo(taskDBVersion) < 0) return VerionComparision.Less;
+                if (taskFileVerson.CompareTo(taskDBVersion) < 0) return VerionComparision.Lower;
                 else if (taskFileVerson.CompareTo(taskDBVersion) == 0) return VerionComparision.Equal;
-                else if (taskFileVerson.CompareTo(taskDBVersion) > 0) return VerionComparision.Greater;
+                else if (taskFileVerson.CompareTo(taskDBVersion) > 0) return VerionComparision.Higher;
             }
 
             // Reached only when none of the three comparisons above holds. That happens when a
             // parsed value is NaN, which float.TryParse accepts, and the result then reads as New.
-            return VerionComparision.New;
+            return VerionComparision.None;
         }
 
         /// <summary>
@@ -317,7 +316,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 // Listeners always receive New on success, even when the task replaced an existing
                 // one.
-                FireTaskChangedEvent(task.Entity, RSPCallBackOperation.New);
+                FireTaskChangedEvent(task.Entity, RSPCallBackOperation.Add);
             }
             return success;
         }
@@ -353,7 +352,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Approve,
-                  (success ? TaskActivityResult.Succeeded : TaskActivityResult.Failed),
+                  (success ? TaskActivityResult.Successful : TaskActivityResult.Failed),
                   (success ? "Task approved" : "Failed to approve task")));
 
             if (success)
@@ -393,7 +392,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Reject,
-                    (success ? TaskActivityResult.Succeeded : TaskActivityResult.Failed),
+                    (success ? TaskActivityResult.Successful : TaskActivityResult.Failed),
                     (success ? "Task rejected" : "Failed to reject task")));
 
             if (success)
@@ -432,7 +431,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Activate,
-                    (success ? TaskActivityResult.Succeeded : TaskActivityResult.Failed),
+                    (success ? TaskActivityResult.Successful : TaskActivityResult.Failed),
                     (success ? "Task activated" : "Failed to activate task")));
 
             if (success)
@@ -471,8 +470,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
 
             // save task activity
-            AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Inactivate,
-                            (success ? TaskActivityResult.Succeeded : TaskActivityResult.Failed),
+            AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Deactivate,
+                            (success ? TaskActivityResult.Successful : TaskActivityResult.Failed),
                             (success ? "Task deactivated" : "Failed to deactivate task")));
 
             if (success)
@@ -547,7 +546,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Approve,
-                   TaskActivityResult.Succeeded, "Task executed"));
+                   TaskActivityResult.Successful, "Task executed"));
 
             // A new foreground thread is created for each call, with no pooling or limit.
             // Concurrent requests for the same task each start their own thread.
@@ -591,7 +590,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Approve,
-                   TaskActivityResult.Succeeded, "Task executed"));
+                   TaskActivityResult.Successful, "Task executed"));
 
             ArrayList paraList = new ArrayList {task, taskExecutionParameters};
             // The task runs on the caller's thread, so this call blocks until task.Execute
@@ -652,8 +651,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             bool result = task.Cancel();
 
             // save task activity
-            AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Cancel,
-                   (result ? TaskActivityResult.Succeeded : TaskActivityResult.Failed),
+            AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Stop,
+                   (result ? TaskActivityResult.Successful : TaskActivityResult.Failed),
                    (result ? "Task cancelled" : "Failed to cancel task")));
 
             return result;
@@ -695,7 +694,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Uninstall,
-                  (success ? TaskActivityResult.Succeeded : TaskActivityResult.Failed),
+                  (success ? TaskActivityResult.Successful : TaskActivityResult.Failed),
                   (success ? "Task uninstalled" : "Failed to uninstall task")));
 
             if (success)
@@ -751,7 +750,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 // Curation requests are deleted through their request record rather than
                 // uninstalled from the container.
-                if (task.Category == TaskCategory.CurationRequest)
+                if (task.Category == TaskCategory.ContentUploadRequest)
                 {
                     //Curation Request need delete data in current request table.
                     CurUploadRequestEntity curRequestEntity = AgentController.Current.GetRequestByGuid(task.Guid);
@@ -771,7 +770,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // save task activity
             AgentController.Current.SaveTaskActivity(new TaskActivityEntity(task.Guid, TaskActivityType.Uninstall,
-                  TaskActivityResult.Succeeded, "Task unassigned"));
+                  TaskActivityResult.Successful, "Task unassigned"));
 
             // Returns true whenever both arguments are given, even if the delete above failed. A
             // missing task also counts as unassigned.
@@ -784,7 +783,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// </summary>
         private void ResetHealingCorruption(Task task)
         {
-            if ((task == null) || (task.Category != TaskCategory.Corrective)) return;
+            if ((task == null) || (task.Category != TaskCategory.Healing)) return;
 
             if (!AgentController.Current.ResetCorruptionFlag(task.Guid))
             {
@@ -803,7 +802,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             foreach (TaskEntity task in GetTaskEntities())
             {
                 //do not check tasks NOT installed manually
-                if (task.Source != TaskSourceType.LocalFile) continue;
+                if (task.Source != TaskSourceType.Import) continue;
 
                 //ignore if assigned
                 if (AgentController.Current.IsTaskAssigned(task)) continue;
@@ -864,7 +863,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
 
             //task has no parameters
-            if (TaskCategory.UserApproval == task.Category) return null;
+            if (TaskCategory.ContentUploadRequest == task.Category) return null;
 
             List<ParameterEntity> arayTaskParameters = task.Entity.Parameters;
 
@@ -1330,7 +1329,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             //check if mandatory
             foreach (ParameterEntity pe in task.Parameters)
             {
-                if (pe.UserInterposal == UserInterposalType.ApproveOnly)
+                if (pe.UserInterposal == UserInterposalType.DuringApprove)
                 {
                     mandatory = true;
                     break;
@@ -1346,22 +1345,22 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // Reject is the default. It changes only when the task comes from an enabled
                     // SAP or partner channel. Tasks from any other source, such as local files,
                     // are always rejected here.
-                    ApprovalType defaultAction = ApprovalType.Reject;
+                    ApprovalType defaultAction = ApprovalType.Disabled;
 
-                    if ((task.Entity.Source == TaskSourceType.SAPPackage)
-                             || (task.Entity.Source == TaskSourceType.SAPDepot))
+                    if ((task.Entity.Source == TaskSourceType.Backend)
+                             || (task.Entity.Source == TaskSourceType.Backend))
                     {
                         if (AgentController.Current.ChannelConfig.SapChannel.Enabled)
                             defaultAction = AgentController.Current.ChannelConfig.SapChannel.UpdateTaskApproval;
                     }
-                    else if (task.Entity.Source == TaskSourceType.PartnerPackage)
+                    else if (task.Entity.Source == TaskSourceType.Partner)
                     {
                         if (AgentController.Current.ChannelConfig.PartnerChannel.Enabled)
                             defaultAction = AgentController.Current.ChannelConfig.PartnerChannel.UpdateTaskApproval;
                     }
 
                     //reject task if needed
-                    if (ApprovalType.Reject == defaultAction)
+                    if (ApprovalType.Disabled == defaultAction)
                     {
                         LogManager.Logger.Info(string.Format("Updated task [{0}] is rejected automatically.", task.Name));
                         return this.TaskContainer.RejectTask(task);
@@ -1375,7 +1374,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
 
                     //else, approve automatically if configured
-                    if (ApprovalType.Approve == defaultAction)
+                    if (ApprovalType.Auto == defaultAction)
                     {
                         LogManager.Logger.Info(string.Format("Updated task [{0}] is approved automatically.", task.Name));
                         return this.TaskContainer.ApproveTask(task);
@@ -1388,22 +1387,22 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 else
                 {
                     //new task                    
-                    ApprovalType defaultAction = ApprovalType.Reject;
+                    ApprovalType defaultAction = ApprovalType.Disabled;
 
-                    if ((task.Entity.Source == TaskSourceType.SAPPackage)
-                        || (task.Entity.Source == TaskSourceType.SAPDepot))
+                    if ((task.Entity.Source == TaskSourceType.Backend)
+                        || (task.Entity.Source == TaskSourceType.Backend))
                     {
                         if (AgentController.Current.ChannelConfig.SapChannel.Enabled)
                             defaultAction = AgentController.Current.ChannelConfig.SapChannel.NewTaskApproval;
                     }
-                    else if (task.Entity.Source == TaskSourceType.PartnerPackage)
+                    else if (task.Entity.Source == TaskSourceType.Partner)
                     {
                         if (AgentController.Current.ChannelConfig.PartnerChannel.Enabled)
                             defaultAction = AgentController.Current.ChannelConfig.PartnerChannel.NewTaskApproval;
                     }
 
                     //reject task if needed
-                    if (ApprovalType.Reject == defaultAction)
+                    if (ApprovalType.Disabled == defaultAction)
                     {
                         LogManager.Logger.Info(string.Format("New task [{0}] is rejected automatically.", task.Name));
                         return this.TaskContainer.RejectTask(task);
@@ -1416,7 +1415,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         return NotificationService.Instance.NotifyTaskMandatoryParameter(task.Entity);
                     }
 
-                    if (ApprovalType.Approve == defaultAction)
+                    if (ApprovalType.Auto == defaultAction)
                     {
                         LogManager.Logger.Info(string.Format("New task [{0}] is approved automatically.", task.Name));
                         return this.TaskContainer.ApproveTask(task);
@@ -1501,12 +1500,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 LogManager.Logger.Info("Loading tasks...");
                 taskContainer.Init();
                 LogManager.Logger.Info("Tasks loaded");
-                AuditLogService.Instance.LogSystemOperation(AuditType.Normal, "Service Start", "Tasks loaded");
+                AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Service Start", "Tasks loaded");
             }
             catch (Exception exp)
             {
                 LogManager.Logger.Error("Failed to load tasks", exp);
-                AuditLogService.Instance.LogSystemOperation(AuditType.Alarm, "Service Start", "Failed to load tasks");
+                AuditLogService.Instance.LogSystemOperation(AuditType.Warning, "Service Start", "Failed to load tasks");
                 if (this.mode == ManagerMode.Full)
                     NotificationService.Instance.NotifySysemException("Failed to load tasks", exp);
             }
@@ -1523,13 +1522,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     Scheduler.Instance.Start();
                     taskContainerMonitor.Start();
                     LogManager.Logger.Info("Task scheduler started");
-                    AuditLogService.Instance.LogSystemOperation(AuditType.Normal, "Service Start", "Task scheduler started");
+                    AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Service Start", "Task scheduler started");
                 }
             }
             catch (Exception exp)
             {
                 LogManager.Logger.Error("Failed to start task scheduler", exp);
-                AuditLogService.Instance.LogSystemOperation(AuditType.Alarm, "Service Start", "Failed to start task scheduler");
+                AuditLogService.Instance.LogSystemOperation(AuditType.Warning, "Service Start", "Failed to start task scheduler");
                 if (this.mode == ManagerMode.Full)
                     NotificationService.Instance.NotifySysemException("Failed to start task scheduler", exp);
             }
@@ -1558,7 +1557,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 Scheduler.Instance.Stop();
             }
 
-            AuditLogService.Instance.LogSystemOperation(AuditType.Normal, "Service Stop", "Task manager stopped");
+            AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Service Stop", "Task manager stopped");
             LogManager.Logger.Info("Task manager stopped");
             return true;
         }

@@ -14,6 +14,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         ManagerMode mode = ManagerMode.Full;
         UpgradeMonitor monitor = new UpgradeMonitor("Upgrade Monitor");
 
+        public bool UpgradeEnabled
+        {
+            get { return monitor.UpgradeEnabled; }
+        }
+
         #region IManager Members
 
         public bool Start(ManagerMode mode)
@@ -74,13 +79,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             {
                                 return;
                             }
-                            if (p.PackageType == PackageType.ServicePackage || p.PackageType == PackageType.InstallPackage)
+                            if (p.PackageType == PackageType.SupportPackage || p.PackageType == PackageType.MajorRelease)
                             {
-                                if (p.PackageStatus == PackageStatus.ReadyForInstall) spPackage = p;
+                                if (p.PackageStatus == PackageStatus.WaitforUpgrade) spPackage = p;
                             }
-                            if (p.PackageType == PackageType.PatchPackage || p.PackageType == PackageType.PatchSCAddOn)
+                            if (p.PackageType == PackageType.PatchLevel || p.PackageType == PackageType.PatchLevel)
                             {
-                                if (p.PackageStatus == PackageStatus.ReadyForInstall) plPackage = p;
+                                if (p.PackageStatus == PackageStatus.WaitforUpgrade) plPackage = p;
                             }
                         }
 
@@ -110,11 +115,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (clientVersion.CompareTo(spVersion) >= 0)
             {
                 LogManager.Logger.Info("The latest support package has been installed.");
-                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Installed);
+                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Upgraded);
                 return false;
             }
 
-            if (package.UpgradeMode != UpgradeMode.Silent)
+            if (package.UpgradeMode != UpgradeMode.AUTO)
             {
                 LogManager.Logger.Warning("The package does not support silent upgrade.");
                 return false;
@@ -149,17 +154,17 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (clientVersion.CompareTo(curVersion) >= 0)
             {
                 LogManager.Logger.Info("The latest patch level has been installed.");
-                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Installed);
+                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Upgraded);
                 return false;
             }
 
-            if (VersionCheckUtility.ValidateVersion(clientVersion, curVersion) != VersionCheckResult.Normal)
+            if (VersionCheckUtility.ValidateVersion(clientVersion, curVersion) != VersionCompareResult.Equal)
             {
                 LogManager.Logger.Info("The latest service pack has not been applied, the patch package can not be started");
                 return false;
             }
 
-            if (package.UpgradeMode != UpgradeMode.Silent) return false;
+            if (package.UpgradeMode != UpgradeMode.AUTO) return false;
 
             if (!this.PackageFileExist(package))
             {
@@ -193,7 +198,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 wrapper.ExtractFile(fileName, diskFolder, true);
 
                 LogManager.Logger.Info("Start patch level upgrade: " + patchPackage.VersionNumber);
-                AgentController.Current.UpdatePackageStatus(patchPackage.ID, PackageStatus.Installing);
+                AgentController.Current.UpdatePackageStatus(patchPackage.ID, PackageStatus.Upgrading);
                 string installFile = Path.Combine(diskFolder, "setup.exe");
 
                 SystemInvoker.ExecuteCommandWithSheel(installFile, "/s");
@@ -202,7 +207,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 LogManager.Logger.Error("Failed to decompress the package", e);
                 AgentController.Current.UpdatePackageErrorCode(patchPackage.ID, 2045.ToString());
-                AgentController.Current.UpdatePackageStatus(patchPackage.ID, PackageStatus.InstallFailed);
+                AgentController.Current.UpdatePackageStatus(patchPackage.ID, PackageStatus.Failed);
             }
         }
 
@@ -213,7 +218,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 System.Collections.Generic.IList<PackageEntity> packages = AgentController.Current.GetAllRSPPackages();
                 foreach (PackageEntity p in packages)
                 {
-                    if (p.PackageCategory == PackageCategory.SP && p.PackageStatus == PackageStatus.ReadyForInstall) return true;
+                    if (p.PackageCategory == PackageCategory.B1 && p.PackageStatus == PackageStatus.WaitforUpgrade) return true;
                 }
                 return false;
             }
@@ -227,15 +232,15 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         private Boolean HandleRemovedPackage(PackageEntity package)
         {
             DownloadConfig downloadConfig = AgentController.Current.DownloadConfig;
-            if (downloadConfig.RSPAction == DownloadAction.DisableAutoDownload)
+            if (downloadConfig.RSPAction == DownloadAction.DoNothing)
             {
-                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Published);
+                AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.WaitforApprove);
             }
-            else if (downloadConfig.RSPAction == DownloadAction.Auto)
+            else if (downloadConfig.RSPAction == DownloadAction.DownloadandUpdate)
             {
                 AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloading);
             }
-            else if (downloadConfig.RSPAction == DownloadAction.ManualReview)
+            else if (downloadConfig.RSPAction == DownloadAction.SendNotification)
             {
                 AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Downloading);
             }

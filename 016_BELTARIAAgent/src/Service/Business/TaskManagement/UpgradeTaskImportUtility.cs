@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.EntityAgents;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Service;
-using BELTARIA.Agent.Service.Business.Steps.FileSteps;
 using BELTARIA.Agent.Service.Business.Steps;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Service.Infrastructure;
 using BELTARIA.Agent.Services;
-using BELTARIA.Agent.Common.EntityAgents.Messages;
 
 namespace BELTARIA.Agent.Service.Business.TaskManagement
 {
@@ -44,10 +41,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             List<PackageInfoObject> allPkgs;
             switch (taskEntity.Category)
             {
-                case TaskCategory.B1_PATCH:
+                case TaskCategory.B1Update:
                     allPkgs = AgentController.Current.HandleB1PatchDownloadTasks(tasks);
                     break;
-                case TaskCategory.BELTARIA_PATCH:
+                case TaskCategory.RSPUpdate:
                     allPkgs = AgentController.Current.HandleBELTARIAPatchDownloadTasks(tasks);
                     break;
                 default:
@@ -85,10 +82,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 package.Priority = taskEntity.Priority;
                 package.TaskGUID = taskEntity.Guid;
                 // Other categories leave PackageCategory at its default value.
-                if (taskEntity.Category == TaskCategory.B1_PATCH)
-                    package.PackageCategory = PackageCategory.B1_PATCH;
-                else if (taskEntity.Category == TaskCategory.BELTARIA_PATCH)
-                    package.PackageCategory = PackageCategory.BELTARIA_PATCH;
+                if (taskEntity.Category == TaskCategory.B1Update)
+                    package.PackageCategory = PackageCategory.B1;
+                else if (taskEntity.Category == TaskCategory.RSPUpdate)
+                    package.PackageCategory = PackageCategory.RSP;
                 
                 return package;
             }

@@ -110,7 +110,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 		            // Content whose request ID resolves to no current request is not notified.
 		            if (request != null)
 			            AgentController.Current.UploadCallbackHelper.FireUploadChangedEvent(request,
-				            BELTARIACallBackOperation.Modified);
+				            RSPCallBackOperation.Update);
 	            }
             }
         }
@@ -147,13 +147,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     // Finished or uploading items are left untouched, with no status change, size
                     // reset or re-add.
-                    if (content.Status == CurContentStatus.FINISHED || content.Status == CurContentStatus.UPLOADING)
+                    if (content.Status == CurContentStatus.Uploaded || content.Status == CurContentStatus.Uploading)
                         continue;
 
                     // Only PLANNED moves to NOT_STARTED, and other statuses are queued as they
                     // are.
-                    if (content.Status == CurContentStatus.PLANNED)
-                        content.Status = CurContentStatus.NOT_STARTED;
+                    if (content.Status == CurContentStatus.New)
+                        content.Status = CurContentStatus.New;
 
                     // Uploaded size is recomputed before queuing so that progress matches the last
                     // finished chunk.
@@ -174,7 +174,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 foreach (var content in contents)
                 {
                     // A running database backup is stopped before its content leaves the queue.
-                    if (content.Status == CurContentStatus.BACKING_UP)
+                    if (content.Status == CurContentStatus.BackingUp)
                     {
                         monitor.StopDatabaseBackup();
                     }
@@ -241,7 +241,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
             // Audit logging - log service stop
             AuditLogService.Instance.LogSystemOperation(
-                AuditType.SERVICE_STOPPED,
+                AuditType.Information,
                 "Service Stop",
                 "Upload manager stopped");
 

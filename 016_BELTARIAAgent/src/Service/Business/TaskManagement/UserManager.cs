@@ -57,7 +57,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 throw new RemoteException(ErrorCode.ProviderFailed);
             }
 
-            if (user.IsUserLock == IsUserLock.Yes)
+            if (user.IsUserLock == IsUserLock.Disabled)
             {
                 LogonConfig logonConfig = new ConfigProvider<LogonConfig>().GetConfig();
                 if (logonConfig.LockPermanently)
@@ -74,7 +74,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     {
                         user.FailedLogonCount = 0;
                         user.LockDateTime = null;
-                        user.IsUserLock = IsUserLock.No;
+                        user.IsUserLock = IsUserLock.Active;
 
                         using (UserProvider db = new UserProvider())
                         {
@@ -133,7 +133,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                     if (logonConfig.FailedLogonCount != 0 && user.FailedLogonCount >= logonConfig.FailedLogonCount)
                     {
-                        user.IsUserLock = IsUserLock.Yes;
+                        user.IsUserLock = IsUserLock.Disabled;
                         user.LockDateTime = DateTime.Now;
 
                         using (UserProvider db = new UserProvider())
@@ -154,7 +154,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             finally
             {
                 string msg = string.Format("User {0} logon from {1} {2}", userName, ip, success ? "successfully" : "failed");
-                AuditLogService.Instance.LogSystemOperation(success ? AuditType.Info : AuditType.Error, "Logon", msg);
+                AuditLogService.Instance.LogSystemOperation(success ? AuditType.Information : AuditType.Error, "Logon", msg);
                 this.RecordLogonHistory(success, userName, windowsUserName, ip.ToString(), msg);
             }
         }
@@ -236,7 +236,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 throw new RemoteException(ErrorCode.ProviderFailed);
             }
 
-            if (user.IsUserLock == IsUserLock.Yes)
+            if (user.IsUserLock == IsUserLock.Disabled)
             {
                 LogonConfig logonConfig = new ConfigProvider<LogonConfig>().GetConfig();
                 if (logonConfig.LockPermanently)
@@ -253,7 +253,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     {
                         user.FailedLogonCount = 0;
                         user.LockDateTime = null;
-                        user.IsUserLock = IsUserLock.No;
+                        user.IsUserLock = IsUserLock.Active;
 
                         using (UserProvider db = new UserProvider())
                         {
@@ -295,7 +295,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 LogonConfig logonConfig = new ConfigProvider<LogonConfig>().GetConfig();
                 if (logonConfig.FailedLogonCount != 0 && user.FailedLogonCount >= logonConfig.FailedLogonCount)
                 {
-                    user.IsUserLock = IsUserLock.Yes;
+                    user.IsUserLock = IsUserLock.Disabled;
                     user.LockDateTime = DateTime.Now;
 
                     using (UserProvider db = new UserProvider())
@@ -333,7 +333,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         if (!dirtyFields.Split(new[] { ',' }).Contains("Password"))
                         {
                             success = db.SaveUser(user);
-                            BELTARIABizUtilities.SaveConfigurationAudit("Users", dirtyFields, true);
+                            RSPBizUtilities.SaveConfigurationAudit("Users", dirtyFields, true);
                             LogManager.Logger.Debug("Finish saving user.");
                             return success;
                         }
@@ -350,7 +350,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         // Encrypt password and save
                         user.Password = HashCryptographer.Encrypt(user.Password);
                         success = db.SaveUser(user);
-                        BELTARIABizUtilities.SaveConfigurationAudit("Users", dirtyFields, true);
+                        RSPBizUtilities.SaveConfigurationAudit("Users", dirtyFields, true);
                         LogManager.Logger.Debug("Finish saving user.");
                     }
 
@@ -360,7 +360,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (PersistException ex)
             {
                 LogManager.Logger.Error(@"Save user failed", ex);
-                BELTARIABizUtilities.SaveConfigurationAudit("Users", dirtyFields, false);
+                RSPBizUtilities.SaveConfigurationAudit("Users", dirtyFields, false);
                 throw new RemoteException(ErrorCode.SaveUser_ProviderFailed);
             }
         }
@@ -570,13 +570,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                     user.FailedLogonCount = 0;
                     user.PasswordModifyDate = DateTime.Now;
-                    user.IsUserLock = IsUserLock.No;
+                    user.IsUserLock = IsUserLock.Active;
                     user.LockDateTime = null;
 
                     bool success = db.SaveUser(user);
                     if (success)
                     {
-                        BELTARIABizUtilities.SaveConfigurationAudit("General Setting", "Password", true);
+                        RSPBizUtilities.SaveConfigurationAudit("General Setting", "Password", true);
                     }
 
                     return success;
@@ -585,7 +585,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (PersistException ex)
             {
                 LogManager.Logger.Error(@"Password change failed", ex);
-                BELTARIABizUtilities.SaveConfigurationAudit("General Setting", "Password", false);
+                RSPBizUtilities.SaveConfigurationAudit("General Setting", "Password", false);
                 throw new RemoteException(ErrorCode.ChangePassword_ProviderFailed);
             }
         }
@@ -622,13 +622,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                     user.FailedLogonCount = 0;
                     user.PasswordModifyDate = DateTime.Now;
-                    user.IsUserLock = IsUserLock.No;
+                    user.IsUserLock = IsUserLock.Active;
                     user.LockDateTime = null;
 
                     bool success = db.SaveUser(user);
                     if (success)
                     {
-                        BELTARIABizUtilities.SaveConfigurationAudit("General Setting", "Password", true);
+                        RSPBizUtilities.SaveConfigurationAudit("General Setting", "Password", true);
                     }
                     return success;
                 }
@@ -636,7 +636,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (PersistException ex)
             {
                 LogManager.Logger.Error(@"Password change failed", ex);
-                BELTARIABizUtilities.SaveConfigurationAudit("General Setting", "Password", false);
+                RSPBizUtilities.SaveConfigurationAudit("General Setting", "Password", false);
                 throw new RemoteException(ErrorCode.ChangePassword_ProviderFailed);
             }
         }
@@ -730,7 +730,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             var logonHistory = new LogonHistory
             {
-                Status = success ? LogonStatus.Success : LogonStatus.Failed,
+                Status = success ? LogonStatus.Success : LogonStatus.Failure,
                 UserName = userName,
                 WindowsUserName = windowsUserName,
                 IPAddress = ipAddress,

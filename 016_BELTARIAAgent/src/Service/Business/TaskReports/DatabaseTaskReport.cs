@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Service.Business.TaskReports
 
         public override bool Success
         {
-            get { return this.executionStatus == ExecutionStatus.Successful; }
+            get { return this.executionStatus == ExecutionStatus.Succeeded; }
         }
     }
 }

@@ -9,9 +9,9 @@ namespace BELTARIA.Agent.Service.Business.TaskReports
     [DataContract(Namespace = AgentConstants.DataContractNamespace)]
     public class StepExecutionReport
     {
-        private Services.StepNotificationEventType stepEventType;
+        private BELTARIA.Agent.Services.StepNotificationEventType stepEventType;
         [DataMember]
-        public Services.StepNotificationEventType StepEventType
+        public BELTARIA.Agent.Services.StepNotificationEventType StepEventType
         {
             get => stepEventType; set => stepEventType = value;
         }

@@ -2,7 +2,7 @@ using System.Runtime.Serialization;
 
 namespace BELTARIA.Agent.Service.Business.TaskReports
 {
-    [DataContract(Namespace = "http://service.sap.com/smb/sbo/rsp/")]
+    [DataContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
 	public enum SystemAuxiliaryProperty
 	{
 		[EnumMember]

@@ -68,10 +68,10 @@ namespace BELTARIA.Agent.Service.Business.TaskReports
             {
                 // Failed items, curricula and packages are left out of the action counts; CurCount
                 // and PackageCount count those categories instead.
-                if ((item.ExecutionStatus != ExecutionStatus.Successful)
-                    || (item.TaskCategory == TaskCategory.Curriculum)
-                    || (item.TaskCategory == TaskCategory.UpdatePackage)
-                    || (item.TaskCategory == TaskCategory.CustomUpdatePackage))
+                if ((item.ExecutionStatus != ExecutionStatus.Succeeded)
+                    || (item.TaskCategory == TaskCategory.GenericHealthCheck)
+                    || (item.TaskCategory == TaskCategory.B1Update)
+                    || (item.TaskCategory == TaskCategory.RSPUpdate))
                     continue;
 
                 if (item.Action == action)
@@ -115,9 +115,9 @@ namespace BELTARIA.Agent.Service.Business.TaskReports
                 int count = 0;
                 foreach (TaskRetrieveReportItem item in items)
                 {
-                    if (item.ExecutionStatus != ExecutionStatus.Successful)
+                    if (item.ExecutionStatus != ExecutionStatus.Succeeded)
                         continue;
-                    if (item.TaskCategory == TaskCategory.Curriculum)
+                    if (item.TaskCategory == TaskCategory.GenericHealthCheck)
                         count++;
                 }
 
@@ -135,9 +135,9 @@ namespace BELTARIA.Agent.Service.Business.TaskReports
                 int count = 0;
                 foreach (TaskRetrieveReportItem item in items)
                 {
-                    if (item.ExecutionStatus != ExecutionStatus.Successful)
+                    if (item.ExecutionStatus != ExecutionStatus.Succeeded)
                         continue;
-                    if (item.TaskCategory == TaskCategory.UpdatePackage || item.TaskCategory == TaskCategory.CustomUpdatePackage)
+                    if (item.TaskCategory == TaskCategory.B1Update || item.TaskCategory == TaskCategory.RSPUpdate)
                         count++;
                 }
 

@@ -205,8 +205,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 		{ get
         { 
           // With no task info the status is Unknown, even when an unassign flag is present.
-          return (taskInfo == null) ? PublishStatus.Unknown : 
-                ((IsUnassignFlag()) ? PublishStatus.Unassigning : taskInfo.PublishStatus); 
+          return (taskInfo == null) ? PublishStatus.Other : 
+                ((IsUnassignFlag()) ? PublishStatus.ToBeDeleted : taskInfo.PublishStatus); 
         }
         }
         /// <summary>

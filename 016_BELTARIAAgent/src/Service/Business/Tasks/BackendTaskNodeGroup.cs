@@ -76,7 +76,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 			{
 				// Both checks are needed: PublishStatus reports Unknown, not Unassigning, when
 				// taskInfo is null, even when an unassign flag is present.
-				if(iNode.PublishStatus != PublishStatus.Unassigning && !iNode.IsUnassignFlag())
+				if(iNode.PublishStatus != PublishStatus.ToBeDeleted && !iNode.IsUnassignFlag())
 				{
 					return true;
 				}

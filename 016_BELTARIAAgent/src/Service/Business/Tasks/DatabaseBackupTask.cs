@@ -11,13 +11,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
     using BELTARIA.Agent.Common.Entities;
     using BELTARIA.Agent.Common.Logging;
     using BELTARIA.Agent.Common.Utilities;
-    using BELTARIA.Agent.Service.Business.B1.Replication;
     using BELTARIA.Agent.Service.Business.Channel;
     using BELTARIA.Agent.Service.Business.Data;
     using BELTARIA.Agent.Service.Business.Steps;
     using BELTARIA.Agent.Service.Business.TaskManagement;
     using BELTARIA.Agent.Services;
-    using BELTARIA.Agent.Services.Session;
     using SeldeRex.Entities;
     using BELTARIA.Agent.Service.Globalization;
     using BELTARIA.Agent.Service.Infrastructure;
@@ -105,7 +103,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 
                     // The backup share is mapped only for MsSql, and only MsSql unmaps it after
                     // the steps. HANA never maps it here.
-                    if (connEntity.DbServerType == DbServerType.MsSql)
+                    if (connEntity.DbServerType == DbServerType.MSSQL)
                     {
                         AgentController.Current.MapNetworkFolder(backupNetworkPath, usernameForMapNetwork, passwordForMapNetwork);
                     }
@@ -114,8 +112,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     {
                         DbName = dbBackupEntity.DataBaseName == null ? connEntity.GetFullAddress(true) : dbBackupEntity.DataBaseName,
                         Server = connEntity.GetFullAddress(true),
-                        ActionType = ActionType.BACKUP,
-                        FileStatus = FileStatus.NORMAL,
+                        ActionType = ActionType.Schedule,
+                        FileStatus = FileStatus.Online,
                         Time = DateTime.Now,
                         Version = dbBackupEntity.CurrentVersion
                     };
@@ -196,7 +194,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                             }
                         }
                         // contain backup folder information result
-                        if (isExecuteBackupFilesStep && connEntity.DbServerType == DbServerType.MsSql)
+                        if (isExecuteBackupFilesStep && connEntity.DbServerType == DbServerType.MSSQL)
                         {
                             // The sections come out in this order: summary, then folder contents,
                             // then database content, then the per-step results gathered in the
@@ -210,11 +208,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                         // dtEnd is set before the report is built, because GetSpecialInfo writes
                         // it as both EndTime and GenerateTime.
                         this.dtEnd = DateTime.Now;
-                        string result = GetTaskExecuteResult(dbBackupEntity, isSuccess ? ExecutionStatus.Success : ExecutionStatus.Failed, allStepResults);
-                        this.SaveResult(dbBackupEntity, result, isSuccess ? ExecutionStatus.Success : ExecutionStatus.Failed, taskExecutionParameters);
+                        string result = GetTaskExecuteResult(dbBackupEntity, isSuccess ? ExecutionStatus.Succeeded : ExecutionStatus.Failed, allStepResults);
+                        this.SaveResult(dbBackupEntity, result, isSuccess ? ExecutionStatus.Succeeded : ExecutionStatus.Failed, taskExecutionParameters);
                     }
                     //remove backup path connect
-                    if (connEntity.DbServerType == DbServerType.MsSql)
+                    if (connEntity.DbServerType == DbServerType.MSSQL)
                     {
                         AgentController.Current.UnMapNetworkFolder(AgentController.Current.DatabaseBackupConfig.BackupPath);
                     }
@@ -238,7 +236,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 // becomes its own step element named "DBCC - key" and is kept in LogEntities for
                 // the history written in SaveResult.
                 isStepSuccess = AgentController.Current.PerforeDBCC(dbBackupEntity, backupStats, out entities);
-                LogManager.Logger.Info((string.Format("Finished DBCC step with status {0}", isStepSuccess ? ActionResultStatus.Success.ToString() : ActionResultStatus.Failed.ToString())));
+                LogManager.Logger.Info((string.Format("Finished DBCC step with status {0}", isStepSuccess ? ActionResultStatus.Success.ToString() : ActionResultStatus.Fail.ToString())));
                 DateTime endTime = DateTime.Now;
                 foreach (var entityKey in entities.Keys)
                 {
@@ -248,7 +246,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     if (entities[entityKey].IsSuccess)
                     {
                         message = ServiceResources.Result_Success;
-                        executeStatus = ExecutionStatus.Success;
+                        executeStatus = ExecutionStatus.Succeeded;
                     }
                     else
                     {
@@ -262,7 +260,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 
                     // Every DBCC entry shares the same begin and end time, taken around the whole
                     // check rather than per database.
-                    result += GetStepResult(executeStatus, stepName, message, beginTime, endTime, StepType.Backup, executeStatus != ExecutionStatus.Success ? true : false);
+                    result += GetStepResult(executeStatus, stepName, message, beginTime, endTime, StepType.Other, executeStatus != ExecutionStatus.Succeeded ? true : false);
                     LogEntities.Add(entities[entityKey]);
                 }
 
@@ -273,12 +271,12 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 LogManager.Logger.Error("Failed to execute DBCC step.", e);
                 isStepSuccess = false;
                 ExecutionStatus executeStatus = ExecutionStatus.Failed;
-                BackupStatisticEntity.DBCCStatus = ActionResultStatus.Failed;
-                result = GetStepResult(executeStatus, "DBCC Check", message, beginTime, DateTime.Now, StepType.Backup);
+                BackupStatisticEntity.DBCCStatus = ActionResultStatus.Fail;
+                result = GetStepResult(executeStatus, "DBCC Check", message, beginTime, DateTime.Now, StepType.Other);
             }
             // This final assignment overrides whatever status the catch block set, so DBCCStatus
             // always matches the returned flag.
-            BackupStatisticEntity.DBCCStatus = isStepSuccess ? ActionResultStatus.Success : ActionResultStatus.Failed;
+            BackupStatisticEntity.DBCCStatus = isStepSuccess ? ActionResultStatus.Success : ActionResultStatus.Fail;
             return isStepSuccess;
         }
         private bool ExecuteBackupDatabaseStep(DBBackupEntity dbBackupEntity, BackupType backupType, BackupStatisticEntity backupStatisticEntity, out string result)
@@ -291,7 +289,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             {
                 LogManager.Logger.Info(string.Format("Run backup database step..."));
                 AgentController.Current.BackupDatabase(dbBackupEntity, backupType, backupStatisticEntity);
-                executeStatus = ExecutionStatus.Success;
+                executeStatus = ExecutionStatus.Succeeded;
                 message = "Success";
                 BackupStatisticEntity.DBBackupStatus = ActionResultStatus.Success;
                 LogManager.Logger.Info(string.Format("Run backup database step succeed."));
@@ -303,11 +301,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 // the report, so credentials in the message are replaced.
                 message = BackupRestoreManager.ReplacePassword(e.Message);
                 LogManager.Logger.Error(string.Format("Failed to execute backup database step, exception message:{0}.", message));
-                BackupStatisticEntity.DBBackupStatus = ActionResultStatus.Failed;
+                BackupStatisticEntity.DBBackupStatus = ActionResultStatus.Fail;
                 isStepSuccess = false;
             }
             DateTime endTime = DateTime.Now;
-            result = GetStepResult(executeStatus, "Backup Database", message, beginTime, endTime, StepType.Backup);
+            result = GetStepResult(executeStatus, "Backup Database", message, beginTime, endTime, StepType.Other);
             return isStepSuccess;
         }
         private bool ExecuteValidityDatabaseFileCheckStep(DBBackupEntity dbBackupEntity, string userName, string password, string drive, string uncPath, string backFilePath, out string result)
@@ -323,7 +321,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 // relative to the UNC root. For example, "\\srv\bk\db1.bak" with uncPath
                 // "\\srv\bk" gives "\db1.bak".
                 AgentController.Current.ValidityDatabase(dbBackupEntity, userName, password, drive, uncPath, backFilePath.Replace(uncPath, string.Empty));
-                executeStatus = ExecutionStatus.Success;
+                executeStatus = ExecutionStatus.Succeeded;
                 message = "Success";
                 BackupStatisticEntity.ValidityStatus = ActionResultStatus.Success;
                 LogManager.Logger.Info(string.Format("Run validity database file step succeed."));
@@ -334,10 +332,10 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 message = BackupRestoreManager.ReplacePassword(e.Message);
                 LogManager.Logger.Error(string.Format("Failed to execute validity database file step:{0}.", message));
                 isStepSuccess = false;
-                BackupStatisticEntity.ValidityStatus = ActionResultStatus.Failed;
+                BackupStatisticEntity.ValidityStatus = ActionResultStatus.Fail;
             }
             DateTime endTime = DateTime.Now;
-            result = GetStepResult(executeStatus, "Validity backup file", message, beginTime, endTime, StepType.Backup);
+            result = GetStepResult(executeStatus, "Validity backup file", message, beginTime, endTime, StepType.Other);
             return isStepSuccess;
         }
 
@@ -373,11 +371,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 {
                     executeStatus = ExecutionStatus.Failed;
                     message = failedMessages;
-                    BackupStatisticEntity.FileBackupStatus = ActionResultStatus.Failed;
+                    BackupStatisticEntity.FileBackupStatus = ActionResultStatus.Fail;
                 }
                 else
                 {
-                    executeStatus = ExecutionStatus.Success;
+                    executeStatus = ExecutionStatus.Succeeded;
                     message = "Success";
                     BackupStatisticEntity.FileBackupStatus = ActionResultStatus.Success;
                 }
@@ -389,11 +387,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 message = e.Message;
                 LogManager.Logger.Error("Failed to execute backup files step.", e);
                 isStepSuccess = false;
-                BackupStatisticEntity.FileBackupStatus = ActionResultStatus.Failed;
+                BackupStatisticEntity.FileBackupStatus = ActionResultStatus.Fail;
             }
             DateTime endTime = DateTime.Now;
             // This step is tagged StepType.Data while the other steps use StepType.Backup.
-            result = GetStepResult(executeStatus, "Backup Folders", message, beginTime, endTime, StepType.Data);
+            result = GetStepResult(executeStatus, "Backup Folders", message, beginTime, endTime, StepType.Sql);
             return isStepSuccess;
         }
         /// <summary>
@@ -414,7 +412,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 <Result Status=""{0}"" Rating=""{1}"" Type=""Message"">
     <Message>{2}</Message>
     <AffectedRows>{3}</AffectedRows>
-</Result>", executeStatus.ToString(), RatingValue.Normal, message, "0");
+</Result>", executeStatus.ToString(), RatingValue.Acceptable, message, "0");
             }
             // The step name and group are escaped with SecurityElement.Escape so that quotes and
             // angle brackets cannot break the attributes.
@@ -460,7 +458,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             string summary = string.Format(@"
 <Step Name=""{0}"" Group=""{1}"" Type=""{2}"" Url=""{3}"" BeginTime=""{4}"" EndTime=""{5}"">    
 	{6}
-</Step>", SecurityElement.Escape("Task Summary"), SecurityElement.Escape(this.GroupName), StepType.Data, SecurityElement.Escape(string.Empty), DateUtility.ToLocalInternalString(DateTime.Now), DateUtility.ToLocalInternalString(DateTime.Now),
+</Step>", SecurityElement.Escape("Task Summary"), SecurityElement.Escape(this.GroupName), StepType.Sql, SecurityElement.Escape(string.Empty), DateUtility.ToLocalInternalString(DateTime.Now), DateUtility.ToLocalInternalString(DateTime.Now),
 string.Format(@"
 <Result Status=""{0}"" Type=""Data"">    
 	{1}
@@ -504,7 +502,7 @@ string.Format(@"
             string result = string.Format(@"
 <Step Name=""{0}"" Group=""{1}"" Type=""{2}"" Url=""{3}"" BeginTime=""{4}"" EndTime=""{5}"">    
 	{6}
-</Step>", "Folder Backup Contents", SecurityElement.Escape(this.GroupName), StepType.Data, string.Empty, DateUtility.ToLocalInternalString(DateTime.Now), DateUtility.ToLocalInternalString(DateTime.Now),
+</Step>", "Folder Backup Contents", SecurityElement.Escape(this.GroupName), StepType.Sql, string.Empty, DateUtility.ToLocalInternalString(DateTime.Now), DateUtility.ToLocalInternalString(DateTime.Now),
 string.Format(@"
 <Result Status=""{0}"" Type=""Data"">    
 	{1}
@@ -536,7 +534,7 @@ string.Format(@"
             string result = string.Format(@"
 <Step Name=""{0}"" Group=""{1}"" Type=""{2}"" Url=""{3}"" BeginTime=""{4}"" EndTime=""{5}"">    
 	{6}
-</Step>", "Database Backup Content", SecurityElement.Escape(this.GroupName), StepType.Data, string.Empty, DateUtility.ToLocalInternalString(DateTime.Now), DateUtility.ToLocalInternalString(DateTime.Now),
+</Step>", "Database Backup Content", SecurityElement.Escape(this.GroupName), StepType.Sql, string.Empty, DateUtility.ToLocalInternalString(DateTime.Now), DateUtility.ToLocalInternalString(DateTime.Now),
 string.Format(@"
 <Result Status=""{0}"" Type=""Data"">    
 	{1}
@@ -669,7 +667,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             ResultEntity result = GenerateResultEntity(dbName, executeStatus, xml, GetCompanyID(dbBackupEntity));
             // The result is marked ReadyToDistribute before it is saved, so the stored row already
             // carries that status.
-            result.Status = ResultStatus.ReadyToDistribute;
+            result.Status = ResultStatus.Approved;
 
             // 2. Save the result to database.
             this.SaveResultEntity(result);
@@ -716,13 +714,13 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 // is a boolean true, so a missing or non-boolean value means no e-mail is sent.
                 ChannelService channelSvc = new ChannelService();
                 // Portal
-                channelSvc.Register(ChannelType.Portal);
+                channelSvc.Register(ChannelType.GenericIF);
 
                 // SMTP
                 bool? enableSendResultByEmail = taskExecutionParameters.ObjParameters["EnableSendResultByEmail"] as bool?;
                 if (enableSendResultByEmail != null && enableSendResultByEmail.Value)
                 {
-                    channelSvc.Register(ChannelType.SMTP);
+                    channelSvc.Register(ChannelType.Email);
                 }
                 distributionStatuses = channelSvc.Distribute(result, false);
 

@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
     /// </summary>
     public class DatabaseBackupTaskCache
     {
-        private readonly List<BELTARIA.Agent.Services.TaskExecutionParameters> BackupQueque = new List<Services.TaskExecutionParameters>();
+        private readonly List<BELTARIA.Agent.Services.TaskExecutionParameters> BackupQueque = new List<BELTARIA.Agent.Services.TaskExecutionParameters>();
         private static readonly object lockFlag = new object();
         private static DatabaseBackupTaskCache instance;
         /// <summary>

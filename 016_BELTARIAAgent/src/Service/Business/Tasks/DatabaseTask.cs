@@ -40,7 +40,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 
             LogManager.Logger.Info(
                 string.Format("Start to execute the task [{0}] on DB [{1}] .", Name, company.DbName));
-            CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.Executing, company.DbName, company.ID);
+            CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.StartRunning, company.DbName, company.ID);
             ExecutionStatus status = ExecutionStatus.Failed;
             string result = "";
 
@@ -49,14 +49,13 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 status = this.ExecuteSteps(new DatabaseTaskStepExecutionContext(new EvaluateContext(this, company), company), out result);
                 switch (status)
                 {
-                    case ExecutionStatus.Success:
+                    case ExecutionStatus.Succeeded:
                     // Corrupted and IVIPreCheck mean the steps ran and found something, so they
                     // are stored as successful executions with their own status in the result.
-                    case ExecutionStatus.Corrupted:
-                    case ExecutionStatus.IVIPreCheck:                    
+                    case ExecutionStatus.CorruptionFound:
                         resultEntity = this.OnExecutionSucceed(status, company, result);
                         LogManager.Logger.Info("Task [" + Name + "] executed successfully in Database [" + company.DbName + "]");
-                        this.UpdateLastExecutionStatus(ExecutionStatus.Success);
+                        this.UpdateLastExecutionStatus(ExecutionStatus.Succeeded);
                         break;
                     case ExecutionStatus.Failed:
                         resultEntity = this.OnExecutionFailed(status, "Business Logic Error", company, result);
@@ -90,7 +89,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             this.SendTaskExecutionEvents(company, resultEntity, this.CallbackHelper, status);
 
             // A canceled run or a run with no result is never distributed.
-            if(status != ExecutionStatus.Canceled && resultEntity != null)
+            if(status != ExecutionStatus.Cancelled && resultEntity != null)
                 this.Distribute(resultEntity);
 
             if (this.Guid == "0001290086")
@@ -117,12 +116,12 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             var company = dbStepExecutionContext.Company;
 
             // Any non-success base status is passed through unchanged.
-            if (baseResultStatus != ExecutionStatus.Success)
+            if (baseResultStatus != ExecutionStatus.Succeeded)
                 return baseResultStatus;
 
             switch (this.Category)
             {
-                case TaskCategory.Optimization:
+                case TaskCategory.DBMaintenance:
 
                     string hcResult = AgentController.Current.ParameterManager[Guid, Session.SessionKey, "hc_result"];
 
@@ -132,7 +131,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     // Only the literal "false" (case and surrounding spaces ignored) marks
                     // corruption; an empty or other value keeps the base status.
                     if (hcResult.Trim().ToLower().Equals("false"))
-                        return ExecutionStatus.Corrupted;
+                        return ExecutionStatus.CorruptionFound;
 
                     return baseResultStatus;
 
@@ -142,12 +141,12 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     // On the first entry a corruption flag owned by this task decides between
                     // Corrupted and the base status.
                     if (thisEntry == 0)
-                        return CorruptionExists(company) ? ExecutionStatus.Corrupted : baseResultStatus;
+                        return CorruptionExists(company) ? ExecutionStatus.CorruptionFound : baseResultStatus;
 
                     // On a later entry with no corruption flag left, the result is reported as
                     // IVIPreCheck.
                     if (!CorruptionExists(company))
-                        return ExecutionStatus.IVIPreCheck;
+                        return ExecutionStatus.CorruptionFound;
 
                     StepProperty property = stepExecutionContext.RuntimeContext.SharedAuxiliaryProperties["IVI.Precheck"];
                     // A "true" IVI.Precheck property means the issue is still present; anything
@@ -155,7 +154,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     if (property != null && property.Value.Trim().ToLower().Equals("true"))
                     {
                         LogManager.Logger.Info("IVI precheck completed: Issue found");
-                        return ExecutionStatus.Corrupted;
+                        return ExecutionStatus.CorruptionFound;
                     }
 
                     return ExecutionStatus.Failed;
@@ -182,13 +181,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
         {
             switch (executionStatus)
             {
-                case ExecutionStatus.Success:
-                // IVIPreCheck is reported to listeners as Success.
-                case ExecutionStatus.IVIPreCheck:
-                    helper.FireTaskExecutionReportEvent(new DatabaseTaskReport(resultEntity, this.Entity, company.DbName, ExecutionStatus.Success, company.ID));
+                case ExecutionStatus.Succeeded:
+                    helper.FireTaskExecutionReportEvent(new DatabaseTaskReport(resultEntity, this.Entity, company.DbName, ExecutionStatus.Succeeded, company.ID));
                     break;
-                case ExecutionStatus.Corrupted:
-                    helper.FireTaskExecutionReportEvent(new DatabaseTaskReport(resultEntity, this.Entity, company.DbName, ExecutionStatus.Corrupted, company.ID));
+                case ExecutionStatus.CorruptionFound:
+                    helper.FireTaskExecutionReportEvent(new DatabaseTaskReport(resultEntity, this.Entity, company.DbName, ExecutionStatus.CorruptionFound, company.ID));
                     break;
 
                 case ExecutionStatus.Failed:
@@ -196,9 +193,9 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     break;
                 // A canceled run sends notifications instead of a report, since it produces no
                 // result.
-                case ExecutionStatus.Canceled:
-                    helper.FireDatabaseNotificationEvent(ExecutionStatus.Canceled, company.DbName, company.ID);
-                    helper.FireTaskNotificationEvent(ExecutionStatus.Canceled, this.Name);
+                case ExecutionStatus.Cancelled:
+                    helper.FireDatabaseNotificationEvent(ExecutionStatus.Cancelled, company.DbName, company.ID);
+                    helper.FireTaskNotificationEvent(ExecutionStatus.Cancelled, this.Name);
                     break;
             }
         }
@@ -209,7 +206,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
         /// </summary>
         public sealed override void SubExecute(TaskExecutionParameters taskExecutionParameters)
         {
-            CallbackHelper.FireTaskNotificationEvent(ExecutionStatus.Executing, Name);
+            CallbackHelper.FireTaskNotificationEvent(ExecutionStatus.StartRunning, Name);
     
             LogManager.Logger.Debug(
                 string.Format("Start to execute the task [{0}].", Name));
@@ -225,7 +222,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             DatabaseTaskExecutionContext dbtec = new DatabaseTaskExecutionContext();
             dbtec.Companies.AddRange(selectedCompanyList);
             executionContext = dbtec;
-            ExecutionStatus executionStatus = ExecutionStatus.Success;
+            ExecutionStatus executionStatus = ExecutionStatus.Succeeded;
             bool commondbRefreshNeeded = false;
 
             foreach(CompanyEntity selectedCompany in selectedCompanyList)
@@ -243,8 +240,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     if (connectionEntity.ServerStatus == ServerStatus.Offline)
                     {
                         LogManager.Logger.Warning(string.Format("Service {0} is offline", connectionEntity.GetFullAddress(true)));
-                        CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.ServerOffline, selectedCompany.DbName, selectedCompany.ID);
-                        UpdateLastExecutionStatus(ExecutionStatus.ServerOffline);
+                        CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.DatabaseNotAvailable, selectedCompany.DbName, selectedCompany.ID);
+                        UpdateLastExecutionStatus(ExecutionStatus.DatabaseNotAvailable);
                         continue;
                     }
                     // This may throw, which stops the loop for all remaining companies.
@@ -256,8 +253,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 if (this.Workflowcancelled)
                 {
                     LogManager.Logger.Warning("Task is now cancelled, ignore the rest rounds");
-                    executionStatus = ExecutionStatus.Canceled;
-                    UpdateLastExecutionStatus(ExecutionStatus.Canceled);
+                    executionStatus = ExecutionStatus.Cancelled;
+                    UpdateLastExecutionStatus(ExecutionStatus.Cancelled);
                     break;
                 }
 
@@ -266,45 +263,45 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 if (selectedCompany.UseSpecificSystemID)
                 {
                     SetSystemRuntimeProperty(SystemRuntimeProperty.sys_installation_number,
-                        ParameterType.StringType, selectedCompany.InstallationNumber);
+                        ParameterType.String, selectedCompany.InstallationNumber);
                     SetSystemRuntimeProperty(SystemRuntimeProperty.sys_system_number,
-                        ParameterType.StringType, selectedCompany.SystemNumber);
+                        ParameterType.String, selectedCompany.SystemNumber);
                     SetSystemRuntimeProperty(SystemRuntimeProperty.sys_hardware_key,
-                        ParameterType.StringType, selectedCompany.HardwareKey);
+                        ParameterType.String, selectedCompany.HardwareKey);
                 }
 
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_name, ParameterType.StringType, selectedCompany.DbName);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_name, ParameterType.String, selectedCompany.DbName);
                 var databaseType = Enum.GetName(typeof(DbServerType), connectionEntity.DbServerType);
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_type, ParameterType.StringType, databaseType);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_type, ParameterType.String, databaseType);
 
                 SetTaskRuntimeProperty(TaskRuntimeProperty.this_company_version,
-                    ParameterType.StringType, selectedCompany.Version);
+                    ParameterType.String, selectedCompany.Version);
 
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_system_type, ParameterType.StringType, selectedCompany.SystemType.ToString());
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_commondb_name, ParameterType.StringType, AgentController.Current.GetB1CommonDBEntityByCompany(selectedCompany).CommonDBName);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_system_type, ParameterType.String, selectedCompany.SystemType.ToString());
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_commondb_name, ParameterType.String, AgentController.Current.GetB1CommonDBEntityByCompany(selectedCompany).CommonDBName);
 
                 if (connectionEntity.DbServerType == DbServerType.HANA)
-                    SetTaskRuntimeProperty(TaskRuntimeProperty.this_system_database_name, ParameterType.StringType, "SYSTEM");
+                    SetTaskRuntimeProperty(TaskRuntimeProperty.this_system_database_name, ParameterType.String, "SYSTEM");
                 else
-                    SetTaskRuntimeProperty(TaskRuntimeProperty.this_system_database_name, ParameterType.StringType, "master");
+                    SetTaskRuntimeProperty(TaskRuntimeProperty.this_system_database_name, ParameterType.String, "master");
 
-                CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.Executing, selectedCompany.DbName, selectedCompany.ID);
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_name, ParameterType.StringType, selectedCompany.DbName);
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_backup_path, ParameterType.StringType, selectedCompany.BackupPath);
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_company_id, ParameterType.StringType, selectedCompany.ID);
+                CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.StartRunning, selectedCompany.DbName, selectedCompany.ID);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_name, ParameterType.String, selectedCompany.DbName);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_backup_path, ParameterType.String, selectedCompany.BackupPath);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_company_id, ParameterType.String, selectedCompany.ID);
 
                 // The backup drive is the first character of the company's backup path, or of the
                 // default backup folder if the path is empty; for example a path of D:\Backup
                 // gives "D".
                 string BackupDrive = !String.IsNullOrEmpty(selectedCompany.BackupPath) ? selectedCompany.BackupPath.Substring(0, 1) : Utility.BackupFolder.Substring(0, 1);
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_backup_drive, ParameterType.StringType, BackupDrive);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_database_backup_drive, ParameterType.String, BackupDrive);
 
                 RSPVersion rspVersion = new RSPVersion(Utility.VersionNumber);
-                SetTaskRuntimeProperty(TaskRuntimeProperty.this_rsp_version, ParameterType.StringType, rspVersion.Value);
+                SetTaskRuntimeProperty(TaskRuntimeProperty.this_rsp_version, ParameterType.String, rspVersion.Value);
 
                 try
                 {
-                    SetSystemRuntimeProperty(SystemRuntimeProperty.sys_b1version, ParameterType.StringType,
+                    SetSystemRuntimeProperty(SystemRuntimeProperty.sys_b1version, ParameterType.String,
                                              RSPBizUtilities.GetB1Version(
                                                  AgentController.Current.GetB1CommonDBEntityByCompany(selectedCompany)));
 
@@ -318,9 +315,9 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 			  
                         LogManager.Logger.Warning("Company is not accessible any more, Company Name = " + selectedCompany.Name +
                                                   ", Database Name = " + selectedCompany.DbName);
-                        CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.ServerOffline, selectedCompany.DbName, selectedCompany.ID);
+                        CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.DatabaseNotAvailable, selectedCompany.DbName, selectedCompany.ID);
                         commondbRefreshNeeded = true;
-                        UpdateLastExecutionStatus(ExecutionStatus.ServerOffline);
+                        UpdateLastExecutionStatus(ExecutionStatus.DatabaseNotAvailable);
                         continue;
                     }
                 }
@@ -328,7 +325,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 {
                     LogManager.Logger.Warning("Company is not accessible any more, Company Name = " + selectedCompany.Name +
                                                   ", Database Name = " + selectedCompany.DbName);
-                    this.CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.ServerOffline, selectedCompany.DbName, selectedCompany.ID);
+                    this.CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.DatabaseNotAvailable, selectedCompany.DbName, selectedCompany.ID);
                     this.UpdateLastExecutionStatus(ExecutionStatus.Failed);
                     continue;
                 }
@@ -343,8 +340,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                                               "\r\nCompany Name = " + selectedCompany.Name +
                                               ",\r\nCompany DB Name = " + selectedCompany.DbName + 
                                               ",\r\nCompany Version = " + selectedCompany.Version);
-                    CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.VersionMismatch, selectedCompany.DbName, selectedCompany.ID);
-                    this.UpdateLastExecutionStatus(ExecutionStatus.Ignored);
+                    CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.DatabaseInvalid, selectedCompany.DbName, selectedCompany.ID);
+                    this.UpdateLastExecutionStatus(ExecutionStatus.None);
 
                 }
                 else if (!IsAssigned(Entity, selectedCompany))
@@ -353,8 +350,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                                               "\r\nCompany Name = " + selectedCompany.Name +
                                               ",\r\nCompany DB Name = " + selectedCompany.DbName + 
                                               ",\r\nTask Name = " + this.Name);
-                    CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.VersionMismatch, selectedCompany.DbName, selectedCompany.ID);
-                    this.UpdateLastExecutionStatus(ExecutionStatus.Ignored);
+                    CallbackHelper.FireDatabaseNotificationEvent(ExecutionStatus.DatabaseInvalid, selectedCompany.DbName, selectedCompany.ID);
+                    this.UpdateLastExecutionStatus(ExecutionStatus.None);
                     
                 }
                 else
@@ -368,8 +365,8 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                         case ExecutionStatus.Failed:
                             executionStatus = ExecutionStatus.Failed;
                             break;
-                        case ExecutionStatus.Canceled:
-                            executionStatus = ExecutionStatus.Canceled;
+                        case ExecutionStatus.Cancelled:
+                            executionStatus = ExecutionStatus.Cancelled;
                             break;
                     }
                     // 恢复TaskRuntimeProperty
@@ -401,7 +398,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
         /// </summary>
         private bool IsAssigned(TaskEntity taskEntity, CompanyEntity company)
         {
-            if (taskEntity.Source != TaskSourceType.RSPMaster && taskEntity.Source != TaskSourceType.Saltedfish)
+            if (taskEntity.Source != TaskSourceType.BuiltIn && taskEntity.Source != TaskSourceType.Customized)
                 return true;
             if (Utility.IsDefaultTask(taskEntity.Guid))
                 return true;

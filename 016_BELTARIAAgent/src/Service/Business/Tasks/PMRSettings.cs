@@ -42,7 +42,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             
             node = singlePMR.SelectSingleNode("CONFIRM_STAT_RESULT");
             // A value of 1 gives Success; any other integer gives Failure.
-            if (node != null) backendChannelAction = (ChannelAction)(int.Parse(node.InnerText.Trim())==1?ChannelAction.Success:ChannelAction.Failure);
+            if (node != null) backendChannelAction = (ChannelAction)(int.Parse(node.InnerText.Trim())==1?ChannelAction.Enabled:ChannelAction.Disabled);
             
             node = singlePMR.SelectSingleNode("ENABLE_SCHEDULE");
             if (node != null) scheduleEnabled = (int.Parse(node.InnerText.Trim()) == 1);
@@ -79,13 +79,13 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             // default RecurrenceUnit.
             switch(schedule.RecurrenceType)
             {
-                case RecurrenceType.Minutes:
+                case RecurrenceType.Minutely:
                     // Only the first UNIT counts; if it is missing, the default unit is kept.
                     if (units != null && units.Count > 0 && !string.IsNullOrEmpty(units[0].InnerText.Trim())) 
                         schedule.RecurrenceUnit = int.Parse(units[0].InnerText.Trim());
                     break;
-                case RecurrenceType.WeeksOnDay:
-                case RecurrenceType.MonthsOnDay:
+                case RecurrenceType.Weekly:
+                case RecurrenceType.Monthly:
                     // SelectNodes returns an empty list rather than null, so no UNIT elements end
                     // up at the Days count check below.
                     if (units == null)
@@ -236,12 +236,12 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     XmlElement units = (XmlElement)pmr.AppendChild(document.CreateElement("", "RECURRENCE_UNITS", ""));
                     // Days writes one UNIT here, but the XML constructor does not read a unit back
                     // for Days.
-                    if (Schedule.RecurrenceType == RecurrenceType.Minutes || Schedule.RecurrenceType == RecurrenceType.Days)
+                    if (Schedule.RecurrenceType == RecurrenceType.Minutely || Schedule.RecurrenceType == RecurrenceType.Daily)
                     {
                         XmlNode unit = (XmlNode)units.AppendChild(document.CreateElement("", "UNIT", ""));
                         unit.InnerText = Schedule.RecurrenceUnit.ToString();
                     }
-                    else if (Schedule.RecurrenceType == RecurrenceType.WeeksOnDay || Schedule.RecurrenceType == RecurrenceType.MonthsOnDay)
+                    else if (Schedule.RecurrenceType == RecurrenceType.Weekly || Schedule.RecurrenceType == RecurrenceType.Monthly)
                     {
                         foreach (int day in Schedule.Days)
                         {

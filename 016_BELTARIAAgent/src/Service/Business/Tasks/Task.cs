@@ -210,7 +210,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
         {
             LogManager.Logger.Debug(string.Format("[{0}] Execution mode: {1}.", NameForLogger, taskEntity.ExecutionMode));
             // Tasks in manual execution mode never run from the scheduler.
-            return ExecutionModeType.Manual != taskEntity.ExecutionMode;
+            return ExecutionModeType.ManualOnly != taskEntity.ExecutionMode;
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
         {
             cancelled = false;
             workflowcancelled = false;
-            taskEntity.LastExecutionStatus = ExecutionStatus.Success;
+            taskEntity.LastExecutionStatus = ExecutionStatus.Succeeded;
         }
 
         protected virtual void FinializationAfterExecute()
@@ -289,7 +289,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 {
                     // Entry and FullBackup come from the caller, so a scheduled run passes a
                     // default TaskExecutionParameters.
-                    SetTaskRuntimeProperty(TaskRuntimeProperty.this_entry, ParameterType.Decimal,
+                    SetTaskRuntimeProperty(TaskRuntimeProperty.this_entry, ParameterType.Double,
                         taskExecutionParameters.Entry);
                     SetTaskRuntimeProperty(TaskRuntimeProperty.this_full_backup, ParameterType.Boolean,
                         taskExecutionParameters.FullBackup);
@@ -306,7 +306,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     string.Format("[{0}] Failed to check precondition, the execution is stopped. RemoteException:",
                         NameForLogger), ex);
                 callbackHelper.FireRemoteExceptionEvent(ex);
-                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failure, Name);
+                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failed, Name);
                 return;
             }
             catch (Exception e)
@@ -316,7 +316,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 LogManager.Logger.Error(
                     string.Format("[{0}] Failed to check precondition, the execution is stopped. Exception:",
                         NameForLogger), e);
-                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failure, Name);
+                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failed, Name);
                 // Non-remote failures are reported to callers as remote error 59, so clients see a
                 // single generic code.
                 callbackHelper.FireRemoteExceptionEvent(new RemoteException(59));
@@ -327,20 +327,20 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             {
                 SubExecute(taskExecutionParameters);
 
-                UpdateLastExecutionStatus(ExecutionStatus.Success);
+                UpdateLastExecutionStatus(ExecutionStatus.Succeeded);
             }
             catch (RemoteException reEx)
             {
-                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failure, Name);
+                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failed, Name);
                 callbackHelper.FireRemoteExceptionEvent(reEx);
-                UpdateLastExecutionStatus(ExecutionStatus.Failure);
+                UpdateLastExecutionStatus(ExecutionStatus.Failed);
             }
             catch (Exception e)
             {
                 LogManager.Logger.Error(string.Format("[{0}] Failed to execute task", NameForLogger), e);
-                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failure, Name);
+                callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failed, Name);
                 callbackHelper.FireRemoteExceptionEvent(new RemoteException(59));
-                UpdateLastExecutionStatus(ExecutionStatus.Failure);
+                UpdateLastExecutionStatus(ExecutionStatus.Failed);
             }
             finally
             {
@@ -355,7 +355,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     if (AgentController.Current.TaskCallbackHelper != null)
                     {
                         AgentController.Current.TaskCallbackHelper.FireTaskChangedEvent(Entity,
-                            RSPCallBackOperation.Modify);
+                            RSPCallBackOperation.Update);
                     }
                 }
             }
@@ -378,7 +378,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 // A non-exclusive task only collides with a running exclusive task. The early
                 // return here skips that check, so a non-exclusive task starts even while an
                 // exclusive one is running.
-                if (Entity.Exclusive == ExclusiveMode.NonExclusive || runningTasks.Count <= 0)
+                if (Entity.Exclusive == ExclusiveMode.False || runningTasks.Count <= 0)
                 {
                     // specify Enabled and IsRunning to true
                     IsRunning = true;
@@ -387,7 +387,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 }
                 // An exclusive task refuses to start if any non-shared task is running; only the
                 // first running task is named in the log.
-                if (Entity.Exclusive == ExclusiveMode.Exclusive && runningTasks.Count > 0)
+                if (Entity.Exclusive == ExclusiveMode.True && runningTasks.Count > 0)
                 {
                     LogManager.Logger.Error(
                         string.Format(
@@ -397,7 +397,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 }
                 foreach (TaskEntity task in runningTasks)
                 {
-                    if (task.Exclusive == ExclusiveMode.Exclusive)
+                    if (task.Exclusive == ExclusiveMode.True)
                     {
                         LogManager.Logger.Error(
                             string.Format(
@@ -442,7 +442,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             bool overallStepExecutionStatus = runtimeContext.IsKeepSuccess && !runtimeContext.HasException;
 
             string incidentnumber = string.Empty;
-            if (taskEntity.Source == TaskSourceType.E2EAnalysisTemplate)
+            if (taskEntity.Source == TaskSourceType.Customized)
             {
                 foreach (ParameterEntity parameter in taskEntity.Parameters)
                 {
@@ -494,7 +494,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
 
             if (!AgentController.Current.InSpecialMode)
             {
-                if (Category != TaskCategory.TEMPORARY)
+                if (Category != TaskCategory.SQLSimpleTask)
                 {
                     using (ResultProvider resultProvider = new ResultProvider())
                     {
@@ -526,7 +526,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
         protected virtual ExecutionStatus RecalculateExecutionResult(StepExecutionContext stepExecutionContext,
             bool overallStepExecutionStatus)
         {
-            return overallStepExecutionStatus ? ExecutionStatus.Success : ExecutionStatus.Failure;
+            return overallStepExecutionStatus ? ExecutionStatus.Succeeded : ExecutionStatus.Failed;
         }
 
         /// <summary>
@@ -589,14 +589,14 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             LogManager.Logger.Info(
                 string.Format("Checking if necessary to send approval email notification, task: {0}({1})", Name, Guid));
 
-            if (resultEntity.Status == ResultStatus.Ignored)
+            if (resultEntity.Status == ResultStatus.UploadIgnored)
             {
                 // in this case, no needs to issue approving notification.
                 LogManager.Logger.Warning("Result is ignored, no need to send approval notification");
                 return false;
             }
 
-            if (taskEntity.Category == TaskCategory.CORRECTIVE_TASK)
+            if (taskEntity.Category == TaskCategory.Healing)
             {
                 // For corrective tasks the this_entry runtime value acts as a flag; 1 forces the
                 // approval notification. A non-numeric value throws.
@@ -615,13 +615,13 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 if (RSPBizUtilities.GetSpecificParameterValue(taskEntity, "EmailOnlyIfIssueFound", true))
                 {
                     LogManager.Logger.Info("Healing task is configured as send email only when issue found, and result execution status is:"+ resultEntity.ExecuteStatus);
-                    return (resultEntity.ExecuteStatus == ExecutionStatus.Detected);
+                    return (resultEntity.ExecuteStatus == ExecutionStatus.CorruptionFound);
                 }
             }
 
 
 
-            if (taskEntity.Category == TaskCategory.GENERAL || taskEntity.Category == TaskCategory.ONLINE)
+            if (taskEntity.Category == TaskCategory.GenericHealthCheck || taskEntity.Category == TaskCategory.System)
             {
                 // General and online tasks default to skipping the mail when the result is
                 // unchanged.
@@ -634,8 +634,8 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             }
 
             // Results already approved or rejected by the agent need no manual approval.
-            if (resultEntity.Status == ResultStatus.ApprovedByAgent ||
-                resultEntity.Status == ResultStatus.RejectedByAgent)
+            if (resultEntity.Status == ResultStatus.Approved ||
+                resultEntity.Status == ResultStatus.Rejected)
             {
                 LogManager.Logger.Warning(
                     "Result is approved/rejected automatically, unnecessary to send approval notification");
@@ -662,7 +662,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             string resultId = "";
             if (resultEntity != null)
                 resultId = resultEntity.ID.ToString();
-            AuditLogService.Instance.LogTaskExecution(AuditType.TaskExecution, taskEntity.Name, taskEntity.Guid,
+            AuditLogService.Instance.LogTaskExecution(AuditType.Information, taskEntity.Name, taskEntity.Guid,
                 dtBegin, dtEnd, company.DbName, executionResult.ToString(), resultId);
 
             // Immediate-task results are queued only while a retrieval task is running, so they
@@ -799,24 +799,24 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             string resultMsg = "All steps finished, but some steps failed";
             switch (executionStatus)
             {
-                case ExecutionStatus.Success:
+                case ExecutionStatus.Succeeded:
                     resultMsg = "All steps succeeded";
                     break;
-                case ExecutionStatus.Failure:
+                case ExecutionStatus.Failed:
                     resultMsg = "All steps failed";
                     break;
                 case ExecutionStatus.Cancelled:
                     resultMsg = "The execution is cancelled";
                     break;
-                case ExecutionStatus.Detected:
+                case ExecutionStatus.CorruptionFound:
                     resultMsg = "An issue is found";
                     break;
-                case ExecutionStatus.Healed:
+                case ExecutionStatus.CorruptionFixSucceeded:
                     resultMsg = "An issue is fixed";
                     break;
             }
 
-            if (taskEntity.Category == TaskCategory.SYSTEM)
+            if (taskEntity.Category == TaskCategory.System)
                 return string.Format("System task {0}({1}) finished to execute on {2}. {3}", taskEntity.Name,
                     taskEntity.Guid, DateUtility.ToLocalInternalString(DateTime.Now), resultMsg);
             else
@@ -831,11 +831,11 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             ExecutionStatus executionStatus, int? companyID = null)
         {
             // Results made in special mode always stay new, awaiting manual approval.
-            if (AgentController.Current.InSpecialMode) return ResultStatus.NewFromAgent;
+            if (AgentController.Current.InSpecialMode) return ResultStatus.New;
 
             // Ignore rules apply only to successful runs, and Ignored outranks every channel rule
             // below.
-            if (taskEntity.Category == TaskCategory.CORRECTIVE_TASK && executionStatus == ExecutionStatus.Success)
+            if (taskEntity.Category == TaskCategory.Healing && executionStatus == ExecutionStatus.Succeeded)
             {
                 bool healingRule =
                     RSPBizUtilities.GetSpecificParameterValue(taskEntity, "BackendOnlyIfIssueFound", false);
@@ -844,11 +844,11 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                     LogManager.Logger.Warning(string.Format(
                         "The result of task {0}({1}) is ignored, because it is configured not to send corrective task results to backend if no issue found.",
                         taskEntity.Name, taskEntity.Guid));
-                    return ResultStatus.Ignored;
+                    return ResultStatus.UploadIgnored;
                 }
             }
 
-            if ((taskEntity.Category == TaskCategory.GENERAL || taskEntity.Category == TaskCategory.ONLINE) && executionStatus == ExecutionStatus.Success)
+            if ((taskEntity.Category == TaskCategory.GenericHealthCheck || taskEntity.Category == TaskCategory.System) && executionStatus == ExecutionStatus.Succeeded)
             {
                 if (RSPBizUtilities.GetSpecificParameterValue(taskEntity, "BackendOnlyIfResultChanged", false) &&
                     !isChanged)
@@ -856,7 +856,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                     LogManager.Logger.Warning(string.Format(
                         "The result of task {0}({1}) is ignored, because it is configured not to send unchanged results.",
                         taskEntity.Name, taskEntity.Guid));
-                    return ResultStatus.Ignored;
+                    return ResultStatus.UploadIgnored;
                 }
             }
 
@@ -864,33 +864,33 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             // The partner channel policy applies to network-checker tasks, or when only the
             // partner channel is enabled. Because && binds tighter than ||, this reads as
             // NetworkChecker || (!Sap && Partner).
-            if (taskEntity.Source == TaskSourceType.NetworkChecker || !config.SapChannel.Enabled && config.PartnerChannel.Enabled)
+            if (taskEntity.Source == TaskSourceType.BuiltIn || !config.SapChannel.Enabled && config.PartnerChannel.Enabled)
             {
                 if (!config.PartnerChannel.Enabled)
                 {
                     LogManager.Logger.Info(string.Format(
                         "Task result {0} rejected automatically because Partner channel is disabled in agent settings.",
                         resultName));
-                    return ResultStatus.RejectedByAgent;
+                    return ResultStatus.Rejected;
                 }
 
                 LogManager.Logger.Info("Applying task result approval policy...");
 
                 switch (AgentController.Current.ChannelConfig.PartnerChannel.OutgoingDataApproval)
                 {
-                    case ApprovalType.Automatical:
+                    case ApprovalType.Auto:
                         LogManager.Logger.Info(string.Format("Task result {0} approved automatically.", resultName));
-                        return ResultStatus.ApprovedByAgent;
-                    case ApprovalType.Manual:
+                        return ResultStatus.Approved;
+                    case ApprovalType.Mannual:
                         LogManager.Logger.Info(string.Format("Task result {0} needs to be approved manually.",
                             resultName));
-                        return ResultStatus.NewFromAgent;
-                    case ApprovalType.Denial:
+                        return ResultStatus.New;
+                    case ApprovalType.Disabled:
                         LogManager.Logger.Info(string.Format("Task result {0} rejected automatically.", resultName));
-                        return ResultStatus.RejectedByAgent;
+                        return ResultStatus.Rejected;
                     // An unknown approval type rejects rather than approves.
                     default:
-                        return ResultStatus.RejectedByAgent;
+                        return ResultStatus.Rejected;
                 }
             }
 
@@ -899,7 +899,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 LogManager.Logger.Info(string.Format(
                     "Task result {0} rejected automatically because SAP channel is disabled in agent settings.",
                     resultName));
-                return ResultStatus.RejectedByAgent;
+                return ResultStatus.Rejected;
             }
 
             // need to check task disable setting for this customer
@@ -920,7 +920,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                     LogManager.Logger.Info(string.Format(
                         "Task result {0} rejected automatically because SAP channel is disabled in task settings for agent level system number.",
                         resultName));
-                    return ResultStatus.RejectedByAgent;
+                    return ResultStatus.Rejected;
                 }
             }
             else
@@ -933,24 +933,24 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                         string.Format(
                             "Task result {0} rejected automatically because SAP channel is disabled in task settings for system number.",
                             resultName));
-                    return ResultStatus.RejectedByAgent;
+                    return ResultStatus.Rejected;
                 }
             }
             LogManager.Logger.Info("Applying task result approval policy...");
 
             switch (AgentController.Current.ChannelConfig.SapChannel.OutgoingDataApproval)
             {
-                case ApprovalType.Automatical:
+                case ApprovalType.Auto:
                     LogManager.Logger.Info(string.Format("Task result {0} approved automatically.", resultName));
-                    return ResultStatus.ApprovedByAgent;
-                case ApprovalType.Manual:
+                    return ResultStatus.Approved;
+                case ApprovalType.Mannual:
                     LogManager.Logger.Info(string.Format("Task result {0} needs to be approved manually.", resultName));
-                    return ResultStatus.NewFromAgent;
-                case ApprovalType.Denial:
+                    return ResultStatus.New;
+                case ApprovalType.Disabled:
                     LogManager.Logger.Info(string.Format("Task result {0} rejected automatically.", resultName));
-                    return ResultStatus.RejectedByAgent;
+                    return ResultStatus.Rejected;
             }
-            return ResultStatus.RejectedByAgent;
+            return ResultStatus.Rejected;
         }
 
         /// <summary>
@@ -961,25 +961,23 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
         {
             switch (executionStatus)
             {
-                case ExecutionStatus.Success:
+                case ExecutionStatus.Succeeded:
                     // Success only overwrites HealedWithSucceed. Any other earlier status set
                     // during this run is kept, since InitalizationBeforeExecute starts it at
                     // Success.
-                    if (taskEntity.LastExecutionStatus == ExecutionStatus.HealedWithSucceed)
-                        taskEntity.LastExecutionStatus = ExecutionStatus.Success;
+                    if (taskEntity.LastExecutionStatus == ExecutionStatus.CorruptionFixSucceeded)
+                        taskEntity.LastExecutionStatus = ExecutionStatus.Succeeded;
                     break;
-                case ExecutionStatus.Failure:
-                case ExecutionStatus.HealingFailed:
+                case ExecutionStatus.Failed:
                     // Failure is sticky: once recorded in a run, a later HealingFailed does not
                     // replace it.
-                    if (taskEntity.LastExecutionStatus != ExecutionStatus.Failure)
+                    if (taskEntity.LastExecutionStatus != ExecutionStatus.Failed)
                         taskEntity.LastExecutionStatus = executionStatus;
                     break;
-                case ExecutionStatus.Detected:
-                case ExecutionStatus.DetectedAndHealed:
+                case ExecutionStatus.CorruptionFound:
+                case ExecutionStatus.CorruptionFixSucceeded:
                     // Detections never downgrade a recorded failure.
-                    if (!(taskEntity.LastExecutionStatus == ExecutionStatus.Failure ||
-                          taskEntity.LastExecutionStatus == ExecutionStatus.HealingFailed))
+                    if (taskEntity.LastExecutionStatus != ExecutionStatus.Failed)
                         taskEntity.LastExecutionStatus = executionStatus;
                     break;
                 default:
@@ -1145,8 +1143,8 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             ParameterEntity p = new ParameterEntity();
             p.Name = propertyName.ToString();
             p.Type = paramtype;
-            p.UserInterposal = UserInterposalType.None;
-            p.Visibility = VisibilityType.Hide;
+            p.UserInterposal = UserInterposalType.Never;
+            p.Visibility = VisibilityType.Invisible;
             p.Value = value.ToString();
 
             AgentController.Current.ParameterManager.AddSystemTaskProperty(Guid, p);
@@ -1157,8 +1155,8 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             ParameterEntity p = new ParameterEntity();
             p.Name = propertyName.ToString();
             p.Type = paramtype;
-            p.UserInterposal = UserInterposalType.None;
-            p.Visibility = VisibilityType.Hide;
+            p.UserInterposal = UserInterposalType.Never;
+            p.Visibility = VisibilityType.Invisible;
             p.Value = value.ToString();
 
             AgentController.Current.ParameterManager.AddSystemProperty(p);
@@ -1173,7 +1171,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
         {
             XmlDocument resultXml = new XmlDocument();
             XmlDocumentHelper.LoadXmlContent(resultXml, result);
-            RatingValue ratingValue = RatingValue.Unrated;
+            RatingValue ratingValue = RatingValue.None;
             if (stepExecutionContext.GroupList.Count > 0)
             {
                 XmlElement overviewElement = resultXml.CreateElement("Overview");
@@ -1191,9 +1189,9 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                     XmlAttribute groupRating = resultXml.CreateAttribute("Rating");
                     // An unrated group is shown as Low in its own element but does not lower the
                     // overall rating.
-                    if (info.Rating == RatingValue.Unrated)
+                    if (info.Rating == RatingValue.None)
                     {
-                        groupRating.Value = RatingValue.Low.ToString();
+                        groupRating.Value = RatingValue.Acceptable.ToString();
                     }
                     else
                     {
@@ -1209,13 +1207,13 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                     // skipped unless they come first, which can only happen while the running
                     // value is still Unrated. For example, groups rated Unrated, High and Low,
                     // assuming Low is below High in the enum, give High first and then Low.
-                    if (ratingValue == RatingValue.Unrated)
+                    if (ratingValue == RatingValue.None)
                     {
                         ratingValue = info.Rating;
                     }
                     else
                     {
-                        if (info.Rating > RatingValue.Unrated && info.Rating < ratingValue)
+                        if (info.Rating > RatingValue.None && info.Rating < ratingValue)
                             ratingValue = info.Rating;
                     }
                 }
@@ -1226,7 +1224,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 XmlNode descriptionElement = resultXml.SelectSingleNode("/Task/Description");
                 // The Overview element is only inserted when at least one group has a rating;
                 // otherwise the groups built above are discarded.
-                if (ratingValue > RatingValue.Unrated)
+                if (ratingValue > RatingValue.None)
                 {
                     resultXml.SelectSingleNode("/Task").InsertAfter(overviewElement, descriptionElement);
                 }
@@ -1241,7 +1239,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
         {
             string uploadTime = "Start: None";
             if (!AgentController.Current.InSpecialMode &&
-                AgentController.Current.LastRecordConfig.UploadResultStatus != UploadResultStatus.Waiting)
+                AgentController.Current.LastRecordConfig.UploadResultStatus != ResultUploadStatus.None)
             {
                 uploadTime =
                     "Start: " +
@@ -1301,16 +1299,16 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 {
                     switch (stepEntity.Type)
                     {
-                        case StepType.BatchFile:
+                        case StepType.Batch:
                             StepList.Add(new BatchStep(this, stepEntity));
                             break;
-                        case StepType.SQLScript:
+                        case StepType.Sql:
                             StepList.Add(new SQLStep(this, stepEntity));
                             break;
                         case StepType.PowerShell:
                             StepList.Add(new PowerShellStep(this, stepEntity));
                             break;
-                        case StepType.Codebase:
+                        case StepType.Other:
                             // A codebase step with an empty TechType is skipped.
                             if (stepEntity.TechType == string.Empty)
                             {
@@ -1348,7 +1346,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             try
             {
                 ChannelService channelService = new ChannelService();
-                channelService.Register(ChannelType.PARTNER);
+                channelService.Register(ChannelType.PartnerWebDav);
 
 
                 var disableSendEmailResult =
@@ -1357,7 +1355,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 // Email distribution is on unless the parameter is present and false.
                 if (disableSendEmailResult == null || bool.Parse(disableSendEmailResult.Value))
                 {
-                    channelService.Register(ChannelType.EMAIL);
+                    channelService.Register(ChannelType.Email);
                 }
 
                 channelService.Distribute(result, false);

@@ -23,7 +23,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 		{
 			// Fixed for every unassignment node, whatever taskInfo holds, so these nodes never
 			// count as assignments in a node group.
-			get { return PublishStatus.Unassigning; }
+			get { return PublishStatus.ToBeDeleted; }
 		}
 	}
 }

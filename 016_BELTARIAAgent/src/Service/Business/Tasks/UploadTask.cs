@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common;
 using BELTARIA.Agent.Service.Business.TaskManagement;
-using BELTARIA.Agent.Service.Business.BackendOperation;
 using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Common.Entities;
 using System.Data.SqlClient;
 using BELTARIA.Agent.Service.Business.TaskReports;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Utility;
 using System.Text;
 
 namespace BELTARIA.Agent.Service.Business.Tasks
@@ -38,7 +36,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 
                 // Grooming looks at Prepared results too, but the upload below only takes
                 // Successfull and UploadFailed ones.
-                List<ResultEntity> bufList = AgentController.Current.GetResultsByStatus(ResultStatus.Successfull, ResultStatus.UploadFailed, ResultStatus.Prepared);
+                List<ResultEntity> bufList = AgentController.Current.GetResultsByStatus(ResultStatus.Approved, ResultStatus.UploadFailed, ResultStatus.New);
                 AgentController.Current.GroomObsoleteResults(bufList, isManualExec);
 
                 // A "SpecialResultID" parameter narrows the upload to that one result.
@@ -46,7 +44,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 
                 UploadResultReport report = AgentController.Current.UploadResults(resultEntityList, new UploadResultReport(Guid, Name), isManualExec);
 
-                CallbackHelper.FireTaskNotificationEvent(ExecutionStatus.Successful, this.Name);
+                CallbackHelper.FireTaskNotificationEvent(ExecutionStatus.Succeeded, this.Name);
                 CallbackHelper.FireTaskExecutionReportEvent(report);
                 // Any single failed upload marks the whole run as Failed, even though the
                 // notification above reports Successful.
@@ -71,7 +69,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 executeReport.SuccessCount, executeReport.FailureCount, executeReport.IgnoreCount));
 
             resultXml.AppendLine("</ResultUpload></Result>");
-            SaveResult(resultXml.ToString(), ExecutionStatus.Successful);
+            SaveResult(resultXml.ToString(), ExecutionStatus.Succeeded);
         }
 
         private void SaveFailureResult()
@@ -94,7 +92,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             if ((report == null) || (report.FailureCount > 0))
                 return ExecutionStatus.Failed;
 
-            return ExecutionStatus.Successful;
+            return ExecutionStatus.Succeeded;
         }
 
         private static List<ResultEntity> GetResults(IDictionary<string, string> runtimeParameters)
@@ -102,7 +100,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             if (runtimeParameters.ContainsKey("SpecialResultID"))
                 return GetResults(int.Parse(runtimeParameters["SpecialResultID"]));
 
-            return AgentController.Current.GetResultsByStatus(ResultStatus.Successfull, ResultStatus.UploadFailed);
+            return AgentController.Current.GetResultsByStatus(ResultStatus.Approved, ResultStatus.UploadFailed);
         }
 
         private static List<ResultEntity> GetResults(int resultID)
@@ -115,7 +113,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             if (resultEntity == null)
                 return resultEntityList;
 
-            TaskChannelEntity tcEmail = AgentController.Current.GetChannelseByTaskIDandType(resultEntity.TaskID, ChannelType.PartnerEMail);
+            TaskChannelEntity tcEmail = AgentController.Current.GetChannelseByTaskIDandType(resultEntity.TaskID, ChannelType.Email);
             AgentChannelConfig PartnerEmailChannelConfig = AgentController.Current.ChannelConfig.PartnerChannel;
             // Throws only when the task has a partner e-mail channel and that channel and the
             // agent-wide partner channel are both disabled.

@@ -45,7 +45,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
         {
             get
             {
-                String dirPath = BELTARIABizUtilities.GetDirOutput();
+                String dirPath = RSPBizUtilities.GetDirOutput();
                 DirectoryInfo dirInfo = new DirectoryInfo(dirPath);
                 // Sums only files directly in the folder, matching what DirChannelThreshold can
                 // delete.

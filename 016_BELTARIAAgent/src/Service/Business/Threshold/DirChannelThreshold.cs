@@ -48,7 +48,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
 
             // Every file directly in the output folder is a candidate; subfolders are not scanned
             // or removed.
-            String dirPath = BELTARIABizUtilities.GetDirOutput();
+            String dirPath = RSPBizUtilities.GetDirOutput();
             DirectoryInfo dirInfo = new DirectoryInfo(dirPath);
             List<FileInfo> filesTBRemoved = new List<FileInfo>(dirInfo.GetFiles());
             // Picks the oldest files whose combined size first reaches source; e.g. with source 5
@@ -131,7 +131,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                 //Log in audit log
                 TaskEntity task = AgentController.Current.GetTaskByID(result.TaskID).Entity;
                 AuditLogService.Instance.LogResultDeleteOperation(
-                    AuditType.Scheduled, task.Name, task.Guid, result.ID.ToString(), result.CreateTime);
+                    AuditType.Information, task.Name, task.Guid, result.ID.ToString(), result.CreateTime);
             }
             catch (Exception exp)
             {
@@ -245,7 +245,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
         private void LogInLogFile(FileInfo deletedFile)
         {
             //Get the recipients of email channel
-            String recipients = BELTARIABizUtilities.ListToString(emailChannel.Recipients as List<String>, ";");
+            String recipients = RSPBizUtilities.ListToString(emailChannel.Recipients as List<String>, ";");
             
             //Log
             String log = string.Format("Removing result files in directory channel:\r\nConfigured limitation:      {0} bytes" +

@@ -109,7 +109,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                 "\r\nDate/Time:                  {5}", maxAttachmentSizeInMB * 1024 * 1024, actualSourceSize,
                 taskEntity == null ? string.Empty : taskEntity.Name,
                 taskEntity == null ? string.Empty : taskEntity.ID.ToString(),
-                BELTARIABizUtilities.ListToString(recipientList, ";"),
+                RSPBizUtilities.ListToString(recipientList, ";"),
                 DateUtility.ToLocalInternalString(System.DateTime.Now));
             LogManager.Logger.Info(log);
         }

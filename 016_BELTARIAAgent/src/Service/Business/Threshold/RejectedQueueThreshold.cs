@@ -108,10 +108,10 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                     // The record is deleted first; the files are removed afterwards, so a failure
                     // there leaves files without a record.
                     provider.Delete(re);
-                    AuditLogService.Instance.LogSystemOperation(AuditType.Schedule, "Delete Result", "Result " + re.Name + " (Result ID = " + re.ID + ") is deleted due to maximum rejected result count");
+                    AuditLogService.Instance.LogSystemOperation(AuditType.Information, "Delete Result", "Result " + re.Name + " (Result ID = " + re.ID + ") is deleted due to maximum rejected result count");
 
                     //logging
-                    String dir = BELTARIABizUtilities.GetDirOutput();
+                    String dir = RSPBizUtilities.GetDirOutput();
                     // Ensures a separator before appending the file name.
                     if (!dir.EndsWith("\\")) dir += "\\";
                     dir = dir + re.ToFileName();

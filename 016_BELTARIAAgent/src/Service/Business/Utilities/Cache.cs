@@ -3,14 +3,6 @@ using System.Collections.Generic;
 
 namespace BELTARIA.Agent.Service.Business.Utilities
 {
-    public interface ICache
-    {
-        System.Type GetItemType();
-        System.Type GetCacheType();
-        bool GetItem(object key, out object value);
-        object SaveItem<CACHE_TYPE>(object key, object value);
-    }
-
     /// <summary>
     /// The cache class
     /// </summary>

@@ -6,7 +6,6 @@ using BELTARIA.Agent.Service.Business;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Common;
-using BELTARIA.Agent.Service.Exceptions;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Service.Business.TaskReports;

@@ -19,11 +19,11 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             CompressionAlg ac = null;
             switch (type)
             {
-                case CompressionAlgType.None: ac = new NoCompressionAlg();
+                case CompressionAlgType.NONE: ac = new NoCompressionAlg();
                     break;
                 case CompressionAlgType.ZIP: ac = new ZIPCompressionAlg();
                     break;
-                case CompressionAlgType.GZIP: ac = new GZIPCompressionAlg();
+                case CompressionAlgType.GZ: ac = new GZIPCompressionAlg();
                     break;
             }
             return ac;

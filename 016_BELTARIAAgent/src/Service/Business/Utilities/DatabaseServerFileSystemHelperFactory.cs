@@ -12,7 +12,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
         {
             switch (dbServerType)
             {
-                case DbServerType.SQLServer:
+                case DbServerType.MSSQL:
                     return new SQLDatabaseServerFileSystemHelper();
                 case DbServerType.HANA:
                     return new HanaDatabaseServerFileSystemHelper();

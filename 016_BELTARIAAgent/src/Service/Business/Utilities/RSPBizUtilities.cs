@@ -276,13 +276,13 @@ namespace BELTARIA.Agent.Service.Business.Utilities
               totalSize = package.PackageParts[part].TotalSize;
             }
 
-            if ((status == PackageStatus.NormalFinished ||
-                 status == PackageStatus.OnlyFilesFinished ||
-                 status == PackageStatus.OnlySettingsewFinished ||
-                 status == PackageStatus.FinishedAfterRestart ||
-                 status == PackageStatus.Success ||
-                  status == PackageStatus.OnlyMiniPackage ||
-                  (status == PackageStatus.OnlyDownload && totalSize == downloadSize)))
+            if ((status == PackageStatus.Downloaded ||
+                 status == PackageStatus.Downloaded ||
+                 status == PackageStatus.Downloaded ||
+                 status == PackageStatus.Upgraded ||
+                 status == PackageStatus.Downloaded ||
+                  status == PackageStatus.Downloaded ||
+                  (status == PackageStatus.Downloaded && totalSize == downloadSize)))
             {
                 if (isFileNameEmpty)
                 {
@@ -1154,7 +1154,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
     SortedSet<string> b1Versions = new SortedSet<string>();
 
     var connectionEntities = AgentController.Current.GetAllB1ConnectionEntity();
-    foreach (var b1ConnectionEntity in connectionEntities.Where(it => it.ServerStatus == ServerStatus.Reachable))
+    foreach (var b1ConnectionEntity in connectionEntities.Where(it => it.ServerStatus == ServerStatus.Online))
     {
       foreach (var v in b1ConnectionEntity.B1Instances.Select(GetB1Version))
       {
@@ -1643,9 +1643,9 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             PackageEntity b1PretestPackage = GetPretestPackage(b1Package);
             // Only these three finished statuses count; OnlyFilesFinished and similar statuses do
             // not make a pretest available.
-            return b1PretestPackage != null && (b1PretestPackage.PackageStatus == PackageStatus.NormalFinished ||
-                                                b1PretestPackage.PackageStatus == PackageStatus.FinishedAfterRestart ||
-                                                b1PretestPackage.PackageStatus == PackageStatus.Success);
+            return b1PretestPackage != null && (b1PretestPackage.PackageStatus == PackageStatus.Downloaded ||
+                                                b1PretestPackage.PackageStatus == PackageStatus.Upgraded ||
+                                                b1PretestPackage.PackageStatus == PackageStatus.Downloaded);
         }
 
         /// <summary>
@@ -1704,7 +1704,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
         {
             // Pairs are matched by shared TaskGUID; the first match is returned if several exist.
             return AgentController.Current.GetAllPretestPackages().FirstOrDefault(p => p.TaskGUID == package.TaskGUID &&
-                                                p.PackageCategory == PackageCategory.Pretest);
+                                                p.PackageCategory == PackageCategory.B1Pretest);
         }
 
         /// <summary>

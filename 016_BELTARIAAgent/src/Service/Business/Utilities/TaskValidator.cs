@@ -367,7 +367,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             if(containsCategory)
             {
                 var elementValue = doc.Descendants("Category").FirstOrDefault()?.Value;
-                return elementValue == TaskCategory.ContentUpload.ToString();
+                return elementValue == TaskCategory.ContentUploadRequest.ToString();
             }
 
             return false;
@@ -489,7 +489,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             {
                 string error = String.Format("Downloaded task {0} ({1}) schema version validation failed", taskName, taskGuid);
                 AuditLogService.Instance.LogSystemOperation(AuditType.Error, "Task Retrieve", error);
-                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(taskGuid, TaskActivityType.DOWNLOADED, TaskActivityResult.FAILED, error));
+                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(taskGuid, TaskActivityType.Retrieve, TaskActivityResult.Failed, error));
                 return false;
             }
 
@@ -498,7 +498,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             {
                 string error = String.Format("Downloaded task {0} ({1}) is invalid: failed to verify checksum", taskName, taskGuid);
                 LogManager.Logger.Warning(error);
-                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(taskGuid, TaskActivityType.DOWNLOADED, TaskActivityResult.FAILED, error));
+                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(taskGuid, TaskActivityType.Retrieve, TaskActivityResult.Failed, error));
                 return false;
             }
 
@@ -507,7 +507,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             {
                 string error = String.Format("Downloaded task {0} ({1}) is invalid: failed to verify RSP version", taskName, taskGuid);
                 LogManager.Logger.Warning(error);
-                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(taskGuid, TaskActivityType.DOWNLOADED, TaskActivityResult.FAILED, error));
+                AgentController.Current.SaveTaskActivity(new TaskActivityEntity(taskGuid, TaskActivityType.Retrieve, TaskActivityResult.Failed, error));
                 return false;
             }
 

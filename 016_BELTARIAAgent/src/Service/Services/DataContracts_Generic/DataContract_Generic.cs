@@ -7,7 +7,7 @@ namespace BELTARIA.Agent.Service.Services.DataContracts_Generic
     /// Peers match this namespace and each member name on the wire; renaming either breaks exchange
     /// with existing clients.
     /// </summary>
-    [DataContract(Namespace = "http://service.rsp.example/smb/sbo/rsp/")]
+    [DataContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
     public class ContentUploadItem
     {
         [DataMember]
@@ -31,7 +31,7 @@ namespace BELTARIA.Agent.Service.Services.DataContracts_Generic
         public DatabaseItem Database { get; set; }
     }
 
-    [DataContract(Namespace = "http://service.rsp.example/smb/sbo/rsp/")]
+    [DataContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
     public class DatabaseItem
     {
         [DataMember]
@@ -52,7 +52,7 @@ namespace BELTARIA.Agent.Service.Services.DataContracts_Generic
         public string Version { get; set; }
     }
 
-    [DataContract(Namespace = "http://service.rsp.example/smb/sbo/rsp/")]
+    [DataContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
     public class RSPFault_Generic
     {
         [DataMember]

@@ -80,7 +80,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy
 		/// </summary>
 		public void SetCompression (CompressionAlgType compressionType)
 		{
-			if (compressionType != CompressionAlgType.None) {
+			if (compressionType != CompressionAlgType.NONE) {
 				TransportType = ((int)TransportTypeVals.Compressed).ToString ();
 				FORMAT = compressionType.ToString ();
 			} else {

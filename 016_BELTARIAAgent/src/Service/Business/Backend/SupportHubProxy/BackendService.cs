@@ -142,7 +142,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy
         {
 
             this.Data = payload;
-            this.CompresionType = CompressionAlgType.NoCompression;
+            this.CompresionType = CompressionAlgType.NONE;
         }
 
         public override bool Validate()

@@ -194,7 +194,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy
 
             BackendServicePingMethod bsPM = new BackendServicePingMethod(this, pingWithCertificate);
             bool res = bsPM.SendRequest(new RequestParamsPing(creds, systemNumber, appID, appAction), out bodyResp, isDebug,
-                    pingWithCertificate ? AuthenticationType.Certificate : AuthenticationType.Basic);
+                    pingWithCertificate ? AuthenticationType.Certificate : AuthenticationType.Password);
 
             requiredCertificateID = null;
 

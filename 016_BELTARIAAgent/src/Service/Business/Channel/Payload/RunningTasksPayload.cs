@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
-using BELTARIA.Agent.Common.Serialization; 
 using BELTARIA.Agent.Common.Utilities;
 
 namespace BELTARIA.Agent.Service.Business.Channel.Payload

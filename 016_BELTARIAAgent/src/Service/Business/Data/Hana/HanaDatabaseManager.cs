@@ -1,9 +1,7 @@
-using BELTARIA.Agent.Common.Constants;
 using BELTARIA.Agent.Common.DataAccessing;
 using BELTARIA.Agent.Common.DataAccessing.Hana;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Entities.MemoryEntities;
-using BELTARIA.Agent.Common.HealthChecks;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.B1;
@@ -33,7 +31,7 @@ namespace BELTARIA.Agent.Service.Business.Data.Hana
 
         public override DbServerType dbServerType
         {
-            get { return DbServerType.Hana; }
+            get { return DbServerType.HANA; }
         }
 
         public override int versionColumnIndex
@@ -191,7 +189,7 @@ namespace BELTARIA.Agent.Service.Business.Data.Hana
         protected bool FullBackup(DataAccesser dao, string instance, string dbName, bool compress, out string strBackupPath)
         {
             LogManager.Logger.Info("Calling hana backup service (backup command).");
-            Guid opGuid = AgentController.Current.GetManager<SLDManager>().HanaBackupDatabase(instance, dbName, compress ? EnableZip.Enable : EnableZip.Disable);
+            Guid opGuid = AgentController.Current.GetManager<SLDManager>().HanaBackupDatabase(instance, dbName, compress ? EnableZip.Yes : EnableZip.No);
             if (opGuid == Guid.Empty)
             {
                 LogManager.Logger.Error("HANA backup failed.");
@@ -397,7 +395,7 @@ namespace BELTARIA.Agent.Service.Business.Data.Hana
             catch (InvalidConnectionException daoConEx)
             {
                 LogManager.Logger.Error("DB connection for [" + daoConEx.DbName + "] is broken", daoConEx);
-                throw new RemoteException(Service.ErrorCodes.ErrorCode.ImpossibleToConnectDB, daoConEx.DbName);
+                throw new RemoteException(ErrorCode.ImpossibleToConnectDB, daoConEx.DbName);
             }
             catch (Exception exDB)
             {
@@ -502,7 +500,7 @@ namespace BELTARIA.Agent.Service.Business.Data.Hana
                     {
                         // && binds tighter than ||, so a company is included when it is Production
                         // or when the product-only filter is off.
-                        if (allSchemas && (dbBackupEntity.PerformOnProductSchemasOnly && db.SystemType == SystemType.Production || !dbBackupEntity.PerformOnProductSchemasOnly))
+                        if (allSchemas && (dbBackupEntity.PerformOnProductSchemasOnly && db.SystemType == SystemType.Productive || !dbBackupEntity.PerformOnProductSchemasOnly))
                         {
                             affectedComapnies.Add(db);
                         }
@@ -548,7 +546,7 @@ namespace BELTARIA.Agent.Service.Business.Data.Hana
                         LogManager.Logger.Error(String.Format("Failed to execute inconsistency check on schema {0} - query: {1}", db.DataBaseName, queryStr));
                     }
                     //create XML log entry and append to xmlResults
-                    xmlResults.Add(db.DataBaseName, new BackupResultInfo() { ResultXml = resultXml, IsSuccess = tmpSuccess, LogEntity = CreateDBCCAuditLog(b1Conn.Address, db.DataBaseName, opStart, result.SelectedRowCount == 0 ? ActionResultStatus.Successful : ActionResultStatus.Failed, null), Company = db });
+                    xmlResults.Add(db.DataBaseName, new BackupResultInfo() { ResultXml = resultXml, IsSuccess = tmpSuccess, LogEntity = CreateDBCCAuditLog(b1Conn.Address, db.DataBaseName, opStart, result.SelectedRowCount == 0 ? ActionResultStatus.Success : ActionResultStatus.Fail, null), Company = db });
                 }
             }
             return isSuccess;
@@ -563,10 +561,10 @@ namespace BELTARIA.Agent.Service.Business.Data.Hana
             {
                 UserID = server,
                 Action = database,
-                Type = status == ActionResultStatus.Failed ? AuditType.Error : AuditType.Info,
+                Type = status == ActionResultStatus.Fail ? AuditType.Error : AuditType.Information,
                 Memo = string.Format("Consistency check [{0};{1}]", server, database),
                 Source = "0000000001",
-                SourceType = SourceType.Core,
+                SourceType = SourceType.System,
                 StartTime = start,
                 EndTime = DateTime.Now,
                 Result = result

@@ -12,11 +12,9 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Utilities;
-using BELTARIA.Agent.Service.Business.Calculations;
 using BELTARIA.Agent.Service.Business.Steps;
 using BELTARIA.Agent.Service.Business.Tasks;
 using BELTARIA.Agent.Service.Business.B1;
-using BELTARIA.Agent.Common.DataContracts;
 using System.Collections;
 using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Services.DataContracts;
@@ -32,7 +30,7 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 
         public override DbServerType dbServerType
         {
-            get { return DbServerType.SqlServer; }
+            get { return DbServerType.MSSQL; }
         }
 
         public override int versionColumnIndex
@@ -722,7 +720,7 @@ exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
                         backupStatisticEntity.BackupType = BackupType.Differential;
                         break;
                     }
-                case BackupType.TransactionLog:
+                case BackupType.Delta:
                     {
                         content = string.Format("{0}_{1}_{2}_by_rsp.bak", "Transaction_Log", dbBackupEntity.DataBaseName, DateUtility.ToCompactString(DateTime.Now));
                         backupFilePath = Path.Combine(folderPath, content);
@@ -737,7 +735,7 @@ BACKUP LOG [${database_name}] TO DISK =  N'${backup_drive}:\${backup_name}'
 WITH INIT, SKIP, NAME =  N'${backup_name}'
 exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
 
-                        backupStatisticEntity.BackupType = BackupType.TransactionLog;
+                        backupStatisticEntity.BackupType = BackupType.Delta;
                         break;
                     }
             }
@@ -836,7 +834,7 @@ exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
                     return ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.Full, backupStatisticEntity);
                 case BackupType.Differential:
                     return DifferentialBackup(dao, dbBackupEntity, backupStatisticEntity);
-                case BackupType.TransactionLog:
+                case BackupType.Delta:
                     return TransactionLogBackup(dao, dbBackupEntity, backupStatisticEntity);
             }
 
@@ -972,9 +970,9 @@ exec .master..xp_cmdshell N'net use {4}: /delete'", CommandLineArgument(uncPath)
                         {
                             DbName = dbBackupEntity.DataBaseName,
                             Server = b1ConnectionEntity.Address,
-                            ActionType = ActionType.Automatic,
+                            ActionType = ActionType.Schedule,
                             BackupType = BackupType.Full,
-                            FileStatus = FileStatus.Available,
+                            FileStatus = FileStatus.Online,
                             Time = DateTime.Now,
                             Path = backupFilePath,
                             FileSize = new FileInfo(backupFilePath).Length,
@@ -1041,7 +1039,7 @@ exec .master..xp_cmdshell N'net use {4}: /delete'", CommandLineArgument(uncPath)
                         }
                     }
 
-                    isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.TransactionLog, backupStatisticEntity);
+                    isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.Delta, backupStatisticEntity);
                 }
                 else
                 {
@@ -1054,12 +1052,12 @@ exec .master..xp_cmdshell N'net use {4}: /delete'", CommandLineArgument(uncPath)
 
                     if (lastLogBackupSetID == lastLogBackupSetIDInHistory)
                     {
-                        isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.TransactionLog, backupStatisticEntity);
+                        isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.Delta, backupStatisticEntity);
                     }
                     else
                     {
                         isOK &= MustRunFullBackup(dao, dbBackupEntity, backupStatisticEntity);
-                        isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.TransactionLog, backupStatisticEntity);
+                        isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.Delta, backupStatisticEntity);
                     }
                 }
             }
@@ -1080,7 +1078,7 @@ exec .master..xp_cmdshell N'net use {4}: /delete'", CommandLineArgument(uncPath)
                         if (sex.Number == 4214)
                         {
                             isOK &= MustRunFullBackup(dao, dbBackupEntity, backupStatisticEntity);
-                            isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.TransactionLog, backupStatisticEntity);
+                            isOK &= ScheduleBackupDatabase(dao, dbBackupEntity, BackupType.Delta, backupStatisticEntity);
 
                             writeLog = false;
                         }

@@ -30,7 +30,7 @@ namespace BELTARIA.Agent.Service.Infrastructure.Workflow.Runtime
             if (executeItem == null)
             {
                 context.HasHalt = true;
-                context.Exception = new WFRuntimeException(RSPAgentService.WF_Runtime_CannotFindStep, callEntity.CallName, context.Profile);
+                context.Exception = new WFRuntimeException(Properties.RSPAgentService.WF_Runtime_CannotFindStep, callEntity.CallName, context.Profile);
                 LogManager.Logger.Error("Perform call-step {0}: Can not find step in task definition.", callEntity.CallName);
                 return;
             }

@@ -52,7 +52,7 @@ namespace BELTARIA.Agent.Service.Infrastructure.Workflow.Runtime
                 }
                 
                 context.HasHalt = true;
-                context.Exception = new WFRuntimeException(RSPAgentService.WF_Runtime_EndlessCircleError, circle, context.Profile);
+                context.Exception = new WFRuntimeException(Properties.RSPAgentService.WF_Runtime_EndlessCircleError, circle, context.Profile);
                 LogManager.Logger.Error("Perform sub {0}: endless circle exist.{1}", callEntity.CallName, circle);
                 return;
             }

@@ -242,7 +242,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy.Internal
 
 				// Patch URL requests always use user name and password. The request's own
 				// credentials take precedence over the connection's.
-				if (authType == AuthenticationType.LoginPwdAuth || // Login and pwd authentication mode
+				if (authType == AuthenticationType.Password || // Login and pwd authentication mode
 					Method == BackendRequestType.GetPatchURL)
 				{
                     var clientCradentials			= param.ClientCredentials ?? ParentConnection.ClientCredentials;
@@ -356,10 +356,10 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy.Internal
 				ServiceClientProxy.Close();
 
 			if (retVal) {
-				BackendService.RecordConnectionStatus	(ConnectionStatus.OK);
+				BackendService.RecordConnectionStatus	(ConnectionStatus.Successful);
 				LogManager.Logger.Info("Backend " + Enum.GetName (typeof (BackendRequestType), Method) + " request succeeded.");
 			} else {
-				BackendService.RecordConnectionStatus	(ConnectionStatus.ERROR);
+				BackendService.RecordConnectionStatus	(ConnectionStatus.Failed);
 				LogManager.Logger.Error("Backend " + Enum.GetName (typeof (BackendRequestType), Method) + " request failed.");
 			}
 
