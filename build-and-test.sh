@@ -4,6 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+export TDSPORT=1433   # FreeTDS (ODBC) reaches the SQL Server stand-in on its port
 dotnet build BELTARIA.sln -nologo -v q
 bash stubs/standins.sh start
 dotnet test BELTARIA.sln --no-build -nologo

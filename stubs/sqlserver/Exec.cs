@@ -110,8 +110,29 @@ sealed partial class Session
             case "select" when t.Count > 2 && t[1].K == K.Var && t[2].IsOp("="): SelectAssign(t); return;
             case "dbcc": case "backup": case "restore": case "waitfor": case "checkpoint": case "while": case "merge":
                 throw new SqlError(50000, $"{a.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
+            case var _ when t[0].IsName && !TSql.Starts.Contains(t[0].V): Exec(t.Prepend(new(K.Word, "exec")).ToList()); return;   // a batch opening with a procedure name runs it
         }
         Run(t, send: true);
+        if (a is "create" or "alter" && b == "table") NoteColumns(t);
+    }
+
+    /// <summary>Keeps the declared name and T-SQL type of the columns a CREATE/ALTER TABLE defines as PostgreSQL column comments
+    /// ("type Name"), which PostgreSQL's lower-cased names and mapped types lose; sp_columns reads them.</summary>
+    void NoteColumns(List<Tok> t)
+    {
+        int at = t.FindIndex(2, x => x.IsOp("(") || x.Is("add") || x.Is("alter"));
+        if (at < 0) return;
+        var rel = string.Join(".", t.GetRange(2, at - 2).Where(x => x.IsName).TakeLast(2).Select(x => Q(x.V)));
+        var defs = t[at].IsOp("(") ? TSql.Args(t, at + 1, TSql.Match(t, at)) : t[at].Is("add") ? TSql.Args(t, at + 1, t.Count)
+            : at + 2 < t.Count && t[at + 1].Is("column") ? new List<List<Tok>> { t.GetRange(at + 2, t.Count - at - 2) } : new();
+        var cols = new List<string>(); var notes = new List<string>();
+        foreach (var d in defs)
+        {
+            if (d.Count < 2 || !d[0].IsName || d[0].K == K.Word && d[0].L is "constraint" or "primary" or "unique" or "foreign" or "check" or "index" or "period") continue;
+            string type = !d[1].IsName || d[1].Is("as") ? "" : TSql.Types.ContainsKey(d[1].L) ? d[1].L : d[1].V;
+            cols.Add(d[0].V.ToLowerInvariant()); notes.Add(type + " " + d[0].V);
+        }
+        if (cols.Count > 0) Pg("SELECT standin_note($1, $2, $3)", new List<object> { rel, cols.ToArray(), notes.ToArray() }, false);
     }
 
     void Set(List<Tok> t)

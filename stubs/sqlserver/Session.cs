@@ -207,6 +207,27 @@ sealed partial class Session
         CREATE OR REPLACE FUNCTION public.year(timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT extract(year FROM $1)::int';
         CREATE OR REPLACE FUNCTION public.month(timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT extract(month FROM $1)::int';
         CREATE OR REPLACE FUNCTION public.day(timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT extract(day FROM $1)::int';
+        DO $$ DECLARE s text; d text; BEGIN   -- character values convert to numbers, dates and ids on assignment, as in T-SQL
+          FOREACH s IN ARRAY ARRAY['text', 'varchar', 'bpchar'] LOOP FOREACH d IN ARRAY ARRAY['int2', 'int4', 'int8', 'numeric', 'float4', 'float8', 'timestamp', 'date', 'time', 'uuid'] LOOP
+            BEGIN EXECUTE format('CREATE CAST (%s AS %s) WITH INOUT AS ASSIGNMENT', s, d); EXCEPTION WHEN duplicate_object THEN NULL; END; END LOOP; END LOOP; END $$;
+        CREATE OR REPLACE FUNCTION public.standin_note(rel text, cols text[], notes text[]) RETURNS int LANGUAGE plpgsql AS $$BEGIN
+          FOR i IN 1 .. coalesce(array_length(cols, 1), 0) LOOP EXECUTE format('COMMENT ON COLUMN %s.%I IS %L', rel::regclass, cols[i], notes[i]); END LOOP; RETURN 0; END$$;
+        CREATE OR REPLACE FUNCTION public.sp_columns(table_name text, table_owner text DEFAULT NULL, table_qualifier text DEFAULT NULL, column_name text DEFAULT NULL)
+          RETURNS TABLE ("TABLE_QUALIFIER" text, "TABLE_OWNER" text, "TABLE_NAME" text, "COLUMN_NAME" text, "DATA_TYPE" smallint, "TYPE_NAME" text) LANGUAGE sql AS $$
+          SELECT current_database()::text, n.nspname::text, c.relname::text, coalesce(substr(d.note, strpos(d.note, ' ') + 1), a.attname::text),
+            (SELECT m.code FROM (VALUES ('bit', -7), ('tinyint', -6), ('smallint', 5), ('int', 4), ('bigint', -5), ('decimal', 3), ('numeric', 2), ('money', 3),
+              ('float', 6), ('real', 7), ('datetime', 11), ('smalldatetime', 11), ('char', 1), ('varchar', 12), ('text', -1), ('nchar', -8), ('nvarchar', -9),
+              ('ntext', -10), ('binary', -2), ('varbinary', -3), ('image', -4), ('uniqueidentifier', -11)) m(name, code) WHERE m.name = d.type)::smallint,
+            d.type || CASE WHEN a.attidentity <> '' THEN ' identity' ELSE '' END
+          FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid JOIN pg_namespace n ON n.oid = c.relnamespace JOIN pg_type t ON t.oid = a.atttypid
+          CROSS JOIN LATERAL (SELECT col_description(c.oid, a.attnum) AS note) x
+          CROSS JOIN LATERAL (SELECT x.note, coalesce(nullif(split_part(x.note, ' ', 1), ''), CASE t.typname WHEN 'int4' THEN 'int' WHEN 'int2' THEN 'smallint'
+              WHEN 'int8' THEN 'bigint' WHEN 'tbit' THEN 'bit' WHEN 'bool' THEN 'bit' WHEN 'varchar' THEN 'nvarchar' WHEN 'bpchar' THEN 'nchar' WHEN 'text' THEN 'nvarchar'
+              WHEN 'timestamp' THEN 'datetime' WHEN 'timestamptz' THEN 'datetimeoffset' WHEN 'bytea' THEN 'varbinary' WHEN 'float8' THEN 'float'
+              WHEN 'float4' THEN 'real' WHEN 'uuid' THEN 'uniqueidentifier' WHEN 'numeric' THEN 'decimal' ELSE t.typname::text END) AS type) d
+          WHERE a.attnum > 0 AND NOT a.attisdropped AND c.relkind IN ('r', 'v', 'p') AND n.nspname IN ('dbo', 'public') AND c.relname LIKE lower($1)
+            AND ($2 IS NULL OR n.nspname LIKE lower($2)) AND ($4 IS NULL OR a.attname LIKE lower($4))
+          ORDER BY n.nspname, c.relname, a.attnum $$;
         CREATE SCHEMA IF NOT EXISTS sys;
         CREATE OR REPLACE VIEW sys.objects AS SELECT c.relname::citext AS name, c.oid::int AS object_id, c.relnamespace::int AS schema_id,
           (CASE c.relkind WHEN 'r' THEN 'U' WHEN 'v' THEN 'V' WHEN 'S' THEN 'SO' ELSE 'IT' END)::varchar(2) AS type

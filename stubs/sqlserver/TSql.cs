@@ -62,7 +62,7 @@ static class TSql
         return t;
     }
 
-    static readonly HashSet<string> Starts = new(StringComparer.OrdinalIgnoreCase)
+    public static readonly HashSet<string> Starts = new(StringComparer.OrdinalIgnoreCase)
     {
         "select", "insert", "update", "delete", "create", "alter", "drop", "declare", "set", "if", "else", "begin", "end", "commit",
         "rollback", "save", "exec", "execute", "use", "truncate", "print", "with", "merge", "grant", "revoke", "deny", "return",
@@ -156,7 +156,7 @@ static class TSql
         return res;
     }
 
-    static readonly Dictionary<string, string> Types = new()
+    public static readonly Dictionary<string, string> Types = new()
     {
         ["bit"] = "tbit", ["tinyint"] = "tinyint", ["smallint"] = "smallint", ["int"] = "int", ["bigint"] = "bigint",
         ["decimal"] = "decimal", ["numeric"] = "numeric", ["money"] = "numeric(19,4)", ["smallmoney"] = "numeric(10,4)",
