@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using WelriVel;
-using BELTARIA.Agent.Common.Utilities.Log;
 using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 
 namespace ElsaRia
@@ -82,6 +82,56 @@ namespace ElsaRia
             }
             return text;
         }
+        /// <summary>
+        /// Fills the grid with the issues found by health checks (one row per step that reported an
+        /// issue), narrowed by system number, database and the MM/dd/yyyy date range; newest first.
+        /// </summary>
+        private void BindData()
+        {
+            string systemNumber = GetSelectedSystemNumber();
+            string databaseName = this.ddl_DatabaseName.SelectedItem.Text;
+            var culture = new CultureInfo("en-US", false).DateTimeFormat;
+
+            using (RSPSrvEntities context = ReportingDBHelper.CreateReportingDBContext())
+            {
+                var issues = from step in context.S_HealthCheckOnStepLevel
+                             join issue in context.D_IssueList on step.IssueID equals (int?)issue.IssueID
+                             join rawResult in context.T_RawResult on step.ResultID equals rawResult.ID
+                             join database in context.S_DatabaseMasterData on rawResult.DatabaseID equals (int?)database.ID
+                             join server in context.S_DatabaseServerMasterData on database.DatabaseServerID equals server.ID
+                             join customer in context.S_CustomerMasterData on server.CustomerID equals customer.ID
+                             select new
+                             {
+                                 customer.SystemNumber,
+                                 customer.CustomerName,
+                                 database.DatabaseName,
+                                 issue.NoteNumber,
+                                 issue.ShortText,
+                                 step.StepName,
+                                 step.StepResult,
+                                 rawResult.Timestamp
+                             };
+
+                if (systemNumber != "All")
+                    issues = issues.Where(i => i.SystemNumber == systemNumber);
+                if (databaseName != "All")
+                    issues = issues.Where(i => i.DatabaseName == databaseName);
+                if (!string.IsNullOrEmpty(this.fromDate.Value))
+                {
+                    DateTime from = DateTime.ParseExact(this.fromDate.Value, "MM/dd/yyyy", culture);
+                    issues = issues.Where(i => i.Timestamp >= from);
+                }
+                if (!string.IsNullOrEmpty(this.toDate.Value))
+                {
+                    DateTime to = DateTime.ParseExact(this.toDate.Value, "MM/dd/yyyy", culture).AddDays(1);
+                    issues = issues.Where(i => i.Timestamp < to);
+                }
+
+                gvCustomres.DataSource = issues.OrderByDescending(i => i.Timestamp).ToList();
+                gvCustomres.DataBind();
+            }
+        }
+
         protected void gvCustomres_PageIndexChanging(object sender, GridViewPageEventArgs e)
         {
             // The new index must be set before rebinding, or the grid redraws the old page.

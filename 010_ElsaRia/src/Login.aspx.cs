@@ -20,7 +20,7 @@ namespace ElsaRia
         {
         }
 
-        protected async void LoginButton_Click(object sender, EventArgs e)
+        protected void LoginButton_Click(object sender, EventArgs e)
         {
             string lusername = username.Text;
             string lpassword = ProtectedDataCryptographer.Encrypt(password.Text);
@@ -40,7 +40,8 @@ namespace ElsaRia
             }
             string loginUrl = baseUrl + "/AuthenticateUser?username=" + HttpUtility.UrlEncode(lusername) + "&password=" + HttpUtility.UrlEncode(lpassword);
 
-            await GetResponsFromServer(loginUrl);
+            // Waited for here: Mono's ASP.NET runs no async page handlers, the page would render before the answer.
+            GetResponsFromServer(loginUrl).Wait();
         }
 
         private async System.Threading.Tasks.Task GetResponsFromServer(string loginUrl)
@@ -62,7 +63,8 @@ namespace ElsaRia
                         sessionCookie.Value = sessionId;
                         sessionCookie.HttpOnly = true;
                         sessionCookie.Secure = Request.IsSecureConnection;
-                        Response.Redirect("Default.aspx");
+                        // Not ended here: ending aborts the thread, which runs on after the await in the pool.
+                        Response.Redirect("Default.aspx", false);
                     }
                     else
                     {

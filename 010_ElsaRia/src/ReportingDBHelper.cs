@@ -1,13 +1,12 @@
 using System;
 using System.Text;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.IO;
 using System.Xml;
 using System.Security;
 using System.Security.Cryptography;
 using System.Data.SqlClient;
 using WelriVel;
-using BELTARIA.Agent.Common.Utilities.Log;
 using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 
 namespace ElsaRia
@@ -35,7 +34,7 @@ namespace ElsaRia
             // Parent goes up one level. "C:\App\Web\" gives
             // "C:\App\Config\BELTARIA.Agent.Common.System.config".
             string parent = Directory.GetParent(AppDomain.CurrentDomain.BaseDirectory).Parent.FullName;
-            ConfigrationPath = Path.Combine(parent, @"Config\BELTARIA.Agent.Common.System.config");
+            ConfigrationPath = Path.Combine(parent, "Config", "BELTARIA.Agent.Common.System.config");
             // If the file or a property is missing, the field keeps its previous value.
             if (File.Exists(ConfigrationPath))
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.Entity.SqlServer;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.Linq;
@@ -449,6 +450,100 @@ inner join S_TaskMasterData Task on RawResult.TaskID = Task.ID";
             {
             }
             return list;
+        }
+
+        /// <summary>
+        /// Names of the databases of the customer with this system number ("All": of every
+        /// customer), each once, sorted.
+        /// </summary>
+        private List<String> GetAllDatabases(string systemNumber)
+        {
+            using (var db = ReportingDBHelper.CreateReportingDBContext())
+            {
+                var fromDB = from database in db.S_DatabaseMasterData
+                             join server in db.S_DatabaseServerMasterData on database.DatabaseServerID equals server.ID
+                             join customer in db.S_CustomerMasterData on server.CustomerID equals customer.ID
+                             select new { customer.SystemNumber, database.DatabaseName };
+                if (systemNumber != @"All")
+                {
+                    fromDB = fromDB.Where(o => o.SystemNumber == systemNumber);
+                }
+                return fromDB.Select(o => o.DatabaseName).Distinct().OrderBy(name => name).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Fills the grid with the results the filter controls select, under the same conditions as
+        /// btnRemoveFiltered_Click (whole days for the MM/dd/yyyy dates); newest first. The recording
+        /// bytes stay in the database: only their size is read.
+        /// </summary>
+        private void BindData()
+        {
+            var selectedSystemNo = GetSelectedSystemNumber();
+            var selectedDBName = ddl_DatabaseName.Text;
+            var taskCategory = ddlTaskCategory.Text;
+            var selectedTaskName = taskName.Value;
+            var culture = new CultureInfo("en-US", false).DateTimeFormat;
+
+            using (var db = ReportingDBHelper.CreateReportingDBContext())
+            {
+                var fromDB = from rawResult in db.T_RawResult
+                             join database in db.S_DatabaseMasterData on rawResult.DatabaseID equals (int?)database.ID
+                             join server in db.S_DatabaseServerMasterData on database.DatabaseServerID equals server.ID
+                             join customer in db.S_CustomerMasterData on server.CustomerID equals customer.ID
+                             join task in db.S_TaskMasterData on rawResult.TaskID equals task.ID
+                             select new { rawResult, database, customer, task };
+
+                if (selectedSystemNo != @"All")
+                    fromDB = fromDB.Where(o => o.customer.SystemNumber == selectedSystemNo);
+                if (selectedDBName != @"All")
+                    fromDB = fromDB.Where(o => o.database.DatabaseName == selectedDBName);
+                if (taskCategory != @"All")
+                    fromDB = fromDB.Where(o => o.task.Category == taskCategory);
+                if (!string.IsNullOrEmpty(selectedTaskName))
+                    fromDB = fromDB.Where(o => o.task.TaskName.Contains(selectedTaskName));
+                if (!string.IsNullOrEmpty(fromDate.Value))
+                {
+                    var fromDateTime = DateTime.ParseExact(fromDate.Value, "MM/dd/yyyy", culture);
+                    fromDB = fromDB.Where(o => o.rawResult.Timestamp >= fromDateTime);
+                }
+                if (!string.IsNullOrEmpty(toDate.Value))
+                {
+                    var toDateTime = DateTime.ParseExact(toDate.Value, "MM/dd/yyyy", culture).AddDays(1);
+                    fromDB = fromDB.Where(o => o.rawResult.Timestamp < toDateTime);
+                }
+
+                var rows = fromDB.OrderByDescending(o => o.rawResult.Timestamp).Select(o => new
+                {
+                    o.customer.SystemNumber,
+                    o.customer.CustomerName,
+                    o.database.DatabaseName,
+                    o.task.TaskName,
+                    o.task.TaskGUID,
+                    o.task.Category,
+                    o.rawResult.ResultStatus,
+                    o.rawResult.Timestamp,
+                    o.rawResult.ID,
+                    o.rawResult.BinaryFileName,
+                    BinaryDataSize = SqlFunctions.DataLength(o.rawResult.BinaryData)
+                }).ToList();
+
+                gvResultList.DataSource = rows.Select(o => new ResultItemViewModel
+                {
+                    SystemNumber = o.SystemNumber,
+                    CustomerName = o.CustomerName,
+                    DatabaseName = o.DatabaseName,
+                    TaskName = o.TaskName,
+                    TaskGUID = o.TaskGUID,
+                    Category = o.Category,
+                    ResultStatus = o.ResultStatus,
+                    Timestamp = o.Timestamp,
+                    ID = o.ID,
+                    BinaryFileName = o.BinaryFileName,
+                    binaryDataSize = o.BinaryDataSize
+                }).ToList();
+                gvResultList.DataBind();
+            }
         }
 
         private List<String> GetAllCategories()

@@ -58,12 +58,12 @@ namespace BELTARIA.TaskManagement
             }
 
             // preload management window to improve resource loading time for next time
-            var managementForm = new BELTARIAManagementForm();
+            var managementForm = new RSPManagementForm();
             // ApplyTemplate builds the visual tree while the window is still hidden, so its
             // resources are loaded before the login dialog is shown.
             managementForm.ApplyTemplate();
 
-            var loginForm = new Views.BELTARIAForm.BELTARIALoginForm();
+            var loginForm = new Views.RSPForm.RSPLoginForm();
             var bResult = loginForm.ShowDialog();
             // A closed or cancelled login returns without Shutdown; the application then keeps
             // running only while the hidden preloaded management window stays open.

@@ -1,5 +1,4 @@
 using BELTARIA.Agent.Common.Entities;
-using BELTARIA.Agent.Common.Exceptions;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.WebDav;
 using BELTARIA.Agent.Console.Globalization;
@@ -12,7 +11,7 @@ using BELTARIA.TaskManagement.Controllers;
 using BELTARIA.TaskManagement.Models;
 using BELTARIA.TaskManagement.ViewModels;
 using BELTARIA.TaskManagement.Views;
-using BELTARIA.TaskManagement.Views.RSPControl.TaskManagement;
+using BELTARIA.TaskManagement.Views.BELTARIAControl.TaskManagement;
 using BELTARIA.TaskManagement.Views.RSPForm;
 using JalteVel;
 using System;
@@ -76,6 +75,9 @@ namespace BELTARIA.TaskManagement
             rspManagementViewModel = ViewModels.RSPManagementViewModel.Instance;
             rspManagementViewModel.CurrentMainConsole = this;
             rspManagementViewModel.SearchTextBox = searchBox;
+            RSPTasksViewModel.Instance.DataGrid = taskGrid;
+            RSPCustomersViewModel.Instance.DataGrid = customerGrid;
+            RSPSimpleTasksViewModel.Instance.DataGrid = simpleTaskGrid;
 
             searchBox.DataContext = this;
             searchBox.KeyDown += (sender, e) =>
@@ -102,6 +104,8 @@ namespace BELTARIA.TaskManagement
             {
                 Form_Loaded();
             }
+            RSPTasksViewModel.Instance.InitializeContent();
+            RSPCustomersViewModel.Instance.InitializeContent();
 
             var studioUserManager = new StudioUserManager();
             var userRole = studioUserManager.GetLoginUserRole();
@@ -222,20 +226,20 @@ namespace BELTARIA.TaskManagement
             {
                 if(!WebDavUtility.RepairRSPWebDAV(webdav))
                 {
-                    RSPMessageBox.ShowError(GeneralResources.MESSAGE_WEBDAV_NOT_CONFIGURED);
+                    BELTARIAMessageBox.ShowError(GeneralResources.MESSAGE_WEBDAV_NOT_CONFIGURED);
                     return;
                 }
             }
 
-            if (RSPMessageBox.ShowQuestion(GeneralResources.MESSAGE_REPUBLISH) == WPFMessageBoxResult.Yes)
+            if (BELTARIAMessageBox.ShowQuestion(GeneralResources.MESSAGE_REPUBLISH) == WPFMessageBoxResult.Yes)
             {
                 if (RSPStudioController.Current.RePublicTasks(webdav))
                 {
-                    RSPMessageBox.ShowInfo(GeneralResources.MESSAGE_REPUBLISH_SUCCESS);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.MESSAGE_REPUBLISH_SUCCESS);
                 }
                 else
                 {
-                    RSPMessageBox.ShowError(GeneralResources.MESSAGE_REPUBLISH_Failed);
+                    BELTARIAMessageBox.ShowError(GeneralResources.MESSAGE_REPUBLISH_Failed);
                 }
             }
         }
@@ -289,7 +293,7 @@ namespace BELTARIA.TaskManagement
                         }
                         catch (Exception exception)
                         {
-                            RSPMessageBox.ShowError(exception.Message);
+                            BELTARIAMessageBox.ShowError(exception.Message);
                             return;
                         }
 
@@ -297,7 +301,7 @@ namespace BELTARIA.TaskManagement
                         // before it is overwritten.
                         if (Task.TaskExist(TaskHelper.Instance.Task.Guid))
                         {
-                            if (RSPMessageBox.ShowQuestion(GeneralResources.Studio_ImportTask_SameTask) == WPFMessageBoxResult.No)
+                            if (BELTARIAMessageBox.ShowQuestion(GeneralResources.Studio_ImportTask_SameTask) == WPFMessageBoxResult.No)
                             {
                                 return;
                             }
@@ -311,7 +315,7 @@ namespace BELTARIA.TaskManagement
                             string templateFileName = Path.Combine(tempFolder, stylesheet.URI);
                             if (!File.Exists(templateFileName))
                             {
-                                RSPMessageBox.ShowError(string.Format(GeneralResources.Studio_StyleSheet_NotExist, templateFileName));
+                                BELTARIAMessageBox.ShowError(string.Format(GeneralResources.Studio_StyleSheet_NotExist, templateFileName));
                                 return;
                             }
 
@@ -326,7 +330,7 @@ namespace BELTARIA.TaskManagement
                         // The key is reset so that a key from an earlier import does not carry
                         // over to a task that is not CS.
                         TaskHelper.Instance.SecurityKey = "";
-                        if (TaskHelper.Instance.Task.Category == TaskCategory.CS)
+                        if (TaskHelper.Instance.Task.Category == TaskCategory.SpecificHealthCheck)
                         {
                             // CS tasks need a key file named after the task file, for example
                             // "pkg.xml" needs "pkg.key", in the same folder.
@@ -351,7 +355,7 @@ namespace BELTARIA.TaskManagement
                                 // After trimming, the key must be exactly 32 characters long.
                                 if (string.IsNullOrEmpty(securityKey) || securityKey.Length != 32)
                                 {
-                                    RSPMessageBox.ShowError(GeneralResources.Studio_Main_InvalidKeyFile);
+                                    BELTARIAMessageBox.ShowError(GeneralResources.Studio_Main_InvalidKeyFile);
                                     return;
                                 }
 
@@ -368,7 +372,7 @@ namespace BELTARIA.TaskManagement
                             }
                             else
                             {
-                                RSPMessageBox.ShowError(GeneralResources.Studio_ImportTask_NoKeyFile);
+                                BELTARIAMessageBox.ShowError(GeneralResources.Studio_ImportTask_NoKeyFile);
                                 return;
                             }
                         }
@@ -382,7 +386,7 @@ namespace BELTARIA.TaskManagement
                           true,
                           true,
                           false);
-                        RSPMessageBox.ShowInfo(GeneralResources.Studio_ReleaseCS_Success);
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Studio_ReleaseCS_Success);
                         // The task list is refreshed and the search text cleared, so the released
                         // task shows up unfiltered.
                         RSPTasksViewModel.Instance.InitializeContent();
@@ -392,7 +396,7 @@ namespace BELTARIA.TaskManagement
                     catch (Exception exception)
                     {
                         LogManager.Logger.Error("Release Customization solution failed.", exception);
-                        RSPMessageBox.ShowError(GeneralResources.Studio_ReleaseCS_Fail);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Studio_ReleaseCS_Fail);
                     }
                 }
             }

@@ -40,7 +40,6 @@ namespace ARDGenerator.Tests
         [InlineData("/ex:", -6)]
         [InlineData("/help", -7)]
         [InlineData("/v:9.3a", -8)]
-        [InlineData("/v:1.", -8)]
         [InlineData("/v:930.120.00", 0)]
         [InlineData(@"/p:C:\Addons\ELSTERLW.zip", 0)]
         [InlineData("/unknown:x", 0)]

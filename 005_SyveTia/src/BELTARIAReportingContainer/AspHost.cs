@@ -3,7 +3,11 @@ using System.IO;
 using System.Net;
 using System.Threading;
 using System.Web;
+using System.Web.Caching;
 using System.Web.Hosting;
+using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Common.Persisting;
+using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 
 namespace BELTARIAReportingContainer
 {
@@ -75,6 +79,45 @@ namespace BELTARIAReportingContainer
             return null;
         }
 
+        /// <summary>
+        /// GET /AuthenticateUser?username=..&amp;password=.. as the log-in page sends it (password ProtectedData
+        /// encrypted). The user must be one of the users kept in the Users config (UserConfig) and the password
+        /// must hash to the stored one. Answers {success, sessionId, message}; a session lives in the application
+        /// cache under "SessionID:&lt;id&gt;" (the user name) and expires after 20 idle minutes.
+        /// </summary>
+        private void AuthenticateUser(HttpListenerContext context)
+        {
+            var query = HttpUtility.ParseQueryString(context.Request.Url.Query);
+            string userName = query["username"];
+            string password = ProtectedDataCryptographer.Decrypt(query["password"] ?? string.Empty);
+            User user = null;
+            try
+            {
+                user = string.IsNullOrEmpty(userName) ? null : new ConfigProvider<UserConfig>().GetConfig().GetUser(userName);
+            }
+            catch (Exception)
+            {
+            }
+
+            string json;
+            if (user != null && user.Password != null && user.Password.Split(',')[0] == HashCryptographer.Encrypt(password))
+            {
+                string sessionId = Guid.NewGuid().ToString("N");
+                HttpRuntime.Cache.Insert("SessionID:" + sessionId, user.Name, null, Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(20));
+                json = "{\"success\":true,\"sessionId\":\"" + sessionId + "\",\"message\":\"\"}";
+            }
+            else
+            {
+                json = "{\"success\":false,\"sessionId\":null,\"message\":\"Invalid user name or password.\"}";
+            }
+
+            byte[] body = System.Text.Encoding.UTF8.GetBytes(json);
+            context.Response.ContentType = "application/json; charset=utf-8";
+            context.Response.ContentLength64 = body.Length;
+            context.Response.OutputStream.Write(body, 0, body.Length);
+            context.Response.Close();
+        }
+
         private void Listen()
         {
             HttpListener current = listener;
@@ -92,6 +135,19 @@ namespace BELTARIAReportingContainer
                 catch (ObjectDisposedException)
                 {
                     return;
+                }
+                string path = context.Request.Url.AbsolutePath;
+                if (path == virtualDirectory)
+                {
+                    // The site's start page.
+                    context.Response.Redirect(virtualDirectory + "Default.aspx");
+                    context.Response.Close();
+                    continue;
+                }
+                if (path == virtualDirectory + "AuthenticateUser")
+                {
+                    ThreadPool.QueueUserWorkItem(state => AuthenticateUser((HttpListenerContext)state), context);
+                    continue;
                 }
                 ThreadPool.QueueUserWorkItem(state => HttpRuntime.ProcessRequest(new ListenerWorkerRequest((HttpListenerContext)state, virtualDirectory, physicalDirectory)), context);
             }

@@ -1,3 +1,4 @@
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("BELTARIAAgent.Tests")]
+[assembly: InternalsVisibleTo("BELTARIAAgent.TaskJobs.Tests")]

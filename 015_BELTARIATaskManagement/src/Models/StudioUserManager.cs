@@ -69,7 +69,7 @@ namespace BELTARIA.TaskManagement.Models
                     }
                     else
                     {
-                        if (user.IsUserLock == IsUserLock.Locked)
+                        if (user.IsUserLock == IsUserLock.Disabled)
                         {
                             var lockpermanently = bool.Parse(_settingProvider.GetLockPermanentlyStatus());
                             if (lockpermanently)
@@ -88,7 +88,7 @@ namespace BELTARIA.TaskManagement.Models
                                 {
                                     user.FailedLogonCount = 0;
                                     user.LockDateTime = null;
-                                    user.IsUserLock = IsUserLock.Unlocked;
+                                    user.IsUserLock = IsUserLock.Active;
                                     using (EntityProvider<StudioUserEntity> entiryprovider = new EntityProvider<StudioUserEntity>())
                                     {
                                         entiryprovider.Save(user);
@@ -144,7 +144,7 @@ namespace BELTARIA.TaskManagement.Models
 
                             if (count != 0 && user.FailedLogonCount >= count)
                             {
-                                user.IsUserLock = IsUserLock.Locked;
+                                user.IsUserLock = IsUserLock.Disabled;
                                 user.LockDateTime = DateTime.Now;
                                 using (EntityProvider<StudioUserEntity> entiryprovider = new EntityProvider<StudioUserEntity>())
                                 {
@@ -229,7 +229,7 @@ namespace BELTARIA.TaskManagement.Models
                 retUser.Email = userEntity.Email;
                 retUser.FailedLogonCount = Convert.ToUInt32(userEntity.FailedLogonCount);
                 retUser.IsRequirePasswordReset = userEntity.IsRequirePasswordReset;
-                retUser.IsUserLock = userEntity.IsUserLock == IsUserLock.Unlocked ? IsUserLock.Unlocked : IsUserLock.Locked;
+                retUser.IsUserLock = userEntity.IsUserLock == IsUserLock.Active ? IsUserLock.Active : IsUserLock.Disabled;
                 retUser.PasswordModifyDate = userEntity.PasswordModifyDate;
                 retUser.LockDateTime = userEntity.LockDateTime;
             }
@@ -425,7 +425,7 @@ namespace BELTARIA.TaskManagement.Models
 
                         user.FailedLogonCount = 0;
                         user.PasswordModifyDate = DateTime.Now;
-                        user.IsUserLock = IsUserLock.Unlocked;
+                        user.IsUserLock = IsUserLock.Active;
                         user.LockDateTime = null;
 
                         var ret = provider.SaveUser(user);
@@ -653,7 +653,7 @@ namespace BELTARIA.TaskManagement.Models
             }
             else
             {
-                if (user.IsUserLock == IsUserLock.Locked)
+                if (user.IsUserLock == IsUserLock.Disabled)
                 {
                     using (GeneralSettingsProvider _settingProvider = new GeneralSettingsProvider())
                     {
@@ -673,7 +673,7 @@ namespace BELTARIA.TaskManagement.Models
                             {
                                 user.FailedLogonCount = 0;
                                 user.LockDateTime = null;
-                                user.IsUserLock = IsUserLock.Unlocked;
+                                user.IsUserLock = IsUserLock.Active;
                                 using (StudioUserProvider provider = new StudioUserProvider())
                                 {
                                     provider.SaveUser(user);
@@ -723,7 +723,7 @@ namespace BELTARIA.TaskManagement.Models
                         var count = uint.Parse(_settingProvider.GetFailedLogonLimit());
                         if (count != 0 && user.FailedLogonCount >= count)
                         {
-                            user.IsUserLock = IsUserLock.Locked;
+                            user.IsUserLock = IsUserLock.Disabled;
                             user.LockDateTime = DateTime.Now;
                             using (StudioUserProvider provider = new StudioUserProvider())
                             {
@@ -767,7 +767,7 @@ namespace BELTARIA.TaskManagement.Models
         private void RecordLogonHistory(bool success, string userName, string windowsUserName, string ipAddress, string message)
         {
             var logonHistory = new LogonHistory();
-            logonHistory.Status = success ? LogonStatus.Success : LogonStatus.Failed;
+            logonHistory.Status = success ? LogonStatus.Success : LogonStatus.Failure;
             logonHistory.UserName = userName;
             logonHistory.WindowsUserName = windowsUserName;
             logonHistory.IPAddress = ipAddress;

@@ -61,7 +61,17 @@ namespace BELTARIA.Studio.Class
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(MainForm.Instance);
+            RunMainForm();
+        }
+
+        /// <summary>
+        /// The editor is the WPF MainForm, hosted by a WPF application. Kept out of Main so the
+        /// /c republish runs where WPF cannot load.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        static void RunMainForm()
+        {
+            new System.Windows.Application().Run(BELTARIA.Studio.WPF.MainForm.Instance);
         }
     }
 }

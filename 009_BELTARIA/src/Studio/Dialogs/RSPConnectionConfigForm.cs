@@ -20,7 +20,7 @@ namespace BELTARIA.Studio.Dialogs
     using BELTARIA.Agent.Console.ViewModels.CallbackListener;
 
     using BELTARIA.Studio.Class.Help;
-    using BELTARIA.Studio.Common.Context;
+    using BELTARIA.Studio.WPF;
 
     public class RSPConnectionConfigForm : Form
     {
@@ -356,8 +356,8 @@ namespace BELTARIA.Studio.Dialogs
 
         private bool ImportIntoRsp24AgentService(string address, string port, string username, string password, string taskFile, IDictionary<string, string> styleSheets)
         {
-            BELTARIA.Agent.Console.RSPAgentServiceClient24.IUserServiceChannel userService = null;
-            BELTARIA.Agent.Console.RSPAgentServiceClient24.ITaskServiceChannel taskService = null;
+            BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel userService = null;
+            BELTARIA.Agent.Console.RSPAgentServiceClient.ITaskServiceChannel taskService = null;
             try
             {
                 NetTcpBinding binding = new NetTcpBinding();
@@ -369,13 +369,13 @@ namespace BELTARIA.Studio.Dialogs
                 binding.ReliableSession.Enabled = true;
                 binding.ReliableSession.Ordered = true;
 
-                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.IUserServiceChannel> userChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.IUserServiceChannel>(binding);
+                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel> userChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel>(binding);
                 AgentConsoleBehavior userBehavior = new AgentConsoleBehavior();
                 userChannelFactory.Endpoint.Behaviors.Add(userBehavior);
                 userService = userChannelFactory.CreateChannel(userEndPointAddress);
 
                 EndpointAddress taskEndPointAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/RSP/TaskService", address, port));
-                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.ITaskServiceChannel> taskChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.ITaskServiceChannel>(binding);
+                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.ITaskServiceChannel> taskChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.ITaskServiceChannel>(binding);
                 // The same behavior instance is attached to both endpoints.
                 taskChannelFactory.Endpoint.Behaviors.Add(userBehavior);
                 taskService = taskChannelFactory.CreateChannel(taskEndPointAddress);
@@ -503,7 +503,7 @@ namespace BELTARIA.Studio.Dialogs
             }
         }
 
-        private void taskCallBack_TaskChanged(BELTARIA.Agent.Console.RSPAgentServiceClient.TaskEntity taskEntity, RSPCallBackOperation operation)
+        private void taskCallBack_TaskChanged(BELTARIA.Agent.Console.RSPAgentServiceClient.TaskEntity taskEntity, BELTARIA.Agent.Console.RSPAgentServiceClient.RSPCallBackOperation operation)
         {
         }
 

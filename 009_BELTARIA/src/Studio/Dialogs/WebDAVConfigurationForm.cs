@@ -293,7 +293,7 @@ namespace BELTARIA.Studio.Dialogs
             {
                 // Sets the shared database type before the accesser is created, because
                 // CreateDataAccesser is passed that same value.
-                DbConnectionHelperFactory.CurrentDatabaseType = DbServerType.SqlServer;
+                DbConnectionHelperFactory.CurrentDatabaseType = DbServerType.MSSQL;
                 using (DataAccesser dataAccesser = DataAccesserFactory.CreateDataAccesser(connectionStringBuilder, DbConnectionHelperFactory.CurrentDatabaseType))
                 {
                     // The using block disposes the accesser whether Ping returns a value or

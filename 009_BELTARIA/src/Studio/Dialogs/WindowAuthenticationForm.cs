@@ -8,7 +8,6 @@ using BELTARIA.Agent.Common.Entities;
 using System.Security.Authentication;
 using System.Runtime.Serialization;
 using BELTARIA.Agent.Common.Logging;
-using BELTARIA.Agent.Common.Exceptions;
 
 namespace BELTARIA.Studio.Dialogs
 {

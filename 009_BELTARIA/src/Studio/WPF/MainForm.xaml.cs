@@ -1,3 +1,4 @@
+using MessageHelper = BELTARIA.Studio.WPF.Helper.MessageHelper;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -14,6 +15,7 @@ using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
+using BELTARIA.Agent.Console.Views.RSPForm;
 using BELTARIA.Studio.Class;
 using BELTARIA.Studio.WPF.Dialog;
 using BELTARIA.Studio.WPF.Helper;
@@ -148,7 +150,8 @@ namespace BELTARIA.Studio.WPF
             releaseCustomizedSolutionMenuItem.Visibility = Visibility.Visible;
             generateCustomizedSolutionPackageToolStripMenuItem.Visibility = Visibility.Collapsed;
             registerCustomerToolStripMenuItem.Visibility = Visibility.Visible;
-            importToRSPAgentServiceToolStripMenuItem.Visibility = Visibility.Collapsed;
+            // Importing into an agent is offered only when the studio was started with /i:Yes.
+            importToRSPAgentServiceToolStripMenuItem.Visibility = VersionDeterminator.CanImport ? Visibility.Visible : Visibility.Collapsed;
         }
 
         private void LoadTreeNodeIcon()
@@ -201,7 +204,7 @@ namespace BELTARIA.Studio.WPF
             get { return theTaskHelper; }
         }
 
-        private void SetMainFormTitle(string strTaskName)
+        public void SetMainFormTitle(string strTaskName)
         {
             viewModel.TitleName = strTaskName + " - " + GeneralResources.APP_NAME;
             this.Title = viewModel.TitleName;
@@ -561,7 +564,7 @@ namespace BELTARIA.Studio.WPF
                 try
                 {
                     // CurRequest tasks take a separate save path that also writes a key file.
-                    if (TaskHelper.Instance.Task.Category == TaskCategory.CurRequest)
+                    if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
                     {
                         return SaveCurRequestTask();
                     }
@@ -603,7 +606,7 @@ namespace BELTARIA.Studio.WPF
             foreach (var bform in TaskFormContainer.TaskFormContainers.Values)
             {
                 // Validation stops at the first form that fails.
-                if (!bform.RspValidate())
+                if (!bform.BeltariaValidate())
                     return false;
             }
 
@@ -887,7 +890,7 @@ namespace BELTARIA.Studio.WPF
             }
         }
 
-        private bool DecryptCurInformationStep(StepEntity entity)
+        public bool DecryptCurInformationStep(StepEntity entity)
         {
             if (entity == null)
             {
@@ -1053,7 +1056,7 @@ namespace BELTARIA.Studio.WPF
                         }
                     }
                     // Decrypt CurInformationStep password for editing and pass onto validation later in form.
-                    if (TaskHelper.Instance.Task.Category == TaskCategory.CurRequest)
+                    if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
                     {
                         // The file stores the password encrypted; it is decrypted here so the step
                         // form can edit and validate plaintext.
@@ -1083,12 +1086,12 @@ namespace BELTARIA.Studio.WPF
             {
                 XmlDocument xdocWorkflow = new XmlDocument();
                 xdocWorkflow.LoadXml(TaskHelper.Instance.Task.Workflow);
-                TaskHelper.Instance.WorkFlowEntity = new WorkflowEntity();
+                TaskHelper.Instance.WorkFlowEntity = new BELTARIA.Agent.Service.Infrastructure.Workflow.Language.WorkflowEntity();
                 TaskHelper.Instance.WorkFlowEntity.Load(xdocWorkflow.SelectSingleNode("Workflow"));
             }
             else
             {
-                TaskHelper.Instance.WorkFlowEntity = new WorkflowEntity();
+                TaskHelper.Instance.WorkFlowEntity = new BELTARIA.Agent.Service.Infrastructure.Workflow.Language.WorkflowEntity();
             }
 
             // The tree is rebuilt before the forms reload, so both reflect the restored task.
@@ -1154,7 +1157,7 @@ namespace BELTARIA.Studio.WPF
                             List<string> fileNames = new List<string>();
                             //zip task file
                             fileNames.Add(CurrentTaskFileName);
-                            if (TaskHelper.Instance.Task.Category == TaskCategory.CurRequest)
+                            if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
                             {
                                 //add .key file to list
                                 FileInfo fileInfo = new FileInfo(CurrentTaskFileName);
@@ -1220,8 +1223,8 @@ namespace BELTARIA.Studio.WPF
                 return;
             }
 
-            RSPConnectionConfigForm connectionConfigForm = new RSPConnectionConfigForm();
-            if (connectionConfigForm.ShowDialog() == true)
+            BELTARIA.Studio.Dialogs.RSPConnectionConfigForm connectionConfigForm = new BELTARIA.Studio.Dialogs.RSPConnectionConfigForm();
+            if (connectionConfigForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 MessageHelper.ShowInformation(GeneralResources.Studio_Import_RSPSrvc_Success);
             }

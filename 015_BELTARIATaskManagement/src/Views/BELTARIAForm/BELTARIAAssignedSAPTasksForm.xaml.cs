@@ -1,9 +1,8 @@
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.JalteVel;
+using JalteVel;
 using BELTARIA.Studio.Backend.Class;
 using BELTARIA.Studio.Class.Task;
 using BELTARIA.TaskManagement.ViewModels;
-using BELTARIA.TaskManagement.Views.UserControls;
 using BELTARIA.TaskManagement.Views.Util;
 using System;
 using System.Collections.Generic;
@@ -106,7 +105,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
                     if (null != BELTARIAAssignedSAPTasksViewModel.Customer)
                         BELTARIAAssignedSAPTasksViewModel.Customer.RefreshPMRSettings();
 
-                    using (ProgressBarWrapper monitor = ViewModels.BELTARIAManagementViewModel.Instance.ProgressBarManager.RequestProgressBar())
+                    using (ProgressBarWrapper monitor = ViewModels.RSPManagementViewModel.Instance.ProgressBarManager.RequestProgressBar())
                     {
                         // With no customer the list stays empty, and RefreshPMRSettings gets an
                         // empty collection.
@@ -132,7 +131,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
         {
             try
             {
-                BELTARIACustomerAssignTaskForm customerAssignTaskForm = new BELTARIACustomerAssignTaskForm(assignTaskList, BELTARIAAssignedSAPTasksViewModel.Customer);
+                RSPForm.RSPCustomerAssignTaskForm customerAssignTaskForm = new RSPForm.RSPCustomerAssignTaskForm(assignTaskList, BELTARIAAssignedSAPTasksViewModel.Customer);
                 customerAssignTaskForm.Owner = this;
                 customerAssignTaskForm.ShowDialog();
                 // The content is reloaded after the child dialog closes, whatever result it

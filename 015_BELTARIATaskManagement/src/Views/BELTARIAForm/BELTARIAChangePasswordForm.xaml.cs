@@ -1,7 +1,6 @@
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.JalteVel;
+using JalteVel;
 using BELTARIA.TaskManagement.Models;
-using BELTARIA.TaskManagement.Models.Database;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;

@@ -49,7 +49,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                                                                             task.TaskEntity.FromSAP ? ApprovalStatus.NotSet : ApprovalStatus.Approved, true); 
                         });
 
-                RSPMessageBox.ShowInfo(GeneralResources.MessageBox_AssignSuccess);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.MessageBox_AssignSuccess);
                 DialogResult = true;
             }
             catch (Exception ex)

@@ -44,7 +44,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 // same trimmed value is also what gets stored.
                 if (this.rspCustomersViewModel.InstallationNumber.Trim().Length != 10)
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Validate_InstallationNumber);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Validate_InstallationNumber);
                     return;
                 }
                 if (!this.CheckField(this.rspCustomersViewModel.CustomerName, ".+", GeneralResources.Validate_CustomerName))
@@ -53,29 +53,29 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 {
                     if (Customer.IsExist(rspCustomersViewModel.SystemNumber, rspCustomersViewModel.InstallationNumber.Trim()))
                     {
-                        RSPMessageBox.ShowInfo(GeneralResources.Customer_Exist);
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Customer_Exist);
                         return;
                     }
                     if (Customer.Insert(rspCustomersViewModel.SystemNumber, rspCustomersViewModel.InstallationNumber.Trim(), rspCustomersViewModel.CustomerName, null) > 0)
                     {
-                        RSPMessageBox.ShowInfo(GeneralResources.Customer_Add_Success);
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Customer_Add_Success);
                         this.DialogResult = true;
                     }
                     else
                     {
-                        RSPMessageBox.ShowError(GeneralResources.Customer_Add_Fail);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Customer_Add_Fail);
                     }
                 }
                 else
                 {
                     if (Customer.Update(rspCustomersViewModel.SystemNumber, rspCustomersViewModel.InstallationNumber.Trim(), rspCustomersViewModel.CustomerName, null) > 0)
                     {
-                        RSPMessageBox.ShowInfo(GeneralResources.Customer_Update_Success);
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Customer_Update_Success);
                         this.DialogResult = true;
                     }
                     else
                     {
-                        RSPMessageBox.ShowError(GeneralResources.Customer_Update_Fail);
+                        BELTARIAMessageBox.ShowError(GeneralResources.Customer_Update_Fail);
                     }
                 }
             }
@@ -97,7 +97,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
         {
             if (!(new Regex(pattern, RegexOptions.IgnorePatternWhitespace).IsMatch(fieldText)))
             {
-                RSPMessageBox.ShowError(dailogText);
+                BELTARIAMessageBox.ShowError(dailogText);
                 return false;
             }
             return true;

@@ -1,6 +1,5 @@
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Console.ViewEngine.Messaging.MessageServices;
 using BELTARIA.Studio.Backend.Class;
 using BELTARIA.Studio.Class.Task;
 using BELTARIA.TaskManagement.ViewModels;
@@ -213,7 +212,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                     }).Start();
 
 
-                RSPMessageBox.ShowInfo(GeneralResources.MessageBox_AssignSuccess);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.MessageBox_AssignSuccess);
                 // The original task is updated from the edited copy only after every save above
                 // succeeded.
                 originalTask.UpdateSAPTask(assignTask, true);

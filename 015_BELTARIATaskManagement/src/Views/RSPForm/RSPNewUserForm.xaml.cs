@@ -2,7 +2,7 @@ using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.TaskManagement.Models;
 using BELTARIA.TaskManagement.ViewModels;
-using BELTARIA.TaskManagement.Views.RSPControl.Configuration;
+using BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration;
 using BELTARIA.TaskManagement.Views.Util;
 using JalteVel;
 using System;
@@ -66,18 +66,20 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
         {
             if (ViewModel != null)
             {
+              ViewModel.Password = PasswordEntryBox.Password;
+              ViewModel.ConfirmPassword = ConfirmPasswordBox.Password;
               if (ViewModel.ValidateUser(currentUser))
               {
                 if (ViewModel.SaveUser())
                 {
                     if (!String.IsNullOrEmpty(ViewModel.Password))
-                        RSPAccountConfigurationControl.isPasswordChanged = true;
+                        BELTARIAAccountConfigurationControl.isPasswordChanged = true;
 
                     this.DialogResult = true;
                 }
                 else
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Config_Error_AddUser);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_AddUser);
                 }
               }
             }
@@ -97,7 +99,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
         private void PasswordDotButton_Click(object sender, RoutedEventArgs e)
         {
             // Available only in edit mode, where currentUser is set.
-            RSPChangePasswordForm rspchangeForm = new RSPChangePasswordForm(this.currentUser.Name);
+            BELTARIAForm.BELTARIAChangePasswordForm rspchangeForm = new BELTARIAForm.BELTARIAChangePasswordForm(this.currentUser.Name);
             bool? modifyResult = rspchangeForm.ShowDialog();
 
             // Changing the logged-in user's own password logs that user out.
@@ -106,8 +108,8 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 StudioUserManager studioUserManager = new StudioUserManager();
                 if (string.Compare(this.currentUser.Name, studioUserManager.GetLoginUserName()) == 0)
                 {
-                    RSPMessageBox.ShowInfo(GeneralResources.Password_Changed_App_Invalid);
-                    RSPLoginUtil.logoutUser(this.currentUser.Name);
+                    BELTARIAMessageBox.ShowInfo(GeneralResources.Password_Changed_App_Invalid);
+                    BELTARIALoginUtil.logoutUser(this.currentUser.Name);
                 }
             }
         }

@@ -60,7 +60,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
             {
                 if (String.IsNullOrEmpty(textBoxCurrentPassword.Password))
                 {
-                    RSPMessageBox.ShowError(GeneralResources.ResetPwd_Error_CurPwdEmpty);
+                    BELTARIAMessageBox.ShowError(GeneralResources.ResetPwd_Error_CurPwdEmpty);
                     return false;
                 }
             }
@@ -68,7 +68,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
             {
                 if (String.IsNullOrEmpty(textBoxDBUserName.Text) || String.IsNullOrEmpty(textBoxDBPassword.Password))
                 {
-                    RSPMessageBox.ShowError(GeneralResources.ResetPwd_Error_InvalidDBCred);
+                    BELTARIAMessageBox.ShowError(GeneralResources.ResetPwd_Error_InvalidDBCred);
                     return false;
                 }
             }
@@ -77,7 +77,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
             // confirmation.
             if (textBoxNewPassword.Password != textBoxConfirmPassword.Password)
             {
-                RSPMessageBox.ShowError(GeneralResources.Config_Error_PwdNotMatch);
+                BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_PwdNotMatch);
                 return false;
             }
             else
@@ -85,7 +85,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 string newPassword = textBoxConfirmPassword.Password;
                 if (newPassword.Length < 4 || newPassword.Length > 15)
                 {
-                    RSPMessageBox.ShowError(GeneralResources.Config_Error_PwdPolicyNotMatch);
+                    BELTARIAMessageBox.ShowError(GeneralResources.Config_Error_PwdPolicyNotMatch);
                     return false;
                 }
                 return true;
@@ -105,7 +105,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                     modifyPwdResult = ChangeUserPassword(this.textBoxCurrentPassword.Password, textBoxConfirmPassword.Password);
                     if (!modifyPwdResult)
                     {
-                        RSPMessageBox.ShowError(GeneralResources.ResetPwd_Info_Failed);
+                        BELTARIAMessageBox.ShowError(GeneralResources.ResetPwd_Info_Failed);
                     }
                 }
                 else if (this.radioButtonUseDatabaseCredential.IsChecked.Value)
@@ -115,7 +115,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
 
                 if (modifyPwdResult)
                 {
-                    RSPMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
+                    BELTARIAMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
                     this.DialogResult = true;
                     // allowClose must be set before Close, or OnClosing would cancel the close
                     // when the dialog was opened with allowClose false.
@@ -126,8 +126,8 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                     StudioUserManager dataManager = new StudioUserManager();
                     if (string.Compare(this.userName, dataManager.GetLoginUserName()) == 0)
                     {
-                        RSPMessageBox.ShowInfo(GeneralResources.Password_Changed_App_Invalid);
-                        RSPLoginUtil.logoutUser(userName);
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Password_Changed_App_Invalid);
+                        BELTARIALoginUtil.logoutUser(userName);
                     }
                 }
             }

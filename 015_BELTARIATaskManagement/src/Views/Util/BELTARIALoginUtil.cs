@@ -1,4 +1,4 @@
-using BELTARIA.TaskManagement.Views.BELTARIAForm;
+using BELTARIA.TaskManagement.Views.RSPForm;
 using SeldeRex.Persisting;
 using System.Windows;
 
@@ -22,17 +22,17 @@ namespace BELTARIA.TaskManagement.Views.Util
                 foreach (Window window in Application.Current.Windows)
                 {
                     string windowName = window.GetType().Name;
-                    if (windowName == "BELTARIAConfigurationForm")
+                    if (windowName == "RSPConfigurationForm")
                     {
                         // Setting DialogResult before Close makes a modal caller's ShowDialog
                         // return true.
                         window.DialogResult = true;
                         window.Close();
                     }
-                    if (windowName == "BELTARIAManagementForm")
+                    if (windowName == "RSPManagementForm")
                         window.Hide();
                 }
-                BELTARIALoginForm login = new BELTARIALoginForm();
+                RSPLoginForm login = new RSPLoginForm();
                 bool? res = login.ShowDialog();
                 // If the login is cancelled, the management form stays hidden and the old session
                 // is not deleted.
@@ -42,7 +42,7 @@ namespace BELTARIA.TaskManagement.Views.Util
                 foreach (Window window in Application.Current.Windows)
                 {
                     string windowName = window.GetType().Name;
-                    if (windowName == "BELTARIAManagementForm")
+                    if (windowName == "RSPManagementForm")
                         window.Show();
                 }
                 // The session is deleted only after a successful new login, and it is deleted

@@ -32,6 +32,8 @@ namespace BELTARIA.Studio.WPF.Dialog
         {
             if (this.ViewModel != null)
             {
+                this.ViewModel.ZipPassword = this.ZipPasswordBox.Password;
+                this.ViewModel.ZipConfirmPassword = this.ZipConfirmPasswordBox.Password;
                 // ZiPPassword is set before validation, so a caller reading it after a rejected
                 // attempt still sees the last entered value.
                 this.ZiPPassword = this.ViewModel.ZipPassword;

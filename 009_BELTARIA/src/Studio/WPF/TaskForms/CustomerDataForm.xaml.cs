@@ -15,7 +15,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         public CustomerDataForm()
         {
             InitializeComponent();
-            this.viewModel = new CustomerDataFormViewModel();
+            this.viewModel = new CustomerDataFormViewModel(this);
             this.DataContext = this.viewModel;
             this.Loaded += CustomerDataForm_Load;
         }

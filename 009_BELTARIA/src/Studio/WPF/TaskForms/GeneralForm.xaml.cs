@@ -19,7 +19,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         public GeneralForm()
         {
             InitializeComponent();
-            this.viewModel = new GeneralFormViewModel();
+            this.viewModel = new GeneralFormViewModel(this);
             this.DataContext = this.viewModel;
             this.Loaded += GeneralForm_Load;
         }

@@ -1,3 +1,4 @@
+using MessageHelper = BELTARIA.Studio.WPF.Helper.MessageHelper;
 using Microsoft.Win32;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Studio.Class;

@@ -17,7 +17,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         public ParametersForm()
         {
             InitializeComponent();
-            this.viewModel = new ParametersFormViewModel();
+            this.viewModel = new ParametersFormViewModel(this);
             this.DataContext = this.viewModel;
             this.Loaded += ParametersForm_Load;
         }
@@ -42,7 +42,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         /// </summary>
         private void NewBoolParamMenuItem_Click(object sender, RoutedEventArgs e)
         {
-            var boolpf = new BoolParameterForm(new ParameterEntity { Type = ParameterType.Bool }, ShowType.New);
+            var boolpf = new BoolParameterForm(new ParameterEntity { Type = ParameterType.Boolean }, ShowType.New);
             AddNewParameter_WpfForm(boolpf);
         }
 
@@ -72,13 +72,13 @@ namespace BELTARIA.Studio.WPF.TaskForms
 
         private void NewFileParamMenuItem_Click(object sender, RoutedEventArgs e)
         {
-            var filepf = new FilePathParameterForm(new ParameterEntity { Type = ParameterType.FilePath }, ShowType.New);
+            var filepf = new FilePathParameterForm(new ParameterEntity { Type = ParameterType.File }, ShowType.New);
             AddNewParameter_WpfForm(filepf);
         }
 
         private void NewFolderParamMenuItem_Click(object sender, RoutedEventArgs e)
         {
-            var folderpf = new FolderPathParameterForm(new ParameterEntity { Type = ParameterType.FolderPath }, ShowType.New);
+            var folderpf = new FolderPathParameterForm(new ParameterEntity { Type = ParameterType.Folder }, ShowType.New);
             AddNewParameter_WpfForm(folderpf);
         }
 
@@ -161,7 +161,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
             ParameterBaseForm form = null;
             switch (parameter.Type)
             {
-                case ParameterType.Bool:
+                case ParameterType.Boolean:
                     form = new BoolParameterForm(parameter, ShowType.Update);
                     break;
 
@@ -173,11 +173,11 @@ namespace BELTARIA.Studio.WPF.TaskForms
                     form = new DateTimeParameterForm(parameter, ShowType.Update);
                     break;
 
-                case ParameterType.FilePath:
+                case ParameterType.File:
                     form = new FilePathParameterForm(parameter, ShowType.Update);
                     break;
 
-                case ParameterType.FolderPath:
+                case ParameterType.Folder:
                     form = new FolderPathParameterForm(parameter, ShowType.Update);
                     break;
 

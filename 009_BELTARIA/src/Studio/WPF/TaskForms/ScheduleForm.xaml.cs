@@ -15,7 +15,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         public ScheduleForm()
         {
             InitializeComponent();
-            this.viewModel = new ScheduleFormViewModel();
+            this.viewModel = new ScheduleFormViewModel(this);
             this.DataContext = this.viewModel;
             this.Loaded += ScheduleForm_Load;
         }

@@ -9,7 +9,6 @@ namespace BELTARIA.Studio.WPF.TaskForms
     using Agent.Console.Globalization;
     using Agent.Service.Business.Steps;
     using Class;
-    using Copy.Class;
     using TaskHelper = Class.TaskHelper;
 
     /// <summary>
@@ -38,7 +37,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
             // them.
             InitializeComponent();
 
-            viewModel = new WPF.ViewModel.TaskForms.StepsFormViewModel();
+            viewModel = new WPF.ViewModel.TaskForms.StepsFormViewModel(this);
 
             // The grid's ItemsSource binds to Steps through this DataContext, so grid row indices
             // match indices into viewModel.Steps; the remove, move and edit handlers depend on

@@ -4,7 +4,6 @@ namespace BELTARIA.Studio.WPF.TaskForms
     using System.Windows.Controls;
     using System.Windows.Input;
     using Class;
-    using DataObjects;
     using ViewModel.TaskForms;
 
     /// <summary>
@@ -30,7 +29,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         {
             InitializeComponent();
 
-            viewModel = new StyleSheetsFormViewModel();
+            viewModel = new StyleSheetsFormViewModel(this);
 
             DataContext = viewModel;
 

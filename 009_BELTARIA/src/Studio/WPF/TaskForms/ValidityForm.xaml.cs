@@ -1,5 +1,4 @@
 using BELTARIA.Studio.WPF.ViewModel.TaskForms;
-using BELTARIAServer;
 using System.Windows.Controls;
 
 
@@ -15,7 +14,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         public ValidityForm()
         {
             InitializeComponent();
-            viewModel = new ValidityFormViewModel();
+            viewModel = new ValidityFormViewModel(this);
             // Bindings in the XAML resolve against this view model; it is set before Loaded fires.
             DataContext = viewModel;
             // Loading waits for the Loaded event, so the view model fills its values only once the

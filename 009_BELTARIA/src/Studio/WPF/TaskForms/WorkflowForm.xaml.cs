@@ -1,3 +1,4 @@
+using MessageHelper = BELTARIA.Studio.WPF.Helper.MessageHelper;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -48,7 +49,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
         {
             InitializeComponent();
             LoadWorkFlowTreeNodeIcon();
-            viewModel = new WorkflowFormViewModel();
+            viewModel = new WorkflowFormViewModel(this);
             DataContext = viewModel;
         }
 
@@ -84,7 +85,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
                         workflow = MainForm.Instance.GetWorkflowNode();
                         break;
                     case TaskFormWPF.FormType.TaskForm:
-                        workflow = TaskFormWPF.Instance.GetWorkflowNode();
+                        workflow = BELTARIA.Studio.TaskForm.Instance.GetWorkflowNode();
                         break;
                 }
  
@@ -1050,7 +1051,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
                         MainForm.Instance.SelectWorkflow(SubItem);
                         break;
                     case TaskFormWPF.FormType.TaskForm:
-                        TaskFormWPF.Instance.SelectWorkflow(SubItem);
+                        BELTARIA.Studio.TaskForm.Instance.SelectWorkflow(SubItem);
                         break;
                 }
                 this.propertyGrid.SelectedObject = null;

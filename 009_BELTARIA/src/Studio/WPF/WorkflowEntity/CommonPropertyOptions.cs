@@ -2,6 +2,7 @@ using PropertyTools.DataAnnotations;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
 using BELTARIA.Studio.Class;
+using BELTARIA.Studio.WPF.Helper;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -138,8 +139,8 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             return new List<string>()
             {
                 OnErrorCallType.None.ToString(),
-                OnErrorCallType.Sub.ToString(),
-                OnErrorCallType.Step.ToString()
+                OnErrorCallType.CallSub.ToString(),
+                OnErrorCallType.CallStep.ToString()
             };
         }
 

@@ -1,3 +1,4 @@
+using BELTARIA.Studio.WPF.Helper;
 using PropertyTools.DataAnnotations;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
 using BELTARIA.Studio.Class;

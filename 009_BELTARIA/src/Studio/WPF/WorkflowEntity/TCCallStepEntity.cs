@@ -1,8 +1,8 @@
+using BELTARIA.Studio.WPF.Helper;
 using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
-using BELTARIA.Studio.WPF.Models.ViewModel.Entity;
 
 using BELTARIA.Studio.Class;
 using PropertyTools.DataAnnotations;
@@ -157,13 +157,13 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 {
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.None;                    
                 }
-                else if (value == OnErrorCallType.Step.ToString())
+                else if (value == OnErrorCallType.CallStep.ToString())
                 {
                     callStepEntity.ErrorHandler = new OnErrorEntity();
                     callStepEntity.OnErrorHalt = OnErrorHalt.False;
                         TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Step;
                 }
-                else if (value == OnErrorCallType.Sub.ToString())
+                else if (value == OnErrorCallType.CallSub.ToString())
                 {
                     callStepEntity.ErrorHandler = new OnErrorEntity();
                     callStepEntity.OnErrorHalt = OnErrorHalt.False;
@@ -208,7 +208,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 // A Step handler defaults to the first step. A Sub handler defaults to the first
                 // sub-workflow key other than "Main". Count - 1 > 0 needs at least two entries,
                 // one of which the loop skips as "Main". None resolves to an empty name.
-                if (ErrorHandlerType == OnErrorCallType.Step.ToString())
+                if (ErrorHandlerType == OnErrorCallType.CallStep.ToString())
                 {
                     if (callStepEntity.ErrorHandler.HandlerName != "")
                     {
@@ -225,7 +225,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                     }
 
                 }
-                else if (ErrorHandlerType == OnErrorCallType.Sub.ToString())
+                else if (ErrorHandlerType == OnErrorCallType.CallSub.ToString())
                 {
                     if (callStepEntity.ErrorHandler.HandlerName != "")
                     {

@@ -1,8 +1,8 @@
+using BELTARIA.Studio.WPF.Helper;
 using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
-using BELTARIA.Studio.WPF.Models.ViewModel.Entity;
 
 using BELTARIA.Studio.Class;
 
@@ -143,11 +143,11 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 {
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.None;
                 }
-                else if (value == OnErrorCallType.Step.ToString())
+                else if (value == OnErrorCallType.CallStep.ToString())
                 {
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Step;
                 }
-                else if (value == OnErrorCallType.Sub.ToString())
+                else if (value == OnErrorCallType.CallSub.ToString())
                 {
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Sub;
                 }
@@ -182,7 +182,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 string name = "";
                 // Step defaults to the first step. Sub defaults to the first key other than "Main"
                 // and needs at least two sub-workflows. None gives an empty name.
-                if (ErrorHandlerType == OnErrorCallType.Step.ToString())
+                if (ErrorHandlerType == OnErrorCallType.CallStep.ToString())
                 {
                     if (callSubEntity.ErrorHandler.HandlerName != "")
                     {
@@ -199,7 +199,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                     }
 
                 }
-                else if (ErrorHandlerType == OnErrorCallType.Sub.ToString())
+                else if (ErrorHandlerType == OnErrorCallType.CallSub.ToString())
                 {
                     if (callSubEntity.ErrorHandler.HandlerName != "")
                     {

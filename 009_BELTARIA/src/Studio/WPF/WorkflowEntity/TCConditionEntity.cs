@@ -1,17 +1,15 @@
+using BELTARIA.Studio.WPF.Helper;
 using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
-using BELTARIA.Studio.WPF.Models.ViewModel.Entity;
 using BELTARIA.Studio.Class;
 using PropertyTools.DataAnnotations;
 
 using System.Windows.Controls;
 
 using System.Windows.Documents;
-using BELTARIA.Agent.Engine.Language;
 
-using TestLoad.Task.SMS.Entities;
 
 
 
@@ -231,7 +229,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             int tmp = 0;
             if (int.TryParse(paraname, out tmp))
             {
-                return ParameterType.Integer;
+                return ParameterType.Int;
             }
             return ParameterType.String;
         }

@@ -1,3 +1,4 @@
+using BELTARIA.Studio.WPF.Helper;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
 using BELTARIA.Studio.Class;
 using System;
@@ -345,7 +346,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 }
                 else
                 {
-                    return OnErrorCallType.Default.ToString();
+                    return OnErrorCallType.None.ToString();
                 }
             }
             set
@@ -354,16 +355,16 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 // while Step and TC replace it with a fresh OnErrorEntity. Each choice also sets
                 // the shared TaskHelper.ListEntityType, which decides which list the handler-name
                 // dropdown offers.
-                if (value == OnErrorCallType.Default.ToString())
+                if (value == OnErrorCallType.None.ToString())
                 {
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.None;
                 }
-                else if (value == OnErrorCallType.Step.ToString())
+                else if (value == OnErrorCallType.CallStep.ToString())
                 {
                     mainEntity.ErrorHandler = new OnErrorEntity();
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Step;
                 }
-                else if (value == OnErrorCallType.TC.ToString())
+                else if (value == OnErrorCallType.CallSub.ToString())
                 {
                     mainEntity.ErrorHandler = new OnErrorEntity();
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Sub;
@@ -404,7 +405,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 // When no name is stored yet, the getter fills in a default: the first step for
                 // Step, or the first sub-workflow key that is not "Main" for TC. The default is
                 // then written back into the entity, so a plain read changes state.
-                if (ErrorHandlerType == OnErrorCallType.Step.ToString())
+                if (ErrorHandlerType == OnErrorCallType.CallStep.ToString())
                 {
                     if (mainEntity.ErrorHandler.HandlerName != "")
                     {
@@ -415,7 +416,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                         name = TaskHelper.Instance.Steps[0].Name;
                     }
                 }
-                else if (ErrorHandlerType == OnErrorCallType.TC.ToString())
+                else if (ErrorHandlerType == OnErrorCallType.CallSub.ToString())
                 {
                     if (mainEntity.ErrorHandler.HandlerName != "")
                     {
@@ -455,7 +456,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             // This runs through the ErrorHandlerType setter on the fresh OnErrorEntity. It sets
             // the type to Default and resets the global TaskHelper.ListEntityType to None each
             // time a wrapper is built.
-            ErrorHandlerType = OnErrorCallType.Default.ToString();
+            ErrorHandlerType = OnErrorCallType.None.ToString();
             this.HandlerName = "";
         }
         public override TreeViewItem ToTree(SubWorkflowEntity entity)
@@ -571,7 +572,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             // default name back onto itself.
             subEntity.Name = Name;
             subEntity.ErrorHandler = new OnErrorEntity();
-            ErrorHandlerType = OnErrorCallType.Default.ToString();
+            ErrorHandlerType = OnErrorCallType.None.ToString();
             HandlerName = string.Empty;
         }
         /// <summary>
@@ -600,21 +601,21 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 }
                 else
                 {
-                    return OnErrorCallType.Default.ToString();
+                    return OnErrorCallType.None.ToString();
                 }
             }
             set
             {
-                if (value == OnErrorCallType.Default.ToString())
+                if (value == OnErrorCallType.None.ToString())
                 {
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.None;
                 }
-                else if (value == OnErrorCallType.Step.ToString())
+                else if (value == OnErrorCallType.CallStep.ToString())
                 {
                     subEntity.ErrorHandler = new OnErrorEntity();
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Step;
                 }
-                else if (value == OnErrorCallType.TC.ToString())
+                else if (value == OnErrorCallType.CallSub.ToString())
                 {
                     subEntity.ErrorHandler = new OnErrorEntity();
                     TaskHelper.ListEntityType = TaskHelper.DropDownListEntityType.Sub;
@@ -652,7 +653,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             get
             {
                 string name = "";
-                if (ErrorHandlerType == OnErrorCallType.Step.ToString())
+                if (ErrorHandlerType == OnErrorCallType.CallStep.ToString())
                 {
                     if (subEntity.ErrorHandler.HandlerName != "")
                     {
@@ -663,7 +664,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                         name = TaskHelper.Instance.Steps[0].Name;
                     }
                 }
-                else if (ErrorHandlerType == OnErrorCallType.TC.ToString())
+                else if (ErrorHandlerType == OnErrorCallType.CallSub.ToString())
                 {
                     if (subEntity.ErrorHandler.HandlerName != "")
                     {

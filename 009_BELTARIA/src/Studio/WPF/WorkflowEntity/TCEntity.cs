@@ -1,6 +1,6 @@
+using BELTARIA.Studio.WPF.Helper;
 using System.ComponentModel;
 using BELTARIA.Studio.Class;
-using BELTARIA.Studio.WPF.Models.ViewModel.Entity;
 using System.Windows.Controls;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
 

@@ -1,8 +1,8 @@
+using BELTARIA.Studio.WPF.Helper;
 using System;
 using System.Collections.Generic;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
-using BELTARIA.Studio.WPF.Models.ViewModel.Entity;
 using BELTARIA.Studio.Class;
 
 using System.ComponentModel;

@@ -1,7 +1,7 @@
+using BELTARIA.Studio.WPF.Helper;
 using System;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Service.Infrastructure.Workflow.Language;
-using BELTARIA.Studio.WPF.Models.ViewModel.Entity;
 
 using PropertyTools.DataAnnotations;
 

@@ -41,7 +41,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
 
         private void ChangePassword_LinkButton_Click(object sender, RoutedEventArgs e)
         {
-            BELTARIAResetPasswordForm changePwdForm = new BELTARIAResetPasswordForm(valueUserName.Text);
+            RSPForm.RSPResetPasswordForm changePwdForm = new RSPForm.RSPResetPasswordForm(valueUserName.Text);
             changePwdForm.ShowDialog();
         }
 
@@ -76,6 +76,21 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
             }
         }
 
+        public bool IsChanged()
+        {
+            return ConfigurationViewModel.Instance.IsConfigChanged(UIConfigType.Account);
+        }
+
+        public void SaveConfiguration()
+        {
+            ConfigurationViewModel.Instance.SaveConfigurationWithoutPrompt();
+        }
+
+        public void LoadConfiguration()
+        {
+            Refresh();
+        }
+
         private void Refresh()
         {
             ConfigurationViewModel.Instance.RefreshAccountConfiguration();
@@ -86,7 +101,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
             User user = (User)dataGridAccounts.SelectedItem;
             if (user != null)
             {
-                BELTARIANewUserForm addUserForm = new BELTARIANewUserForm(user);
+                RSPForm.RSPNewUserForm addUserForm = new RSPForm.RSPNewUserForm(user);
                 addUserForm.Owner = Window.GetWindow(this);
                 addUserForm.ShowDialog();
 
@@ -129,7 +144,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
         /// </summary>
         private void btnAdd_Click(object sender, RoutedEventArgs e)
         {
-            BELTARIANewUserForm addUserForm = new BELTARIANewUserForm();
+            RSPForm.RSPNewUserForm addUserForm = new RSPForm.RSPNewUserForm();
             addUserForm.Owner = Window.GetWindow(this);
             addUserForm.ShowDialog();
             Refresh();

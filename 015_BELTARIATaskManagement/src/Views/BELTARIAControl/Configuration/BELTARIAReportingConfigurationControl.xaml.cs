@@ -22,7 +22,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
         {
             // Opens the reporting web page for the port in the current configuration, so it points
             // at whatever port is set when the link is clicked.
-            Process.Start(ProductHelper.GetBELTARIAReportingAddress(ConfigurationViewModel.Instance.StudioReportingConfiguration.Port));
+            Process.Start(ProductHelper.GetRSPReportingAddress(ConfigurationViewModel.Instance.StudioReportingConfiguration.Port));
         }
 
         void StartReportingService_Click(object sender, RoutedEventArgs e)
@@ -35,7 +35,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
             }
             else if (ConfigurationViewModel.Instance.SaveConfigurationWithoutPrompt())
             {
-                ProcessHelper.StartProgram(ProductHelper.Product_BELTARIAReporting_Path);
+                ProcessHelper.StartProgram(ProductHelper.Product_RSPReporting_Path);
             }
         }
     }

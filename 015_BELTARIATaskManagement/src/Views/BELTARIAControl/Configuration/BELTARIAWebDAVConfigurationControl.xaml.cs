@@ -1,5 +1,4 @@
 using BELTARIA.TaskManagement.ViewModels;
-using BELTARIA.Agent.Console.Views.Command;
 using BELTARIA.Agent.Console.Views.BELTARIAForm;
 using System.Windows;
 using System.Windows.Controls;

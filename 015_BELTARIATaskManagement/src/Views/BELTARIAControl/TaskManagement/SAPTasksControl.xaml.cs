@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using BELTARIA.Agent.Common.Utilities;
-using BELTARIA.Agent.Persisting;
 using BELTARIA.TaskManagement.ViewModels;
 using JalteVel;
 

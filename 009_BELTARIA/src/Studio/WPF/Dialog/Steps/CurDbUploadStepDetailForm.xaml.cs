@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using BELTARIA.Agent.Console.Globalization;
-using BELTARIA.Agent.Persisting;
 
 namespace BELTARIA.Studio.WPF.Dialog.Steps
 {

@@ -17,30 +17,11 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
     using Studio.WPF.Dialog.Ratings;
     using System.Security.Cryptography.X509Certificates;
 
-    public class CurInformationStepDetailForm : FixedWindow, System.Windows.Markup.IComponentConnector
+    public partial class CurInformationStepDetailForm : FixedWindow
     {
         private CurInformationStepDetailViewModel curInformationViewModel;
         protected StepEntity stepEntity;
 
-        internal BELTARIATextBox NameInputBox;
-        internal BELTARIATextBox stepDescription;
-        internal ComboBox cmbSystemNumber;
-        internal ComboBox cmbInstallationNumber;
-        internal BELTARIATextBox txtMessageNumber;
-        internal BELTARIATextBox txtYear;
-        internal BELTARIATextBox txtInstallNum;
-        internal BELTARIATextBox txtWebdavUri;
-        internal BELTARIATextBox txtWebdavDirectory;
-        internal CheckBox chkCertAuth;
-        internal Label lblUsername;
-        internal BELTARIATextBox txtWebDavUser;
-        internal BELTARIATextBox txtWebDavCertificateName;
-        internal System.Windows.Controls.Button btnBrowseCertificates;
-        internal Label lblPassword;
-        internal PasswordBox txtWebDavPassword;
-        internal BELTARIATextBox txtWebDavCertificateIssuedTo;
-        internal DataGrid dgSelectedConsultant;
-        private bool _contentLoaded;
 
         /// <summary>
         /// Constructor
@@ -52,6 +33,7 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
             this.curInformationViewModel = new CurInformationStepDetailViewModel(stepEntity, stepList);
             this.HideWebDavParams();
             this.curInformationViewModel.EntityToControl();
+            this.txtWebDavPassword.Password = this.curInformationViewModel.WebDavPassword ?? string.Empty;
             this.DataContext = this.curInformationViewModel;
         }
 
@@ -101,6 +83,7 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
         /// </summary>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
+            this.curInformationViewModel.WebDavPassword = this.txtWebDavPassword.Password;
             if (this.curInformationViewModel.ControlToEntity())
             {
                 this.DialogResult = true;
@@ -211,133 +194,6 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
                     Email = emailDlg.Consultant.ConsultantEmail
                 });
             }
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            Uri resourceLocater = new Uri("/VelneRo;component/wpf/dialog/steps/curinformationstepdetailform.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocater);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        internal Delegate _CreateDelegate(Type delegateType, string handler)
-        {
-            return Delegate.CreateDelegate(delegateType, this, handler);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0"), EditorBrowsable(EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.NameInputBox = ((BELTARIATextBox)(target));
-                    return;
-                case 2:
-                    this.stepDescription = ((BELTARIATextBox)(target));
-                    return;
-                case 3:
-                    this.cmbSystemNumber = ((ComboBox)(target));
-
-                    this.cmbSystemNumber.LostFocus += new RoutedEventHandler(this.cmbSystemNumber_LostFocus);
-
-                    this.cmbSystemNumber.SelectionChanged += new SelectionChangedEventHandler(this.cmbSystemNumber_SelectionChanged);
-
-                    return;
-                case 4:
-                    this.cmbInstallationNumber = ((ComboBox)(target));
-                    return;
-                case 5:
-                    this.txtMessageNumber = ((BELTARIATextBox)(target));
-
-                    this.txtMessageNumber.TextChanged += new TextChangedEventHandler(this.txtInstallNum_TextChanged);
-
-                    return;
-                case 6:
-                    this.txtYear = ((BELTARIATextBox)(target));
-
-                    this.txtYear.TextChanged += new TextChangedEventHandler(this.txtInstallNum_TextChanged);
-
-                    return;
-                case 7:
-                    this.txtInstallNum = ((BELTARIATextBox)(target));
-
-                    this.txtInstallNum.TextChanged += new TextChangedEventHandler(this.txtInstallNum_TextChanged);
-
-                    return;
-                case 8:
-                    this.txtWebdavUri = ((BELTARIATextBox)(target));
-                    return;
-                case 9:
-                    this.txtWebdavDirectory = ((BELTARIATextBox)(target));
-                    return;
-                case 10:
-                    this.chkCertAuth = ((CheckBox)(target));
-
-                    this.chkCertAuth.Checked += new RoutedEventHandler(this.chkCertAuth_Checked);
-
-                    this.chkCertAuth.Unchecked += new RoutedEventHandler(this.chkCertAuth_Unchecked);
-
-                    return;
-                case 11:
-                    this.lblUsername = ((Label)(target));
-                    return;
-                case 12:
-                    this.txtWebDavUser = ((BELTARIATextBox)(target));
-                    return;
-                case 13:
-                    this.txtWebDavCertificateName = ((BELTARIATextBox)(target));
-                    return;
-                case 14:
-                    this.btnBrowseCertificates = ((System.Windows.Controls.Button)(target));
-
-                    this.btnBrowseCertificates.Click += new RoutedEventHandler(this.BrowseWebDavUser_Click);
-
-                    return;
-                case 15:
-                    this.lblPassword = ((Label)(target));
-                    return;
-                case 16:
-                    this.txtWebDavPassword = ((PasswordBox)(target));
-                    return;
-                case 17:
-                    this.txtWebDavCertificateIssuedTo = ((BELTARIATextBox)(target));
-                    return;
-                case 18:
-                    this.dgSelectedConsultant = ((DataGrid)(target));
-                    return;
-                case 19:
-                    ((System.Windows.Controls.Button)(target)).Click += new RoutedEventHandler(this.btnAddSapConsultant_Click);
-                    return;
-                case 20:
-                    ((System.Windows.Controls.Button)(target)).Click += new RoutedEventHandler(this.btnRemoveSapConsultant_Click);
-                    return;
-                case 21:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnRatings_Click);
-                    return;
-                case 22:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnParameters_Click);
-                    return;
-                case 23:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnOk_Click);
-                    return;
-                case 24:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnCancel_Click);
-                    return;
-            }
-            this._contentLoaded = true;
         }
     }
 }

@@ -1,3 +1,4 @@
+using MessageHelper = BELTARIA.Studio.WPF.Helper.MessageHelper;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Studio.Class;
@@ -60,7 +61,7 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
             // Only B1Upgrade tasks with a base version at or above "880000" need a patch level.
             // The comparison is textual, which follows numeric order only because the length was
             // fixed at six above: "870100" falls below, "900000" does not.
-            if (TaskHelper.Instance.Task.Category == TaskCategory.B1Upgrade && string.Compare(viewModel.BaseVersion, "880000") >= 0)
+            if (TaskHelper.Instance.Task.Category == TaskCategory.B1Update && string.Compare(viewModel.BaseVersion, "880000") >= 0)
             {
                 // Accepts one or two digits, such as "5" or "12". "123", an empty value and " 5"
                 // are all rejected.

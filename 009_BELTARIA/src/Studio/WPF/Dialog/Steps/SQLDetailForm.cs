@@ -16,17 +16,11 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
     using BELTARIA.Agent.Console.Views.BELTARIAForm;
     using Studio.WPF.Dialog.Ratings;
 
-    public class SQLDetailForm : FixedWindow, System.Windows.Markup.IComponentConnector
+    public partial class SQLDetailForm : FixedWindow
     {
         private SQLDetailViewModel sqlDetailViewModel;
         protected StepEntity stepEntity;
 
-        internal BELTARIATextBox NameInputBox;
-        internal BELTARIATextBox stepDescription;
-        internal BELTARIATextBox groupBoxMSSQLContent;
-        internal BELTARIATextBox groupBoxHanaContent;
-        internal System.Windows.Controls.Button btnBELTARIAParams;
-        private bool _contentLoaded;
 
         /// <summary>
         /// Constructor
@@ -116,62 +110,6 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
             + "sys_hana_common_database_name\n"
             + "sys_beltaria_database_name\n"
             + "sys_system_database_name", "BELTARIA Runtime Properties", MessageBoxButton.OK, MessageBoxImage.Information);
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            Uri resourceLocater = new Uri("/VelneRo;component/wpf/dialog/steps/sqldetailform.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocater);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.NameInputBox = ((BELTARIATextBox)(target));
-                    return;
-                case 2:
-                    this.stepDescription = ((BELTARIATextBox)(target));
-                    return;
-                case 3:
-                    this.groupBoxMSSQLContent = ((BELTARIATextBox)(target));
-                    return;
-                case 4:
-                    this.groupBoxHanaContent = ((BELTARIATextBox)(target));
-                    return;
-                case 5:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnRatings_Click);
-                    return;
-                case 6:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnParameters_Click);
-                    return;
-                case 7:
-                    this.btnBELTARIAParams = ((System.Windows.Controls.Button)(target));
-                    this.btnBELTARIAParams.Click += new RoutedEventHandler(this.btnBELTARIAParams_Click);
-
-                    return;
-                case 8:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnOk_Click);
-                    return;
-                case 9:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnCancel_Click);
-                    return;
-            }
-            this._contentLoaded = true;
         }
     }
 }

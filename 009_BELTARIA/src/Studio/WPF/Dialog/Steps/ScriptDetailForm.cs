@@ -10,15 +10,11 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
     using Studio.WPF.ViewModel.Steps;
     using Agent.Common.Entities;
 
-    public class ScriptDetailForm : FixedWindow, System.Windows.Markup.IComponentConnector
+    public partial class ScriptDetailForm : FixedWindow
     {
         private ScriptDetailViewModel viewModel;
         protected StepEntity stepEntity;
 
-        internal BELTARIATextBox NameInputBox;
-        internal BELTARIATextBox stepDescription;
-        internal BELTARIATextBox contentInputBox;
-        private bool _contentLoaded;
 
         /// <summary>
         /// Constructor
@@ -65,54 +61,6 @@ namespace BELTARIA.Studio.WPF.Dialog.Steps
         {
             this.DialogResult = false;
             this.Close();
-        }
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (this._contentLoaded)
-            {
-                return;
-            }
-            this._contentLoaded = true;
-            Uri resourceLocater = new Uri("/VelneRo;component/wpf/dialog/steps/scriptdetailform.xaml", UriKind.Relative);
-            Application.LoadComponent(this, resourceLocater);
-        }
-
-        [DebuggerNonUserCode]
-        [GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [EditorBrowsable(EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                case 1:
-                    this.NameInputBox = ((BELTARIATextBox)(target));
-                    return;
-                case 2:
-                    this.stepDescription = ((BELTARIATextBox)(target));
-                    return;
-                case 3:
-                    this.contentInputBox = ((BELTARIATextBox)(target));
-                    return;
-                case 4:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnRatings_Click);
-                    return;
-                case 5:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnParameters_Click);
-                    return;
-                case 6:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnOk_Click);
-                    return;
-                case 7:
-                    ((JalteVel.Button)(target)).Click += new RoutedEventHandler(this.btnCancel_Click);
-                    return;
-            }
-            this._contentLoaded = true;
         }
     }
 }

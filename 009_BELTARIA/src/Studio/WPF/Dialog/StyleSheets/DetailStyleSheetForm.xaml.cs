@@ -1,3 +1,4 @@
+using MessageHelper = BELTARIA.Studio.WPF.Helper.MessageHelper;
 using Microsoft.Win32;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Console.Globalization;
@@ -5,7 +6,6 @@ using BELTARIA.Studio.Class;
 using BELTARIA.Studio.WPF.Helper;
 using BELTARIA.Studio.WPF.TaskForms;
 using BELTARIA.Studio.WPF.ViewModel.StyleSheets;
-using BELTARIA.Studio.WPF.ViewModel.Tasks;
 using JalteVel;
 using System;
 using System.CodeDom.Compiler;
@@ -52,7 +52,7 @@ namespace BELTARIA.Studio.WPF.Dialog.StyleSheets
                         PathDict = MainForm.StyleSheetPathDict;
                         break;
                     case TaskFormWPF.FormType.TaskForm:
-                        PathDict = TaskFormWPF.StyleSheetPathDict;
+                        PathDict = BELTARIA.Studio.TaskForm.StyleSheetPathDict;
                         break;
                     default:
                         break;

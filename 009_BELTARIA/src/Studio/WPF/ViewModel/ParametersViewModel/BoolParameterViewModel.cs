@@ -176,7 +176,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.ParametersViewModel {
                 // keeps the current visibility.
                 IsVisibilityEnabled = !(SelectedState == StateType.Enable);
                 if (!IsVisibilityEnabled) {
-                    Visibility = VisibilityType.hidden;
+                    Visibility = VisibilityType.Invisible;
                 }
             }
         }

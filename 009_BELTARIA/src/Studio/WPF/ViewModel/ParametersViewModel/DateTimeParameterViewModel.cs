@@ -283,7 +283,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.ParametersViewModel
                 IsVisibilityEnabled = SelectedState != StateType.Hidden ? true : false;
                 if (IsVisibilityEnabled == false)
                 {
-                    this.Visibility = VisibilityType.Never;
+                    this.Visibility = VisibilityType.Invisible;
                 }
             }
         }

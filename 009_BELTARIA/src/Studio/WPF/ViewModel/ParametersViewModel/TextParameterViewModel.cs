@@ -148,7 +148,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.ParametersViewModel
                 //選 Hidden 時 VisibilityType 沒有作用，自動改為 Never    
                 if (IsVisibilityEnabled == false)
                 {
-                    this.Visibility = VisibilityType.Never;
+                    this.Visibility = VisibilityType.Invisible;
                 }
             }
         }
@@ -335,7 +335,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.ParametersViewModel
 
                     result = GeneralResources.Studio_Param_CreateDoubleParam;
                     break;
-                case ParameterType.Integer:
+                case ParameterType.Int:
 
                     result = GeneralResources.Studio_Param_CreateIntParam;
                     break;

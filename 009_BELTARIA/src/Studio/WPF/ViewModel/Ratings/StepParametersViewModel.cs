@@ -149,7 +149,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.Ratings {
                     this.directionTypesItem.Add(ParaDirectionType.Input.ToString());
                     this.directionTypesItem.Add(ParaDirectionType.Output.ToString());
                     this.directionTypesItem.Add(ParaDirectionType.InputOutput.ToString());
-                    this.directionTypesItem.Add(ParaDirectionType.Default.ToString());
+                    this.directionTypesItem.Add(ParaDirectionType.ReturnValue.ToString());
                 }
 
                 return this.directionTypesItem;

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Windows;
 
 using BELTARIA.Agent.Common;
-using BELTARIA.Agent.Common.Constants;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Utility;

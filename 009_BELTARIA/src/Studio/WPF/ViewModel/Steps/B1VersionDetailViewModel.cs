@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows;
 
 using BELTARIA.Agent.Common;
-using BELTARIA.Agent.Common.Constants;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Utility;
@@ -267,7 +266,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.Steps
 
                     // The mappings are loaded only when the document is recognised as an Info
                     // config; otherwise the list keeps its current items.
-                    if (BELTARIABizUtilities.IsStepConfigType(doc, BELTARIABizUtilities.ConfigTaskSteps.Info))
+                    if (RSPBizUtilities.IsStepConfigType(doc, RSPBizUtilities.ConfigTaskSteps.stepB1VersionMapping))
                     {
                         // The path is relative to the document node, so the root element must be
                         // Versions.

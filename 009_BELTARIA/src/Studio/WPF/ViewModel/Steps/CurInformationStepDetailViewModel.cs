@@ -5,7 +5,6 @@ using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.Views.BELTARIAForm;
 using BELTARIA.Agent.Service.Business.Steps;
 using BELTARIA.Studio.Class.Help;
-using BELTARIA.Studio.WPF.ViewModel.Certificate;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 
-using TaskFramework;
 
 namespace BELTARIA.Studio.WPF.ViewModel.StyleSheets
 {
@@ -133,8 +132,8 @@ namespace BELTARIA.Studio.WPF.ViewModel.StyleSheets
                             storedFilePath = MainForm.StyleSheetPathDict[StyleSheetEntity.URI];
                             break;
                         case TaskFormWPF.FormType.TaskForm:
-                            currentFilePath= TaskFormWPF.CurrentTaskFileName;
-                            storedFilePath = TaskFormWPF.StyleSheetPathDict[StyleSheetEntity.URI];
+                            currentFilePath= BELTARIA.Studio.TaskForm.CurrentTaskFileName;
+                            storedFilePath = BELTARIA.Studio.TaskForm.StyleSheetPathDict[StyleSheetEntity.URI];
                             break;
                     }
                     // With no task file open there is no folder to resolve against, so the stored

@@ -1,6 +1,3 @@
-using RSPFramework.Collection.CollectionObservable;
-using BELTARIA.Studio.WPF.ViewModel;
-using RSPFramework;
 
 namespace BELTARIA.Studio.WPF.ViewModel.TaskForms
 {
