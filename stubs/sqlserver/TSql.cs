@@ -383,6 +383,31 @@ static class TSql
                 t.RemoveRange(a, t.Count - a); t.AddRange(repl);
             }
         }
+        if (first == "delete" && t.Count > 4 && t[1].IsName && t[2].Is("from"))
+        {   // DELETE a FROM t a [INNER] JOIN t2 b ON c1 ... [WHERE w] -> DELETE FROM t a USING t2 b, ... WHERE (c1) AND ... [AND (w)]
+            var head = new List<Tok> { new(K.Word, "delete"), new(K.Word, "from") };
+            var usings = new List<Tok>(); var conds = new List<List<Tok>>(); List<Tok> part = head, where = null;
+            for (int i = 3, d = 0; i < t.Count; i++)
+            {
+                if (t[i].IsOp("(")) d++; else if (t[i].IsOp(")")) d--;
+                if (d == 0 && t[i].Is("inner") && i + 1 < t.Count && t[i + 1].Is("join")) continue;
+                if (d == 0 && t[i].Is("join")) { if (usings.Count > 0) usings.Add(new(K.Op, ",")); part = usings; continue; }
+                if (d == 0 && t[i].Is("on") && part == usings) { conds.Add(part = new List<Tok>()); continue; }
+                if (d == 0 && t[i].Is("where")) { where = part = new List<Tok>(); continue; }
+                part.Add(t[i]);
+            }
+            if (usings.Count > 0)
+            {
+                if (where != null) conds.Add(where);
+                head.Add(new(K.Word, "using")); head.AddRange(usings); head.Add(new(K.Word, "where"));
+                for (int c = 0; c < conds.Count; c++)
+                {
+                    if (c > 0) head.Add(new(K.Word, "and"));
+                    head.Add(new(K.Op, "(")); head.AddRange(conds[c]); head.Add(new(K.Op, ")"));
+                }
+                t = head;
+            }
+        }
         if (first is "insert" or "update" or "delete")
         {
             int d = 0;

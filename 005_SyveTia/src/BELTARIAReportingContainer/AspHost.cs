@@ -32,7 +32,10 @@ namespace BELTARIAReportingContainer
                 File.Copy(hostAssembly, copy, true);
             }
 
-            Asp asp = (Asp)ApplicationHost.CreateApplicationHost(typeof(Asp), virtualDirectory, physicalDirectory);
+            // With a trailing separator the domain's BaseDirectory ends in one, as the pages expect (Mono keeps the
+            // path as given).
+            string appBase = physicalDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            Asp asp = (Asp)ApplicationHost.CreateApplicationHost(typeof(Asp), virtualDirectory, appBase);
             asp.Configure(port, virtualDirectory, physicalDirectory);
             return asp;
         }
