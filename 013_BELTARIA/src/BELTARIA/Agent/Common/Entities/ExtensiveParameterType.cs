@@ -15,6 +15,10 @@ namespace BELTARIA.Agent.Common.Entities
         /// RSP starts a new range at 10, so Database is 11; values 7 to 9 are not used.
         /// </summary>
         RSP = 10,
-        Database
+        Database,
+        FilePath,
+        FolderPath,
+        UserSpecifiedFilePath,
+        UserSpecifiedFolderPath
     }
 }

@@ -7,6 +7,12 @@ namespace BELTARIA.Agent.Common.Entities
     {
         None = 0,
         Session = 1,
-        Task = 2
+        Task = 2,
+        // the states of a task parameter (the studio's parameter pages)
+        Const,
+        Enable,
+        Disable,
+        Disabled,
+        Hidden
     }
 }

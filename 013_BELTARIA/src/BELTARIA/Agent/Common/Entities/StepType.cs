@@ -8,6 +8,14 @@ namespace BELTARIA.Agent.Common.Entities
         Batch = 3,
         Other = 5,
         Sql = 6,
-        PowerShell = 7
+        PowerShell = 7,
+        // the studio's step kinds
+        QuerySql,
+        NonQuerySql,
+        StoredProcedure,
+        Microsoft,
+        CUS,
+        DCH,
+        DIF
     }
 }

@@ -276,6 +276,15 @@ namespace BELTARIA.Agent.Common.Entities
             }
         }
 
+        /// <summary>
+        /// Whether the other task holds the same values (its XML form is the same), e.g. to tell
+        /// whether an edited task has unsaved changes.
+        /// </summary>
+        public bool Equals(TaskEntity other)
+        {
+            return other != null && ToXml().ToString() == other.ToXml().ToString();
+        }
+
         public TaskEntity()
         {
         }

@@ -6,6 +6,7 @@ namespace BELTARIA.Agent.Common.Entities
     public enum UpgradeMode
     {
         AUTO = 1,
-        MANUAL
+        MANUAL,
+        PRN
     }
 }
