@@ -23,7 +23,7 @@ namespace BELTARIA.TaskManagement
             //single copy
             if (ProcessHelper.IsProgramStart("LorreRio"))
             {
-                BELTARIAMessageBox.ShowInfo(GeneralResources.LorreRioAlreadyExist);
+                BELTARIAMessageBox.ShowInfo(GeneralResources.RSPStudioAlreadyExist);
                 Shutdown();
                 return;
             }

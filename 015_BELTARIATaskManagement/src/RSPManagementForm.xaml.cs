@@ -5,7 +5,6 @@ using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Studio.Backend.Class;
 using BELTARIA.Studio.Class;
 using BELTARIA.Studio.Class.Task;
-using BELTARIA.Studio.Class.Transaction;
 using BELTARIA.Studio.WPF.Dialog;
 using BELTARIA.TaskManagement.Controllers;
 using BELTARIA.TaskManagement.Models;

@@ -5,6 +5,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
+    using Agent.Common.DataAccessing;
     using Agent.Common.Entities;
     using Agent.Console.Globalization;
     using Agent.Service.Business.Steps;
@@ -296,7 +297,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
             else if (stepType == typeof(QuickStoreProcedureStep).Name)
             {
                 stepEntity.TechType = typeof(QuickStoreProcedureStep).Name;
-                stepEntity.Type = StepType.StoredProcedure;
+                stepEntity.Type = StepType.Other;
 
                 Studio.WPF.Dialog.Steps.SQLDetailForm dialogBox = new Studio.WPF.Dialog.Steps.SQLDetailForm(stepEntity, viewModel.Steps)
                 {
@@ -307,8 +308,8 @@ namespace BELTARIA.Studio.WPF.TaskForms
             }
             else if (stepType == typeof(SQLStep).Name)
             {
-                stepEntity.TechType = StepType.QuerySql.ToString();
-                stepEntity.Type = StepType.QuerySql;
+                stepEntity.TechType = DataAccesser.TechQuerySql;
+                stepEntity.Type = StepType.Sql;
 
                 Studio.WPF.Dialog.Steps.SQLDetailForm dialogBox = new Studio.WPF.Dialog.Steps.SQLDetailForm(stepEntity, viewModel.Steps)
                 {
@@ -377,7 +378,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
             else if (viewModel.IsBuildInStep(stepType))
             {
                 stepEntity.TechType = stepType;
-                stepEntity.Type = StepType.StoredProcedure;
+                stepEntity.Type = StepType.Other;
 
                 Studio.WPF.Dialog.Steps.StepDetailFormBase dialogBox = new Studio.WPF.Dialog.Steps.StepDetailFormBase(stepEntity, viewModel.Steps)
                 {
@@ -534,7 +535,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
                 };
                 dialogResult = dialogBox.ShowDialog();
             }
-            else if (entity.TechType == StepType.QuerySql.ToString() || entity.TechType == StepType.NonQuerySql.ToString() || entity.TechType == StepType.StoredProcedure.ToString())
+            else if (entity.TechType == DataAccesser.TechQuerySql || entity.TechType == DataAccesser.TechNonQuerySql || entity.TechType == DataAccesser.TechStoredProcedure)
             {
                 Studio.WPF.Dialog.Steps.SQLDetailForm dialogBox = new Studio.WPF.Dialog.Steps.SQLDetailForm(entity, otherStepList)
                 {

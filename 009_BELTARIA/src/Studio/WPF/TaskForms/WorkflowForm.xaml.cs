@@ -683,7 +683,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
                     MessageHelper.ShowWarning(GeneralResources.Studio_Workflow_ReturnExist);
                     return false;
                 }
-                temp.MainEntity.Add((WorkflowStatementEntity)entity);
+                temp.MainEntity.WorkflowStatementList.Add((WorkflowStatementEntity)entity);
             }
             else if (node.GetType() == typeof(TCSubEntity))
             {
@@ -698,7 +698,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
                     MessageHelper.ShowWarning(GeneralResources.Studio_Workflow_ReturnExist);
                     return false;
                 }
-                temp.SubEntity.Add((WorkflowStatementEntity)entity);
+                temp.SubEntity.WorkflowStatementList.Add((WorkflowStatementEntity)entity);
             }
             else if (node.GetType() == typeof(TCLoopEntity))
             {

@@ -1,4 +1,3 @@
-using BELTARIA.Agent.Console.Base;
 using BELTARIA.Agent.Console.Views.BELTARIAForm;
 using BELTARIA.Studio.Class;
 using System.Runtime.Remoting.Messaging;

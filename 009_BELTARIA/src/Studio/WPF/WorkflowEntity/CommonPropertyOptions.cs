@@ -149,8 +149,8 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             return new List<string>()
             {
                 OnErrorHalt.None.ToString(),
-                OnErrorHalt.Task.ToString(),
-                OnErrorHalt.Workflow.ToString()
+                OnErrorHalt.True.ToString(),
+                OnErrorHalt.False.ToString()
             };
         }
 

@@ -61,17 +61,18 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             return tCEntity;
         }
         /// <summary>
-        /// Maps Main and Sub bodies to their wrappers by exact type. Any other type returns null.
+        /// Maps Main and Sub bodies to their wrappers by name: Main gets the main wrapper, every
+        /// other sub the sub wrapper.
         /// </summary>
         public static TCEntity GetTCEntity(SubWorkflowEntity entity)
         {
             TCEntity tCEntity = null;
 
-            if (entity.GetType() == typeof(MainEntity))
+            if (entity.Name == BELTARIA.Agent.Service.Infrastructure.Workflow.Language.WorkflowEntity.MainName)
             {
                 tCEntity = new TCMainEntity();
             }
-            else if (entity.GetType() == typeof(SubEntity))
+            else
             {
                 tCEntity = new TCSubEntity();
             }
@@ -289,9 +290,9 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
     /// </summary>
     class TCMainEntity : TCEntity
     {
-        MainEntity mainEntity;
+        SubWorkflowEntity mainEntity;
         [PropertyTools.DataAnnotations.BrowsableAttribute(false)]
-        public MainEntity MainEntity
+        public SubWorkflowEntity MainEntity
         {
             get
             {
@@ -451,7 +452,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
         }
         public TCMainEntity()
         {
-            mainEntity = new MainEntity();
+            mainEntity = new SubWorkflowEntity { Name = BELTARIA.Agent.Service.Infrastructure.Workflow.Language.WorkflowEntity.MainName };
             mainEntity.ErrorHandler = new OnErrorEntity();
             // This runs through the ErrorHandlerType setter on the fresh OnErrorEntity. It sets
             // the type to Default and resets the global TaskHelper.ListEntityType to None each
@@ -462,9 +463,9 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
         public override TreeViewItem ToTree(SubWorkflowEntity entity)
         {
             //主执行体
-            mainEntity = (MainEntity)entity;
+            mainEntity = entity;
             var item = CommonPropertyOptions.GetTreeNode(WorkflowImageIndex.Main, this);
-            foreach (var i in (entity as MainEntity).WorkflowStatementList)
+            foreach (var i in entity.WorkflowStatementList)
             {
                 item.Items.Add(TCHelper.GetTCEntity(i).ToTree(i));
             }
@@ -535,9 +536,9 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
     /// </summary>
     class TCSubEntity : TCEntity
     {
-        SubEntity subEntity;
+        SubWorkflowEntity subEntity;
         [PropertyTools.DataAnnotations.BrowsableAttribute(false)]
-        public SubEntity SubEntity
+        public SubWorkflowEntity SubEntity
         {
             get
             {
@@ -567,7 +568,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
         }
         public TCSubEntity()
         {
-            subEntity = new SubEntity();
+            subEntity = new SubWorkflowEntity();
             // The getter reads subEntity.Name, so at this point it copies the new SubEntity's own
             // default name back onto itself.
             subEntity.Name = Name;
@@ -699,10 +700,10 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
         public override TreeViewItem ToTree(SubWorkflowEntity entity)
         {
             //从执行体
-            subEntity = (SubEntity)entity;
+            subEntity = entity;
             var item = CommonPropertyOptions.GetTreeNode(WorkflowImageIndex.Sub, this);
 
-            foreach (var i in (entity as SubEntity).WorkflowStatementList)
+            foreach (var i in entity.WorkflowStatementList)
             {
                 item.Items.Add(TCHelper.GetTCEntity(i).ToTree(i));
             }

@@ -74,7 +74,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.Steps
 
             // Type and TechType are forced before loading so the step-type list always shows this
             // step's class name, whatever the entity held before.
-            this.StepEntity.Type = StepType.Microsoft;
+            this.StepEntity.Type = StepType.Other;
             this.StepEntity.TechType = typeof(B1CertificationStep).Name;
             this.EntityToControl();
         }

@@ -62,7 +62,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.Steps
 
             // The entity is required, as in the certificate view model: a null entity throws here
             // before EntityToControl checks for null.
-            this.StepEntity.Type = StepType.Microsoft;
+            this.StepEntity.Type = StepType.Other;
             this.stepEntity.TechType = typeof(B1VersionStep).Name;
             this.EntityToControl();
         }

@@ -57,7 +57,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.Steps
             this.stepList = stepList;
             // The type and TechType are overwritten here whatever the entity held before, so any
             // step passed in becomes a CurInformationStep.
-            this.stepEntity.Type = BELTARIA.Agent.Common.Entities.StepType.CUS;
+            this.stepEntity.Type = BELTARIA.Agent.Common.Entities.StepType.Other;
             this.stepEntity.TechType = typeof(CurInformationStep).Name;
         }
 

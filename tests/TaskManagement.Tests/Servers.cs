@@ -1,0 +1,93 @@
+using BELTARIA.Agent.Common.Utilities;
+using System;
+using System.Data.SqlClient;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace TaskManagement.Tests
+{
+    /// <summary>
+    /// The servers the task management app works against, started through their stubs scripts when their
+    /// ports are closed: the SQL Server stand-in (stubs/sqlserver/standin.sh) and the WebDAV stand-in
+    /// (stubs/webdav/start.sh). A Config folder holds what the app reads: the common library's system
+    /// config pointed at the database TaskManagementTests (users) and the app's own task database and
+    /// WebDAV connection (015's Config/RSP.Agent.Studio.System.config). No schema script ships for the
+    /// S_User table, so it is created here from StudioUserEntity's mapping; the task table is created
+    /// from the reporting model's script (008's ReportingDB.sql).
+    /// </summary>
+    public sealed class Servers
+    {
+        public const string UserDatabase = "TaskManagementTests";
+        public const string TaskDatabase = "BELTARIASrv";
+        public readonly string ConfigFolder;
+        private readonly int sqlPort;
+
+        public Servers()
+        {
+            var root = AppDomain.CurrentDomain.BaseDirectory;
+            while (root != null && !File.Exists(Path.Combine(root, "stubs", "sqlserver", "standin.sh"))) root = Path.GetDirectoryName(root);
+            var stubs = Path.Combine(root, "stubs");
+            sqlPort = int.Parse(Regex.Match(File.ReadAllText(Path.Combine(stubs, "sqlserver", "standin.json")), "\"Port\"\\s*:\\s*(\\d+)").Groups[1].Value);
+            if (!Answers(sqlPort))
+                Run(Path.Combine(stubs, "sqlserver", "standin.sh"), "start");
+            if (!Answers(48880))
+                Run(Path.Combine(stubs, "webdav", "start.sh"), "");
+
+            ConfigFolder = Path.Combine(Path.GetTempPath(), "taskmanagement-tests-" + Guid.NewGuid().ToString("N"), "Config") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(ConfigFolder);
+            foreach (var file in Directory.GetFiles(Path.Combine(root, "001_BELTARIAAgentCommon", "Config")))
+                File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)));
+            foreach (var file in Directory.GetFiles(Path.Combine(root, "015_BELTARIATaskManagement", "Config")))
+                File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)), true);
+            var system = Path.Combine(ConfigFolder, "RSP.Agent.Common.System.config");
+            File.WriteAllText(system, Regex.Replace(File.ReadAllText(system), "(name=\"Database\" value=\")[^\"]*", "${1}" + UserDatabase));
+            Utility.ConfigurationFolder = ConfigFolder;
+
+            Execute(UserDatabase, "IF OBJECT_ID('dbo.S_User') IS NOT NULL DROP TABLE [dbo].[S_User]\n" +
+                    "CREATE TABLE [dbo].[S_User] ([ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(100) NOT NULL, [GroupName] int NOT NULL, " +
+                    "[Password] nvarchar(max) NULL, [Email] nvarchar(256) NULL, [FailedLogonCount] int NOT NULL, [IsRequirePasswordReset] int NOT NULL, " +
+                    "[IsUserLock] int NOT NULL, [PasswordModifyDate] datetime NOT NULL, [LockDateTime] datetime NULL)");
+
+            var reportingModel = File.ReadAllText(Path.Combine(root, "008_WelriVel", "Model", "ReportingDB.sql"));
+            var taskTable = Regex.Match(reportingModel, @"CREATE TABLE \[dbo\]\.\[D_TaskDefinition\][^;]*;").Value;
+            Execute(TaskDatabase, "IF OBJECT_ID('dbo.D_TaskDefinition') IS NOT NULL DROP TABLE [dbo].[D_TaskDefinition]\n" + taskTable);
+        }
+
+        public string ConnectionString(string database)
+        {
+            return "Data Source=127.0.0.1," + sqlPort + ";Initial Catalog=" + database + ";User ID=sa;Password=Stand1n!;Encrypt=false";
+        }
+
+        public void Execute(string database, string sql)
+        {
+            using (var c = new SqlConnection(ConnectionString(database)))
+            {
+                c.Open();
+                new SqlCommand(sql, c).ExecuteNonQuery();
+            }
+        }
+
+        private static void Run(string script, string arguments)
+        {
+            using (var p = Process.Start(new ProcessStartInfo("bash", "\"" + script + "\" " + arguments) { UseShellExecute = false }))
+                p.WaitForExit();
+        }
+
+        private static bool Answers(int port)
+        {
+            try { using (var c = new TcpClient()) { c.Connect("127.0.0.1", port); return true; } }
+            catch (SocketException) { return false; }
+        }
+    }
+
+    /// <summary>
+    /// The tests share the process-wide Config folder, so they run one class at a time.
+    /// </summary>
+    [CollectionDefinition("Servers")]
+    public class ServersCollection : ICollectionFixture<Servers>
+    {
+    }
+}
