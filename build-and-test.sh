@@ -3,8 +3,8 @@
 # tests under Mono.
 set -euo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 export TDSPORT=1433   # FreeTDS (ODBC) reaches the SQL Server stand-in on its port
 dotnet build BELTARIA.sln -nologo -v q
 bash stubs/standins.sh start
-dotnet test BELTARIA.sln --no-build -nologo
+# one test assembly at a time: several of them share the stand-ins' databases and WebDAV folders
+dotnet test BELTARIA.sln --no-build -nologo -m:1

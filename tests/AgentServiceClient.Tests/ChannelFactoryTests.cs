@@ -17,13 +17,7 @@ namespace AgentServiceClient.Tests
     {
         private static string RemotingConfig()
         {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "002_BELTARIAAgentConsole")))
-            {
-                dir = dir.Parent;
-            }
-            Assert.NotNull(dir);
-            return Path.Combine(dir.FullName, "002_BELTARIAAgentConsole", "Config", "RSP.Agent.Console.Remoting.config");
+            return Path.Combine(AgentService.Root, "002_BELTARIAAgentConsole", "Config", "RSP.Agent.Console.Remoting.config");
         }
 
         [Fact]

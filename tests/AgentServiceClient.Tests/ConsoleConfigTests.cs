@@ -1,46 +1,49 @@
 using System;
 using System.IO;
-using BELTARIA.Agent.Common.Configuration;
+using System.Linq;
+using BELTARIA.Agent.Console.Globalization;
+using BELTARIA.Agent.Console.ViewModels;
 using Xunit;
 
 namespace AgentServiceClient.Tests
 {
     /// <summary>
-    /// Console start-up (App.InitializeEnvironment → GeneralSetting.LoadConfig) reads the shipped
-    /// general configuration through the common ConfigurationManager: group "BELTARIAConfiguration",
-    /// section "generalConfig" of BELTARIA.Agent.Console.Config.General.config.
+    /// Console start-up (App.InitializeEnvironment → GeneralSetting.LoadConfig) and the server list
+    /// the configuration form saves (GeneralSetting.SaveConfig), on a copy of the shipped
+    /// BELTARIA.Agent.Console.Config.General.config. In the service's collection: LoadConfig sets the
+    /// process-wide local agent endpoint.
     /// </summary>
+    [Collection("agent service")]
     public class ConsoleConfigTests
     {
-        private static string ConfigFolder()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "002_BELTARIAAgentConsole")))
-            {
-                dir = dir.Parent;
-            }
-            Assert.NotNull(dir);
-            return Path.Combine(dir.FullName, "002_BELTARIAAgentConsole", "Config") + Path.DirectorySeparatorChar;
-        }
-
         [Fact]
-        public void GeneralSectionOfTheShippedConfigNamesTheLocalAgent()
+        public void GeneralSettingsLoadTheShippedFileAndKeepSavedServersButTheDefaultOne()
         {
-            string original = BELTARIA.Agent.Common.Utilities.Utility.ConfigurationFolder;
+            string folder = Path.Combine(Path.GetTempPath(), "agent-console-config-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(Path.Combine(AgentService.Root, "002_BELTARIAAgentConsole", "Config")))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             try
             {
-                BELTARIA.Agent.Common.Utilities.Utility.ConfigurationFolder = ConfigFolder();
-                RSPConfigSection section = ConfigurationManager.getConfiguration("BELTARIA.Agent.Console", "Config.General").getRSPConfigSection("BELTARIAConfiguration", "generalConfig");
+                GeneralSetting setting = GeneralSetting.LoadConfig(folder);
+                Assert.Equal("en-US", setting.Language);
+                Assert.Equal("30", setting.TimeoutInterval);
+                Assert.Empty(setting.ConfiguredBELTARIAServer);
 
-                Assert.NotNull(section);
-                Assert.Equal("en-US", section["Language"]);
-                Assert.True(section.ContainsProperty("DefaultLocalAgentPort"));
-                Assert.Equal("48800", section["DefaultLocalAgentPort"]);
-                Assert.Equal("127.0.0.1", section["DefaultLocalAgentAddress"]);
+                setting.ConfiguredBELTARIAServer.Add(new RSPServer { Name = "Branch", ServiceAddress = "127.0.0.1", ServicePort = "48810" });
+                setting.ConfiguredBELTARIAServer.Add(new RSPServer { Name = GeneralResources.General_Text_Default, ServiceAddress = "127.0.0.1", ServicePort = "48800" });
+                setting.SelectedBELTARIAServer = "Branch";
+                GeneralSetting.SaveConfig(setting, folder);
+
+                GeneralSetting saved = GeneralSetting.LoadConfig(folder);
+                RSPServer server = Assert.Single(saved.ConfiguredBELTARIAServer);
+                Assert.Equal(new[] { "Branch", "127.0.0.1", "48810" }, new[] { server.Name, server.ServiceAddress, server.ServicePort });
+                Assert.Equal("Branch", saved.SelectedBELTARIAServer);
+                Assert.Equal("en-US", saved.Language);
             }
             finally
             {
-                BELTARIA.Agent.Common.Utilities.Utility.ConfigurationFolder = original;
+                Directory.Delete(folder, true);
             }
         }
     }

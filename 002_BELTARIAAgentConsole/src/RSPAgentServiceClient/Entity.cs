@@ -59,6 +59,15 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
         [OptionalField]
         private Dictionary<string, bool> modifiedPropertiesField;
 
+        // An entity made in the console starts new with an empty change list, as the service's
+        // entities do; received ones keep the service's values (no constructor runs then).
+        public Entity()
+        {
+            isNewField = true;
+            modifiedPropertiesField = new Dictionary<string, bool>();
+            this.PropertyChanged += new PropertyChangedEventHandler(Entity_PropertyChanged);
+        }
+
         public bool IsDirty
         {
             get { return !isNew && modifiedProperties.Count > 0; }

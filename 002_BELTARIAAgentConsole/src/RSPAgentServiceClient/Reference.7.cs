@@ -292,7 +292,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface ITaskServiceCallback {
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskService/OnTaskChanged", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskService/OnTaskChangedResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskService/OnTaskChanged", IsOneWay=true)]
         void OnTaskChanged(BELTARIA.Agent.Console.RSPAgentServiceClient.TaskEntity taskEntity, BELTARIA.Agent.Console.RSPAgentServiceClient.RSPCallBackOperation operation);
     }
     

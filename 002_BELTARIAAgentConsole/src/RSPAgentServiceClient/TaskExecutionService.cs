@@ -14,30 +14,25 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface ITaskExecutionServiceCallback {
 
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskNotificationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskNotification", IsOneWay=true)]
         void OnTaskNotification(string taskName, ExecutionStatus executionStatus);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReport", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReportRespon" +
-            "se")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnTaskExecutionReport", IsOneWay=true)]
         void OnTaskExecutionReport(TaskReport report);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnStepNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnStepNotificationResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnStepNotification", IsOneWay=true)]
         void OnStepNotification(string stepName, StepNotificationEventType notificationType, System.Collections.Generic.Dictionary<string, string> properties);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotificati" +
-            "onResponse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnDatabaseNotification", IsOneWay=true)]
         void OnDatabaseNotification(string databaseName, int companyID, ExecutionStatus executionStatus);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnMessageAlert", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnMessageAlertRespo" +
-            "nse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnMessageAlert", IsOneWay=true)]
         void OnMessageAlert(string message);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnRemoteException", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnRemoteExceptionRespo" +
-            "nse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnRemoteException", IsOneWay=true)]
         void OnRemoteException(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault fault);
         
-        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSqlNotification", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSqlNotificationResp" +
-            "onse")]
+        [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSqlNotification", IsOneWay=true)]
         void OnSqlNotification(string taskName, string content);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSpecialEvent", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskExecutionService/OnSpecialEventRespo" +

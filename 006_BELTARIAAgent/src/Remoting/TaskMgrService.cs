@@ -1,8 +1,9 @@
 using System;
+using System.Collections.Generic;
 
 namespace BELTARIA.Agent.Remoting
 {
-    internal class TaskMgrService : MarshalByRefObject
+    public class TaskMgrService : MarshalByRefObject
     {
         public virtual bool PingService()
         {
@@ -25,6 +26,19 @@ namespace BELTARIA.Agent.Remoting
         public virtual byte[] DownloadFile(string folderName, string fileName, long startPosition, ref int bufferSize)
         {
             return null;
+        }
+
+        public virtual bool LogOn(string userName, string password, ClientType clientType)
+        {
+            return false;
+        }
+        public virtual bool ImportTask(string taskXml, IDictionary<string, string> stylesheets)
+        {
+            return false;
+        }
+        public virtual bool LogOff(string userName, ClientType clientType)
+        {
+            return false;
         }
 
         public override object InitializeLifetimeService()

@@ -36,6 +36,11 @@ namespace BELTARIA.Agent.Service
 				}
 				while ((DateTime.Now - start).TotalMilliseconds <= 60000  // wait maximum 1 minute.
 					&& !AgentController.Current.PingDbServer());
+
+				// First start: the agent database has no version yet, the upgrade scripts create it.
+				BELTARIA.Agent.Common.Entities.DbServerType dbType = DbConnectionHelperFactory.CurrentDatabaseType;
+				if (DatabaseUtility.GetDatabaseVersion(dbType) < 0)
+					new DatabaseUpdater(AppDomain.CurrentDomain.BaseDirectory).Create(dbType);
 			}
 			catch (DataAccessException error)
 			{

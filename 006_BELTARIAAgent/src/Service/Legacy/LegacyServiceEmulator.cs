@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Xml;
 
 using BELTARIA.Agent.Remoting;
 using System.Runtime.Remoting;
@@ -9,6 +11,7 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 
 using BELTARIA.Agent.Service.Business.TaskManagement;
+using BELTARIA.Agent.Common.Entities;
 
 namespace BELTARIA.Agent.Service.Legacy
 {
@@ -35,6 +38,28 @@ namespace BELTARIA.Agent.Service.Legacy
 		public override byte[] DownloadFile(string folderName, string fileName, long startPosition, ref int bufferSize)
 		{
 			return AgentController.Current.DownloadFile(folderName, fileName, startPosition, ref bufferSize);
+		}
+
+		// Users logged on through this endpoint, by user name and client type.
+		private readonly HashSet<string> loggedOn = new HashSet<string>();
+
+		public override bool LogOn(string userName, string password, ClientType clientType)
+		{
+			if (!AgentController.Current.GetManager<UserManager>().CheckUserPassword(userName, password))
+				return false;
+			lock (loggedOn) loggedOn.Add(userName + "|" + clientType);
+			return true;
+		}
+		public override bool ImportTask(string taskXml, IDictionary<string, string> stylesheets)
+		{
+			XmlDocument doc = new XmlDocument();
+			doc.PreserveWhitespace = true;
+			doc.LoadXml(taskXml);
+			return TaskImporter.Current.ImportTaskDocument(doc, stylesheets, TaskSourceType.Import, false);
+		}
+		public override bool LogOff(string userName, ClientType clientType)
+		{
+			lock (loggedOn) return loggedOn.Remove(userName + "|" + clientType);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using BELTARIA.Agent.Common.DataAccessing;
 using BELTARIA.Agent.Common.Entities;
@@ -249,6 +250,66 @@ namespace BELTARIA.Agent.Service.Upgrade
             #endregion
 
             return success;
+        }
+
+        /// <summary>
+        /// First start: creates the agent database when the server lacks it and runs every update
+        /// script from the first version on, so the tables exist at the current version.
+        /// </summary>
+        /// <returns>Success or not</returns>
+        public bool Create(DbServerType type)
+        {
+            try
+            {
+                LogManager.Logger.Info("Creating the RSP database...");
+                DbConnectionHelper helper = DbConnectionHelperFactory.GetHelper(type);
+                using (DataAccesser accesser = DataAccesserFactory.CreateSystemDataAccesser())
+                {
+                    System.Data.Common.DbParameter name = DataAccesserFactory.GetProviderFactory(type).CreateParameter();
+                    name.ParameterName = "@name";
+                    name.Value = helper.RSPDBName;
+                    bool exists;
+                    using (QueryDataResult result = accesser.ExecuteQueryScript(type == DbServerType.HANA
+                        ? "SELECT 1 FROM \"SYS\".\"SCHEMAS\" WHERE \"SCHEMA_NAME\" = ?"
+                        : "SELECT 1 FROM sys.databases WHERE name = @name", new List<System.Data.Common.DbParameter> { name }))
+                    {
+                        exists = result.Reader != null && result.Reader.Read();
+                    }
+                    if (!exists && !accesser.ExecuteNonQueryScript(string.Format(accesser.DB_CREATE_SCRIPT, helper.RSPDBName)).Success)
+                    {
+                        LogManager.Logger.Error("Failed to create the RSP database");
+                        return false;
+                    }
+                }
+
+                // The first version's tables come first and the encryption key is stored before the
+                // later scripts are prepared (the 240004 script encrypts the database password with it).
+                versionFrom = RSP21Version;
+                bool success = true;
+                foreach (KeyValuePair<int, string> first in DatabaseUpdateScriptVersionMapping.Mapping(type).OrderBy(m => m.Key).Take(1))
+                {
+                    success &= ExecuteScript(string.Format(first.Value, helper.RSPDBName), type);
+                    versionFrom = first.Key;
+                }
+                using (AlgoKeyProvider algoProvider = new AlgoKeyProvider())
+                {
+                    success &= algoProvider.SaveAlgoKeyToDB();
+                }
+
+                foreach (string script in GetUpdateScripts(type))
+                {
+                    if (!string.IsNullOrEmpty(script))
+                        success &= ExecuteScript(script, type);
+                }
+
+                LogManager.Logger.Info(success ? "RSP database created" : "Failed to create the RSP database");
+                return success;
+            }
+            catch (Exception ex)
+            {
+                LogManager.Logger.Error("Failed to create the RSP database", ex);
+                return false;
+            }
         }
 
         /// <summary>

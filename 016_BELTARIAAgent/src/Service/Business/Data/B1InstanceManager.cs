@@ -4,6 +4,7 @@ using System.Data;
 using BELTARIA.Agent.Common.DataAccessing;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
+using SeldeRex.Entities;
 
 namespace BELTARIA.Agent.Service.Business.Data
 {
@@ -54,10 +55,22 @@ namespace BELTARIA.Agent.Service.Business.Data
                         commonDB.B1ConnectionID = connection.ID;
                     instances.Add(commonDB);
                 }
+                if (connection != null)
+                {
+                    // The server answered through its client driver.
+                    connection.DriverInstalled = true;
+                    connection.ServerStatus = ServerStatus.Online;
+                }
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error(string.Format("Failed to detect B1 instances on {0}", connection == null ? string.Empty : connection.Address), ex);
+                if (connection != null)
+                {
+                    // SQL Server's client is part of the framework; a HANA driver counts as installed only once it connected.
+                    connection.DriverInstalled = connection.DbServerType == DbServerType.MSSQL;
+                    connection.ServerStatus = ServerStatus.Offline;
+                }
             }
             return instances;
         }

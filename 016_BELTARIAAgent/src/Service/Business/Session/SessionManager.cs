@@ -164,6 +164,8 @@ namespace BELTARIA.Agent.Service.Business.Session
             {
                 var properties = System.ServiceModel.OperationContext.Current.IncomingMessageProperties;
                 var endpoint = properties[System.ServiceModel.Channels.RemoteEndpointMessageProperty.Name] as System.ServiceModel.Channels.RemoteEndpointMessageProperty;
+                if ((endpoint == null || string.IsNullOrEmpty(endpoint.Address)) && MonoTcpClientAddress() != null)
+                    return MonoTcpClientAddress();
                 if (endpoint == null || string.IsNullOrEmpty(endpoint.Address))
                 {
                     LogManager.Logger.Error("The remote endpoint of the incoming message is not available");
@@ -177,6 +179,24 @@ namespace BELTARIA.Agent.Service.Business.Session
                 LogManager.Logger.Error(ex);
             }
             return null;
+        }
+
+        /// <summary>
+        /// Mono's net.tcp transport sets no RemoteEndpointMessageProperty; the client's address is read from the
+        /// socket of the transport channel under the service channel. Null elsewhere.
+        /// </summary>
+        private static System.Net.IPAddress MonoTcpClientAddress()
+        {
+            const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            object channel = System.ServiceModel.OperationContext.Current.Channel;
+            System.Reflection.FieldInfo inner = null;
+            for (Type type = channel.GetType(); type != null && inner == null; type = type.BaseType)
+                inner = type.GetField("channel", Any);
+            object transport = inner == null ? null : inner.GetValue(channel);
+            System.Reflection.PropertyInfo tcp = transport == null ? null : transport.GetType().GetProperty("TcpClient", Any);
+            System.Net.Sockets.TcpClient client = tcp == null ? null : tcp.GetValue(transport, null) as System.Net.Sockets.TcpClient;
+            IPEndPoint remote = client == null ? null : client.Client.RemoteEndPoint as IPEndPoint;
+            return remote == null ? null : remote.Address;
         }
 	}
 }

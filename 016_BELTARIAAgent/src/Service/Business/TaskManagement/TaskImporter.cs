@@ -346,6 +346,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 if (taskNode == null) return null;
                 TaskEntity taskEntity = new TaskEntity();
                 taskEntity.LoadFromXml(taskNode);
+                LoadTaskParts(taskEntity, taskNode);
                 XmlNode taskWorkflowsNode = taskNode.SelectSingleNode("./Workflow");
                 if (taskWorkflowsNode != null) {
                     LogManager.Logger.Info("Importing task workflow...");
@@ -412,6 +413,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 XmlNode taskNode = doc.SelectSingleNode("/Definition/Tasks/Task");
 
                 taskEntity.LoadFromXml(taskNode);
+                LoadTaskParts(taskEntity, taskNode);
 
                 if (taskNode != null) {
                     XmlNode taskWorkflowsNode = taskNode.SelectSingleNode("./Workflow");
@@ -500,6 +502,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 XmlNode taskNode = doc.SelectSingleNode("/Definition/Tasks/Task");
 
                 taskEntity.LoadFromXml(taskNode);
+                LoadTaskParts(taskEntity, taskNode);
 
                 if (taskNode != null) {
                     XmlNode taskWorkflowsNode = taskNode.SelectSingleNode("./Workflow");
@@ -524,6 +527,72 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
             }
 
             return taskEntity;
+        }
+
+        /// <summary>
+        /// Reads the parts of a task element that TaskEntity.LoadFromXml leaves (it reads the
+        /// General part): Validity, Parameters/Parameter, Schedule (attributes, Day children),
+        /// Steps/Step (attributes, Content/Script, Content/HanaScript, Parameters/Parameter,
+        /// GeneralRating and ColumnRating holding RatingEntity elements), Stylesheets/Stylesheet
+        /// and StylesheetApplicants/StylesheetApplicant (Stylesheet children naming a URI).
+        /// </summary>
+        private static void LoadTaskParts(TaskEntity taskEntity, XmlNode taskNode) {
+            if (taskNode == null) return;
+            XmlNode validityNode = taskNode.SelectSingleNode("Validity");
+            if (validityNode != null) {
+                taskEntity.Validity = new ValidityEntity();
+                taskEntity.Validity.LoadFromXml(validityNode);
+            }
+            foreach (XmlNode node in taskNode.SelectNodes("Parameters/Parameter")) {
+                ParameterEntity parameter = new ParameterEntity();
+                parameter.LoadFromXml(node);
+                taskEntity.Parameters.Add(parameter);
+            }
+            XmlNode scheduleNode = taskNode.SelectSingleNode("Schedule");
+            if (scheduleNode != null) {
+                taskEntity.Schedule = new ScheduleEntity();
+                taskEntity.Schedule.LoadFromXml(scheduleNode);
+                foreach (XmlNode day in scheduleNode.SelectNodes("Day"))
+                    taskEntity.Schedule.Days.Add(int.Parse(day.InnerText));
+            }
+            System.Xml.Serialization.XmlSerializer ratingSerializer = new System.Xml.Serialization.XmlSerializer(typeof(RatingEntity));
+            foreach (XmlNode node in taskNode.SelectNodes("Steps/Step")) {
+                StepEntity step = new StepEntity();
+                step.LoadFromXml(node);
+                XmlNode script = node.SelectSingleNode("Content/Script");
+                if (script != null) step.Script = script.InnerText;
+                XmlNode hanaScript = node.SelectSingleNode("Content/HanaScript");
+                if (hanaScript != null) step.HanaScript = hanaScript.InnerText;
+                foreach (XmlNode parameterNode in node.SelectNodes("Parameters/Parameter")) {
+                    StepParameterEntity parameter = new StepParameterEntity();
+                    parameter.LoadFromXml(parameterNode);
+                    step.Parameters.Add(parameter);
+                }
+                XmlNode general = node.SelectSingleNode("GeneralRating/RatingEntity");
+                if (general != null)
+                    step.GeneralRating = (RatingEntity)ratingSerializer.Deserialize(new XmlNodeReader(general));
+                foreach (XmlNode column in node.SelectNodes("ColumnRating/RatingEntity")) {
+                    RatingEntity rating = (RatingEntity)ratingSerializer.Deserialize(new XmlNodeReader(column));
+                    step.ColumnRating[rating.Name] = rating;
+                }
+                step.LoadStepContent();
+                taskEntity.Steps.Add(step);
+            }
+            foreach (XmlNode node in taskNode.SelectNodes("Stylesheets/Stylesheet")) {
+                StylesheetEntity stylesheet = new StylesheetEntity();
+                stylesheet.LoadFromXml(node);
+                taskEntity.Stylesheets.Add(stylesheet);
+            }
+            foreach (XmlNode node in taskNode.SelectNodes("StylesheetApplicants/StylesheetApplicant")) {
+                StylesheetApplicantEntity applicant = new StylesheetApplicantEntity();
+                applicant.LoadFromXml(node);
+                foreach (XmlNode applied in node.SelectNodes("Stylesheet")) {
+                    XmlAttribute uri = applied.Attributes["URI"];
+                    StylesheetEntity stylesheet = taskEntity.Stylesheets.Find(s => uri != null && s.URI == uri.Value);
+                    if (stylesheet != null) applicant.AppliedStylesheets.Add(stylesheet);
+                }
+                taskEntity.StylesheetApplicants.Add(applicant);
+            }
         }
 
         public bool IsCertificateTask(XmlDocument taskDocument) {

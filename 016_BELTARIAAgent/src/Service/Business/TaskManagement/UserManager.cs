@@ -29,8 +29,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
         public bool LogOn(string userName, string password, IPAddress ip)
         {
-            // Get Windows User Name
-            string windowsUserName = ServiceSecurityContext.Current.WindowsIdentity.Name;
+            // Get Windows User Name (none where the channel carries no Windows identity, e.g. net.tcp without security on Mono)
+            ServiceSecurityContext security = ServiceSecurityContext.Current;
+            string windowsUserName = security != null && security.WindowsIdentity != null ? security.WindowsIdentity.Name : string.Empty;
 
             LogManager.Logger.Debug("Logging on... User: {0}", userName);
             LogManager.Logger.Info(@"Logging on.");

@@ -1319,7 +1319,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                             // Steps namespace and needs a (Task, StepEntity) constructor. A
                             // failure stops adding the remaining steps but does not fail
                             // construction.
-                            Type t = Type.GetType("RSP.Agent.Service.Business.Steps." + stepEntity.TechType, true, true);
+                            Type t = Type.GetType("BELTARIA.Agent.Service.Business.Steps." + stepEntity.TechType, true, true);
                             Step step =
                                 Activator.CreateInstance(t, new object[] {this, stepEntity}) as
                                     Step;

@@ -178,7 +178,11 @@ namespace BELTARIA.Agent.Service.Services.Implementations
             string root = Path.GetFullPath(Path.Combine(Utility.FilesFolder, "Web"));
             string file = Path.GetFullPath(Path.Combine(new[] { root }.Concat(path).ToArray()));
             if (!file.StartsWith(root, StringComparison.OrdinalIgnoreCase) || !File.Exists(file))
-                throw new WebFaultException(HttpStatusCode.NotFound);
+            {
+                // Set on the response, as Mono's System.ServiceModel.Web lacks WebFaultException.
+                WebOperationContext.Current.OutgoingResponse.SetStatusAsNotFound();
+                return null;
+            }
             if (WebOperationContext.Current != null)
                 WebOperationContext.Current.OutgoingResponse.ContentType = MimeMapping.GetMimeMapping(file);
             return File.OpenRead(file);
