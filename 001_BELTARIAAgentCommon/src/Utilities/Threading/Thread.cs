@@ -109,9 +109,18 @@ namespace BELTARIA.Agent.Common.Utilities.Threading
                 innerThread.Join();
         }
 
+        /// <summary>
+        /// Sleeps; a Stop() that interrupts the sleep ends it early instead of throwing.
+        /// </summary>
         public static void Sleep(int millisecondsTimeout)
         {
-            System.Threading.Thread.Sleep(millisecondsTimeout);
+            try
+            {
+                System.Threading.Thread.Sleep(millisecondsTimeout);
+            }
+            catch (System.Threading.ThreadInterruptedException)
+            {
+            }
         }
 
         public static implicit operator Thread(System.Threading.Thread thread)
