@@ -4,9 +4,9 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveInternalReport", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveInternalReport", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
-    public class TaskRetrieveInternalReport : SystemTaskReport {
+    public partial class TaskRetrieveInternalReport : SystemTaskReport {
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
         private RetrieveInternalStatus InternalStatusField;

@@ -4,7 +4,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveReportItem", Namespace="http://service.sap.com/smb/sbo/rsp/")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="TaskRetrieveReportItem", Namespace="http://service.vendor.example/smb/sbo/rsp/")]
     [System.SerializableAttribute()]
     public class TaskRetrieveReportItem : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
         
