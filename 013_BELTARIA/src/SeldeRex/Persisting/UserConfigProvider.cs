@@ -17,7 +17,7 @@ namespace SeldeRex.Persisting
             // Only the first configured user counts, and a user with an empty name is treated as
             // absent.
             var entities = this.GetConfig().Users;
-            if (entities != null && !String.IsNullOrEmpty(entities[0].Name))
+            if (entities != null && entities.Count > 0 && !String.IsNullOrEmpty(entities[0].Name))
                 return entities[0];
             else
                 return null;

@@ -143,7 +143,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
                 // The attachment path is rebuilt from the output folder and file name, so the XML
                 // file is expected to exist already, for example written by the directory channel.
                 string fileXml = RSPBizUtilities.GetDirOutput();
-                if (!fileXml.EndsWith("\\")) fileXml += "\\";
+                if (!fileXml.EndsWith(Path.DirectorySeparatorChar.ToString())) fileXml += Path.DirectorySeparatorChar;
                 fileXml += result.ToFileName();
                 attachedFiles.Add(fileXml);
 

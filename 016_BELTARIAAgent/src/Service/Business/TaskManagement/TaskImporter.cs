@@ -561,8 +561,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 step.LoadFromXml(node);
                 XmlNode script = node.SelectSingleNode("Content/Script");
                 if (script != null) step.Script = script.InnerText;
+                // A step without a HANA script has an empty one (steps read both scripts).
                 XmlNode hanaScript = node.SelectSingleNode("Content/HanaScript");
-                if (hanaScript != null) step.HanaScript = hanaScript.InnerText;
+                step.HanaScript = hanaScript != null ? hanaScript.InnerText : string.Empty;
                 foreach (XmlNode parameterNode in node.SelectNodes("Parameters/Parameter")) {
                     StepParameterEntity parameter = new StepParameterEntity();
                     parameter.LoadFromXml(parameterNode);

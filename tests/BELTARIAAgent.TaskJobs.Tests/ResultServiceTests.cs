@@ -1,0 +1,38 @@
+using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Services;
+using Xunit;
+
+namespace BELTARIA.Agent.TaskJobs.Tests
+{
+    [Collection("agent")]
+    public class ResultServiceTests
+    {
+        private readonly AgentHost host;
+
+        public ResultServiceTests(AgentHost host)
+        {
+            this.host = host;
+        }
+
+        [Fact]
+        public void ResultIsShownAsHtmlAndRejectedAndApproved()
+        {
+            ResultEntity result = RunNowTests.Run(host, "T700000020", "Partners report",
+                TaskFiles.Step("Partners", "Sql", "QuerySql", "SELECT CardCode, CardName FROM OCRD WHERE Balance > 100"),
+                "<Workflow><Main><call-step name=\"Partners\"/></Main></Workflow>");
+            IResultService results = AgentHost.Channel<IResultService>("ResultService");
+
+            string html = results.GetResultHtml(result);
+            Assert.Contains("<html", html);
+            Assert.Contains("<h1>Partners report</h1>", html);
+            Assert.Contains("<td>Beta</td>", html);
+            Assert.DoesNotContain("Alpha", html);
+
+            Assert.True(results.RejectResultByID(result.ID));
+            Assert.Equal(ResultStatus.Rejected, results.GetResultByID(result.ID).Status);
+            Assert.Contains(results.GetResultsByStatus(ResultStatus.Rejected), r => r.ID == result.ID);
+            Assert.True(results.ConfirmResultByID(result.ID));
+            Assert.Equal(ResultStatus.Approved, results.GetResultByID(result.ID).Status);
+        }
+    }
+}
