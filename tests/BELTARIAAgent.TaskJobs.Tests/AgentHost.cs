@@ -27,6 +27,8 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         public const int TcpPort = 48820;
         public const int HttpPort = 48821;
         public const string Database = "RSP_TASKJOBS";
+        public const string MailDir = "/tmp/taskjobs-smtp/mail";
+        public static readonly string OutputFolder = Path.Combine(Path.GetTempPath(), "taskjobs-results") + Path.DirectorySeparatorChar;
 
         public static readonly string Root = FindRoot();
         public readonly string ConfigFolder;
@@ -34,7 +36,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         public AgentHost()
         {
             Run("bash", "stubs/standins.sh start");
-            Run("bash", "stubs/smtp/start.sh");
+            Run("bash", "stubs/smtp/start.sh 8025 " + MailDir);
             string source = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/')), "Config");
             ConfigFolder = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/')), "TaskJobsConfig");
             Directory.CreateDirectory(ConfigFolder);
@@ -44,6 +46,8 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             // Results go out by e-mail to the SMTP stand-in (stubs/smtp, port 8025 of the config).
             SetProperty("RSP.Agent.Service.Config.Channels.config", "EmailChannel.Enabled", "True");
             SetProperty("RSP.Agent.Service.Config.Channels.config", "EmailChannel.Recipients", "ops@localhost");
+            SetProperty("RSP.Agent.Service.Config.Channels.config", "EmailChannel.AgentEmail", "agent@example.org");
+            SetProperty("RSP.Agent.Service.Config.Channels.config", "DirectoryChannel.OutputPath", OutputFolder);
             // The system the agent serves, given in its configuration instead of a licence file.
             SetProperty("RSP.Agent.Service.Config.B1Server.config", "UseCustomSystemID", "True");
             SetProperty("RSP.Agent.Service.Config.B1Server.config", "SystemNumber", "000000000312345678");

@@ -1347,6 +1347,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             {
                 ChannelService channelService = new ChannelService();
                 channelService.Register(ChannelType.PartnerWebDav);
+                channelService.Register(ChannelType.Directory);
 
 
                 var disableSendEmailResult =

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Reflection;
+using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Service.Business.Steps;
+using BELTARIA.Agent.Service.Business.TaskManagement;
+using BELTARIA.Agent.Service.Business.Tasks;
+using BELTARIA.Agent.Service.Infrastructure.Function;
+using BELTARIA.Agent.Service.Infrastructure.Workflow.Runtime;
+using Xunit;
+
+namespace BELTARIA.Agent.Tests
+{
+    public class WorkflowRuntimeTests
+    {
+        [Fact]
+        public void AssignThenChooseTakesTheMatchingBranch()
+        {
+            // Special mode keeps the task's parameters in memory, so no agent database is needed.
+            FieldInfo mode = typeof(AgentController).GetField("mode", BindingFlags.NonPublic | BindingFlags.Instance);
+            object before = mode.GetValue(AgentController.Current);
+            mode.SetValue(AgentController.Current, ManagerMode.Special);
+            TaskEntity entity = new TaskEntity { Guid = "WFTEST0001", Name = "wf", Steps = new List<StepEntity>() };
+            entity.Parameters = new List<ParameterEntity>
+            {
+                new ParameterEntity { Name = "x", Type = ParameterType.Int, Value = "0" },
+                new ParameterEntity { Name = "branch", Type = ParameterType.String, Value = "" }
+            };
+            // The assign target is written as a reference, as the Studio's assign editor lists it.
+            entity.Workflow = "<Workflow><Main><assign parameter=\"${x}\" expression=\"1\"/><choose>"
+                + "<when condition=\"equals(${x}, 1)\"><assign parameter=\"${branch}\" expression=\"when\"/></when>"
+                + "<otherwise><assign parameter=\"${branch}\" expression=\"otherwise\"/></otherwise></choose></Main></Workflow>";
+            SystemTask task = new SystemTask(entity);
+            typeof(Task).GetField("session", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(task, Task.CreateSessionID(entity.Guid, System.DateTime.Now));
+            AgentController.Current.ParameterManager.Load(entity, task.Session.SessionKey);
+
+            RuntimeContext context = new RuntimeContext(task, new SystemTaskStepExecutionContext(new EvaluateContext(task, null)));
+            try { WorkflowEngine.Execute(context); }
+            finally { mode.SetValue(AgentController.Current, before); }
+
+            Assert.Null(context.Exception);
+            Assert.Equal("when", AgentController.Current.ParameterManager[entity.Guid, "branch"]);
+        }
+    }
+}
