@@ -172,51 +172,9 @@ namespace BELTARIA.Studio.Class
             TaskEntity task = new TaskEntity();
             task.LoadFromXml(taskNode);
 
-            XmlNode validityNode = taskNode.SelectSingleNode("Validity");
-            task.Validity = new ValidityEntity();
-            if (validityNode != null)
-                task.Validity.LoadFromXml(validityNode);
-
-            foreach (XmlNode node in taskNode.SelectNodes("Parameters/Parameter"))
-            {
-                ParameterEntity parameter = new ParameterEntity();
-                parameter.LoadFromXml(node);
-                task.Parameters.Add(parameter);
-            }
-
-            XmlNode scheduleNode = taskNode.SelectSingleNode("Schedule");
-            if (scheduleNode != null)
-            {
-                task.Schedule = new ScheduleEntity();
-                task.Schedule.LoadFromXml(scheduleNode);
-                foreach (XmlNode day in scheduleNode.SelectNodes("Day"))
-                    task.Schedule.Days.Add(int.Parse(day.InnerText));
-            }
-
-            foreach (XmlNode node in taskNode.SelectNodes("Steps/Step"))
-                task.Steps.Add(ReadStep(node));
-
-            foreach (XmlNode node in taskNode.SelectNodes("Stylesheets/Stylesheet"))
-            {
-                StylesheetEntity stylesheet = new StylesheetEntity();
-                stylesheet.LoadFromXml(node);
-                task.Stylesheets.Add(stylesheet);
-            }
-
-            foreach (XmlNode node in taskNode.SelectNodes("StylesheetApplicants/StylesheetApplicant"))
-            {
-                StylesheetApplicantEntity applicant = new StylesheetApplicantEntity();
-                applicant.LoadFromXml(node);
-                foreach (XmlNode applied in node.SelectNodes("Stylesheet"))
-                {
-                    // Applied stylesheets refer to the task's stylesheets by URI.
-                    string uri = applied.Attributes["URI"] == null ? null : applied.Attributes["URI"].Value;
-                    StylesheetEntity stylesheet = task.Stylesheets.Find(s => s.URI == uri);
-                    if (stylesheet != null)
-                        applicant.AppliedStylesheets.Add(stylesheet);
-                }
-                task.StylesheetApplicants.Add(applicant);
-            }
+            task.LoadParts(taskNode);
+            if (task.Validity == null)
+                task.Validity = new ValidityEntity();
 
             WorkflowEntity workflow = new WorkflowEntity();
             XmlNode workflowNode = taskNode.SelectSingleNode("Workflow");
@@ -330,33 +288,6 @@ namespace BELTARIA.Studio.Class
             doc.AppendChild(definition);
             doc.InsertBefore(doc.CreateProcessingInstruction("checksum", HashCryptographer.Encrypt(definition.OuterXml)), definition);
             return doc;
-        }
-
-        private static StepEntity ReadStep(XmlNode node)
-        {
-            StepEntity step = new StepEntity();
-            step.LoadFromXml(node);
-            XmlNode script = node.SelectSingleNode("Content/Script");
-            if (script != null) step.Script = script.InnerText;
-            XmlNode hanaScript = node.SelectSingleNode("Content/HanaScript");
-            if (hanaScript != null) step.HanaScript = hanaScript.InnerText;
-            foreach (XmlNode parameterNode in node.SelectNodes("Parameters/Parameter"))
-            {
-                StepParameterEntity parameter = new StepParameterEntity();
-                parameter.LoadFromXml(parameterNode);
-                step.Parameters.Add(parameter);
-            }
-            XmlSerializer ratingSerializer = new XmlSerializer(typeof(RatingEntity));
-            XmlNode general = node.SelectSingleNode("GeneralRating/RatingEntity");
-            if (general != null)
-                step.GeneralRating = (RatingEntity)ratingSerializer.Deserialize(new XmlNodeReader(general));
-            foreach (XmlNode column in node.SelectNodes("ColumnRating/RatingEntity"))
-            {
-                RatingEntity rating = (RatingEntity)ratingSerializer.Deserialize(new XmlNodeReader(column));
-                step.ColumnRating[rating.Name] = rating;
-            }
-            step.LoadStepContent();
-            return step;
         }
 
         private static void WriteStep(StepEntity step, XmlElement element)

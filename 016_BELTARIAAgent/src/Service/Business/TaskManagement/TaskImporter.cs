@@ -538,62 +538,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
         /// </summary>
         private static void LoadTaskParts(TaskEntity taskEntity, XmlNode taskNode) {
             if (taskNode == null) return;
-            XmlNode validityNode = taskNode.SelectSingleNode("Validity");
-            if (validityNode != null) {
-                taskEntity.Validity = new ValidityEntity();
-                taskEntity.Validity.LoadFromXml(validityNode);
-            }
-            foreach (XmlNode node in taskNode.SelectNodes("Parameters/Parameter")) {
-                ParameterEntity parameter = new ParameterEntity();
-                parameter.LoadFromXml(node);
-                taskEntity.Parameters.Add(parameter);
-            }
-            XmlNode scheduleNode = taskNode.SelectSingleNode("Schedule");
-            if (scheduleNode != null) {
-                taskEntity.Schedule = new ScheduleEntity();
-                taskEntity.Schedule.LoadFromXml(scheduleNode);
-                foreach (XmlNode day in scheduleNode.SelectNodes("Day"))
-                    taskEntity.Schedule.Days.Add(int.Parse(day.InnerText));
-            }
-            System.Xml.Serialization.XmlSerializer ratingSerializer = new System.Xml.Serialization.XmlSerializer(typeof(RatingEntity));
-            foreach (XmlNode node in taskNode.SelectNodes("Steps/Step")) {
-                StepEntity step = new StepEntity();
-                step.LoadFromXml(node);
-                XmlNode script = node.SelectSingleNode("Content/Script");
-                if (script != null) step.Script = script.InnerText;
-                // A step without a HANA script has an empty one (steps read both scripts).
-                XmlNode hanaScript = node.SelectSingleNode("Content/HanaScript");
-                step.HanaScript = hanaScript != null ? hanaScript.InnerText : string.Empty;
-                foreach (XmlNode parameterNode in node.SelectNodes("Parameters/Parameter")) {
-                    StepParameterEntity parameter = new StepParameterEntity();
-                    parameter.LoadFromXml(parameterNode);
-                    step.Parameters.Add(parameter);
-                }
-                XmlNode general = node.SelectSingleNode("GeneralRating/RatingEntity");
-                if (general != null)
-                    step.GeneralRating = (RatingEntity)ratingSerializer.Deserialize(new XmlNodeReader(general));
-                foreach (XmlNode column in node.SelectNodes("ColumnRating/RatingEntity")) {
-                    RatingEntity rating = (RatingEntity)ratingSerializer.Deserialize(new XmlNodeReader(column));
-                    step.ColumnRating[rating.Name] = rating;
-                }
-                step.LoadStepContent();
-                taskEntity.Steps.Add(step);
-            }
-            foreach (XmlNode node in taskNode.SelectNodes("Stylesheets/Stylesheet")) {
-                StylesheetEntity stylesheet = new StylesheetEntity();
-                stylesheet.LoadFromXml(node);
-                taskEntity.Stylesheets.Add(stylesheet);
-            }
-            foreach (XmlNode node in taskNode.SelectNodes("StylesheetApplicants/StylesheetApplicant")) {
-                StylesheetApplicantEntity applicant = new StylesheetApplicantEntity();
-                applicant.LoadFromXml(node);
-                foreach (XmlNode applied in node.SelectNodes("Stylesheet")) {
-                    XmlAttribute uri = applied.Attributes["URI"];
-                    StylesheetEntity stylesheet = taskEntity.Stylesheets.Find(s => uri != null && s.URI == uri.Value);
-                    if (stylesheet != null) applicant.AppliedStylesheets.Add(stylesheet);
-                }
-                taskEntity.StylesheetApplicants.Add(applicant);
-            }
+            taskEntity.LoadParts(taskNode);
+            // A step without a HANA script has an empty one (steps read both scripts).
+            foreach (StepEntity step in taskEntity.Steps)
+                if (step.HanaScript == null) step.HanaScript = string.Empty;
         }
 
         public bool IsCertificateTask(XmlDocument taskDocument) {

@@ -306,6 +306,80 @@ namespace BELTARIA.Agent.Common.Entities
         /// Reads the task's own fields from the attributes of the &lt;Task&gt; element and, where the
         /// document has one, from the elements of its &lt;General&gt; part (Name, GUID, Version...).
         /// </summary>
+        /// <summary>
+        /// Reads the parts of a &lt;Task&gt; element that LoadFromXml leaves out: validity (where the
+        /// document has one), parameters, schedule with its days, steps with their scripts, parameters
+        /// and ratings, stylesheets and the applicants with the stylesheets they apply (by URI).
+        /// </summary>
+        public void LoadParts(System.Xml.XmlNode taskNode)
+        {
+            System.Xml.XmlNode validityNode = taskNode.SelectSingleNode("Validity");
+            if (validityNode != null)
+            {
+                Validity = new ValidityEntity();
+                Validity.LoadFromXml(validityNode);
+            }
+            foreach (System.Xml.XmlNode node in taskNode.SelectNodes("Parameters/Parameter"))
+            {
+                ParameterEntity parameter = new ParameterEntity();
+                parameter.LoadFromXml(node);
+                Parameters.Add(parameter);
+            }
+            System.Xml.XmlNode scheduleNode = taskNode.SelectSingleNode("Schedule");
+            if (scheduleNode != null)
+            {
+                Schedule = new ScheduleEntity();
+                Schedule.LoadFromXml(scheduleNode);
+                foreach (System.Xml.XmlNode day in scheduleNode.SelectNodes("Day"))
+                    Schedule.Days.Add(int.Parse(day.InnerText));
+            }
+            System.Xml.Serialization.XmlSerializer ratingSerializer = new System.Xml.Serialization.XmlSerializer(typeof(RatingEntity));
+            foreach (System.Xml.XmlNode node in taskNode.SelectNodes("Steps/Step"))
+            {
+                StepEntity step = new StepEntity();
+                step.LoadFromXml(node);
+                System.Xml.XmlNode script = node.SelectSingleNode("Content/Script");
+                if (script != null) step.Script = script.InnerText;
+                System.Xml.XmlNode hanaScript = node.SelectSingleNode("Content/HanaScript");
+                if (hanaScript != null) step.HanaScript = hanaScript.InnerText;
+                foreach (System.Xml.XmlNode parameterNode in node.SelectNodes("Parameters/Parameter"))
+                {
+                    StepParameterEntity parameter = new StepParameterEntity();
+                    parameter.LoadFromXml(parameterNode);
+                    step.Parameters.Add(parameter);
+                }
+                System.Xml.XmlNode general = node.SelectSingleNode("GeneralRating/RatingEntity");
+                if (general != null)
+                    step.GeneralRating = (RatingEntity)ratingSerializer.Deserialize(new System.Xml.XmlNodeReader(general));
+                foreach (System.Xml.XmlNode column in node.SelectNodes("ColumnRating/RatingEntity"))
+                {
+                    RatingEntity rating = (RatingEntity)ratingSerializer.Deserialize(new System.Xml.XmlNodeReader(column));
+                    step.ColumnRating[rating.Name] = rating;
+                }
+                step.LoadStepContent();
+                Steps.Add(step);
+            }
+            foreach (System.Xml.XmlNode node in taskNode.SelectNodes("Stylesheets/Stylesheet"))
+            {
+                StylesheetEntity stylesheet = new StylesheetEntity();
+                stylesheet.LoadFromXml(node);
+                Stylesheets.Add(stylesheet);
+            }
+            foreach (System.Xml.XmlNode node in taskNode.SelectNodes("StylesheetApplicants/StylesheetApplicant"))
+            {
+                StylesheetApplicantEntity applicant = new StylesheetApplicantEntity();
+                applicant.LoadFromXml(node);
+                foreach (System.Xml.XmlNode applied in node.SelectNodes("Stylesheet"))
+                {
+                    string uri = applied.Attributes["URI"] == null ? null : applied.Attributes["URI"].Value;
+                    StylesheetEntity stylesheet = Stylesheets.Find(s => uri != null && s.URI == uri);
+                    if (stylesheet != null)
+                        applicant.AppliedStylesheets.Add(stylesheet);
+                }
+                StylesheetApplicants.Add(applicant);
+            }
+        }
+
         public override void LoadFromXml(System.Xml.XmlNode xmlNode)
         {
             base.LoadFromXml(xmlNode);
