@@ -23,11 +23,11 @@ start_pg() {
     line=$(pg_lsclusters -h | awk -v p="$pgport" '$3 == p {print; exit}')
     if [ -z "$line" ]; then
       ver=$(ls /usr/lib/postgresql | sort -V | tail -1)
-      pg_createcluster -p "$pgport" "$ver" main >/dev/null
+      pg_createcluster -p "$pgport" "$ver" main >/dev/null 9>&-
       line=$(pg_lsclusters -h | awk -v p="$pgport" '$3 == p {print; exit}')
     fi
     read -r ver name _ <<<"$line"
-    pg_ctlcluster "$ver" "$name" start
+    pg_ctlcluster "$ver" "$name" start 9>&-   # daemons must not keep the script lock
     echo "$ver $name" >"$run/pg-started"
     for _ in $(seq 60); do answers "$pgport" && break; sleep 0.5; done
   fi
@@ -50,7 +50,7 @@ case "${1:-start}" in
     stale=$(find "$here" -maxdepth 1 \( -name '*.cs' -o -name '*.csproj' \) -newer "$run/bin/SqlServerStandIn.dll" 2>/dev/null | head -1 || true)
     if running && answers "$port" && [ -z "$stale" ]; then echo "SQL Server stand-in already running on 127.0.0.1:$port"; exit 0; fi
     if running; then kill "$(cat "$pidf")"; for _ in $(seq 50); do running || break; sleep 0.1; done; fi   # sources changed: rebuild
-    dotnet build "$here/SqlServerStandIn.csproj" -c Release -nologo -v q -o "$run/bin" >"$run/build.log" 2>&1 || { cat "$run/build.log"; exit 1; }
+    dotnet build "$here/SqlServerStandIn.csproj" -c Release -nologo -v q -o "$run/bin" >"$run/build.log" 2>&1 9>&- || { cat "$run/build.log"; exit 1; }
     nohup dotnet "$run/bin/SqlServerStandIn.dll" "$conf" >"$log" 2>&1 9>&- &
     echo $! >"$pidf"
     for _ in $(seq 100); do answers "$port" && break; running || break; sleep 0.2; done
