@@ -534,5 +534,13 @@ namespace BELTARIA.TaskManagement
         }
 
         #endregion Search
+
+        // The customer window adds a customer, or edits the selected one.
+        private void Button_Click_Customer(object sender, RoutedEventArgs e)
+        {
+            Customer customer = sender == customerEditButton ? customerGrid.SelectedItem as Customer : null;
+            if ((customer != null || sender == customerAddButton) && new RSPCustomerForm(customer, customer == null) { Owner = this }.ShowDialog() == true)
+                RSPCustomersViewModel.Instance.InitializeContent();
+        }
     }
 }

@@ -15,8 +15,8 @@ namespace TaskManagement.Tests
     /// (stubs/webdav/start.sh). A Config folder holds what the app reads: the common library's system
     /// config pointed at the database TaskManagementTests (users) and the app's own task database and
     /// WebDAV connection (015's Config/RSP.Agent.Studio.System.config). No schema script ships for the
-    /// S_User table, so it is created here from StudioUserEntity's mapping; the task table is created
-    /// from the reporting model's script (008's ReportingDB.sql).
+    /// S_User table, so it is created here from StudioUserEntity's mapping; the task, customer and assignment
+    /// tables are created from the reporting model's script (008's ReportingDB.sql).
     /// </summary>
     public sealed class Servers
     {
@@ -25,10 +25,16 @@ namespace TaskManagement.Tests
         public readonly string ConfigFolder;
         private readonly int sqlPort;
 
-        public Servers()
+        public Servers() : this(null)
         {
-            var root = AppDomain.CurrentDomain.BaseDirectory;
-            while (root != null && !File.Exists(Path.Combine(root, "stubs", "sqlserver", "standin.sh"))) root = Path.GetDirectoryName(root);
+        }
+
+        // A build with --artifacts-path puts the tests outside the tree: then the tree is found from this file.
+        private Servers(string root, [System.Runtime.CompilerServices.CallerFilePath] string source = "")
+        {
+            foreach (var start in new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetDirectoryName(source) })
+                for (var dir = start; root == null && dir != null; dir = Path.GetDirectoryName(dir))
+                    if (File.Exists(Path.Combine(dir, "stubs", "sqlserver", "standin.sh"))) root = dir;
             var stubs = Path.Combine(root, "stubs");
             sqlPort = int.Parse(Regex.Match(File.ReadAllText(Path.Combine(stubs, "sqlserver", "standin.json")), "\"Port\"\\s*:\\s*(\\d+)").Groups[1].Value);
             if (!Answers(sqlPort))
@@ -52,8 +58,11 @@ namespace TaskManagement.Tests
                     "[IsUserLock] int NOT NULL, [PasswordModifyDate] datetime NOT NULL, [LockDateTime] datetime NULL)");
 
             var reportingModel = File.ReadAllText(Path.Combine(root, "008_WelriVel", "Model", "ReportingDB.sql"));
-            var taskTable = Regex.Match(reportingModel, @"CREATE TABLE \[dbo\]\.\[D_TaskDefinition\][^;]*;").Value;
-            Execute(TaskDatabase, "IF OBJECT_ID('dbo.D_TaskDefinition') IS NOT NULL DROP TABLE [dbo].[D_TaskDefinition]\n" + taskTable);
+            foreach (var table in new[] { "D_TaskDefinition", "S_CustomerMasterData", "D_TaskAssignment" })
+                Execute(TaskDatabase, "IF OBJECT_ID('dbo." + table + "') IS NOT NULL DROP TABLE [dbo].[" + table + "]\n" +
+                        Regex.Match(reportingModel, @"CREATE TABLE \[dbo\]\.\[" + table + @"\][^;]*;").Value);
+            // The studio's TaskConfiguration creates its approval table itself when it first saves one.
+            Execute(TaskDatabase, "IF OBJECT_ID('dbo.D_TaskConfiguration') IS NOT NULL DROP TABLE [dbo].[D_TaskConfiguration]");
         }
 
         public string ConnectionString(string database)

@@ -54,7 +54,8 @@ namespace BELTARIA.TaskManagement.Controllers
                 foreach (StudioTask task in StudioTask.LoadTasks().Values)
                 {
                     TaskManagementUtility.PublishTask(setting, task.TaskID, task.Document, task.Stylesheets);
-                    if (task.IsGeneric)
+                    // LoadTasks reads no assignments, so the task is read again with them to see whether it is generic.
+                    if (StudioTask.LoadTask(task.TaskID, true).IsGeneric)
                     {
                         WebDavUtility.AssignGeneric(task.TaskID, setting);
                     }

@@ -131,6 +131,8 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
         {
             try
             {
+                // The tasks offered are those not yet assigned to this customer.
+                assignTaskList = new ObservableCollection<AssignTask>(Task.LoadTasks().Values.Where(t => !Customer.AssignedTasks.ContainsKey(t.TaskID)).Select(t => new AssignTask(t)));
                 RSPForm.RSPCustomerAssignTaskForm customerAssignTaskForm = new RSPForm.RSPCustomerAssignTaskForm(assignTaskList, BELTARIAAssignedSAPTasksViewModel.Customer);
                 customerAssignTaskForm.Owner = this;
                 customerAssignTaskForm.ShowDialog();
