@@ -17,7 +17,9 @@ sealed partial class Session
         var saved = _doneTok; _doneTok = doneTok;
         try
         {
-            var stmts = TSql.Split(TSql.Tokenize(sql));
+            var toks = TSql.Tokenize(sql);
+            if (CreateProcedure(toks)) return;
+            var stmts = TSql.Split(toks);
             for (int i = 0; i < stmts.Count && !_stop;) i = Step(stmts, i, true);
         }
         finally { _doneTok = saved; }
@@ -108,10 +110,15 @@ sealed partial class Session
             case "return": _stop = true; return;
             case "exec": case "execute": Exec(t); return;
             case "select" when t.Count > 2 && t[1].K == K.Var && t[2].IsOp("="): SelectAssign(t); return;
-            case "dbcc": case "backup": case "restore": case "waitfor": case "checkpoint": case "while": case "merge":
+            case "backup": BackupStatement(t); return;
+            case "restore": RestoreStatement(t); return;
+            case "dbcc": DbccStatement(t); return;
+            case "reconfigure": Done(_doneTok, 0, 0, 0); return;
+            case "waitfor": case "checkpoint": case "while": case "merge":
                 throw new SqlError(50000, $"{a.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
             case var _ when t[0].IsName && !TSql.Starts.Contains(t[0].V): Exec(t.Prepend(new(K.Word, "exec")).ToList()); return;   // a batch opening with a procedure name runs it
         }
+        if (OtherDatabase(t)) return;
         Run(t, send: true);
         if (a is "create" or "alter" && b == "table") NoteColumns(t);
     }
@@ -205,8 +212,11 @@ sealed partial class Session
         }
         string retVar = null;
         if (t.Count > 2 && t[1].K == K.Var && t[2].IsOp("=")) { retVar = t[1].V; i = 3; }
+        int ne = i; while (ne < t.Count && (t[ne].IsOp(".") || t[ne].IsName && (ne == i || t[ne - 1].IsOp(".")))) ne++;
+        if (ne > i && t[ne - 1].IsName && SystemProc(t[ne - 1].L, TSql.Args(t, ne, t.Count).Where(x => x.Count > 0).ToList())) return;
         int nameEnd = i; while (nameEnd + 2 < t.Count && t[nameEnd + 1].IsOp(".")) nameEnd += 2;
         string proc = t[nameEnd].V.ToLowerInvariant();
+        if (RunProcedure(proc)) return;
         var args = TSql.Args(t, nameEnd + 1, t.Count).Where(x => x.Count > 0).ToList();
         if (proc == "sp_executesql")
         {

@@ -147,6 +147,7 @@ sealed partial class Session
 
     void Open(string db, bool create)
     {
+        if (Restoring.ContainsKey(db)) throw new SqlError(927, $"Database '{db}' cannot be opened. It is in the middle of a restore.");
         if (!Exists(db)) { if (create) { try { CreateDb(db); } catch (SqlError) { } } else throw new SqlError(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly."); }
         var pg = Connect(PgName(db)); pg.Open();
         lock (Prepared)

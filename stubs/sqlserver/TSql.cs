@@ -66,7 +66,7 @@ static class TSql
     {
         "select", "insert", "update", "delete", "create", "alter", "drop", "declare", "set", "if", "else", "begin", "end", "commit",
         "rollback", "save", "exec", "execute", "use", "truncate", "print", "with", "merge", "grant", "revoke", "deny", "return",
-        "while", "go", "raiserror", "throw", "dbcc", "backup", "restore", "waitfor", "checkpoint"
+        "while", "go", "raiserror", "throw", "dbcc", "backup", "restore", "waitfor", "checkpoint", "reconfigure"
     };
 
     /// <summary>Splits a batch into statements; IF heads, ELSE, block BEGIN and END stand as statements of their own.</summary>

@@ -26,9 +26,11 @@ namespace BELTARIA.Agent.AgentJobs.Tests
     /// </summary>
     public sealed class AgentHost : IDisposable
     {
-        public const int TcpPort = 48830;
-        public const int HttpPort = 48831;
-        public const string Database = "RSP_AGENTJOBS";
+        // AGENTJOBS_SLOT=n moves the WCF ports and the agent database, so that several runs of these tests can share a machine.
+        private static readonly int Slot = int.TryParse(Environment.GetEnvironmentVariable("AGENTJOBS_SLOT"), out int slot) ? slot : 0;
+        public static readonly int TcpPort = 48830 + 1000 * Slot;
+        public static readonly int HttpPort = 48831 + 1000 * Slot;
+        public static readonly string Database = "RSP_AGENTJOBS" + (Slot == 0 ? "" : Slot.ToString());
         public const string AdminPassword = "Admin1234";
         public const string Master = "Server=127.0.0.1;Database=master;User ID=sa;Password=Stand1n!";
 

@@ -24,9 +24,11 @@ namespace BELTARIA.Agent.TaskJobs.Tests
     /// </summary>
     public sealed class AgentHost : IDisposable
     {
-        public const int TcpPort = 48820;
-        public const int HttpPort = 48821;
-        public const string Database = "RSP_TASKJOBS";
+        // TASKJOBS_SLOT=n moves the WCF ports and the agent database, so that several runs of these tests can share a machine.
+        private static readonly int Slot = int.TryParse(Environment.GetEnvironmentVariable("TASKJOBS_SLOT"), out int slot) ? slot : 0;
+        public static readonly int TcpPort = 48820 + 1000 * Slot;
+        public static readonly int HttpPort = 48821 + 1000 * Slot;
+        public static readonly string Database = "RSP_TASKJOBS" + (Slot == 0 ? "" : Slot.ToString());
         public const string MailDir = "/tmp/taskjobs-smtp/mail";
         public static readonly string OutputFolder = Path.Combine(Path.GetTempPath(), "taskjobs-results") + Path.DirectorySeparatorChar;
 
@@ -53,6 +55,11 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             SetProperty("RSP.Agent.Service.Config.B1Server.config", "SystemNumber", "000000000312345678");
             SetProperty("RSP.Agent.Service.Config.B1Server.config", "InstallationNumber", "0020123456");
             SetProperty("RSP.Agent.Service.Config.B1Server.config", "HardwareKey", "T7000000001");
+            // Results of tasks with the backend channel go to the vendor backend stand-in (stubs/supporthub) as its user.
+            SetProperty("RSP.Agent.Service.Config.Channels.config", "SapChannel.Enabled", "True");
+            SetProperty("RSP.Agent.Service.Config.Channels.config", "SapChannel.S_Number", "supporthub");
+            SetProperty("RSP.Agent.Service.Config.Channels.config", "SapChannel.Password", BELTARIA.Agent.Common.Utilities.Security.Cryptographer.ProtectedDataCryptographer.Encrypt("Stand1n!"));
+            SetProperty("RSP.Agent.Service.Config.Channels.config", "SapChannel.URLs_prefix", "https://localhost:48870");
             string remoting = Path.Combine(ConfigFolder, "RSP.Agent.Service.Remoting.config");
             File.WriteAllText(remoting, File.ReadAllText(remoting).Replace(":48800/", ":" + TcpPort + "/").Replace(":48801/", ":" + HttpPort + "/"));
             Utility.ConfigurationFolder = ConfigFolder + Path.DirectorySeparatorChar;

@@ -192,7 +192,7 @@ namespace BELTARIA.Agent.Tests
             Assert.Empty(Channel<ICompanyService>("CompanyService").GetAllCompanies());
             Assert.Empty(Channel<IResultService>("ResultService").GetResultsByTaskGuid("0000000000"));
             Assert.False(Channel<ICorrectiveTaskService>("CorrectiveTaskService").IsTaskRepetitiveEnabled("0000000000"));
-            Assert.False(Channel<IPretestService>("PretestService").CanPretestForPackage(1));
+            Assert.True(Channel<IPretestService>("PretestService").GetPretestPackage(1) <= 0);
             Assert.Null(Channel<IUserService>("UserService").GetUserList()); // no users yet: null by design
             Assert.NotNull(Channel<ICertificateService>("CertService").GetCertificates());
             Assert.False(Channel<ICertificateTransferService>("CertificateService").ImportCertificateTask("missing.xml"));

@@ -58,8 +58,9 @@ namespace TaskManagement.Tests
                     "[IsUserLock] int NOT NULL, [PasswordModifyDate] datetime NOT NULL, [LockDateTime] datetime NULL)");
 
             var reportingModel = File.ReadAllText(Path.Combine(root, "008_WelriVel", "Model", "ReportingDB.sql"));
+            // BELTARIASrv is also the reporting tests' database: their customer and assignment tables are only made when missing.
             foreach (var table in new[] { "D_TaskDefinition", "S_CustomerMasterData", "D_TaskAssignment" })
-                Execute(TaskDatabase, "IF OBJECT_ID('dbo." + table + "') IS NOT NULL DROP TABLE [dbo].[" + table + "]\n" +
+                Execute(TaskDatabase, "IF OBJECT_ID('dbo." + table + "') IS " + (table == "D_TaskDefinition" ? "NOT NULL DROP TABLE [dbo].[" + table + "]\n" : "NULL\n") +
                         Regex.Match(reportingModel, @"CREATE TABLE \[dbo\]\.\[" + table + @"\][^;]*;").Value);
             // The studio's TaskConfiguration creates its approval table itself when it first saves one.
             Execute(TaskDatabase, "IF OBJECT_ID('dbo.D_TaskConfiguration') IS NOT NULL DROP TABLE [dbo].[D_TaskConfiguration]");

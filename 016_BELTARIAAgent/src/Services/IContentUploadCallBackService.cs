@@ -8,6 +8,7 @@ namespace BELTARIA.Agent.Services
     /// notifying side.
     /// </summary>
     [ServiceContract(Namespace = "http://service.vendor.example/smb/sbo/rsp/")]
+    [ServiceKnownType(typeof(DbContentDetails)), ServiceKnownType(typeof(FileContentDetails)), ServiceKnownType(typeof(B1LogContentDetails))]
     public interface IContentUploadCallBackService
     {
         /// <summary>

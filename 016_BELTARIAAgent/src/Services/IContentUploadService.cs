@@ -11,6 +11,7 @@ namespace BELTARIA.Agent.Services
     /// IContentUploadCallBackService implementation, or the service cannot push notifications back.
     /// </summary>
     [ServiceContract(Namespace = SchemaNamespace.Uri, CallbackContract = typeof(IContentUploadCallBackService))]
+    [ServiceKnownType(typeof(DbContentDetails)), ServiceKnownType(typeof(FileContentDetails)), ServiceKnownType(typeof(B1LogContentDetails))]
     public interface IContentUploadService
     {
         /// <summary>

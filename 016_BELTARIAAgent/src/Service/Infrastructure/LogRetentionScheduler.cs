@@ -114,8 +114,10 @@ namespace BELTARIA.Agent.Service.Infrastructure
         {
             RSPBizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);
             LogManager.Logger.Info("Starting log retention schedules dispatcher...");
-            string logFolder = Utility.ValidateFolderPath(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\SAP\\SAP JalbeVio\\Log\\Remote Support Platform\\Service\\");
-            string logFolderConsole = Utility.ValidateFolderPath(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\SAP\\SAP JalbeVio\\Log\\Remote Support Platform\\Console\\");
+            // The Service and Console folders under the log root (Utility.DefaultLogFolder builds
+            // the same path with the platform's separator).
+            string logFolder = Utility.DefaultLogFolder(true, "Service");
+            string logFolderConsole = Utility.DefaultLogFolder(true, "Console");
             uint retentionDays = (new ConfigProvider<LogonConfig>().GetConfig()).LogRetentionPeriodCount;
             // check zero retention period.
             if (retentionDays == 0)

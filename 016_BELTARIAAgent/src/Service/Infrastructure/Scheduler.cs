@@ -142,6 +142,8 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     {
                         Thread thread = new Thread(scheduleItem.Task);
                         RSPBizUtilities.RefreshThreadCulture(thread);
+                        // Task.Run runs only an enabled task; it clears Enabled when it ends.
+                        scheduleItem.Task.Enabled = true;
                         thread.Start();
                     }
                     else

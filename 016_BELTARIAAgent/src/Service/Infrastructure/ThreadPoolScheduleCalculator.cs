@@ -87,6 +87,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             // Sunday only has the value 7
             _DayOfWeek = _DayOfWeek == 0 ? 7 : _DayOfWeek;
             int startDayOfWeek = (int)startTime.DayOfWeek;
+            startDayOfWeek = startDayOfWeek == 0 ? 7 : startDayOfWeek;
 
             if (startDayOfWeek > _DayOfWeek)
             {
@@ -129,7 +130,8 @@ namespace BELTARIA.Agent.Service.Infrastructure
             }
             else
             {
-                tempTime = startTime.AddMonths(1);
+                tempTime = startTime.AddDays(1 - startDay).AddMonths(1);
+                tempTime = tempTime.AddDays(Math.Min(dayOfMonth, DateTime.DaysInMonth(tempTime.Year, tempTime.Month)) - 1);
             }
 
             // Set the time

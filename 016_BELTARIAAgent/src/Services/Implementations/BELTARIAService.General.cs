@@ -371,18 +371,14 @@ namespace BELTARIA.Agent.Services.Implementations
         #region IPretestService
 
         /// <summary>
-        /// A pretest package exists for the package.
+        /// The B1 package has a downloaded pretest package.
         /// </summary>
-        public bool CanPretestForPackage(int packageId) { return RSPBizUtilities.GetPretestPackage(packageId) > 0; }
+        public bool CanPretestForPackage(int packageId) { return RSPBizUtilities.GetPretestSupported(packageId); }
 
         /// <summary>
-        /// A pretest package exists and the company runs on a server of this agent.
+        /// As above, and one of the package's base versions is the company's version.
         /// </summary>
-        public bool CanPretestForPair(int packageId, int companyId)
-        {
-            CompanyEntity company = Ctrl.GetCompanyByID(companyId);
-            return CanPretestForPackage(packageId) && company != null && Ctrl.GetB1ConnectionEntityByCompany(company) != null;
-        }
+        public bool CanPretestForPair(int packageId, int companyId) { return RSPBizUtilities.GetPretestSupported(packageId, companyId); }
 
         public string[] DoPretest(int packageId, int companyId) { return Ctrl.DoPretest(packageId, companyId); }
         public int GetPretestPackage(int packageId) { return RSPBizUtilities.GetPretestPackage(packageId); }

@@ -115,7 +115,7 @@ namespace BELTARIA.Agent.Service.Business.Backend
             {
                 string certUrl = "";
                 ClientCredentials credentials = null;
-                if (!String.IsNullOrEmpty(user) && string.IsNullOrEmpty(pw))
+                if (!String.IsNullOrEmpty(user) && !string.IsNullOrEmpty(pw))
                 {
                     credentials = new ClientCredentials();
                     credentials.UserName.UserName = user;

@@ -89,10 +89,9 @@ namespace BELTARIA.Agent.Service.Business.Channel
             {
                 if (AgentController.Current.ChannelConfig.PartnerChannel.Enabled)
                 {
-                    // Basic auth is treated as certificate mode: the certificate goes on the
-                    // connection and the credential is left empty. Any other auth type sends the
-                    // configured user name and password.
-                    isProviderMode = AuthenticationType.Password == AgentController.Current.ChannelConfig.PartnerChannel.AuthType;
+                    // Certificate auth puts the certificate on the connection and leaves the
+                    // credential empty. Password auth sends the configured user name and password.
+                    isProviderMode = AuthenticationType.Certificate == AgentController.Current.ChannelConfig.PartnerChannel.AuthType;
                     ConnectionSetting connSetting = new ConnectionSetting(AgentController.Current.ChannelConfig.PartnerChannel.WebDavAddress, isProviderMode);
                     if (!isProviderMode)
                     {
@@ -154,9 +153,9 @@ namespace BELTARIA.Agent.Service.Business.Channel
             }           
 
             UploadChannelStatus channelStatus = upload ? UploadChannelStatus.Succeeded : UploadChannelStatus.Failed1;
-            // This writes this channel's success or fail status and passes Undefined for the other
-            // channel's status.
-            AgentController.Current.UpdateResultStatus(result, status, channelStatus, UploadChannelStatus.None);
+            // This writes this channel's success or fail status and leaves the other channel's
+            // status as it is.
+            AgentController.Current.UpdateResultStatus(result, status, channelStatus, UploadChannelStatus.NoChange);
             return new DistributionResult(ChannelType.PartnerWebDav, upload ? DistributionStatus.Distributed : DistributionStatus.Failed);
         }
 

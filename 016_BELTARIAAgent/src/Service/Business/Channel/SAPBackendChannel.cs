@@ -169,7 +169,7 @@ namespace BELTARIA.Agent.Service.Business.Channel
             // Failed and can be retried on a later non-manual run.
             AgentController.Current.UpdateResultStatus(result,
                         upSuccess ? ResultStatus.Uploaded : ResultStatus.UploadFailed,
-                        UploadChannelStatus.None,
+                        UploadChannelStatus.NoChange,
                         upSuccess ? UploadChannelStatus.Succeeded : UploadChannelStatus.Failed1);
             return new DistributionResult(ChannelType.SAP,
                             (upSuccess ? DistributionStatus.Distributed : DistributionStatus.Failed));

@@ -328,7 +328,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// </summary>
         internal static string ReplacePassword(string message)
         {
-            var oRegex = new System.Text.RegularExpressions.Regex(@"(?<MappingScript>exec .master..xp_cmdshell N'net use [a-z]: ""[^\n]+)");
+            var oRegex = new System.Text.RegularExpressions.Regex(@"(?<MappingScript>exec .master..xp_cmdshell N'net use [a-z]: ""[^\n]+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             foreach (System.Text.RegularExpressions.Match match in oRegex.Matches(message))
             {
                 string mappingScript = match.Groups["MappingScript"].Value;

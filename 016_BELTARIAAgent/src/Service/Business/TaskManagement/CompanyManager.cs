@@ -1628,7 +1628,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
 
                     if (isNew)
+                    {
                         SaveOrAddCompany(newCompany, true);
+                        newCompanies.Add(newCompany);
+                    }
                 }
                 #endregion
 

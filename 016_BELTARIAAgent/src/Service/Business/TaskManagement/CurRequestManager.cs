@@ -277,7 +277,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     LogManager.Logger.Error("Invalid CUR request");
                     return false;
                 }
-                if (request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.Rejected)
+                if (request.Status != CurUploadRequestStatus.New && request.Status != CurUploadRequestStatus.WaitingForApproval && request.Status != CurUploadRequestStatus.Rejected)
                 {
                     LogManager.Logger.Warning((string.Format("Invalid request status.[{0}].", request.Status)));
                     return false;
@@ -725,7 +725,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             result &= PauseRequest(request);
             lock (syncRoot)
             {
-                result &= allRequests.Remove(request);
+                // By ID: the request may be a copy sent by a client.
+                result &= allRequests.RemoveAll(r => r.ID == request.ID) > 0;
             }
             result &= RemoveCurRequestContents(request);
             result &= AgentController.Current.DeleteTask(request.Task.Guid);

@@ -231,11 +231,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             LogManager.Logger.Debug("start to get result. Name = {0}", result.Name);
 
             string path = RSPBizUtilities.GetDirOutput();
-            // A trailing backslash is ensured so the file name can be appended directly.
-            if (!path.EndsWith("\\")) path += "\\";
+            // A trailing separator is ensured so the file name can be appended directly.
+            if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString())) path += System.IO.Path.DirectorySeparatorChar;
 
             // file exist, just read
-            path += result.ToFileName();
+            // The stored CreateTime has whole seconds only (dates are written without milliseconds),
+            // so results of one name made within a second would share these files: the ID parts them.
+            path += result.ToFileName().Replace(".xml", "_" + result.ID + ".xml");
             // The HTML report sits next to the XML file under the same name with the extension
             // swapped. An existing HTML file is returned as is and never regenerated.
             string htmlPath = path.Replace(".xml", ".html");

@@ -539,6 +539,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
         private static void LoadTaskParts(TaskEntity taskEntity, XmlNode taskNode) {
             if (taskNode == null) return;
             taskEntity.LoadParts(taskNode);
+            // The file's schedule is the task's schedule for every system: the provider saves and
+            // the scheduler reads the Schedules list.
+            if (taskEntity.Schedule != null) taskEntity.Schedules.Add(taskEntity.Schedule);
             // A step without a HANA script has an empty one (steps read both scripts).
             foreach (StepEntity step in taskEntity.Steps)
                 if (step.HanaScript == null) step.HanaScript = string.Empty;

@@ -714,7 +714,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                 // is a boolean true, so a missing or non-boolean value means no e-mail is sent.
                 ChannelService channelSvc = new ChannelService();
                 // Portal
-                channelSvc.Register(ChannelType.GenericIF);
+                channelSvc.Register(ChannelType.SAP);
 
                 // SMTP
                 bool? enableSendResultByEmail = taskExecutionParameters.ObjParameters["EnableSendResultByEmail"] as bool?;

@@ -17,8 +17,8 @@ namespace BELTARIA.Agent.Service.Services.Implementations
 {
     /// <summary>
     /// The agent's public REST service (webHttp, JSON): content upload requests for web clients,
-    /// and the files of the agent's web folder. Failures are answered as RSPFault_Generic with
-    /// HTTP 400.
+    /// and the files of the agent's web folder. Failures are answered as errors (HTTP 500) naming
+    /// their RSPFault_Generic code.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class BELTARIAService_Generic : IContentUploadService_Generic, IWebServer
@@ -28,9 +28,11 @@ namespace BELTARIA.Agent.Service.Services.Implementations
             get { return AgentController.Current.GetManager<CurRequestManager>(); }
         }
 
-        private static WebFaultException<RSPFault_Generic> Fault(int code, string message)
+        private static InvalidOperationException Fault(int code, string message)
         {
-            return new WebFaultException<RSPFault_Generic>(new RSPFault_Generic(code, message), HttpStatusCode.BadRequest);
+            // Mono's System.ServiceModel.Web lacks WebFaultException (a method naming it fails to load) and answers a
+            // FaultException with an empty HTTP 200: the failure goes out as an error (HTTP 500) naming the RSPFault_Generic code.
+            return new InvalidOperationException(code + ": " + message);
         }
 
         private static CurUploadRequestEntity Request(string guid, string key)
@@ -61,7 +63,7 @@ namespace BELTARIA.Agent.Service.Services.Implementations
                 request.EncryptionKey = key;
                 return request;
             }
-            catch (WebFaultException<RSPFault_Generic>)
+            catch (InvalidOperationException)
             {
                 throw;
             }

@@ -365,7 +365,7 @@ CREATE TABLE [CURUploadRequest] (
     [TaskID] int NULL,
     [Status] int NULL,
     [ErrorCode] int NULL,
-    [EncryptionKey] nvarchar(255) NULL,
+    [EncryptionKey] nvarchar(max) NULL,
     [InformationText] nvarchar(max) NULL,
     [IgnoreTimeLimit] int NULL
 )

@@ -136,8 +136,9 @@ namespace BELTARIA.Agent.Service.Infrastructure.Workflow.Runtime
                             }
                         }
                     }
-                    // The sub stops after its first error, whether or not a handler ran.
-                    LogManager.Logger.Warning("Perform sub {0}: error happend.{1}", callEntity.CallName, context.Exception);
+                    // The sub stops after its first error, whether or not a handler ran. A handler sub
+                    // that succeeded has cleared the exception, which the logger cannot format as null.
+                    LogManager.Logger.Warning("Perform sub {0}: error happend.{1}", callEntity.CallName, (object)context.Exception ?? string.Empty);
                     break;
                 }
             }

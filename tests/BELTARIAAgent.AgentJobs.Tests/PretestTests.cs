@@ -1,0 +1,81 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.ServiceModel;
+using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Service.Business.TaskManagement;
+using BELTARIA.Agent.Services;
+using Xunit;
+
+namespace BELTARIA.Agent.AgentJobs.Tests
+{
+    [Collection("agent")]
+    public class PretestTests
+    {
+        private readonly AgentHost agent;
+        public PretestTests(AgentHost agent) { this.agent = agent; }
+
+        private static T Pretest<T>(Func<IPretestService, T> call)
+        {
+            IPretestService service = AgentHost.Channel<IPretestService>("PretestService");
+            try { return call(service); }
+            finally { ((IClientChannel)service).Abort(); }
+        }
+
+        /// <summary>A package the landscape announced, stored as the package managers load it.</summary>
+        private PackageEntity Package(string taskGuid, string versionNumber, PackageCategory category, PackageStatus status, string manifest = "", string commandLine = "")
+        {
+            // On a thread of its own: the test thread may carry an ambient transaction the stand-in cannot join.
+            System.Threading.Thread insert = new System.Threading.Thread(() => {
+                AgentHost.Execute(agent.AgentDb, "INSERT INTO [Package] ([TaskGUID], [Version], [VersionNumber], [Component], [FileName], [TotalSize], [DownloadSize], [PackageType], [PackageCategory], "
+                    + "[PackageStatus], [UpgradeMode], [Priority], [IsGeneric], [IgnoreTimeLimit], [Manifest], [CommandLine], [BaseVersions]) VALUES (@task, @version, @version, N'B1', @file, 1, 1, @type, @category, @status, @mode, 0, 0, 1, @manifest, @command, "
+                    + "N'<BaseVersions><BaseVersion number=\"1000190\" mode=\"MANUAL\"/></BaseVersions>')",
+                    new SqlParameter("@task", taskGuid), new SqlParameter("@version", versionNumber), new SqlParameter("@file", "pretest-" + versionNumber + ".zip"),
+                    new SqlParameter("@type", (int)PackageType.PatchLevel), new SqlParameter("@category", (int)category), new SqlParameter("@status", (int)status),
+                    new SqlParameter("@mode", (int)UpgradeMode.MANUAL), new SqlParameter("@manifest", manifest), new SqlParameter("@command", commandLine));
+                AgentController.Current.RefreshPackages(); });
+            insert.Start();
+            insert.Join();
+            return ContentUploadTests.OnThread(() => AgentController.Current.GetPackageByVersion(versionNumber));
+        }
+
+        [Fact]
+        public void DownloadedB1PackageOffersItsPretestWhichRunsUpToOpeningThePretestPackage()
+        {
+            PackageEntity b1 = Package("P800000041", "1000200", PackageCategory.B1, PackageStatus.Downloaded);
+            PackageEntity pretest = Package("P800000041", "1000201", PackageCategory.B1Pretest, PackageStatus.Downloaded, "upgrade.exe|*.dll", "upgrade.exe -pretest @Server @CompanyDB");
+            string file = AgentController.Current.GetPackageFileName(pretest, 0);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllBytes(file, new byte[] { 0x50, 0x4B, 0x05, 0x06, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
+
+            Assert.True(Pretest(p => p.CanPretestForPackage(b1.ID)));
+            Assert.Equal(pretest.ID, Pretest(p => p.GetPretestPackage(b1.ID)));
+            Assert.Equal(b1.ID, Pretest(p => p.GetB1Package(pretest.ID)));
+            // The pretest opens the package with 7-Zip's Windows library and runs the upgrade tool through cmd:
+            // here it stops where the package is opened.
+            FaultException fault = Assert.ThrowsAny<FaultException>(() => Pretest(p => p.DoPretest(pretest.ID, 0)));
+            Assert.Contains("extract", fault.Message, StringComparison.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void PretestNeedsADownloadedPretestPackageWithItsFileManifestAndCommandLine()
+        {
+            PackageEntity b1 = Package("P800000042", "1000300", PackageCategory.B1, PackageStatus.Downloaded);
+            PackageEntity pretest = Package("P800000042", "1000301", PackageCategory.B1Pretest, PackageStatus.Downloading);
+            // Still downloading: not offered; a pretest package is no B1 package.
+            Assert.False(Pretest(p => p.CanPretestForPackage(b1.ID)));
+            Assert.ThrowsAny<FaultException>(() => Pretest(p => p.CanPretestForPackage(pretest.ID)));
+            // A company this agent does not know.
+            Assert.ThrowsAny<FaultException>(() => Pretest(p => p.CanPretestForPair(b1.ID, -1)));
+
+            // No package file, then no manifest.
+            string file = AgentController.Current.GetPackageFileName(pretest, 0);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.Delete(file);
+            FaultException missing = Assert.ThrowsAny<FaultException>(() => Pretest(p => p.DoPretest(pretest.ID, 0)));
+            Assert.Contains(Path.GetFileName(file), missing.Message);
+            File.WriteAllBytes(file, new byte[1]);
+            Assert.Contains("Manifest", Assert.ThrowsAny<FaultException>(() => Pretest(p => p.DoPretest(pretest.ID, 0))).Message);
+        }
+    }
+}
