@@ -113,8 +113,9 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                     //logging
                     String dir = RSPBizUtilities.GetDirOutput();
                     // Ensures a separator before appending the file name.
-                    if (!dir.EndsWith("\\")) dir += "\\";
-                    dir = dir + re.ToFileName();
+                    if (!dir.EndsWith(Path.DirectorySeparatorChar.ToString())) dir += Path.DirectorySeparatorChar;
+                    // The result's view copies carry its ID, as ResultManager.GetResultByPath names them.
+                    dir = dir + re.ToFileName().Replace(".xml", "_" + re.ID + ".xml");
                     bool resultValid = false;
                     long resulttSize = 0;
                     if (File.Exists(dir))

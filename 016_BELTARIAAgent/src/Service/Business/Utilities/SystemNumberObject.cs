@@ -91,7 +91,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
         public static bool AreSNEqual(string strSN1, string strSN2)
         {
             // if they are NULL, they are NOT equal
-            if (strSN1 == null || strSN1 == null)
+            if (strSN1 == null || strSN2 == null)
                 return false;
             else if (strSN1 == strSN2)
                 return true;
