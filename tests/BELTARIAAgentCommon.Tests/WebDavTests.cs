@@ -39,14 +39,15 @@ namespace BELTARIAAgentCommon.Tests
             read.Delete();
             Assert.DoesNotContain(folder.GetChildren(false), r => r.DisplayName == "Result.xml");
 
-            // An exclusive lock keeps other writers out until it times out.
+            // An exclusive lock keeps other writers out until it is unlocked.
             IFile locked = folder.CreateFile("Locked.xml");
-            LockInfo lockInfo = locked.Lock(LockScope.Exclusive, false, "agent", TimeSpan.FromSeconds(5));
+            LockInfo lockInfo = locked.Lock(LockScope.Exclusive, false, "agent", TimeSpan.FromSeconds(600));
             Assert.Equal(LockScope.Exclusive, lockInfo.LockScope);
             Assert.Equal("agent", lockInfo.Owner);
             WebException refused = Assert.Throws<WebException>(() => locked.Upload(new MemoryStream(content)));
             Assert.Equal((HttpStatusCode)423, ((HttpWebResponse)refused.Response).StatusCode);
-            System.Threading.Thread.Sleep(5500);
+            locked.Unlock();
+            folder.GetFile("Locked.xml").Upload(new MemoryStream(content));
 
             folder.Delete();
             Assert.DoesNotContain(root.GetChildren(false), r => r.DisplayName == folderName);

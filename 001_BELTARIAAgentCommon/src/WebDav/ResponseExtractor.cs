@@ -185,6 +185,7 @@ namespace BELTARIA.Agent.Common.WebDav
 		private  string owner;
 		private  TimeSpan timeout;
 		private  LockScope scope;
+		private  string token;
 
 		public readonly LockInfo Lock=null;
 
@@ -260,6 +261,11 @@ namespace BELTARIA.Agent.Common.WebDav
 													timeout = TimeSpan.FromSeconds((long)long.Parse(str));
 												}
 												break;
+											case 5:
+												// The token is the DAV:href inside DAV:locktoken; UNLOCK sends it back.
+												lockreader.ReadToDescendant("href", "DAV:");
+												token = lockreader.ReadElementContentAsString();
+												break;
 										}
 									}
 								}
@@ -267,7 +273,7 @@ namespace BELTARIA.Agent.Common.WebDav
 
 							// Built once the activelock subtree is done; fields not seen keep
 							// their defaults, i.e. null strings and a zero timeout.
-							this.Lock= new LockInfo(scope, deep, owner, timeout);
+							this.Lock= new LockInfo(scope, deep, owner, timeout, token);
 						}
 					}
 				}			
@@ -289,6 +295,7 @@ namespace BELTARIA.Agent.Common.WebDav
 					lockattr.Add("depth", 2);
 					lockattr.Add("owner", 3);
 					lockattr.Add("timeout", 4);
+					lockattr.Add("locktoken", 5);
 				}
 				return lockattr;
 			}
@@ -306,13 +313,15 @@ namespace BELTARIA.Agent.Common.WebDav
         public readonly LockScope LockScope;
         public readonly string Owner;
         public readonly TimeSpan TimeOut;
+        public readonly string LockToken;
 
-        public LockInfo(LockScope lockScope, string deep, string owner, TimeSpan timeOut)
+        public LockInfo(LockScope lockScope, string deep, string owner, TimeSpan timeOut, string lockToken)
             : base() {
             this.LockScope = lockScope;
             this.Deep = deep;
             this.Owner = owner;
             this.TimeOut = timeOut;
+            this.LockToken = lockToken;
         }
     }
 

@@ -48,6 +48,8 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
             get { return lastModified; }
         }
 
+        private string lockToken;
+
         public LockInfo Lock(LockScope lockScope, bool deep, string owner, TimeSpan timeout)
         {
             HttpWebRequest request = connection.CreateRequest(location);
@@ -98,6 +100,7 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
                         // The lock returned here carries the lock details parsed from the server
                         // response, which UNLOCK and later writes rely on.
                         LockInfo info = new LockExtractor(reader, false).Lock;
+                        lockToken = info.LockToken;
                         return info;
                     }
                 }
@@ -170,6 +173,8 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
         {
             HttpWebRequest request = connection.CreateRequest(location);
             request.Method = "UNLOCK";
+            // The server needs the token of the lock to release, as its LOCK answer gave it.
+            request.Headers["Lock-Token"] = "<" + lockToken + ">";
             using (Stream stream = request.GetRequestStream())
             {
                 stream.Write(new byte[0], 0, 0);
