@@ -148,6 +148,8 @@ namespace BELTARIA.Agent.Console.ViewModels
                 {
                     controller.ContentUoloadCallBack.UploadRequestChanged += (request, operation) => Dispatch(RefreshUploadPage);
                 }
+                // The upload requests load at start as well; the packages load with the console data.
+                RefreshUploadPage();
             }
         }
 

@@ -105,6 +105,16 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
 
         public static void FireCustomizeSolutionWizard()
         {
+            try
+            {
+                Window window = new BELTARIA.Agent.Console.Views.BELTARIAForm.BELTARIACustomizeSolutionForm();
+                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                window.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                UIExceptionHandler.HandleUIException(ex);
+            }
         }
 
         /// <summary>

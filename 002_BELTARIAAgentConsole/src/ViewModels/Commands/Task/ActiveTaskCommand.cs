@@ -13,8 +13,8 @@ using BELTARIA.Agent.Console.Views.RSPWizard;
 namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
 {
     /// <summary>
-    /// Activates every selected task, but only when the task tab is showing and every selected item
-    /// is an inactive task.
+    /// Activates every selected task (approves an incoming one), but only when the task tab is
+    /// showing and every selected item is an inactive or incoming task.
     /// </summary>
     public class ActiveTaskCommand : RSPCommand
     {
@@ -46,7 +46,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                 if (uiTaskItem != null)
                 {
                     BELTARIA.Agent.Console.RSPAgentServiceClient.TaskEntity task = uiTaskItem.Task;
-                    if (task != null && task.status == BELTARIA.Agent.Console.RSPAgentServiceClient.TaskStatus.Inactive)
+                    if (task != null && (task.status == BELTARIA.Agent.Console.RSPAgentServiceClient.TaskStatus.Inactive || task.status == BELTARIA.Agent.Console.RSPAgentServiceClient.TaskStatus.New))
                     {
                         continue;
                     }
@@ -82,7 +82,9 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                     if (uiTaskItem != null)
                     {
                         BELTARIA.Agent.Console.RSPAgentServiceClient.TaskEntity task = uiTaskItem.Task;
-                        if (task != null)
+                        if (task != null && task.status == BELTARIA.Agent.Console.RSPAgentServiceClient.TaskStatus.New)
+                            taskService.ApproveTask(task.guid);
+                        else if (task != null)
                             taskService.ActivateTask(task.guid);
 
                     }

@@ -425,6 +425,10 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
         /// <param name="e"></param>
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // Only a pick by the user switches here; the lists set by SetAll... select their first
+            // entry themselves.
+            var combo = (System.Windows.Controls.ComboBox)sender;
+            if (!combo.IsDropDownOpen && !combo.IsKeyboardFocusWithin) return;
             RSPTasksListViewModel vm = RSPTasksListViewModel.Instance;
 
             // Depends on TaskEmailChannel having been set by an earlier SetChannelList call, since

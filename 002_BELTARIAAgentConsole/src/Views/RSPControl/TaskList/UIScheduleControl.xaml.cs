@@ -350,6 +350,10 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
         /// <param name="e"></param>
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // Only a pick by the user switches here; the lists set by SetAll... select their first
+            // entry themselves.
+            var combo = (System.Windows.Controls.ComboBox)sender;
+            if (!combo.IsDropDownOpen && !combo.IsKeyboardFocusWithin) return;
             //选择计划的系统编号时就保存任务，这样Entity更新，然后在修改计划系统编号时能够保持修改后的任务，而不是将其还原
             var currentTask = BELTARIA.Agent.Console.ViewModels.RSPTasksListViewModel.Instance.TaskList
                 .FirstOrDefault(it => it.Task.id == Schedule.taskID);

@@ -273,6 +273,11 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                 datagridTasks.SelectedIndex = 0;
         }
 
+        private void Button_Click_Import(object sender, RoutedEventArgs e)
+        {
+            BELTARIA.Agent.Console.Views.RSPWizard.TaskWizardFactory.FireCustomizeSolutionWizard();
+        }
+
         private void Button_Click_SearchButton(object sender, RoutedEventArgs e)
         {
             if (!string.IsNullOrEmpty(RSPTasksListViewModel.Instance.SearchText))
