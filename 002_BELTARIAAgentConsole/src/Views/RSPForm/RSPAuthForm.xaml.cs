@@ -25,6 +25,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // window is shown.
             this.UserName = userName;
             this.Password = password;
+            this.txtPassword.Password = password;
         }
 
 
@@ -54,6 +55,8 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         private void Button_Click(object sender, RoutedEventArgs e)
         {
 
+            // A password box cannot be bound, so its text is taken back here.
+            this.Password = this.txtPassword.Password;
             // Setting DialogResult closes the modal dialog; true means OK, false means cancel.
             this.DialogResult = true;
         }
