@@ -15,7 +15,17 @@ namespace BELTARIA.Agent.Console.ViewModels
     {
         private int selectConfig;
 
-        public ChannelConfig ChannelConfig { get; set; }
+        private ChannelConfig channelConfig;
+
+        public ChannelConfig ChannelConfig
+        {
+            get { return channelConfig; }
+            set
+            {
+                channelConfig = value;
+                OnPropertyChanged("ChannelConfig");
+            }
+        }
 
         public int SelectConfig
         {
@@ -67,6 +77,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         private UIApprocalConfig originalApproval;
         private UIDatabaseServerConfig originalDatabase;
         private UIChannelConfig originalChannel;
+        private DatabaseBackupConfig originalBackup;
 
         public static RSPConfigurationViewModel Instance
         {
@@ -184,6 +195,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                         break;
                     case UIConfigType.Backup:
                         RSPDatabaseBackupConfig = service.GetDatabaseBackupConfig();
+                        originalBackup = service.GetDatabaseBackupConfig();
                         OnPropertyChanged("RSPDatabaseBackupConfig");
                         break;
                 }
@@ -229,6 +241,12 @@ namespace BELTARIA.Agent.Console.ViewModels
                     return !RSPDatabaseConfiguration.Compare(originalDatabase);
                 case UIConfigType.Channel:
                     return originalChannel != null && BELTARIAChannelConfiguration.ChannelConfig != null && !BELTARIAChannelConfiguration.Compare(originalChannel);
+                case UIConfigType.Backup:
+                    return originalBackup != null && RSPDatabaseBackupConfig != null
+                        && (originalBackup.BackupPath != RSPDatabaseBackupConfig.BackupPath
+                            || originalBackup.EnableMSSQLBackupStrategy != RSPDatabaseBackupConfig.EnableMSSQLBackupStrategy
+                            || originalBackup.EnableHANABackupStrategy != RSPDatabaseBackupConfig.EnableHANABackupStrategy
+                            || originalBackup.EnableRSPBackupStrategy != RSPDatabaseBackupConfig.EnableRSPBackupStrategy);
                 default:
                     return false;
             }

@@ -131,7 +131,8 @@ namespace BELTARIA.Agent.Console.ViewModels
             set
             {
                 approvalConfig = value;
-                OnPropertyChanged("ApprovalConfig");
+                // Every page value reads through it, so all of them are announced.
+                OnPropertyChanged(string.Empty);
             }
         }
 

@@ -27,7 +27,8 @@ namespace BELTARIA.Agent.Console.ViewModels
             set
             {
                 b1ServerConfig = value;
-                OnPropertyChanged("B1ServerConfig");
+                // Every page value reads through it, so all of them are announced.
+                OnPropertyChanged(string.Empty);
             }
         }
 
@@ -47,7 +48,8 @@ namespace BELTARIA.Agent.Console.ViewModels
             set
             {
                 dbConnectionConfig = value;
-                OnPropertyChanged("DbConnectionConfig");
+                // Every page value reads through it, so all of them are announced.
+                OnPropertyChanged(string.Empty);
             }
         }
 

@@ -153,7 +153,8 @@ namespace BELTARIA.Agent.Console.ViewModels
                 // Replacing the config always rebuilds the certificate view model, which in turn
                 // copies its serial number back into the new config.
                 UICertificate = new UICertificate(value.selectedCertificate);
-                OnPropertyChanged("GeneralConfig");
+                // Every page value reads through it, so all of them are announced.
+                OnPropertyChanged(string.Empty);
             }
         }
 

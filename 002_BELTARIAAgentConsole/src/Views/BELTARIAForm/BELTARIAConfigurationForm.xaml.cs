@@ -41,6 +41,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
         public override void Reload()
         {
             this.UnregisterName("tabConfig");
+            this.UnregisterName("usersGrid");
             Resources.Clear();
             System.Uri resourceLocater = new System.Uri("/AgentConsole;component/src/views/beltariaform/beltariaconfigurationform.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
@@ -57,6 +58,54 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             AgentConsoleController.Instance.AgentConsoleConfig.Language = language;
             AgentConsoleController.Instance.CurrentMainConsole.Reload();
             this.Reload();
+        }
+
+        private void NewUser_Click(object sender, RoutedEventArgs e)
+        {
+            ShowUserForm(new RSPForm.RSPNewUserForm());
+        }
+
+        /// <summary>
+        /// The user form opened with a user edits that user (its password only through a reset).
+        /// </summary>
+        private void EditUser_Click(object sender, RoutedEventArgs e)
+        {
+            var user = usersGrid.SelectedItem as RSPAgentServiceClient.UserEntity;
+            if (user != null)
+            {
+                ShowUserForm(new RSPForm.RSPNewUserForm(user));
+            }
+        }
+
+        private void DeleteUser_Click(object sender, RoutedEventArgs e)
+        {
+            var user = usersGrid.SelectedItem as RSPAgentServiceClient.UserEntity;
+            if (user == null || BELTARIAMessageBox.ShowQuestion(this, string.Format(Globalization.GeneralResources.Confirm_Delete_User, user.name)) != WPFMessageBoxResult.Yes)
+            {
+                return;
+            }
+            try
+            {
+                AgentConsoleController.Instance.UserService.DeleteUser(user.name);
+            }
+            catch (System.ServiceModel.FaultException<RSPAgentServiceClient.RSPFault> ex)
+            {
+                Utility.UIExceptionHandler.HandleRSPServiceFaultException(ex);
+            }
+            catch (Exception ex)
+            {
+                Utility.UIExceptionHandler.HandleUIException(ex);
+            }
+            configurationViewModel.RefreshConfiguration(UIConfigType.User, true);
+        }
+
+        private void ShowUserForm(Window form)
+        {
+            form.Owner = this;
+            if (form.ShowDialog() == true)
+            {
+                configurationViewModel.RefreshConfiguration(UIConfigType.User, true);
+            }
         }
 
         private void FixedWindow_Loaded(object sender, RoutedEventArgs e)

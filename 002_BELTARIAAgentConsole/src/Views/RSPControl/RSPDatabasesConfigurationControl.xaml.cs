@@ -84,15 +84,30 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
         }
 
         /// <summary>
-        /// Each instance dialog saves its own edits, so this page holds nothing unsaved.
+        /// The page's edits not yet saved (the sub-page now shown); the instance and company
+        /// dialogs save their own.
         /// </summary>
         public bool IsChanged()
         {
-            return false;
+            return RSPConfigurationViewModel.Instance.IsConfigChanged(UIConfigType.Database);
         }
 
         public void SaveConfiguration()
         {
+            RSPConfigurationViewModel.Instance.SaveConfiguration(UIConfigType.Database);
+        }
+
+        /// <summary>
+        /// A password box cannot be bound, so its text goes to the edited settings as typed.
+        /// </summary>
+        private void valuePassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            RSPConfigurationViewModel.Instance.RSPDatabaseConfiguration.DbConnectionConfig.password = valuePassword.Password;
+        }
+
+        private void valueSLDPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            RSPConfigurationViewModel.Instance.RSPDatabaseConfiguration.SLDConfig.password = valueSLDPassword.Password;
         }
 
         public void LoadConfiguration()
@@ -251,7 +266,8 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
 
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (databaseType.SelectedValue == null)
+            // Only a type the user picks clears the credentials; loading the settings selects too.
+            if (databaseType.SelectedValue == null || !databaseType.IsDropDownOpen && !databaseType.IsKeyboardFocusWithin)
             {
                 return;
             }
