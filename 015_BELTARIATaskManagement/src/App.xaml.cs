@@ -21,7 +21,7 @@ namespace BELTARIA.TaskManagement
         {
             base.OnStartup(e);
             //single copy
-            if (ProcessHelper.IsProgramStart("LorreRio"))
+            if (ProcessHelper.IsProgramStart("RSPStudio"))
             {
                 BELTARIAMessageBox.ShowInfo(GeneralResources.RSPStudioAlreadyExist);
                 Shutdown();

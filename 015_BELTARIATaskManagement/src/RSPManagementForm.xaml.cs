@@ -95,7 +95,7 @@ namespace BELTARIA.TaskManagement
 
         /// <summary>
         /// The refresh runs only if the window is already loaded. The config menu is hidden for
-        /// every role except exactly "Admin".
+        /// every role except exactly "Admin", unless the app was started in administrator mode ("-a").
         /// </summary>
         public void onLoadData()
         {
@@ -109,7 +109,7 @@ namespace BELTARIA.TaskManagement
             var studioUserManager = new StudioUserManager();
             var userRole = studioUserManager.GetLoginUserRole();
 
-            if (userRole != "Admin")
+            if (userRole != "Admin" && !App.StartAsAdministrator)
             {
                 ViewModels.RSPManagementViewModel.Instance.ConfigVisibility = Visibility.Collapsed;
             }

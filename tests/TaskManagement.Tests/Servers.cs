@@ -14,9 +14,10 @@ namespace TaskManagement.Tests
     /// ports are closed: the SQL Server stand-in (stubs/sqlserver/standin.sh) and the WebDAV stand-in
     /// (stubs/webdav/start.sh). A Config folder holds what the app reads: the common library's system
     /// config pointed at the database TaskManagementTests (users) and the app's own task database and
-    /// WebDAV connection (015's Config/RSP.Agent.Studio.System.config). No schema script ships for the
-    /// S_User table, so it is created here from StudioUserEntity's mapping; the task, customer and assignment
-    /// tables are created from the reporting model's script (008's ReportingDB.sql).
+    /// WebDAV connection (015's Config/RSP.Agent.Studio.System.config). The users and logon settings come
+    /// from the studio schema script (016's StudioConstructs.V300000.sql, batches split on "GO--" as the
+    /// agent's upgrader does); the task, customer and assignment tables are created from the reporting
+    /// model's script (008's ReportingDB.sql).
     /// </summary>
     public sealed class Servers
     {
@@ -24,6 +25,7 @@ namespace TaskManagement.Tests
         public const string TaskDatabase = "BELTARIASrv";
         public readonly string ConfigFolder;
         private readonly int sqlPort;
+        private readonly string studioSchema;
 
         public Servers() : this(null)
         {
@@ -48,14 +50,13 @@ namespace TaskManagement.Tests
                 File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)));
             foreach (var file in Directory.GetFiles(Path.Combine(root, "015_BELTARIATaskManagement", "Config")))
                 File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)), true);
+            File.Copy(Path.Combine(root, "005_SyveTia", "Config", "RSP.Agent.Studio.Reporting.config"), Path.Combine(ConfigFolder, "RSP.Agent.Studio.Reporting.config"));
             var system = Path.Combine(ConfigFolder, "RSP.Agent.Common.System.config");
             File.WriteAllText(system, Regex.Replace(File.ReadAllText(system), "(name=\"Database\" value=\")[^\"]*", "${1}" + UserDatabase));
             Utility.ConfigurationFolder = ConfigFolder;
 
-            Execute(UserDatabase, "IF OBJECT_ID('dbo.S_User') IS NOT NULL DROP TABLE [dbo].[S_User]\n" +
-                    "CREATE TABLE [dbo].[S_User] ([ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [Name] nvarchar(100) NOT NULL, [GroupName] int NOT NULL, " +
-                    "[Password] nvarchar(max) NULL, [Email] nvarchar(256) NULL, [FailedLogonCount] int NOT NULL, [IsRequirePasswordReset] int NOT NULL, " +
-                    "[IsUserLock] int NOT NULL, [PasswordModifyDate] datetime NOT NULL, [LockDateTime] datetime NULL)");
+            studioSchema = Path.Combine(root, "016_BELTARIAAgent", "src", "Service", "Upgrade", "Scripts", "StudioConstructs.V300000.sql");
+            CreateStudioTables();
 
             var reportingModel = File.ReadAllText(Path.Combine(root, "008_WelriVel", "Model", "ReportingDB.sql"));
             // BELTARIASrv is also the reporting tests' database: their customer and assignment tables are only made when missing.
@@ -64,6 +65,17 @@ namespace TaskManagement.Tests
                         Regex.Match(reportingModel, @"CREATE TABLE \[dbo\]\.\[" + table + @"\][^;]*;").Value);
             // The studio's TaskConfiguration creates its approval table itself when it first saves one.
             Execute(TaskDatabase, "IF OBJECT_ID('dbo.D_TaskConfiguration') IS NOT NULL DROP TABLE [dbo].[D_TaskConfiguration]");
+        }
+
+        /// <summary>
+        /// The users and logon settings tables afresh, as the studio schema script makes and fills them.
+        /// </summary>
+        public void CreateStudioTables()
+        {
+            Execute(UserDatabase, "IF OBJECT_ID('dbo.S_User') IS NOT NULL DROP TABLE [dbo].[S_User]\n" +
+                    "IF OBJECT_ID('dbo.S_GeneralSettings') IS NOT NULL DROP TABLE [dbo].[S_GeneralSettings]");
+            foreach (var batch in File.ReadAllText(studioSchema).Split(new[] { "GO--" }, StringSplitOptions.RemoveEmptyEntries))
+                Execute(UserDatabase, batch);
         }
 
         public string ConnectionString(string database)

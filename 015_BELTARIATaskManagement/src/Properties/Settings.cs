@@ -3,7 +3,7 @@ using System.Configuration;
 namespace BELTARIA.TaskManagement.Properties
 {
     /// <summary>
-    /// User settings of the task management app: window size, language and reporting port. Saved
+    /// User settings of the task management app: window size and language. Saved
     /// on exit (App.OnExit).
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
@@ -45,14 +45,6 @@ namespace BELTARIA.TaskManagement.Properties
         {
             get { return (string)this["Language"]; }
             set { this["Language"] = value; }
-        }
-
-        [UserScopedSetting]
-        [DefaultSettingValue("8080")]
-        public int ReportingPort
-        {
-            get { return (int)this["ReportingPort"]; }
-            set { this["ReportingPort"] = value; }
         }
     }
 }

@@ -45,6 +45,8 @@ namespace BELTARIA.TaskManagement.ViewModels
         {
             TestConnectionCommand = new ViewModelCommand("TestConnection", TestConnection);
             currentCulture = new CultureInfo(Properties.Settings.Default.Language);
+            // The reset dialog of the login window tests the database credentials against this server.
+            LoadConnectionSetting();
         }
 
         public ViewModelCommand TestConnectionCommand { get; private set; }
@@ -126,7 +128,7 @@ namespace BELTARIA.TaskManagement.ViewModels
                     LoadConnectionSetting();
                     break;
                 case UIConfigType.Reporting:
-                    StudioReportingConfiguration.Port = Properties.Settings.Default.ReportingPort;
+                    StudioReportingConfiguration.Load();
                     break;
             }
             loadedValues[configType] = GetValues(configType);
@@ -260,8 +262,7 @@ namespace BELTARIA.TaskManagement.ViewModels
                     WebDavConnectionSettingUtility.Save(CreateConnectionSetting());
                     break;
                 case UIConfigType.Reporting:
-                    Properties.Settings.Default.ReportingPort = StudioReportingConfiguration.Port;
-                    Properties.Settings.Default.Save();
+                    StudioReportingConfiguration.Save();
                     break;
             }
         }

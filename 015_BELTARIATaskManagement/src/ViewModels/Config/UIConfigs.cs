@@ -1,4 +1,5 @@
 using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Common.Persisting;
 using System.Collections.ObjectModel;
 
 namespace BELTARIA.TaskManagement.ViewModels.Config
@@ -41,13 +42,27 @@ namespace BELTARIA.TaskManagement.ViewModels.Config
     }
 
     /// <summary>
-    /// The port the reporting service's pages are served on (Reporting page).
+    /// The port the reporting service's pages are served on (Reporting page), kept where the reporting
+    /// service reads it: Config/RSP.Agent.Studio.Reporting.config.
     /// </summary>
     public class UIReportingConfig : ViewModelBase
     {
         private int port;
 
         public int Port { get { return port; } set { Set(ref port, value, "Port"); } }
+
+        public void Load()
+        {
+            Port = new ConfigProvider<StudioReportingConfig>().GetConfig().Port;
+        }
+
+        public void Save()
+        {
+            ConfigProvider<StudioReportingConfig> provider = new ConfigProvider<StudioReportingConfig>();
+            StudioReportingConfig config = provider.GetConfig();
+            config.Port = Port;
+            provider.SetConfig(config);
+        }
     }
 
     /// <summary>

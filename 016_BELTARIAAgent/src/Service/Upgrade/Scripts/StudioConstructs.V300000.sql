@@ -32,3 +32,14 @@ CREATE TABLE [S_GeneralSettings] (
     [LockPermanently] nvarchar(255) NULL,
     [AutoUnlockTime] nvarchar(255) NULL
 )
+GO--
+-- The logon settings every getter of GeneralSettingsProvider reads (one row; the defaults of LogonConfig).
+IF NOT EXISTS (SELECT * FROM [S_GeneralSettings])
+INSERT INTO [S_GeneralSettings] ([FailedLogonLimit], [PasswordExpiryDays], [HistoricalPasswordsCount], [InitialPasswordExpiry], [LogRetentionPeriodCount], [LockPermanently], [AutoUnlockTime])
+VALUES (N'3', N'30', N'5', N'30', N'90', N'True', N'15')
+GO--
+-- The first user: an administrator with no password that must be reset; its expired password date makes the
+-- first log-on open the reset dialog, where the database credentials (ChangePassword) set its password.
+IF NOT EXISTS (SELECT * FROM [S_User])
+INSERT INTO [S_User] ([Name], [GroupName], [Password], [FailedLogonCount], [IsRequirePasswordReset], [IsUserLock], [PasswordModifyDate])
+VALUES (N'admin', 0, N'', 0, 1, 0, '2000-01-01')
