@@ -12,10 +12,8 @@ namespace TaskManagement.Tests
     /// <summary>
     /// The File menu's "Republish tasks" ends in RSPStudioController.RePublicTasks: every stored task goes
     /// onto the WebDAV server again, and each customer's approvals of its vendor tasks into its
-    /// PMRSettings.xml, where the customer's agent reads them. (Generic tasks also go into the Generic
-    /// assignment file through WebDavUtility.AssignGeneric, whose SQL names its tables without brackets;
-    /// the SQL Server stand-in folds such names to lower case and so finds no D_TaskAssignment: no task
-    /// here is generic.)
+    /// PMRSettings.xml, where the customer's agent reads them. Generic tasks also go into the Generic
+    /// assignment file through WebDavUtility.AssignGeneric, whose SQL names its tables without brackets.
     /// </summary>
     [Collection("Servers")]
     public class RepublishTests
@@ -66,6 +64,7 @@ namespace TaskManagement.Tests
             TaskManagementUtility.ReleaseTask(vendorApproved, TaskXml("Vendor 1"), null, false, true, true);
             TaskManagementUtility.ReleaseTask(vendorRejectedForAll, TaskXml("Vendor 2"), null, false, true, true);
             Assign(own, systemNumber, null);
+            servers.Execute(Servers.TaskDatabase, "UPDATE [D_TaskAssignment] SET [IsGeneric] = 1 WHERE [TaskID] = '" + own + "'");
             Assign(vendorApproved, systemNumber, 1);
             // The customer approved it, but the task's generic rejection stands for every customer.
             Assign(vendorRejectedForAll, systemNumber, 1);
@@ -75,6 +74,8 @@ namespace TaskManagement.Tests
 
             Assert.Equal(TaskXml("Own"), Download("Tasks/" + own));
             Assert.Equal(TaskXml("Vendor 1"), Download("Tasks/" + vendorApproved));
+            var generic = XDocument.Parse(Download("Assignments/Generic/Assignment.xml")).Root.Elements("Task");
+            Assert.Equal("Own", (string)Assert.Single(generic, t => (string)t.Attribute("TaskID") == own).Attribute("TaskName"));
 
             var settings = XDocument.Parse(Download("Assignments/" + systemNumber + "/PMRSettings.xml"));
             var approvals = settings.Root.Elements("PMR").ToDictionary(p => (string)p.Attribute("taskID"), p => (string)p.Element("CONFIRM_STAT_TASK"));

@@ -234,10 +234,11 @@ namespace BELTARIA.Agent.Common.WebDav
         /// <returns></returns>
         public static SqlConnection GetConnection(ConnectionSetting setting)
         {
-            // The database name is fixed. Server names and user names are trimmed, but the
-            // password is passed through untouched so spaces in it survive.
+            // The database name is fixed (the task database BELTARIASrv, as the studio's backend names
+            // it). Server names and user names are trimmed, but the password is passed through untouched
+            // so spaces in it survive.
             DbConnectionStringBuilder builder = new DbConnectionStringBuilder();
-            builder.Add("database", "RSPSrv");
+            builder.Add("database", "BELTARIASrv");
             builder.Add("Server", setting.DatabaseServer.Trim());
             builder.Add("Connect Timeout", 30);
             if (setting.TrustedConnection)
