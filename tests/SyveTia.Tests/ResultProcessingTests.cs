@@ -124,6 +124,26 @@ namespace SyveTia.Tests
         }
 
         [Fact]
+        public void HealingResultOfAnAgentThatNeverUploadedAndSystemSettingsRowsAreStored()
+        {
+            // The healing result comes first, so it creates the customer from "Start: None" (Task.cs writes it).
+            string healing = Result("Healing", Guid.NewGuid().ToString(), "CorruptionFound", Step("Check", Row("Note", "1", "Result", "Failed")));
+            var doc = XDocument.Load(healing);
+            doc.Root.Element("SpecialInfo").Add(new XElement("LastReportUpload", "Start: None"));
+            doc.Save(healing);
+            processInfo.AddXML(healing);
+            processInfo.AddXML(Result("System", Guid.NewGuid().ToString(), "Succeeded",
+                Step("Database Settings", Row("DB Name", "SBODEMOUS", "DB Type", "Company")),
+                Step("Business Settings", Row("Company Name", "Test Co", "Company Address", "Main St", "Local Currency", "EUR"))));
+
+            using (var ctx = Open())
+            {
+                Assert.True(ctx.S_FixingResult.Any(f => f.S_TaskMasterData.S_CustomerMasterData.SystemNumber == systemNumber));
+                Assert.Equal("EUR", ctx.S_B1BizSettings.Single(b => b.S_DatabaseMasterData.S_DatabaseServerMasterData.S_CustomerMasterData.SystemNumber == systemNumber).LocalCurrency);
+            }
+        }
+
+        [Fact]
         public void OverviewDataAndStoredResultXmlAreReadBackFromTheDatabase()
         {
             string guid = Guid.NewGuid().ToString();

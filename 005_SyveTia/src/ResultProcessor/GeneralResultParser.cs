@@ -156,7 +156,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Customer master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Customer master data processing failed.", ex);
             }
         }
 
@@ -258,7 +258,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Database (server) master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Database (server) master data processing failed.", ex);
             }
         }
 
@@ -318,7 +318,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Task master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Task master data processing failed.", ex);
                 // A task row that failed to save is detached so it cannot be flushed again by the
                 // raw result step, which saves through the same context.
                 if (data != null) ctx.Detach(data);
@@ -367,7 +367,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Task raw result processing failed.", ci, ex);
+                LogManager.Logger.Error("Task raw result processing failed.", ex);
                 // A raw result that failed to save is removed from the context before it is
                 // disposed at the end of Process.
                 if (data != null) ctx.Detach(data);

@@ -209,9 +209,9 @@ namespace SyveTia.ResultProcessor
                         if (ndLastReportUpload != null)
                         {
                             // Example: "Start: 2020-01-31T13:45:00" becomes "2020-01-31T13:45:00"
-                            // and is parsed exactly. Any other layout throws, which lands in the
-                            // catch below and skips the file.
-                            timestamp = System.DateTime.ParseExact(ndLastReportUpload.InnerText.Replace("Start:", string.Empty).Trim(), "yyyy-MM-ddTHH:mm:ss", null);
+                            // and is parsed exactly. Any other layout (e.g. "Start: None") falls
+                            // back to the current time.
+                            timestamp = System.DateTime.TryParseExact(ndLastReportUpload.InnerText.Replace("Start:", string.Empty).Trim(), "yyyy-MM-ddTHH:mm:ss", null, System.Globalization.DateTimeStyles.None, out timestamp) ? timestamp : System.DateTime.Now;
                         }
 
                         var ndB1Version = ci.CurrentlyProcessedFile.Document.SelectSingleNode("Task/SpecialInfo/B1Version");
@@ -269,7 +269,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Customer master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Customer master data processing failed.", ex);
             }
         }
 
@@ -396,7 +396,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Database (server) master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Database (server) master data processing failed.", ex);
             }
         }
 
@@ -471,7 +471,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Task master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Task master data processing failed.", ex);
 
                 // If something wrong and new entry was already created but not saved into DB => remove entry from context
                 if (temp != null)
@@ -579,7 +579,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Fixing result processing failed.", ci, ex);
+                LogManager.Logger.Error("Fixing result processing failed.", ex);
 
                 // If something wrong and new entry was already created but not saved into DB => remove entry from context
                 if (temp != null)
@@ -665,7 +665,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Health check processing failed.", ci, ex);
+                LogManager.Logger.Error("Health check processing failed.", ex);
 
                 // If something wrong and new entry was already created but not saved into DB => remove entry from context
                 if (healthCheckOnStepLevel != null)
@@ -741,7 +741,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Task raw result processing failed.", ci, ex);
+                LogManager.Logger.Error("Task raw result processing failed.", ex);
 
                 // If something is wrong and new entry was already created but not saved into DB => remove entry from context
                 if (temp2 != null)

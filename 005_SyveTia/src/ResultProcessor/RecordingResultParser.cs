@@ -230,7 +230,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Customer master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Customer master data processing failed.", ex);
             }
         }
 
@@ -343,7 +343,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Database (server) master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Database (server) master data processing failed.", ex);
             }
         }
 
@@ -410,7 +410,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Task master data processing failed.", ci, ex);
+                LogManager.Logger.Error("Task master data processing failed.", ex);
                 if (taskMasterData != null)
                 { ctx.Detach(taskMasterData); }
             }
@@ -474,7 +474,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                LogManager.Logger.Error("Task raw result processing failed.", ci, ex);
+                LogManager.Logger.Error("Task raw result processing failed.", ex);
                 if (rawResult != null)
                 {
                     ctx.Detach(rawResult);

@@ -362,7 +362,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Customer master data processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Customer master data processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                     ctx.Detach(entity);
@@ -474,7 +474,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Database server master data processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Database server master data processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                     ctx.Detach(entity);
@@ -603,7 +603,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Database master data processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Database master data processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                     ctx.Detach(entity);
@@ -686,7 +686,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Task master data processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Task master data processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                     ctx.Detach(entity);
@@ -825,7 +825,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Fixing result processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Fixing result processing failed.", ex);
                 // detach, since it might be invalid...
 
                 if (entity != null) ctx.Detach(entity);
@@ -886,7 +886,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("UDF statistics processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("UDF statistics processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -942,7 +942,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Formatted searches processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Formatted searches processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -1002,7 +1002,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Add-on step processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Add-on step processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -1063,7 +1063,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Update history processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Update history processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -1133,7 +1133,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Software updates processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Software updates processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -1203,7 +1203,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Disk space processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Disk space processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -1316,7 +1316,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Overview data processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Overview data processing failed.", ex);
                 if (entity != null)
                     ctx.Detach(entity);
             }
@@ -1406,7 +1406,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Task raw result processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Task raw result processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                     ctx.Detach(entity);
@@ -1487,7 +1487,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Hardware information processing failed.", new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error("Hardware information processing failed.", ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                 {
@@ -1691,7 +1691,7 @@ namespace SyveTia.ResultProcessor
                     // Tables other than document statistics hold a single row per customer or
                     // database. Every XML row is written into that same entity, so the last row's
                     // values win.
-                    entity = new ObjectQuery<EntityObject>(q1, ctx).FirstOrDefault();
+                    entity = new ObjectQuery<T>(q1, ctx).FirstOrDefault();
                     if (entity == null)
                     {
                         entity = new T();
@@ -2057,7 +2057,7 @@ namespace SyveTia.ResultProcessor
             }
             catch (Exception ex)
             {
-                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error(String.Format("Step [{0}] processing failed. DB Table type [{1}].", stepName, new T().GetType().ToString()), new object[] { ci, ex });
+                BELTARIA.Agent.Common.Logging.LogManager.Logger.Error(String.Format("Step [{0}] processing failed. DB Table type [{1}].", stepName, new T().GetType().ToString()), ex);
                 // detach, since it might be invalid...
                 if (entity != null)
                     ctx.Detach(entity);
