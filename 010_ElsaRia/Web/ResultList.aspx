@@ -37,7 +37,15 @@
                 <asp:BoundField DataField="SystemNumber" HeaderText="System number" />
                 <asp:BoundField DataField="CustomerName" HeaderText="Customer" />
                 <asp:BoundField DataField="DatabaseName" HeaderText="Database" />
-                <asp:HyperLinkField DataTextField="TaskName" HeaderText="Task" DataNavigateUrlFields="TaskGUID" DataNavigateUrlFormatString="TaskDetails.aspx?Task={0}" />
+                <%-- The details show the newest result of the task for the row's database up to the row's time; the
+                     time is stored below the second, so the link gives the next second. --%>
+                <asp:TemplateField HeaderText="Task">
+                    <ItemTemplate>
+                        <asp:HyperLink ID="lnkTaskDetails" runat="server" Text='<%# Eval("TaskName") %>'
+                            NavigateUrl='<%# string.Format("TaskDetails.aspx?Task={0}&Database={1}&Date={2}", Eval("TaskGUID"), ((ElsaRia.ResultItemViewModel)Container.DataItem).Database.ID,
+                                HttpUtility.UrlEncode(((DateTime)Eval("Timestamp")).AddSeconds(1).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture))) %>' />
+                    </ItemTemplate>
+                </asp:TemplateField>
                 <asp:BoundField DataField="Category" HeaderText="Category" />
                 <asp:BoundField DataField="ResultStatus" HeaderText="Status" />
                 <asp:BoundField DataField="Timestamp" HeaderText="Time" DataFormatString="{0:MM/dd/yyyy HH:mm}" />

@@ -10,6 +10,7 @@
 <!-- #include file="Menu.inc" -->
         <h2>Task details</h2>
         <p>Task <%= HttpUtility.HtmlEncode(Request.QueryString["Task"]) %></p>
+        <pre><asp:Literal ID="ltResult" runat="server" Mode="Encode" /></pre>
     </form>
 </body>
 </html>

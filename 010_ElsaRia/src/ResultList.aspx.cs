@@ -515,6 +515,7 @@ inner join S_TaskMasterData Task on RawResult.TaskID = Task.ID";
 
                 var rows = fromDB.OrderByDescending(o => o.rawResult.Timestamp).Select(o => new
                 {
+                    o.database,
                     o.customer.SystemNumber,
                     o.customer.CustomerName,
                     o.database.DatabaseName,
@@ -530,6 +531,7 @@ inner join S_TaskMasterData Task on RawResult.TaskID = Task.ID";
 
                 gvResultList.DataSource = rows.Select(o => new ResultItemViewModel
                 {
+                    Database = o.database,
                     SystemNumber = o.SystemNumber,
                     CustomerName = o.CustomerName,
                     DatabaseName = o.DatabaseName,

@@ -32,7 +32,7 @@ namespace ElsaRia.Tests
             int healing = ReportingSite.Insert("S_TaskMasterData", "TaskGUID", healingGuid, "CustomerID", customerId, "Version", "1", "Priority", "High", "Category", "Healing", "TaskName", "Heal " + sn);
             int system = ReportingSite.Insert("S_TaskMasterData", "TaskGUID", Guid.NewGuid().ToString(), "CustomerID", customerId, "Version", "1", "Priority", "High", "Category", "System", "TaskName", "Check " + sn);
             int recent = ReportingSite.Insert("T_RawResult", "DatabaseID", database, "TaskID", healing, "Timestamp", DateTime.Now, "RSPVersion", "3.1", "ResultStatus", "CorruptionFound",
-                "XmlData", "<Task/>", "BinaryFileName", "rec-" + sn + ".zip", "BinaryData", recording);
+                "XmlData", "<Task>healing result " + sn + "</Task>", "BinaryFileName", "rec-" + sn + ".zip", "BinaryData", recording);
             int old = ReportingSite.Insert("T_RawResult", "DatabaseID", database, "TaskID", system, "Timestamp", new DateTime(2020, 1, 15), "RSPVersion", "3.1", "ResultStatus", "Succeeded", "XmlData", "<Task/>");
             Issue(recent, "recent issue " + sn);
             Issue(old, "old issue " + sn);
@@ -74,10 +74,12 @@ namespace ElsaRia.Tests
             Assert.Contains("Heal " + sn, results);
             Assert.DoesNotContain("Check " + sn, results);
 
-            string details = Regex.Match(results, "href=\"(TaskDetails.aspx\\?Task=" + healingGuid + ")\"").Groups[1].Value;
-            var taskPage = ReportingSite.Request(details);
+            string details = Regex.Match(results, "href=\"(TaskDetails.aspx\\?Task=" + healingGuid + "[^\"]*)\"").Groups[1].Value;
+            var taskPage = ReportingSite.Request(WebUtility.HtmlDecode(details));
             Assert.Equal(HttpStatusCode.OK, taskPage.Status);
             Assert.Contains("Task " + healingGuid, taskPage.Text);
+            Assert.Contains("&lt;Task&gt;healing result " + sn, taskPage.Text);
+            Assert.Contains("No result of this task is stored", ReportingSite.Request(WebUtility.HtmlDecode(details).Replace(healingGuid, Guid.NewGuid().ToString())).Text);
         }
 
         [Fact]

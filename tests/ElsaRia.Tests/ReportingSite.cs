@@ -52,7 +52,8 @@ namespace ElsaRia.Tests
             string site = Path.Combine(Path.GetTempPath(), "elsaria-tests-" + Guid.NewGuid().ToString("N"));
             Copy(Path.Combine(built, "WebContent"), Path.Combine(site, "WebContent"));
             Directory.CreateDirectory(Path.Combine(site, "Config"));
-            File.Copy(Path.Combine(built, "Config", "BELTARIA.Agent.Common.System.config"), Path.Combine(site, "Config", "BELTARIA.Agent.Common.System.config"));
+            foreach (var name in new[] { "BELTARIA.Agent.Common.System.config", "RSP.Agent.Common.System.config" })
+                File.Copy(Path.Combine(built, "Config", name), Path.Combine(site, "Config", name));
 
             Utility.ConfigurationFolder = Path.Combine(site, "Config") + Path.DirectorySeparatorChar;
             new ConfigProvider<UserConfig>().SetConfig(new UserConfig

@@ -57,6 +57,8 @@ namespace BELTARIAReportingContainer
             this.port = port;
             this.virtualDirectory = virtualDirectory.EndsWith("/") ? virtualDirectory : virtualDirectory + "/";
             this.physicalDirectory = physicalDirectory;
+            // The task details page reads results through SyveTia.Program.GetResultXml in this domain.
+            SyveTia.ReportingServiceController.Current.InitializeConfigSetting(SyveTia.ConfigType.Database);
         }
 
         public void Start()
