@@ -5,12 +5,30 @@ namespace SyveTia
 {
     class Program
     {
+        [STAThread]
         static void Main(string[] args)
         {
-            // Console entry point. It starts the service and keeps the process alive until a line
-            // is entered.
+            // On Windows the tray window starts the service (App). Elsewhere (Mono has no WPF) the
+            // console mode starts it and stops it when a line is entered.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                RunTrayApp();
+                return;
+            }
             ReportingServiceController.Current.Start();
             Console.ReadLine();
+            ReportingServiceController.Current.Stop();
+        }
+
+        /// <summary>
+        /// WPF stays out of Main's body, so the console mode runs where WPF is missing.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void RunTrayApp()
+        {
+            var app = new App();
+            app.InitializeComponent();
+            app.Run();
         }
 
         /// <summary>
