@@ -5,12 +5,30 @@ namespace SyveTia
 {
     class Program
     {
+        [STAThread]
         static void Main(string[] args)
         {
-            // Console entry point. It starts the service and keeps the process alive until a line
-            // is entered.
+            // On Windows the tray window starts the service (App). Elsewhere (Mono has no WPF) the
+            // console mode starts it and stops it when a line is entered.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                RunTrayApp();
+                return;
+            }
             ReportingServiceController.Current.Start();
             Console.ReadLine();
+            ReportingServiceController.Current.Stop();
+        }
+
+        /// <summary>
+        /// WPF stays out of Main's body, so the console mode runs where WPF is missing.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void RunTrayApp()
+        {
+            var app = new App();
+            app.InitializeComponent();
+            app.Run();
         }
 
         /// <summary>
@@ -29,7 +47,8 @@ namespace SyveTia
 
                 string sqlSentence = @"select top 1 t0.XmlData from T_RawResult as t0
 left join S_TaskMasterData as t1 on t1.ID = t0.TaskID
-where t0.timestamp<={0} and t0.DatabaseID={1} and t1.TaskGuid={2}";
+where t0.timestamp<={0} and t0.DatabaseID={1} and t1.TaskGuid={2}
+order by t0.timestamp desc";
 
                 // The {0}..{2} placeholders are bound as store parameters from date, databaseID
                 // and taskGuid, in that order.
