@@ -47,8 +47,7 @@ namespace SyveTia
 
                 string sqlSentence = @"select top 1 t0.XmlData from T_RawResult as t0
 left join S_TaskMasterData as t1 on t1.ID = t0.TaskID
-where t0.timestamp<={0} and t0.DatabaseID={1} and t1.TaskGuid={2}
-order by t0.timestamp desc";
+where t0.timestamp<={0} and t0.DatabaseID={1} and t1.TaskGuid={2}";
 
                 // The {0}..{2} placeholders are bound as store parameters from date, databaseID
                 // and taskGuid, in that order.
