@@ -259,6 +259,9 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         private string ScriptField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private string HanaScriptField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
         private RatingDescriptionEntity PoorField;
         
         [System.Runtime.Serialization.OptionalFieldAttribute()]
@@ -330,6 +333,19 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
+        public string HanaScript {
+            get {
+                return this.HanaScriptField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.HanaScriptField, value) != true)) {
+                    this.HanaScriptField = value;
+                    this.RaisePropertyChanged("HanaScript");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
         public RatingDescriptionEntity Poor {
             get {
                 return this.PoorField;
@@ -382,93 +398,111 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseBackupConfig", Namespace="http://schemas.datacontract.org/2004/07/BELTARIA.Agent.Common.Entities")]
-    public partial class DatabaseBackupConfig : object, System.Runtime.Serialization.IExtensibleDataObject, System.ComponentModel.INotifyPropertyChanged {
+    [System.Runtime.Serialization.DataContractAttribute(Name="DatabaseBackupConfig", Namespace="http://schemas.datacontract.org/2004/07/SeldeRex.Entities")]
+    public partial class DatabaseBackupConfig : BELTARIA.Agent.Console.RSPAgentServiceClient.ConfigEntity {
         
-        [System.NonSerializedAttribute()]
-        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        private string backupDriveField;
         
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private string BackupPathField;
+        private string backupPathField;
         
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private bool EnableMSSQLBackupStrategyField;
+        private bool enableHANABackupStrategyField;
         
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private bool EnableHANABackupStrategyField;
+        private bool enableMSSQLBackupStrategyField;
         
-        [System.Runtime.Serialization.OptionalFieldAttribute()]
-        private bool EnableRSPBackupStrategyField;
+        private bool enableRSPBackupStrategyField;
         
-        [global::System.ComponentModel.BrowsableAttribute(false)]
-        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+        private string passwordField;
+        
+        private string userNameField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Name="backupDrive", IsRequired=true)]
+        public string BackupDrive {
             get {
-                return this.extensionDataField;
+                return this.backupDriveField;
             }
             set {
-                this.extensionDataField = value;
+                if ((object.ReferenceEquals(this.backupDriveField, value) != true)) {
+                    this.backupDriveField = value;
+                    this.RaisePropertyChanged("BackupDrive");
+                }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(Name="backupPath", IsRequired=true)]
         public string BackupPath {
             get {
-                return this.BackupPathField;
+                return this.backupPathField;
             }
             set {
-                if ((object.ReferenceEquals(this.BackupPathField, value) != true)) {
-                    this.BackupPathField = value;
+                if ((object.ReferenceEquals(this.backupPathField, value) != true)) {
+                    this.backupPathField = value;
                     this.RaisePropertyChanged("BackupPath");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool EnableMSSQLBackupStrategy {
-            get {
-                return this.EnableMSSQLBackupStrategyField;
-            }
-            set {
-                if ((this.EnableMSSQLBackupStrategyField.Equals(value) != true)) {
-                    this.EnableMSSQLBackupStrategyField = value;
-                    this.RaisePropertyChanged("EnableMSSQLBackupStrategy");
-                }
-            }
-        }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
+        [System.Runtime.Serialization.DataMemberAttribute(Name="enableHANABackupStrategy", IsRequired=true)]
         public bool EnableHANABackupStrategy {
             get {
-                return this.EnableHANABackupStrategyField;
+                return this.enableHANABackupStrategyField;
             }
             set {
-                if ((this.EnableHANABackupStrategyField.Equals(value) != true)) {
-                    this.EnableHANABackupStrategyField = value;
+                if ((this.enableHANABackupStrategyField.Equals(value) != true)) {
+                    this.enableHANABackupStrategyField = value;
                     this.RaisePropertyChanged("EnableHANABackupStrategy");
                 }
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool EnableRSPBackupStrategy {
+        [System.Runtime.Serialization.DataMemberAttribute(Name="enableMSSQLBackupStrategy", IsRequired=true)]
+        public bool EnableMSSQLBackupStrategy {
             get {
-                return this.EnableRSPBackupStrategyField;
+                return this.enableMSSQLBackupStrategyField;
             }
             set {
-                if ((this.EnableRSPBackupStrategyField.Equals(value) != true)) {
-                    this.EnableRSPBackupStrategyField = value;
+                if ((this.enableMSSQLBackupStrategyField.Equals(value) != true)) {
+                    this.enableMSSQLBackupStrategyField = value;
+                    this.RaisePropertyChanged("EnableMSSQLBackupStrategy");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(Name="enableRSPBackupStrategy", IsRequired=true)]
+        public bool EnableRSPBackupStrategy {
+            get {
+                return this.enableRSPBackupStrategyField;
+            }
+            set {
+                if ((this.enableRSPBackupStrategyField.Equals(value) != true)) {
+                    this.enableRSPBackupStrategyField = value;
                     this.RaisePropertyChanged("EnableRSPBackupStrategy");
                 }
             }
         }
         
-        [field:System.NonSerializedAttribute()]
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        [System.Runtime.Serialization.DataMemberAttribute(Name="password", IsRequired=true)]
+        public string Password {
+            get {
+                return this.passwordField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.passwordField, value) != true)) {
+                    this.passwordField = value;
+                    this.RaisePropertyChanged("Password");
+                }
+            }
+        }
         
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+        [System.Runtime.Serialization.DataMemberAttribute(Name="userName", IsRequired=true)]
+        public string UserName {
+            get {
+                return this.userNameField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.userNameField, value) != true)) {
+                    this.userNameField = value;
+                    this.RaisePropertyChanged("UserName");
+                }
             }
         }
     }

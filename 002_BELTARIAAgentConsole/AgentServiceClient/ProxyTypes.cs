@@ -157,6 +157,9 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         MANUAL = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PRN = 3,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

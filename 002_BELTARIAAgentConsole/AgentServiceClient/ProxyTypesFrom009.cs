@@ -206,6 +206,8 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         
         private long sizeField;
         
+        private ServerStatus statusField;
+        
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
         public string databaseName {
             get {
@@ -241,6 +243,19 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
                 if ((this.sizeField.Equals(value) != true)) {
                     this.sizeField = value;
                     this.RaisePropertyChanged("size");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
+        public ServerStatus status {
+            get {
+                return this.statusField;
+            }
+            set {
+                if ((this.statusField.Equals(value) != true)) {
+                    this.statusField = value;
+                    this.RaisePropertyChanged("status");
                 }
             }
         }

@@ -339,5 +339,17 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Database = 11,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FilePath = 12,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FolderPath = 13,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserSpecifiedFilePath = 14,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        UserSpecifiedFolderPath = 15,
     }
 }

@@ -284,6 +284,21 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Task = 2,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Const = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Enable = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Disable = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Disabled = 6,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Hidden = 7,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

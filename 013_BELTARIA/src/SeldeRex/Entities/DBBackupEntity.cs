@@ -226,7 +226,7 @@ namespace SeldeRex.Entities
         private static XElement Strategy(string name, StrategyType type, bool enabled, BackupDate time)
         {
             XElement element = new XElement(name, new XAttribute("Type", type), new XAttribute("Enable", enabled));
-            if (time != null)
+            if (time.TimeString != null)
             {
                 element.Add(new XAttribute("DayOfMonth", time.DayOfMonth), new XAttribute("DayOfWeek", time.DayOfWeek),
                     new XAttribute("Time", time.TimeString ?? string.Empty));
@@ -261,7 +261,7 @@ namespace SeldeRex.Entities
         {
             type = default(StrategyType);
             enabled = false;
-            time = null;
+            time = default(BackupDate);
             if (element == null) return;
             Enum.TryParse((string)element.Attribute("Type"), out type);
             enabled = (bool?)element.Attribute("Enable") ?? false;

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace SeldeRex.Entities
 {
@@ -6,14 +7,15 @@ namespace SeldeRex.Entities
     /// What the screens show of a certificate from the machine's store.
     /// </summary>
     [Serializable]
+    [DataContract]
     public class X509CertificateItem
     {
-        public string Name { get; set; }
-        public string IssuedTo { get; set; }
-        public string IssuedBy { get; set; }
-        public DateTime ExpirationDate { get; set; }
-        public DateTime EffectiveDate { get; set; }
-        public string SerialNumber { get; set; }
-        public byte[] Hash { get; set; }
+        [DataMember] public string Name { get; set; }
+        [DataMember] public string IssuedTo { get; set; }
+        [DataMember] public string IssuedBy { get; set; }
+        [DataMember] public DateTime ExpirationDate { get; set; }
+        [DataMember] public DateTime EffectiveDate { get; set; }
+        [DataMember] public string SerialNumber { get; set; }
+        [DataMember] public byte[] Hash { get; set; }
     }
 }

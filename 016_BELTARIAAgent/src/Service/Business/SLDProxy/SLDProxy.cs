@@ -31,10 +31,11 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
             Failed
         }
 
+        [System.Runtime.Serialization.DataContract(Name = "SLDProxy.InstallationType")]
         public enum InstallationType
         {
-            OnPremise,
-            B1OnDemand
+            [System.Runtime.Serialization.EnumMember(Value = "B1OnPremise")] OnPremise,
+            [System.Runtime.Serialization.EnumMember] B1OnDemand
         }
 
         private readonly string sldUrl;

@@ -13,16 +13,28 @@ namespace BELTARIA.Agent.Common.Entities
     {
         private const string RootName = "B1Certification";
 
-        public string FileName { get; set; }
-        public string SystemNumber { get; set; }
-        public string InstallationNumber { get; set; }
-        public string CertificateNumber { get; set; }
-        public string IssuedBy { get; set; }
-        public string IssuedTo { get; set; }
-        public string ValidFrom { get; set; }
-        public string ExpiresOn { get; set; }
-        public string Purposes { get; set; }
-        public byte[] BytesContent { get; set; }
+        // The fields are the wire form (the console's proxy reads them by these names).
+        private string fileName;
+        private string systemNumber;
+        private string installationNumber;
+        private string certificateNumber;
+        private string issuedBy;
+        private string issuedTo;
+        private string validFrom;
+        private string expiresOn;
+        private string purposes;
+        private byte[] bytesContent;
+
+        public string FileName { get { return fileName; } set { fileName = value; } }
+        public string SystemNumber { get { return systemNumber; } set { systemNumber = value; } }
+        public string InstallationNumber { get { return installationNumber; } set { installationNumber = value; } }
+        public string CertificateNumber { get { return certificateNumber; } set { certificateNumber = value; } }
+        public string IssuedBy { get { return issuedBy; } set { issuedBy = value; } }
+        public string IssuedTo { get { return issuedTo; } set { issuedTo = value; } }
+        public string ValidFrom { get { return validFrom; } set { validFrom = value; } }
+        public string ExpiresOn { get { return expiresOn; } set { expiresOn = value; } }
+        public string Purposes { get { return purposes; } set { purposes = value; } }
+        public byte[] BytesContent { get { return bytesContent; } set { bytesContent = value; } }
 
         public string Base64Content
         {

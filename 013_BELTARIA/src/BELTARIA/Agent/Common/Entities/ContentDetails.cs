@@ -14,7 +14,6 @@ namespace BELTARIA.Agent.Common.Entities
     [Serializable]
     public abstract class AbstractContentDetails : IContentDetails
     {
-        [NonSerialized]
         private bool isModified = false;
 
         public bool IsModified

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.Data;
 using BELTARIA.Agent.Common.ORMapping;
@@ -24,7 +25,8 @@ namespace BELTARIA.Agent.Common.Entities
         private int chunkCount;
         private int lastFinishedChunkIndex;
         private string extProperties;
-        private string password;
+        // The agent's own (not in the console's contract): optional on the wire.
+        [OptionalField] private string password;
         private AbstractContentDetails contentDetails;
 
         [PropertyMapping("[RequestID]", DbType.Int32)]

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace BELTARIA.Agent.Common.Entities
 {
@@ -7,25 +8,27 @@ namespace BELTARIA.Agent.Common.Entities
     /// 1/2/3 and Poor/Acceptable/Excellent describe each outcome.
     /// </summary>
     [Serializable]
+    [DataContract]
     public class RatingEntity
     {
-        public string Name { get; set; }
-        public string Title { get; set; }
-        public string GeneralDescription { get; set; }
-        public string Script { get; set; }
-        public string HanaScript { get; set; }
-        public RatingDescriptionEntity Poor { get; set; } = new RatingDescriptionEntity();
-        public RatingDescriptionEntity Acceptable { get; set; } = new RatingDescriptionEntity();
-        public RatingDescriptionEntity Excellent { get; set; } = new RatingDescriptionEntity();
+        [DataMember] public string Name { get; set; }
+        [DataMember] public string Title { get; set; }
+        [DataMember] public string GeneralDescription { get; set; }
+        [DataMember] public string Script { get; set; }
+        [DataMember] public string HanaScript { get; set; }
+        [DataMember] public RatingDescriptionEntity Poor { get; set; } = new RatingDescriptionEntity();
+        [DataMember] public RatingDescriptionEntity Acceptable { get; set; } = new RatingDescriptionEntity();
+        [DataMember] public RatingDescriptionEntity Excellent { get; set; } = new RatingDescriptionEntity();
     }
 
     /// <summary>
     /// Text shown for one rating outcome.
     /// </summary>
     [Serializable]
+    [DataContract]
     public class RatingDescriptionEntity
     {
-        public string Description { get; set; }
-        public string Solution { get; set; }
+        [DataMember] public string Description { get; set; }
+        [DataMember] public string Solution { get; set; }
     }
 }

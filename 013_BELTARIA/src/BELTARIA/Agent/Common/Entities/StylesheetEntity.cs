@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.Data;
 using BELTARIA.Agent.Common.ORMapping;
@@ -17,8 +18,9 @@ namespace BELTARIA.Agent.Common.Entities
         private string name;
         private string description;
         private string uri;
-        private string content;
-        private string path;
+        // The agent's own (not in the console's contract): optional on the wire.
+        [OptionalField] private string content;
+        [OptionalField] private string path;
 
         [PropertyMapping("[TaskID]", DbType.Int32)]
         public int TaskID

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 using System.Collections.Generic;
 using System.Data;
 using BELTARIA.Agent.Common.ORMapping;
@@ -34,7 +35,8 @@ namespace BELTARIA.Agent.Common.Entities
         private TaskSourceType source;
         private string version;
         private string workflow;
-        private string checksum;
+        // The agent's own (not in the console's contract): optional on the wire, carried through the console as extension data.
+        [OptionalField] private string checksum;
         private List<TaskChannelEntity> allChannels = new List<TaskChannelEntity>();
         private List<TaskChannelEntity> channels = new List<TaskChannelEntity>();
         private List<ParameterEntity> parameters = new List<ParameterEntity>();
@@ -42,7 +44,7 @@ namespace BELTARIA.Agent.Common.Entities
         private List<ScheduleEntity> schedules = new List<ScheduleEntity>();
         private List<StylesheetApplicantEntity> stylesheetApplicants = new List<StylesheetApplicantEntity>();
         private List<StylesheetEntity> stylesheets = new List<StylesheetEntity>();
-        private List<StepEntity> steps = new List<StepEntity>();
+        [OptionalField] private List<StepEntity> steps = new List<StepEntity>();
         private ValidityEntity validity;
 
         [PropertyMapping("[GUID]", DbType.String)]
