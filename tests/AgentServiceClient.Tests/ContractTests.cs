@@ -4,29 +4,86 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using System.ServiceModel.Security;
 using System.Xml;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
+using BELTARIA.Agent.Console.Utility;
+using BELTARIA.Agent.Console.ViewModels;
 using Xunit;
 
 namespace AgentServiceClient.Tests
 {
     /// <summary>
-    /// The agent's and the console's sides of the wire: every type an operation of the agent's 016
-    /// contracts (and their callbacks and faults) carries is paired, by operation and data member, with
-    /// the console proxy's type and must cross both ways unchanged (DataContractSerializer, as WCF).
+    /// The agent's and the console's sides of the wire, read from the agent's build (no agent runs):
+    /// the types its contracts carry and the faults its log-on raises.
     /// </summary>
     public class ContractTests
     {
         private readonly Dictionary<Type, Type> pairs = new Dictionary<Type, Type>();
         private readonly List<string> faults = new List<string>();
 
+        private static Assembly Agent()
+        {
+            string here = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
+            return Assembly.LoadFrom(Path.Combine(AgentService.Root, "006_BELTARIAAgent", "bin", Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here), "BELTARIAAgent.exe"));
+        }
+
+        /// <summary>
+        /// The log-on (BELTARIALoginViewModel.Logon, through AgentConsoleController.InitializeServiceClient
+        /// and VersionCheckUtility.CheckRSPService, whose WPF-free parts run here): an agent that can't be
+        /// reached or hasn't started is told apart from a refused Windows log-on, which goes on to the
+        /// credential prompt; the agent's log-on faults lead to the password reset or a failed log-on.
+        /// </summary>
+        [Fact]
+        public void LogOnTellsItsFaultsApart()
+        {
+            long version;
+            Assert.Equal(RSPServiceValidityResult.NoConnection, VersionCheckUtility.Ping(Pinging(new EndpointNotFoundException("no agent")), out version));
+            Assert.Equal(RSPServiceValidityResult.NotFullyStarted, VersionCheckUtility.Ping(Pinging(-1L), out version));
+            Assert.Equal(RSPServiceValidityResult.OK, VersionCheckUtility.Ping(Pinging(500000012L), out version));
+            Assert.Throws<SecurityNegotiationException>(() => VersionCheckUtility.Ping(Pinging(new SecurityNegotiationException()), out version));
+
+            Type codes = Agent().GetType("BELTARIA.Agent.Services.ErrorCode");
+            Func<string, LoginResult> result = name => BELTARIALoginViewModel.ResultOf(new FaultException<RSPFault>(new RSPFault { ErrorCode = (int)codes.GetField(name).GetRawConstantValue() }));
+            Assert.Equal(LoginResult.UserLocked, result("Logon_AccountLocked"));
+            Assert.Equal(LoginResult.IsPasswordExpired, result("Logon_PasswordExpired"));
+            Assert.Equal(LoginResult.Fail, result("Logon_InvalidUserOrPwd"));
+        }
+
+        /// <summary>
+        /// A general-service channel whose ping answers with the value or throws the exception.
+        /// </summary>
+        private static IGeneralSerivceChannel Pinging(object answer)
+        {
+            return (IGeneralSerivceChannel)new Answering(answer).GetTransparentProxy();
+        }
+
+        private class Answering : RealProxy
+        {
+            private readonly object answer;
+
+            public Answering(object answer) : base(typeof(IGeneralSerivceChannel)) { this.answer = answer; }
+
+            public override IMessage Invoke(IMessage message)
+            {
+                IMethodCallMessage call = (IMethodCallMessage)message;
+                return answer is Exception ? new ReturnMessage((Exception)answer, call) : new ReturnMessage(answer, null, 0, null, call);
+            }
+        }
+
+        /// <summary>
+        /// Every type an operation of the agent's 016 contracts (and their callbacks, known types and
+        /// faults) carries is paired, by operation and data member, with the console proxy's type and
+        /// must cross both ways unchanged (DataContractSerializer, as WCF).
+        /// </summary>
         [Fact]
         public void EveryEntityTheAgentSendsReadsIntoTheConsoleProxyType()
         {
-            string here = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-            Assembly agent = Assembly.LoadFrom(Path.Combine(AgentService.Root, "006_BELTARIAAgent", "bin", Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here), "BELTARIAAgent.exe"));
+            Assembly agent = Agent();
             Type[] client = typeof(IUserService).Assembly.GetTypes();
             Type[] contracts = agent.GetTypes().Where(t => t.IsInterface && t.IsDefined(typeof(ServiceContractAttribute), false)).ToArray();
             foreach (Type contract in contracts.Where(c => !contracts.Any(o => o.GetCustomAttribute<ServiceContractAttribute>(false).CallbackContract == c)))

@@ -1,4 +1,5 @@
 using System;
+using System.ServiceModel.Security;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Console.Globalization;
@@ -42,18 +43,16 @@ namespace BELTARIA.Agent.Console.Utility
         public static RSPServiceValidityResult CheckRSPService(IGeneralSerivceChannel channel, bool silent)
         {
             long fullVersion;
-            try
+            RSPServiceValidityResult reached = Ping(channel, out fullVersion);
+            if (reached != RSPServiceValidityResult.OK)
             {
-                fullVersion = channel.PingRSPService();
-            }
-            catch (Exception ex)
-            {
-                LogManager.Logger.Error(ex);
-                return RSPServiceValidityResult.NoConnection;
-            }
-            if (fullVersion < 0)
-            {
-                return RSPServiceValidityResult.NotFullyStarted;
+                // An agent that can't be reached or hasn't fully started is reported here, where
+                // the cause is known; the caller only learns that it can't go on.
+                if (!silent)
+                {
+                    BELTARIAMessageBox.ShowError(GeneralResources.App_Error_ServiceNotStarted);
+                }
+                return reached;
             }
 
             int serviceVersion, serviceBuild;
@@ -71,6 +70,30 @@ namespace BELTARIA.Agent.Console.Utility
                 default:
                     return RSPServiceValidityResult.OK;
             }
+        }
+
+        /// <summary>
+        /// Pings the service: NoConnection when it can't be reached, NotFullyStarted while it
+        /// answers a negative version. A refused Windows log-on (security negotiation) goes on to
+        /// the caller, which asks for other credentials.
+        /// </summary>
+        public static RSPServiceValidityResult Ping(IGeneralSerivceChannel channel, out long fullVersion)
+        {
+            try
+            {
+                fullVersion = channel.PingRSPService();
+            }
+            catch (SecurityNegotiationException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                LogManager.Logger.Error(ex);
+                fullVersion = -1;
+                return RSPServiceValidityResult.NoConnection;
+            }
+            return fullVersion < 0 ? RSPServiceValidityResult.NotFullyStarted : RSPServiceValidityResult.OK;
         }
 
         public static int GetServiceVersion()

@@ -68,6 +68,8 @@ namespace BELTARIA.Agent.Console.ViewModels
         {
             try
             {
+                // An unreachable agent has been reported by the service check, a refused Windows
+                // log-on by the credential prompt.
                 if (!AgentConsoleController.Instance.InitializeServiceClient())
                 {
                     return LoginResult.Fail;
@@ -86,24 +88,31 @@ namespace BELTARIA.Agent.Console.ViewModels
             }
             catch (FaultException<RSPFault> fault)
             {
-                if (fault.Detail != null && fault.Detail.ErrorCode == Utility.ErrorCodes.UserLogonFailedUserLocked)
-                {
-                    UIExceptionHandler.HandleRSPServiceFaultException(fault);
-                    return LoginResult.UserLocked;
-                }
-                if (fault.Detail != null && fault.Detail.ErrorCode == Utility.ErrorCodes.UserLogonFailedPasswordExpired)
-                {
-                    UIExceptionHandler.HandleRSPServiceFaultException(fault);
-                    return LoginResult.IsPasswordExpired;
-                }
                 UIExceptionHandler.HandleRSPServiceFaultException(fault);
-                return LoginResult.Fail;
+                return ResultOf(fault);
             }
             catch (Exception ex)
             {
                 UIExceptionHandler.HandleUIException(ex);
                 return LoginResult.Fail;
             }
+        }
+
+        /// <summary>
+        /// The log-on fault's result: a locked account and an expired password (the agent's general
+        /// log-on failure code) lead to the password reset; any other fault fails the log-on.
+        /// </summary>
+        public static LoginResult ResultOf(FaultException<RSPFault> fault)
+        {
+            if (fault.Detail != null && fault.Detail.ErrorCode == Utility.ErrorCodes.UserLogonFailedUserLocked)
+            {
+                return LoginResult.UserLocked;
+            }
+            if (fault.Detail != null && fault.Detail.ErrorCode == Utility.ErrorCodes.UserLogonFailed)
+            {
+                return LoginResult.IsPasswordExpired;
+            }
+            return LoginResult.Fail;
         }
 
         /// <summary>

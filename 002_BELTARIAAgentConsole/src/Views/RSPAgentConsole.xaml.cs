@@ -32,6 +32,15 @@ namespace BELTARIA.Agent.Console.Views
         public RSPAgentConsole()
         {
             InitializeComponent();
+            // The console's data (connections, common databases, companies) loads once the user is
+            // logged on; the tabs' view models are refreshed from it.
+            Models.RSPAgentConsoleData.Instance.InitializeData();
+            // The initialization wizard opens by itself while the agent's configuration asks for it.
+            Loaded += (sender, e) =>
+            {
+                Window wizard = TaskWizardFactory.CreateInitializationWizard(false);
+                if (wizard != null) ShowOwned(wizard);
+            };
         }
 
         protected override void OnSourceInitialized(EventArgs e)
@@ -99,7 +108,7 @@ namespace BELTARIA.Agent.Console.Views
 
         private void InitializationWizard_Click(object sender, RoutedEventArgs e)
         {
-            ShowOwned(new InitializationWizard());
+            ShowOwned(TaskWizardFactory.CreateInitializationWizard(true));
         }
 
         private void Backup_Click(object sender, RoutedEventArgs e)

@@ -7,7 +7,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Overview
 {
     /// <summary>
     /// One overview row per connection the agent uses: the databases and the e-mail, vendor and
-    /// partner (WebDAV) channels, with whether each is enabled or reachable.
+    /// partner (WebDAV) channels, with whether each is reachable.
     /// </summary>
     public class UIConnectionStatusItem : RSPBasicViewModel
     {
@@ -42,8 +42,8 @@ namespace BELTARIA.Agent.Console.ViewModels.Overview
         public ObservableCollection<UIConnectionStatusItem> ConnectionStatusItems { get; } = new ObservableCollection<UIConnectionStatusItem>();
 
         /// <summary>
-        /// Reads the channel configuration from the agent; the database row is OK when every
-        /// configured server is online.
+        /// Reads the channel configuration and the connection status from the agent; the database
+        /// row is OK when every configured server is online.
         /// </summary>
         public void RefreshConnectionsStatus()
         {
@@ -58,11 +58,17 @@ namespace BELTARIA.Agent.Console.ViewModels.Overview
             try
             {
                 ChannelConfig channels = AgentConsoleController.Instance.ConfigurationService.GetChannelConfig();
-                if (channels != null)
+                ConnectionStatusMemoryEntity status;
+                using (IGeneralSerivceChannel service = AgentConsoleController.Instance.GeneralService)
                 {
-                    ConnectionStatusItems.Add(new UIConnectionStatusItem { Kind = ConnectionKind.Email, Name = ConnectionKind.Email.ToString(), IsOK = channels.emailChannel != null && channels.emailChannel.enabled });
-                    ConnectionStatusItems.Add(new UIConnectionStatusItem { Kind = ConnectionKind.SAP, Name = ConnectionKind.SAP.ToString(), IsOK = channels.sapChannel != null && channels.sapChannel.enabled });
-                    ConnectionStatusItems.Add(new UIConnectionStatusItem { Kind = ConnectionKind.WebDAV, Name = ConnectionKind.WebDAV.ToString(), IsOK = channels.partnerChannel != null && channels.partnerChannel.enabled });
+                    status = service.GetCurrentConnectionStatus();
+                }
+                if (channels != null && status != null)
+                {
+                    // An enabled channel is OK when the agent's last connection over it succeeded.
+                    ConnectionStatusItems.Add(new UIConnectionStatusItem { Kind = ConnectionKind.Email, Name = ConnectionKind.Email.ToString(), IsOK = channels.emailChannel != null && channels.emailChannel.enabled && status.lastSmtpConnectionStatus == ConnectionStatus.Successful });
+                    ConnectionStatusItems.Add(new UIConnectionStatusItem { Kind = ConnectionKind.SAP, Name = ConnectionKind.SAP.ToString(), IsOK = channels.sapChannel != null && channels.sapChannel.enabled && status.lastSapConnectionStatus == ConnectionStatus.Successful });
+                    ConnectionStatusItems.Add(new UIConnectionStatusItem { Kind = ConnectionKind.WebDAV, Name = ConnectionKind.WebDAV.ToString(), IsOK = channels.partnerChannel != null && channels.partnerChannel.enabled && status.lastPartnerConnectionStatus == ConnectionStatus.Successful });
                 }
             }
             catch (Exception ex)

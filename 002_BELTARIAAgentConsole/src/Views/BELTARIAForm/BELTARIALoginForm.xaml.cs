@@ -163,6 +163,12 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                 // Moves the selection off the management entry to the second-to-last item.
                 combobox.SelectedIndex = combobox.Items.Count - 2;
             }
+            else if (e.AddedItems != null && e.AddedItems.Count > 0)
+            {
+                // The chosen agent is the one the log-on connects to (the local agent's entry
+                // names no configured server and selects the local agent).
+                AgentConsoleController.Instance.AgentConsoleConfig.SelectAgent = (string)e.AddedItems[0];
+            }
         }
 
         private void FixedWindow_Loaded(object sender, RoutedEventArgs e)
