@@ -124,6 +124,7 @@ namespace AgentServiceClient.Tests
             {
                 MethodInfo other = proxy.GetMethods().FirstOrDefault(m => OperationName(m) == OperationName(operation));
                 if (other == null) continue;
+                Pair(operation.ReturnType, other.ReturnType);
                 // Parameters go by name; one the proxy does not send arrives as its default.
                 foreach (ParameterInfo sent in other.GetParameters())
                 {
