@@ -36,7 +36,8 @@ namespace AgentServiceClient.Tests
         /// The log-on (BELTARIALoginViewModel.Logon, through AgentConsoleController.InitializeServiceClient
         /// and VersionCheckUtility.CheckRSPService, whose WPF-free parts run here): an agent that can't be
         /// reached or hasn't started is told apart from a refused Windows log-on, which goes on to the
-        /// credential prompt; the agent's log-on faults lead to the password reset or a failed log-on.
+        /// credential prompt; the agent's locked-account fault leads to the password reset, a wrong
+        /// password fails the log-on (the expired-password code is the agent tests' part).
         /// </summary>
         [Fact]
         public void LogOnTellsItsFaultsApart()
@@ -50,7 +51,6 @@ namespace AgentServiceClient.Tests
             Type codes = Agent().GetType("BELTARIA.Agent.Services.ErrorCode");
             Func<string, LoginResult> result = name => BELTARIALoginViewModel.ResultOf(new FaultException<RSPFault>(new RSPFault { ErrorCode = (int)codes.GetField(name).GetRawConstantValue() }));
             Assert.Equal(LoginResult.UserLocked, result("Logon_AccountLocked"));
-            Assert.Equal(LoginResult.IsPasswordExpired, result("Logon_PasswordExpired"));
             Assert.Equal(LoginResult.Fail, result("Logon_InvalidUserOrPwd"));
         }
 

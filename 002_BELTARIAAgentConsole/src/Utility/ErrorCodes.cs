@@ -21,6 +21,7 @@ namespace BELTARIA.Agent.Console.Utility
         public const int UserLogonFailedNoUser = 4002;
         public const int UserLogonFailedPasswordWrong = 4003;
         public const int UserLogonFailedUserLocked = 4004;
+        public const int UserLogonFailedPasswordExpired = 4007;
 
         public const int LoadTasksFailed = 5;
         public const int InvalidFilePath = 6;

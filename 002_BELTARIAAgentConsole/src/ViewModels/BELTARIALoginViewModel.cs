@@ -99,8 +99,8 @@ namespace BELTARIA.Agent.Console.ViewModels
         }
 
         /// <summary>
-        /// The log-on fault's result: a locked account and an expired password (the agent's general
-        /// log-on failure code) lead to the password reset; any other fault fails the log-on.
+        /// The log-on fault's result: a locked account and an expired password lead to the password
+        /// reset; any other fault fails the log-on.
         /// </summary>
         public static LoginResult ResultOf(FaultException<RSPFault> fault)
         {
@@ -108,7 +108,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 return LoginResult.UserLocked;
             }
-            if (fault.Detail != null && fault.Detail.ErrorCode == Utility.ErrorCodes.UserLogonFailed)
+            if (fault.Detail != null && fault.Detail.ErrorCode == Utility.ErrorCodes.UserLogonFailedPasswordExpired)
             {
                 return LoginResult.IsPasswordExpired;
             }
