@@ -1,0 +1,79 @@
+// Stand-in for the SharpSevenZip package off Windows: the extractor, as the suite calls it. It reads zip
+// archives through SharpZipLib (AES or classic encryption with the given password); an unreadable archive
+// and a missing or wrong password throw SharpSevenZipException. See SharpSevenZip.csproj.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ICSharpCode.SharpZipLib;
+using ICSharpCode.SharpZipLib.Zip;
+using SharpSevenZip.EventArguments;
+using SharpSevenZip.Exceptions;
+
+namespace SharpSevenZip
+{
+    public class SharpSevenZipExtractor : IDisposable
+    {
+        private readonly string archiveFullName;
+        private readonly string password;
+
+        public SharpSevenZipExtractor(string archiveFullName) : this(archiveFullName, null) { }
+
+        public SharpSevenZipExtractor(string archiveFullName, string password)
+        {
+            this.archiveFullName = archiveFullName;
+            this.password = password;
+        }
+
+        public event EventHandler<ProgressEventArgs> Extracting;
+
+        /// <summary>The entries; an archive with encrypted entries and no password is refused.</summary>
+        public IList<ArchiveFileInfo> ArchiveFileData
+        {
+            get
+            {
+                return Open(zip => zip.Cast<ZipEntry>().Select(e => new ArchiveFileInfo { FileName = e.Name, Size = (ulong)e.Size, IsDirectory = e.IsDirectory }).ToList());
+            }
+        }
+
+        public void ExtractArchive(string directory)
+        {
+            Open(zip =>
+            {
+                long total = zip.Cast<ZipEntry>().Sum(e => e.Size), done = 0;
+                foreach (ZipEntry entry in zip)
+                {
+                    string target = Path.Combine(directory, entry.Name);
+                    Directory.CreateDirectory(entry.IsDirectory ? target : Path.GetDirectoryName(target));
+                    if (entry.IsDirectory) continue;
+                    using (var input = zip.GetInputStream(entry))
+                    using (var output = File.Create(target))
+                        input.CopyTo(output);
+                    done += entry.Size;
+                    Extracting?.Invoke(this, new ProgressEventArgs(done, total));
+                }
+                return true;
+            });
+        }
+
+        private T Open<T>(Func<ZipFile, T> work)
+        {
+            try
+            {
+                using (var zip = new ZipFile(archiveFullName))
+                {
+                    if (string.IsNullOrEmpty(password) && zip.Cast<ZipEntry>().Any(e => e.IsCrypted))
+                        throw new SharpSevenZipException("The archive " + archiveFullName + " is encrypted and no password was given.");
+                    zip.Password = password;
+                    return work(zip);
+                }
+            }
+            catch (SharpZipBaseException e)
+            {
+                throw new SharpSevenZipException("The archive " + archiveFullName + " can't be read: " + e.Message, e);
+            }
+        }
+
+        public void Dispose() { }
+    }
+}
