@@ -41,6 +41,7 @@ namespace SharpSevenZip
             Open(zip =>
             {
                 long total = zip.Cast<ZipEntry>().Sum(e => e.Size), done = 0;
+                Directory.CreateDirectory(directory);
                 foreach (ZipEntry entry in zip)
                 {
                     string target = Path.Combine(directory, entry.Name);

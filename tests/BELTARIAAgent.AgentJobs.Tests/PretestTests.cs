@@ -1,10 +1,13 @@
 using System;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.ServiceModel;
 using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Services;
+using SeldeRex.Entities;
 using Xunit;
 
 namespace BELTARIA.Agent.AgentJobs.Tests
@@ -40,21 +43,34 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         }
 
         [Fact]
-        public void DownloadedB1PackageOffersItsPretestWhichRunsUpToOpeningThePretestPackage()
+        public void DownloadedB1PackageOffersItsPretestWhichRunsPastOpeningThePretestPackage()
         {
             PackageEntity b1 = Package("P800000041", "1000200", PackageCategory.B1, PackageStatus.Downloaded);
             PackageEntity pretest = Package("P800000041", "1000201", PackageCategory.B1Pretest, PackageStatus.Downloaded, "upgrade.exe|*.dll", "upgrade.exe -pretest @Server @CompanyDB");
             string file = AgentController.Current.GetPackageFileName(pretest, 0);
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString(), Path.GetFileName(file));
+            Directory.CreateDirectory(folder);
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllBytes(file, new byte[] { 0x50, 0x4B, 0x05, 0x06, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 });
+            File.WriteAllText(Path.Combine(folder, "upgrade.exe"), "tool");
+            File.Delete(file);
+            File.Move(new ZipWrapper().CompressDirectory(folder, Path.GetDirectoryName(folder), true)[0], file);
 
             Assert.True(Pretest(p => p.CanPretestForPackage(b1.ID)));
             Assert.Equal(pretest.ID, Pretest(p => p.GetPretestPackage(b1.ID)));
             Assert.Equal(b1.ID, Pretest(p => p.GetB1Package(pretest.ID)));
-            // The pretest opens the package with 7-Zip's Windows library and runs the upgrade tool through cmd:
-            // here it stops where the package is opened.
-            FaultException fault = Assert.ThrowsAny<FaultException>(() => Pretest(p => p.DoPretest(pretest.ID, 0)));
-            Assert.Contains("extract", fault.Message, StringComparison.OrdinalIgnoreCase);
+            // The pretest opens the package and runs the upgrade tool against the company through Windows' cmd,
+            // which is not found here.
+            new CompanyServiceTests(agent);
+            ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
+            B1ConnectionEntity connection = companies.DetectB1InstancesByB1Connection(DbServerType.MSSQL, "127.0.0.1,1433", "", false, "sa", "Stand1n!", "", "");
+            companies.SaveConnection(connection);
+            try
+            {
+                int company = companies.GetAllCompanies().Single(c => c.DbName == CompanyServiceTests.CompanyDb).ID;
+                FaultException fault = Assert.ThrowsAny<FaultException>(() => Pretest(p => p.DoPretest(pretest.ID, company)));
+                Assert.Equal("Cannot find the specified file", fault.Message);
+            }
+            finally { companies.DeleteB1Instances(companies.GetAllB1Connections().Single().ID); ((IClientChannel)companies).Abort(); }
         }
 
         [Fact]
