@@ -45,7 +45,14 @@ namespace BELTARIA.Studio.Class
                         TaskHelper.Instance.CreateTask();
                         TaskHelper.Instance.LoadTask(path);
                         TaskHelper.Instance.Task.PublishDate = DateTime.Now;
-                        TaskHelper.Instance.SaveTask(path);
+                        // A content-upload task is saved encrypted again, under the key of its .key file.
+                        if (TaskHelper.Instance.Task.Category == Agent.Common.Entities.TaskCategory.ContentUploadRequest)
+                        {
+                            TaskHelper.Instance.SecurityKey = File.ReadAllText(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(path)), Path.GetFileNameWithoutExtension(path) + ".key"));
+                            TaskHelper.Instance.SaveTaskContentUpload(path);
+                        }
+                        else
+                            TaskHelper.Instance.SaveTask(path);
                     }
                     catch (Exception e)
                     {

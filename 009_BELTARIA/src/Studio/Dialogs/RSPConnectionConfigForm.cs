@@ -356,26 +356,22 @@ namespace BELTARIA.Studio.Dialogs
 
         private bool ImportIntoRsp24AgentService(string address, string port, string username, string password, string taskFile, IDictionary<string, string> styleSheets)
         {
-            BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel userService = null;
-            BELTARIA.Agent.Console.RSPAgentServiceClient.ITaskServiceChannel taskService = null;
+            BELTARIA.Agent.Console.RSPAgentServiceClient24.IUserServiceChannel userService = null;
+            BELTARIA.Agent.Console.RSPAgentServiceClient24.ITaskServiceChannel taskService = null;
             try
             {
-                NetTcpBinding binding = new NetTcpBinding();
+                // The agent hosts net.tcp without security and without a reliable session; the
+                // client binding has to match the service's binding, or the channel fails to open.
+                NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
                 EndpointAddress userEndPointAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/RSP/UserService", address, port));
 
-                // Both factories share this binding, so the user and task endpoints get the same
-                // ordered reliable session. The client binding has to match the service's binding,
-                // or the channel fails to open.
-                binding.ReliableSession.Enabled = true;
-                binding.ReliableSession.Ordered = true;
-
-                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel> userChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel>(binding);
+                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.IUserServiceChannel> userChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.IUserServiceChannel>(binding);
                 AgentConsoleBehavior userBehavior = new AgentConsoleBehavior();
                 userChannelFactory.Endpoint.Behaviors.Add(userBehavior);
                 userService = userChannelFactory.CreateChannel(userEndPointAddress);
 
                 EndpointAddress taskEndPointAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/RSP/TaskService", address, port));
-                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.ITaskServiceChannel> taskChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.ITaskServiceChannel>(binding);
+                ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.ITaskServiceChannel> taskChannelFactory = new ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient24.ITaskServiceChannel>(binding);
                 // The same behavior instance is attached to both endpoints.
                 taskChannelFactory.Endpoint.Behaviors.Add(userBehavior);
                 taskService = taskChannelFactory.CreateChannel(taskEndPointAddress);
@@ -436,11 +432,8 @@ namespace BELTARIA.Studio.Dialogs
             ITaskServiceChannel taskService = null;
             try
             {
-                NetTcpBinding binding = new NetTcpBinding();
+                NetTcpBinding binding = new NetTcpBinding(SecurityMode.None);
                 EndpointAddress userEndPointAddress = new EndpointAddress(string.Format("net.tcp://{0}:{1}/RSP/UserService", address, port));
-
-                binding.ReliableSession.Enabled = true;
-                binding.ReliableSession.Ordered = true;
 
                 ChannelFactory<IUserServiceChannel> userChannelFactory = new ChannelFactory<IUserServiceChannel>(binding);
                 AgentConsoleBehavior userBehavior = new AgentConsoleBehavior();

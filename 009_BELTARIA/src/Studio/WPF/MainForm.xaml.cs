@@ -148,7 +148,7 @@ namespace BELTARIA.Studio.WPF
             registerCustomerToolStripMenuItem.Visibility = System.Windows.Visibility.Collapsed;
 
             releaseCustomizedSolutionMenuItem.Visibility = Visibility.Visible;
-            generateCustomizedSolutionPackageToolStripMenuItem.Visibility = Visibility.Collapsed;
+            generateCustomizedSolutionPackageToolStripMenuItem.Visibility = Visibility.Visible;
             registerCustomerToolStripMenuItem.Visibility = Visibility.Visible;
             // Importing into an agent is offered only when the studio was started with /i:Yes.
             importToRSPAgentServiceToolStripMenuItem.Visibility = VersionDeterminator.CanImport ? Visibility.Visible : Visibility.Collapsed;
@@ -528,13 +528,13 @@ namespace BELTARIA.Studio.WPF
         /// </summary>
         private void Exit()
         {
-            if (!Confirm()) return;
-            System.Windows.Application.Current.Shutdown();
+            // Closing asks whether to save; the last window closed ends the application.
+            Close();
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            Exit();
+            e.Cancel = !Confirm();
         }
 
         private void MenuItem_SaveTask_Click(object sender, RoutedEventArgs e)
@@ -1224,9 +1224,14 @@ namespace BELTARIA.Studio.WPF
             }
 
             BELTARIA.Studio.Dialogs.RSPConnectionConfigForm connectionConfigForm = new BELTARIA.Studio.Dialogs.RSPConnectionConfigForm();
-            if (connectionConfigForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            System.Windows.Forms.DialogResult imported = connectionConfigForm.ShowDialog();
+            if (imported == System.Windows.Forms.DialogResult.OK)
             {
                 MessageHelper.ShowInformation(GeneralResources.Studio_Import_RSPSrvc_Success);
+            }
+            else if (imported == System.Windows.Forms.DialogResult.Abort)
+            {
+                MessageHelper.ShowError(connectionConfigForm.ErrorMessage);
             }
         }
     }

@@ -128,7 +128,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient24 {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/IUserService/GetUserList", ReplyAction="http://service.vendor.example/smb/sbo/rsp/IUserService/GetUserListResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.vendor.example/smb/sbo/rsp/IUserService/GetUserListRSPFaultFault", Name="RSPFault")]
-        System.Collections.ObjectModel.ObservableCollection<BELTARIA.Agent.Console.RSPAgentServiceClient.User> GetUserList();
+        System.Collections.ObjectModel.ObservableCollection<BELTARIA.Agent.Console.RSPAgentServiceClient.UserEntity> GetUserList();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/IUserService/LogOn", ReplyAction="http://service.vendor.example/smb/sbo/rsp/IUserService/LogOnResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.vendor.example/smb/sbo/rsp/IUserService/LogOnRSPFaultFault", Name="RSPFault")]
@@ -140,7 +140,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient24 {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/IUserService/SaveUser", ReplyAction="http://service.vendor.example/smb/sbo/rsp/IUserService/SaveUserResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.vendor.example/smb/sbo/rsp/IUserService/SaveUserRSPFaultFault", Name="RSPFault")]
-        bool SaveUser(BELTARIA.Agent.Console.RSPAgentServiceClient.User user);
+        bool SaveUser(BELTARIA.Agent.Console.RSPAgentServiceClient.UserEntity user);
 
         [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/IUserService/ChangePasswordAgainstDatabase", ReplyAction="http://service.vendor.example/smb/sbo/rsp/IUserService/ChangePasswordAgainstDatabaseResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.vendor.example/smb/sbo/rsp/IUserService/ChangePasswordAgainstDatabaseRSPFaultFault", Name="RSPFault")]

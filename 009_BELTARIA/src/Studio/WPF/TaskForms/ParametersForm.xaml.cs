@@ -90,7 +90,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
 
         /// <summary>
         /// The dialog is shown until it gives a name not yet in the list, or the user cancels. A
-        /// duplicate name shows an error and opens the same form again. Cancelling adds nothing.
+        /// duplicate name shows an error and opens a form of the same kind again. Cancelling adds nothing.
         /// </summary>
         private void AddNewParameter_WpfForm(ParameterBaseForm form)
         {
@@ -112,6 +112,8 @@ namespace BELTARIA.Studio.WPF.TaskForms
                     else
                     {
                         MessageHelper.ShowError(string.Format(GeneralResources.Studio_Params_NameExist, form.Parameter.Name));
+                        // A closed window cannot be shown again: the same kind opens afresh with what was typed.
+                        form = (ParameterBaseForm)System.Activator.CreateInstance(form.GetType(), form.Parameter, ShowType.New);
                     }
                 }
                 else

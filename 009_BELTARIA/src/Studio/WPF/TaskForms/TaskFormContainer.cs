@@ -8,7 +8,7 @@ namespace BELTARIA.Studio.WPF.TaskForms
     /// <summary>
     /// The task pages of the WPF window, created together on the first request and kept until
     /// the next task is loaded (MainForm clears the dictionary). Each page is filled from the
-    /// task when it is created.
+    /// task once all of them are created.
     /// </summary>
     internal class TaskFormContainer
     {
@@ -17,7 +17,6 @@ namespace BELTARIA.Studio.WPF.TaskForms
 
         private static void Add(BaseForm form)
         {
-            form.UpdateData(false);
             if (!TaskFormContainers.Keys.Contains(form.GetType()))
             {
                 TaskFormContainers.Add(form.GetType(), form);
@@ -38,6 +37,8 @@ namespace BELTARIA.Studio.WPF.TaskForms
                 Add(new StyleSheetsForm());
             }
             Add(new CustomerDataForm());
+            // Filled once all are registered: a page's filling may ask for another page.
+            foreach (BaseForm form in TaskFormContainers.Values.ToList()) form.UpdateData(false);
         }
 
         public static BaseForm GetForm(Type type)

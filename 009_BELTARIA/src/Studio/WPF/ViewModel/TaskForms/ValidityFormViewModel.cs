@@ -1,5 +1,6 @@
 using MessageHelper = BELTARIA.Studio.WPF.Helper.MessageHelper;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Controls;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Console.Globalization;
@@ -80,7 +81,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.TaskForms
             {
                 // Cleared first so unchecked database types do not survive from an earlier save.
                 this.Validity.DbTypeList.Clear();
-                this.Validity.DbTypeList.AddRange(form.DBType.CheckedItems);
+                this.Validity.DbTypeList.AddRange(form.DBType.CheckedItems.Select(t => t == "Any" ? "***" : t)); // agents know any type as ***
                 this.Validity.B1VersionFrom = form.B1From.Text;
                 this.Validity.B1VersionTo = form.B1To.Text;
                 this.Validity.CompanyVersionFrom = form.CmpFrom.Text;
@@ -94,7 +95,7 @@ namespace BELTARIA.Studio.WPF.ViewModel.TaskForms
             }
             else
             {
-                form.DBType.CheckedItems = this.Validity.DbTypeList.ToArray();
+                form.DBType.CheckedItems = this.Validity.DbTypeList.Select(t => t == "***" ? "Any" : t).ToArray();
                 form.B1From.Text = this.Validity.B1VersionFrom;
                 form.B1To.Text = this.Validity.B1VersionTo;
                 form.CmpFrom.Text = this.Validity.CompanyVersionFrom;

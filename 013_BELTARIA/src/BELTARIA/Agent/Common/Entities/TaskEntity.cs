@@ -277,12 +277,49 @@ namespace BELTARIA.Agent.Common.Entities
         }
 
         /// <summary>
-        /// Whether the other task holds the same values (its XML form is the same), e.g. to tell
-        /// whether an edited task has unsaved changes.
+        /// Whether the other task holds the same values (a save would write the same, the publish
+        /// stamp aside), e.g. to tell whether an edited task has unsaved changes.
         /// </summary>
         public bool Equals(TaskEntity other)
         {
-            return other != null && ToXml().ToString() == other.ToXml().ToString();
+            return other != null && SavedForm() == other.SavedForm();
+        }
+
+        /// <summary>
+        /// The task's fields but PublishDate, then its validity, schedule and days, parameters,
+        /// stylesheets, steps with their parameters and ratings, and applicants.
+        /// </summary>
+        private string SavedForm()
+        {
+            System.Xml.Linq.XElement fields = System.Xml.Linq.XElement.Parse(ToXml().ToString());
+            fields.SetAttributeValue("PublishDate", null);
+            System.Text.StringBuilder form = new System.Text.StringBuilder(fields.ToString());
+            List<Entity> parts = new List<Entity> { Validity, Schedule };
+            parts.AddRange(Parameters);
+            parts.AddRange(Stylesheets);
+            System.Xml.Serialization.XmlSerializer ratings = new System.Xml.Serialization.XmlSerializer(typeof(RatingEntity));
+            foreach (StepEntity step in Steps)
+            {
+                parts.Add(step);
+                parts.AddRange(step.Parameters);
+                List<RatingEntity> stepRatings = new List<RatingEntity> { step.GeneralRating };
+                if (step.ColumnRating != null) stepRatings.AddRange(step.ColumnRating.Values);
+                foreach (RatingEntity rating in stepRatings)
+                {
+                    System.IO.StringWriter writer = new System.IO.StringWriter();
+                    if (rating != null) ratings.Serialize(writer, rating);
+                    form.Append(writer);
+                }
+            }
+            foreach (StylesheetApplicantEntity applicant in StylesheetApplicants)
+            {
+                parts.Add(applicant);
+                parts.AddRange(applicant.AppliedStylesheets);
+            }
+            foreach (Entity part in parts)
+                form.Append(part == null ? "-" : part.ToXml().ToString());
+            if (Schedule != null) form.Append(string.Join(",", Schedule.Days));
+            return form.ToString();
         }
 
         public TaskEntity()
