@@ -236,8 +236,9 @@ namespace BELTARIA.Studio.Class
         /// </summary>
         private XmlDocument BuildDocument()
         {
-            // The tree and the workflow form edit WorkFlowEntity; the task keeps its XML.
-            if (WorkFlowEntity != null)
+            // The tree and the workflow form edit WorkFlowEntity; the task keeps its XML. A simple
+            // PowerShell task has no workflow: the agent runs its steps in order.
+            if (WorkFlowEntity != null && !IsSimplePowerShell)
                 Task.Workflow = WorkFlowEntity.ToXML().ToString();
 
             XmlDocument doc = new XmlDocument();
