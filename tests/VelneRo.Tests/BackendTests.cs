@@ -59,7 +59,7 @@ namespace VelneRo.Tests
         /// The stand-in runs, BELTARIASrv holds the reporting tables, and the studio's settings
         /// name that server.
         /// </summary>
-        private static void EnsureDatabase()
+        internal static void EnsureDatabase()
         {
             lock (Sync)
             {

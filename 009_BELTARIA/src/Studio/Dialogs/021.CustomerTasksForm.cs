@@ -78,7 +78,7 @@ namespace BELTARIA.Studio.Dialogs
           this.editTaskID = this.TasksData.SelectedRows[0].Cells["RowTaskID"].Value.ToString();
           // The row is removed only after AssignTask returns. If it throws, the row stays and the
           // generic error message is shown.
-          tag.AssignTask(this.TasksData.SelectedRows[0].Cells["RowTaskID"].Value.ToString(), true, ApprovalStatus.None, true);
+          tag.AssignTask(this.TasksData.SelectedRows[0].Cells["RowTaskID"].Value.ToString(), true, ApprovalStatus.NotSet, true);
           this.TasksData.Rows.Remove(this.TasksData.SelectedRows[0]);
         }
       }
@@ -315,7 +315,7 @@ namespace BELTARIA.Studio.Dialogs
       List<Customer> customerList = null;
       try
       {
-        customerList = Customer.LoadCustomers(null, true);
+        customerList = Customer.LoadAllCustomers();
       }
       catch (TaskComposerException ex)
       {
@@ -345,11 +345,12 @@ namespace BELTARIA.Studio.Dialogs
       {
         this.btnEdit.Enabled = true;
         this.btnUnassign.Enabled = true;
-        string str1 = this.TasksData.SelectedRows[0].Cells["FromSAP"].Value.ToString();
-        string str2 = this.TasksData.SelectedRows[0].Cells["RowCategory"].Value.ToString();
-        // The category cell is compared as text against the enum names. The Category value's
-        // string form must therefore match the TaskCategory names.
-        if (str2 == TaskCategory.ContactForm.ToString() || str2 == TaskCategory.ControlCenterTask.ToString() || str2 == TaskCategory.ObjectConfiguration.ToString())
+        // Mono selects a row it adds before its values are set, so an empty cell reads as "".
+        string str1 = Convert.ToString(this.TasksData.SelectedRows[0].Cells["FromSAP"].Value);
+        string str2 = Convert.ToString(this.TasksData.SelectedRows[0].Cells["RowCategory"].Value);
+        // The category cell is compared as text against category names of the task database,
+        // which no TaskCategory member has.
+        if (str2 == "ContactForm" || str2 == "ControlCenterTask" || str2 == "ObjectConfiguration")
         {
           if (str1 == "true")
             this.btnEdit.Enabled = false;

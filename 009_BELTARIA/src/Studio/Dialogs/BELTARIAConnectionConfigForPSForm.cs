@@ -19,7 +19,7 @@ namespace BELTARIA.Studio.Dialogs
 
         protected void LoadData()
         {
-            BeltariaAgentServiceConnectionConfig config = DatabaseAndConfigurationHelper.Current.GetBeltariaConnectionConfig();
+            RspAgentServiceConnectionConfig config = DatabaseAndConfigurationHelper.Current.GetRspConnectionConfig();
             // With no saved settings, the designer defaults stay in place: localhost, 48800 and
             // admin.
             if (config == null)
@@ -34,13 +34,13 @@ namespace BELTARIA.Studio.Dialogs
 
         protected bool SaveData()
         {
-            BeltariaAgentServiceConnectionConfig config = new BeltariaAgentServiceConnectionConfig();
+            RspAgentServiceConnectionConfig config = new RspAgentServiceConnectionConfig();
             config.Server = txtBeltariaServer.Text.Trim();
             config.Port = txtBeltariaPort.Text.Trim();
             config.UserName = txtBeltariaUserName.Text.Trim();
             config.Password = txtBeltariaPassword.Text.Trim();
 
-            return DatabaseAndConfigurationHelper.Current.SaveBeltariaConnectionConfig(config);
+            return DatabaseAndConfigurationHelper.Current.SaveRspConnectionConfig(config);
         }
 
 
@@ -64,27 +64,26 @@ namespace BELTARIA.Studio.Dialogs
         /// </summary>
         private bool TestConnection(string address, string port, string username, string password)
         {
-            BELTARIA.Agent.Console.BELTARIAAgentServiceClient.IUserServiceChannel channel = null;
+            BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel channel = null;
             try
             {
-                System.ServiceModel.NetTcpBinding binding = new System.ServiceModel.NetTcpBinding();
+                // As the agent hosts it: no security, no reliable session, under /RSP/.
+                System.ServiceModel.NetTcpBinding binding = new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.None);
                 System.ServiceModel.EndpointAddress address1 =
                         new System.ServiceModel.EndpointAddress(
-                        string.Format("net.tcp://{0}:{1}/BELTARIA/UserService", address, port));
+                        string.Format("net.tcp://{0}:{1}/RSP/UserService", address, port));
 
-                binding.ReliableSession.Enabled = true;
-                binding.ReliableSession.Ordered = true;
-                System.ServiceModel.ChannelFactory<BELTARIA.Agent.Console.BELTARIAAgentServiceClient.IUserServiceChannel> channelFactory = new System.ServiceModel.ChannelFactory<BELTARIA.Agent.Console.BELTARIAAgentServiceClient.IUserServiceChannel>(binding);
+                System.ServiceModel.ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel> channelFactory = new System.ServiceModel.ChannelFactory<BELTARIA.Agent.Console.RSPAgentServiceClient.IUserServiceChannel>(binding);
                 BELTARIA.Agent.Common.Utilities.Communication.AgentConsoleBehavior behavior =
                     new BELTARIA.Agent.Common.Utilities.Communication.AgentConsoleBehavior();
                 channelFactory.Endpoint.Behaviors.Add(behavior);
                 channel = channelFactory.CreateChannel(address1);
-                if (!channel.LogOn(username, password, BELTARIA.Agent.Console.BELTARIAAgentServiceClient.ClientType.TaskComposer))
+                if (!channel.LogOn(username, password, BELTARIA.Agent.Console.RSPAgentServiceClient.ClientType.TaskComposer))
                 {
                     ErrorMessage = "Logon BELTARIA Agent Service failed. Please check the UserName and Password.";
                     return false;
                 }
-                if(!channel.LogOff(username, BELTARIA.Agent.Console.BELTARIAAgentServiceClient.ClientType.TaskComposer))
+                if(!channel.LogOff(username, BELTARIA.Agent.Console.RSPAgentServiceClient.ClientType.TaskComposer))
                 {
                     return false;
                 }

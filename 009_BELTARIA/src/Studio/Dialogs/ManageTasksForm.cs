@@ -101,15 +101,16 @@ namespace BELTARIA.Studio.Dialogs
                 btnPublishTask.Enabled = true;
 
                 // Hidden column filled from task.FromSAP in LoadTasks.
-                string fromSAP = this.TaskDataGridView.SelectedRows[0].Cells["FromSAP"].Value.ToString();
-                string catetory = this.TaskDataGridView.SelectedRows[0].Cells["Category"].Value.ToString();
-                // Edit is offered only for these five categories, and only when the task did not
-                // come from SAP.
-                if (catetory == BELTARIA.Agent.Common.Entities.TaskCategory.FOD.ToString() ||
-                    catetory == BELTARIA.Agent.Common.Entities.TaskCategory.FreestyleTask.ToString() ||
-                    catetory == BELTARIA.Agent.Common.Entities.TaskCategory.PM.ToString() ||
-                    catetory == BELTARIA.Agent.Common.Entities.TaskCategory.TSDV.ToString() ||
-                    catetory == BELTARIA.Agent.Common.Entities.TaskCategory.Predefined.ToString())
+                // Mono selects a row it adds before its values are set, so an empty cell reads as "".
+                string fromSAP = Convert.ToString(this.TaskDataGridView.SelectedRows[0].Cells["FromSAP"].Value);
+                string catetory = Convert.ToString(this.TaskDataGridView.SelectedRows[0].Cells["Category"].Value);
+                // Edit is offered only for these five categories of the task database (no
+                // TaskCategory member has their names), and only when the task did not come from SAP.
+                if (catetory == "FOD" ||
+                    catetory == "FreestyleTask" ||
+                    catetory == "PM" ||
+                    catetory == "TSDV" ||
+                    catetory == "Predefined")
                 {
                     if (fromSAP == "true")
                     {

@@ -28,6 +28,11 @@ namespace BELTARIA.Studio.Dialogs
         /// </summary>
         private string webDavCertificateSerialNumber;
 
+        /// <summary>
+        /// The WebDAV account of the saved settings (the form shows none); Save keeps it.
+        /// </summary>
+        private NetworkCredential credential = new NetworkCredential();
+
         public WebDavConfigurationForm()
         {
             InitializeComponent();
@@ -38,6 +43,7 @@ namespace BELTARIA.Studio.Dialogs
             if (null != webDavConnectSetting)
             {
                 webDavURL.Text = webDavConnectSetting.Root;
+                credential = webDavConnectSetting.Credential ?? credential;
                 if (webDavConnectSetting.ClientCertificates.Count > 0)
                 {                                                 
                     webDavCertificateSerialNumber = webDavConnectSetting.ClientCertificates[0].GetSerialNumberString();
@@ -176,9 +182,10 @@ namespace BELTARIA.Studio.Dialogs
             // one, so any field not copied below is not carried into the saved settings.
             ConnectionSetting webDavConnectionSetting = new ConnectionSetting(webDavURL.Text, true);
             webDavConnectionSetting.Root = webDavURL.Text;
-            // The certificate is added whatever serial number the field holds, including one never
-            // set when no certificate was loaded or chosen.
-            webDavConnectionSetting.ClientCertificates.Add(CertificateUtility.GetCertificateBySerialNumber(webDavCertificateSerialNumber));
+            // The certificate is added when one was loaded or chosen; the loaded account is kept.
+            System.Security.Cryptography.X509Certificates.X509Certificate2 certificate = CertificateUtility.GetCertificateBySerialNumber(webDavCertificateSerialNumber);
+            if (certificate != null) webDavConnectionSetting.ClientCertificates.Add(certificate);
+            webDavConnectionSetting.Credential = credential;
             if (webDavProxyCheck.Checked)
             {
                 // int.Parse throws on an empty or non-numeric port, and this call is outside any
@@ -243,8 +250,11 @@ namespace BELTARIA.Studio.Dialogs
                 string scheme = webDavURL.Text.Trim();
                 string certificateSerialNumber = this.webDavCertificateSerialNumber;
 
-                ConnectionSetting webDavSetting = new ConnectionSetting(scheme, true);                
-                webDavSetting.ClientCertificates.Add(CertificateUtility.GetCertificateBySerialNumber(certificateSerialNumber));
+                // Signs in by the certificate when there is one, else by the loaded account (a
+                // copy: a request by certificate blanks the credential it is given).
+                System.Security.Cryptography.X509Certificates.X509Certificate2 certificate = CertificateUtility.GetCertificateBySerialNumber(certificateSerialNumber);
+                ConnectionSetting webDavSetting = new ConnectionSetting(scheme, certificate != null) { Credential = new NetworkCredential(credential.UserName, credential.Password) };
+                if (certificate != null) webDavSetting.ClientCertificates.Add(certificate);
 
                 if (this.webDavProxyCheck.Checked)
                 {

@@ -1195,6 +1195,39 @@ namespace BELTARIA.Studio.WPF
             }
         }
 
+        /// <summary>
+        /// The agent service a customized solution is released to: its logon is tested and saved.
+        /// </summary>
+        private void releaseCustomizedSolutionMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            BELTARIA.Studio.Dialogs.BELTARIAConnectionConfigForPSForm form = new BELTARIA.Studio.Dialogs.BELTARIAConnectionConfigForPSForm();
+            if (form.ShowDialog() == System.Windows.Forms.DialogResult.Abort)
+                MessageHelper.ShowError(form.ErrorMessage);
+        }
+
+        private void registerCustomerToolStripMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            ShowTaskDatabaseForm(() => new BELTARIA.Studio.Dialogs.CustomerManageForm());
+        }
+
+        private void ManageTasks_Click(object sender, RoutedEventArgs e)
+        {
+            ShowTaskDatabaseForm(() => new BELTARIA.Studio.Dialogs.ManageTasksForm());
+        }
+
+        /// <summary>
+        /// The customer and task dialogs work on the task database of the WebDAV and database
+        /// settings, which are asked for first while they name no database server.
+        /// </summary>
+        private static void ShowTaskDatabaseForm(Func<System.Windows.Forms.Form> create)
+        {
+            BELTARIA.Agent.Common.WebDav.ConnectionSetting setting = BELTARIA.Agent.Common.WebDav.WebDavConnectionSettingUtility.Load();
+            if (setting == null || string.IsNullOrEmpty(setting.DatabaseServer))
+                new BELTARIA.Studio.Dialogs.WebDavConfigurationForm().ShowDialog();
+            using (System.Windows.Forms.Form form = create())
+                form.ShowDialog();
+        }
+
         private void importToRSPAgentServiceToolStripMenuItem_Click(object sender, RoutedEventArgs e)
         {
             // Importing requires valid forms, a saved task, a snapshot with a Guid, and no changes

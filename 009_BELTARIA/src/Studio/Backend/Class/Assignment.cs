@@ -14,6 +14,8 @@ namespace BELTARIA.Studio.Backend.Class
 
         public bool IsGeneric { get; set; }
 
+        public System.DateTime AssignedDateTime { get; set; }
+
         public ApprovalStatus Approval { get; set; }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace BELTARIA.Studio.Backend.Class
         {
             ConnectionSetting setting = WebDavConnectionSettingUtility.Load();
             if (setting == null || string.IsNullOrEmpty(setting.DatabaseServer))
-                throw new InvalidOperationException("No task management database is configured.");
+                throw new TaskComposerException("No task management database is configured."); // the dialogs show it
             DbConnectionHelperFactory.CurrentDatabaseType = DbServerType.MSSQL;
             return DataAccesserFactory.CreateRSPDataAccesser(DbServerType.MSSQL, setting.DatabaseServer, DatabaseName,
                 setting.TrustedConnection, setting.DatabaseUsername, setting.DatabasePassword, string.Empty, string.Empty, string.Empty);

@@ -35,7 +35,7 @@ namespace BELTARIA.Studio.Class.Task
                 {
                     assignedTasks = new Dictionary<string, Assignment>();
                     foreach (Dictionary<string, object> row in BackendDatabase.Query(
-                        "SELECT [TaskID], [IsGeneric] FROM [D_TaskAssignment] WHERE [SystemNumber] = @p0", SystemNumber))
+                        "SELECT [TaskID], [IsGeneric], [AssignmentDate] FROM [D_TaskAssignment] WHERE [SystemNumber] = @p0", SystemNumber))
                     {
                         string taskID = BackendDatabase.Text(row, "TaskID");
                         Task task = Task.LoadTask(taskID, false);
@@ -46,6 +46,7 @@ namespace BELTARIA.Studio.Class.Task
                             Customer = this,
                             Task = task,
                             IsGeneric = BackendDatabase.Flag(row, "IsGeneric"),
+                            AssignedDateTime = row["AssignmentDate"] as DateTime? ?? DateTime.MinValue,
                             Approval = configuration == null ? ApprovalStatus.NotSet : configuration.Approval
                         });
                     }
@@ -116,6 +117,12 @@ namespace BELTARIA.Studio.Class.Task
         /// <summary>
         /// Renames the customer of a system and installation; the number of rows changed.
         /// </summary>
+        public static int Delete(string systemNumber, string installationNumber, string customerName)
+        {
+            return BackendDatabase.Execute("DELETE FROM [S_CustomerMasterData] WHERE [SystemNumber] = @p0 AND [InstallationNumber] = @p1 AND [CustomerName] = @p2",
+                systemNumber, installationNumber, customerName);
+        }
+
         public static int Update(string systemNumber, string installationNumber, string customerName, string updateBy)
         {
             return BackendDatabase.Execute(
@@ -124,18 +131,25 @@ namespace BELTARIA.Studio.Class.Task
         }
 
         /// <summary>
-        /// Assigns a task to this customer (once); with saveApproval the approval is stored in the
-        /// assignment's task configuration as well.
+        /// Assigns a task to this customer (once), or with unassign removes the assignment (the
+        /// customer tasks view); with saveApproval the approval is stored in the assignment's task
+        /// configuration as well.
         /// </summary>
-        public void AssignTask(string taskID, bool isGeneric, ApprovalStatus approval, bool saveApproval)
+        public void AssignTask(string taskID, bool unassign, ApprovalStatus approval, bool saveApproval)
         {
+            if (unassign)
+            {
+                BackendDatabase.Execute("DELETE FROM [D_TaskAssignment] WHERE [TaskID] = @p0 AND [SystemNumber] = @p1", taskID, SystemNumber);
+                AssignedTasks.Remove(taskID);
+                return;
+            }
             if (!AssignedTasks.ContainsKey(taskID))
             {
                 BackendDatabase.Execute("INSERT INTO [D_TaskAssignment] ([TaskID], [SystemNumber], [IsGeneric], [AssignmentDate]) VALUES (@p0, @p1, @p2, @p3)",
-                    taskID, SystemNumber, isGeneric, DateTime.Now);
+                    taskID, SystemNumber, false, DateTime.Now);
                 Task task = Task.LoadTask(taskID, false);
                 if (task != null)
-                    assignedTasks.Add(taskID, new Assignment { Customer = this, Task = task, IsGeneric = isGeneric, Approval = approval });
+                    assignedTasks.Add(taskID, new Assignment { Customer = this, Task = task, Approval = approval });
             }
             Assignment assignment;
             if (AssignedTasks.TryGetValue(taskID, out assignment))

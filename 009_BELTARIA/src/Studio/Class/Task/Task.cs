@@ -27,6 +27,8 @@ namespace BELTARIA.Studio.Class.Task
 
         public bool FromSAP { get; set; }
 
+        public DateTime CreationTime { get; set; }
+
         /// <summary>
         /// The task file's XML.
         /// </summary>
@@ -52,7 +54,7 @@ namespace BELTARIA.Studio.Class.Task
             get { return Assignments.Exists(a => a.IsGeneric); }
         }
 
-        private const string Columns = "[TaskID], [TaskName], [Category], [Priority], [Version], [FromSAP], [TaskContent], [TaskStyleSheet], [Status]";
+        private const string Columns = "[TaskID], [TaskName], [Category], [Priority], [Version], [FromSAP], [TaskContent], [TaskStyleSheet], [Status], [CreationTime]";
 
         private static Task FromRow(Dictionary<string, object> row)
         {
@@ -62,6 +64,7 @@ namespace BELTARIA.Studio.Class.Task
                 TaskName = BackendDatabase.Text(row, "TaskName"),
                 Version = BackendDatabase.Number(row, "Version"),
                 FromSAP = BackendDatabase.Flag(row, "FromSAP"),
+                CreationTime = row["CreationTime"] as DateTime? ?? DateTime.MinValue,
                 Document = BackendDatabase.Text(row, "TaskContent"),
                 DefaultApproval = (ApprovalStatus)BackendDatabase.Number(row, "Status")
             };
@@ -88,7 +91,7 @@ namespace BELTARIA.Studio.Class.Task
             {
                 if (!customers.ContainsKey(customer.SystemNumber)) customers.Add(customer.SystemNumber, customer);
             }
-            foreach (Dictionary<string, object> row in BackendDatabase.Query("SELECT [SystemNumber], [IsGeneric] FROM [D_TaskAssignment] WHERE [TaskID] = @p0", TaskID))
+            foreach (Dictionary<string, object> row in BackendDatabase.Query("SELECT [SystemNumber], [IsGeneric], [AssignmentDate] FROM [D_TaskAssignment] WHERE [TaskID] = @p0", TaskID))
             {
                 string systemNumber = BackendDatabase.Text(row, "SystemNumber");
                 Customer customer;
@@ -99,6 +102,7 @@ namespace BELTARIA.Studio.Class.Task
                     Customer = customer ?? new Customer { SystemNumber = systemNumber },
                     Task = this,
                     IsGeneric = BackendDatabase.Flag(row, "IsGeneric"),
+                    AssignedDateTime = row["AssignmentDate"] as DateTime? ?? DateTime.MinValue,
                     Approval = configuration == null ? ApprovalStatus.NotSet : configuration.Approval
                 });
             }
@@ -223,6 +227,23 @@ namespace BELTARIA.Studio.Class.Task
                 foreach (Assignment assignment in Assignments)
                     assignment.Task = this;
             }
+        }
+
+        /// <summary>
+        /// Marks the task deleted (the task list leaves it out).
+        /// </summary>
+        public void Delete()
+        {
+            BackendDatabase.Execute("UPDATE [D_TaskDefinition] SET [Deleted] = 1 WHERE [TaskID] = @p0", TaskID);
+        }
+
+        /// <summary>
+        /// Removes the task's assignments to all customers.
+        /// </summary>
+        public void UnAssignTask()
+        {
+            BackendDatabase.Execute("DELETE FROM [D_TaskAssignment] WHERE [TaskID] = @p0", TaskID);
+            Assignments.Clear();
         }
 
         /// <summary>

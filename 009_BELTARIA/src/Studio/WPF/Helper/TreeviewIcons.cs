@@ -2,7 +2,8 @@ namespace BELTARIA.Studio.WPF.Helper
 {
     /// <summary>
     /// Owner of the tree icon resources (TreeviewIcons.resx: taskformImageList.ImageStream,
-    /// workflowImageList.ImageStream). The resx ships without images, so the trees show no icons.
+    /// workflowImageList.ImageStream). Its images are blank placeholders, 10 and 13 in the order
+    /// of MenuImageIndex and WorkflowImageIndex.
     /// </summary>
     internal class TreeviewIcons
     {
