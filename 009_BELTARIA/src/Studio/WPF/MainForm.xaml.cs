@@ -148,7 +148,7 @@ namespace BELTARIA.Studio.WPF
             registerCustomerToolStripMenuItem.Visibility = System.Windows.Visibility.Collapsed;
 
             releaseCustomizedSolutionMenuItem.Visibility = Visibility.Visible;
-            generateCustomizedSolutionPackageToolStripMenuItem.Visibility = Visibility.Collapsed;
+            generateCustomizedSolutionPackageToolStripMenuItem.Visibility = Visibility.Visible;
             registerCustomerToolStripMenuItem.Visibility = Visibility.Visible;
             // Importing into an agent is offered only when the studio was started with /i:Yes.
             importToRSPAgentServiceToolStripMenuItem.Visibility = VersionDeterminator.CanImport ? Visibility.Visible : Visibility.Collapsed;
@@ -528,13 +528,13 @@ namespace BELTARIA.Studio.WPF
         /// </summary>
         private void Exit()
         {
-            if (!Confirm()) return;
-            System.Windows.Application.Current.Shutdown();
+            // Closing asks whether to save; the last window closed ends the application.
+            Close();
         }
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            Exit();
+            e.Cancel = !Confirm();
         }
 
         private void MenuItem_SaveTask_Click(object sender, RoutedEventArgs e)
@@ -1195,6 +1195,39 @@ namespace BELTARIA.Studio.WPF
             }
         }
 
+        /// <summary>
+        /// The agent service a customized solution is released to: its logon is tested and saved.
+        /// </summary>
+        private void releaseCustomizedSolutionMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            BELTARIA.Studio.Dialogs.BELTARIAConnectionConfigForPSForm form = new BELTARIA.Studio.Dialogs.BELTARIAConnectionConfigForPSForm();
+            if (form.ShowDialog() == System.Windows.Forms.DialogResult.Abort)
+                MessageHelper.ShowError(form.ErrorMessage);
+        }
+
+        private void registerCustomerToolStripMenuItem_Click(object sender, RoutedEventArgs e)
+        {
+            ShowTaskDatabaseForm(() => new BELTARIA.Studio.Dialogs.CustomerManageForm());
+        }
+
+        private void ManageTasks_Click(object sender, RoutedEventArgs e)
+        {
+            ShowTaskDatabaseForm(() => new BELTARIA.Studio.Dialogs.ManageTasksForm());
+        }
+
+        /// <summary>
+        /// The customer and task dialogs work on the task database of the WebDAV and database
+        /// settings, which are asked for first while they name no database server.
+        /// </summary>
+        private static void ShowTaskDatabaseForm(Func<System.Windows.Forms.Form> create)
+        {
+            BELTARIA.Agent.Common.WebDav.ConnectionSetting setting = BELTARIA.Agent.Common.WebDav.WebDavConnectionSettingUtility.Load();
+            if (setting == null || string.IsNullOrEmpty(setting.DatabaseServer))
+                new BELTARIA.Studio.Dialogs.WebDavConfigurationForm().ShowDialog();
+            using (System.Windows.Forms.Form form = create())
+                form.ShowDialog();
+        }
+
         private void importToRSPAgentServiceToolStripMenuItem_Click(object sender, RoutedEventArgs e)
         {
             // Importing requires valid forms, a saved task, a snapshot with a Guid, and no changes
@@ -1224,9 +1257,14 @@ namespace BELTARIA.Studio.WPF
             }
 
             BELTARIA.Studio.Dialogs.RSPConnectionConfigForm connectionConfigForm = new BELTARIA.Studio.Dialogs.RSPConnectionConfigForm();
-            if (connectionConfigForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            System.Windows.Forms.DialogResult imported = connectionConfigForm.ShowDialog();
+            if (imported == System.Windows.Forms.DialogResult.OK)
             {
                 MessageHelper.ShowInformation(GeneralResources.Studio_Import_RSPSrvc_Success);
+            }
+            else if (imported == System.Windows.Forms.DialogResult.Abort)
+            {
+                MessageHelper.ShowError(connectionConfigForm.ErrorMessage);
             }
         }
     }
