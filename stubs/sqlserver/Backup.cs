@@ -1,5 +1,6 @@
 // Loopback stand-in for SQL Server: BACKUP / RESTORE (DATABASE, LOG, HEADERONLY, FILELISTONLY, VERIFYONLY), the msdb backup
-// history, DBCC CHECKDB, sp_configure / RECONFIGURE, xp_cmdshell 'net use' drive mappings, xp_msver and sp_databases, done on PostgreSQL:
+// history, DBCC CHECKDB, sp_configure / RECONFIGURE, xp_cmdshell 'net use' drive mappings, xp_fileexist, the BackupDirectory registry value,
+// xp_msver and sp_databases, done on PostgreSQL:
 // a backup set holds a pg_dump archive of the database, written into the file the statement names; a restore replaces the
 // database with it (pg_restore). A differential or log backup also holds the whole database, so a restore chain ends in its state.
 using System.Collections.Concurrent;
@@ -50,7 +51,7 @@ sealed partial class Session
             if (_msdbReady) return;
             if (!Exists("msdb")) CreateDb("msdb");
             using var c = Connect("msdb"); c.Open();
-            lock (Prepared) if (!Prepared.ContainsKey("msdb")) { new NpgsqlCommand(InitSql, c).ExecuteNonQuery(); Prepared["msdb"] = true; }
+            Prepare(c);
             new NpgsqlCommand(MsdbSql, c).ExecuteNonQuery();
             _msdbReady = true;
         }
@@ -121,6 +122,22 @@ sealed partial class Session
                 var rows = all.Where(r => want == null || string.Equals((string)r[1], want, StringComparison.OrdinalIgnoreCase)).ToList();
                 SendRows(Cols(("Index", Col.Of(Col.INTN, 2)), ("Name", Col.Of(Col.NVARCHAR, 256)), ("Internal_Value", Col.Of(Col.INTN, 4)), ("Character_Value", Col.Of(Col.NVARCHAR, 510))), rows);
                 Done(_doneTok, 0x10, 0xC1, rows.Count); return true;
+            }
+            case "xp_fileexist":
+            {   // a path of this machine, through the drives BACKUP knows; an unmapped drive exists nowhere
+                string path = Col.Str(Eval(args[0])), file = null;
+                try { file = Local(path); } catch (SqlError) { }
+                var dir = file == null ? null : Path.GetDirectoryName(file.TrimEnd('/'));
+                var row = new object[] { File.Exists(file) ? 1 : 0, Directory.Exists(file) ? 1 : 0, dir != null && Directory.Exists(dir) ? 1 : 0 };
+                SendRows(Cols(("File Exists", Col.Of(Col.INTN, 4)), ("File is a Directory", Col.Of(Col.INTN, 4)), ("Parent Directory Exists", Col.Of(Col.INTN, 4))), new() { row });
+                Done(_doneTok, 0x10, 0xC1, 1); return true;
+            }
+            case "xp_instance_regread" or "xp_regread":
+            {   // the one registry value the stand-in keeps: its BackupDirectory, a folder of its own
+                string value = Col.Str(Eval(args[2]));
+                if (!string.Equals(value, "BackupDirectory", StringComparison.OrdinalIgnoreCase)) throw new SqlError(22001, $"RegQueryValueEx() returned error 2, 'The system cannot find the file specified.' ({value})");
+                SendRows(Cols(("Value", Col.Of(Col.NVARCHAR, 256)), ("Data", Col.Of(Col.NVARCHAR, 520))), new() { new object[] { value, Program.BackupDirectory } });
+                Done(_doneTok, 0x10, 0xC1, 1); return true;
             }
             case "sp_databases":
             {
@@ -340,7 +357,6 @@ sealed partial class Session
         if (string.Equals(db, Database, StringComparison.OrdinalIgnoreCase))
             throw new SqlError(3101, "Exclusive access could not be obtained because the database is in use.");
         using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE IF EXISTS {Q(db)} WITH (FORCE)", c).ExecuteNonQuery(); }
-        Prepared.TryRemove(PgName(db), out _);
         Attrs.Keys.Where(k => string.Equals(k.Item1, db, StringComparison.OrdinalIgnoreCase)).ToList().ForEach(k => Attrs.TryRemove(k, out _));
         CreateDb(db);
         PgTool("pg_restore", $"--no-owner -d {PgName(db)}", set.Dump);

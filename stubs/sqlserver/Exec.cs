@@ -80,7 +80,7 @@ sealed partial class Session
                 if (n == 4 && !Exists(t[n].V)) { Done(_doneTok, 0, 0, 0); return; }
                 if (string.Equals(t[n].V, Database, StringComparison.OrdinalIgnoreCase)) throw new SqlError(3702, $"Cannot drop database \"{t[n].V}\" because it is currently in use.");
                 using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE {Q(t[n].V)} WITH (FORCE)", c).ExecuteNonQuery(); }
-                Prepared.TryRemove(PgName(t[n].V), out _); Done(_doneTok, 0, 0, 0); return;
+                Done(_doneTok, 0, 0, 0); return;
             }
             case "alter" when b == "database": Done(_doneTok, 0, 0, 0); return;
             case "alter" when b == "table" && t.Count > 4 && (t[^3].Is("check") || t[^3].Is("nocheck")) && t[^2].Is("constraint"): Done(_doneTok, 0, 0, 0); return;

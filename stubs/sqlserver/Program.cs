@@ -10,6 +10,8 @@ static class Program
 {
     public const string ServerName = "STANDIN";
     public static string Postgres = "";
+    /// <summary>The server's default backup folder (xp_instance_regread BackupDirectory): "backup" beside the build output.</summary>
+    public static readonly string BackupDirectory = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "..", "backup"));
 
     static void Main(string[] args)
     {
@@ -18,6 +20,7 @@ static class Program
         int port = doc.RootElement.TryGetProperty("Port", out var p) ? p.GetInt32() : 1433;
         Postgres = doc.RootElement.GetProperty("Postgres").GetString();
         var listener = new TcpListener(IPAddress.Loopback, port);
+        Directory.CreateDirectory(BackupDirectory);
         listener.Start();
         Console.WriteLine($"SQL Server stand-in listening on 127.0.0.1:{port}, PostgreSQL {new NpgsqlConnectionStringBuilder(Postgres).Host}");
         while (true)

@@ -16,7 +16,8 @@ sealed partial class Session
 {
     const byte DONE = 0xFD, DONEPROC = 0xFE, DONEINPROC = 0xFF;
     static long _nextTx, _nextSpid = 50;
-    static readonly ConcurrentDictionary<string, bool> Prepared = new();
+    /// <summary>The databases given InitSql, by PostgreSQL oid: a database dropped and made again (here or outside) is a new one.</summary>
+    static readonly ConcurrentDictionary<uint, bool> Prepared = new();
     static readonly ConcurrentDictionary<(string, uint), Dictionary<int, Attr>> Attrs = new();
     /// <summary>What PostgreSQL's catalog says about one table column of a result.</summary>
     sealed record Attr(string Type, bool Identity, string Schema, string Table, string Column, bool Key);
@@ -150,9 +151,14 @@ sealed partial class Session
         if (Restoring.ContainsKey(db)) throw new SqlError(927, $"Database '{db}' cannot be opened. It is in the middle of a restore.");
         if (!Exists(db)) { if (create) { try { CreateDb(db); } catch (SqlError) { } } else throw new SqlError(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly."); }
         var pg = Connect(PgName(db)); pg.Open();
-        lock (Prepared)
-            if (!Prepared.ContainsKey(PgName(db))) { new NpgsqlCommand(InitSql, pg).ExecuteNonQuery(); Prepared[PgName(db)] = true; }
+        Prepare(pg);
         _pg?.Dispose(); _pg = pg; Database = db;
+    }
+
+    static void Prepare(NpgsqlConnection pg)
+    {
+        var oid = (uint)new NpgsqlCommand("SELECT oid FROM pg_database WHERE datname = current_database()", pg).ExecuteScalar();
+        lock (Prepared) if (!Prepared.ContainsKey(oid)) { new NpgsqlCommand(InitSql, pg).ExecuteNonQuery(); Prepared[oid] = true; }
     }
 
     /// <summary>What each database gets so that T-SQL's types and functions resolve (idempotent).</summary>

@@ -124,6 +124,16 @@ namespace SqlServerStandIn.Tests
         }
 
         [Fact]
+        public void UnbracketedNamesFindMixedCaseTablesInAnyCase()
+        {
+            using (var c = Open("MixedCase"))
+            {
+                Insert(c, "MixedCase", "found");
+                Assert.Equal("found", new SqlCommand("SELECT MIXEDCASE.name FROM mixedcase WHERE ACTIVE = 1 AND mixedCase.NAME = 'found'", c).ExecuteScalar());
+            }
+        }
+
+        [Fact]
         public void BadStatementRaisesSqlException()
         {
             using (var c = new SqlConnection(_cs))
