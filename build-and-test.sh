@@ -6,11 +6,13 @@ cd "$(dirname "$0")"
 export TDSPORT=1433   # FreeTDS (ODBC) reaches the SQL Server stand-in on its port
 dotnet build BELTARIA.sln -nologo -v q
 bash stubs/standins.sh start
-# one test assembly at a time: several of them share the stand-ins' databases and WebDAV folders; the SQL Server
-# stand-in starts afresh for each, as databases other assemblies dropped or left behind can outlive its caches
+# one test assembly at a time: several of them share the stand-ins' databases and WebDAV folders. Each runs in a
+# process group of its own (timeout's), bounded: a test hanging 10 minutes is named and its host ended (blame), a
+# whole run ends after 20; what the group still holds then (the fixture's agent processes) is killed.
 failed=0
 for proj in $(dotnet sln BELTARIA.sln list | grep '^tests/.*\.csproj$'); do
-  bash stubs/sqlserver/standin.sh stop >/dev/null; bash stubs/sqlserver/standin.sh start >/dev/null
-  dotnet test "$proj" --no-build -nologo || failed=1
+  timeout -k 30s 20m dotnet test "$proj" --no-build -nologo --blame-hang-timeout 10m --blame-hang-dump-type none & group=$!
+  wait $group || failed=1
+  kill -KILL -- "-$group" 2>/dev/null || true
 done
 exit $failed

@@ -1,11 +1,8 @@
 using System;
-using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
-using System.Runtime.CompilerServices;
 using System.ServiceModel;
-using System.Xml;
+using AgentTests.Shared;
 using BELTARIA.Agent.Common.Utilities.Communication;
 using BELTARIA.Agent.Console.ViewModels;
 using Xunit;
@@ -22,45 +19,33 @@ namespace AgentServiceClient.Tests
     /// GeneralSetting, factories from the console's remoting config, addresses
     /// net.tcp://LocalAgentAddress:LocalAgentPort/RSP/&lt;service&gt;.
     /// </summary>
-    public sealed class AgentService : IDisposable
+    public sealed class AgentService : AgentTestHost, IDisposable
     {
         public const int TcpPort = 48850;
         public const string Database = "RSP_CONSOLE9";
-        public const string Master = "Server=127.0.0.1;Database=master;User ID=sa;Password=Stand1n!;Enlist=false";
 
-        public static readonly string Root = FindRoot();
         public readonly string RemotingConfig;
         private readonly string host, port;
         private readonly Process process;
 
         public AgentService()
         {
-            Run("bash", "stubs/standins.sh start");
+            StartStandIns();
             string home = Path.Combine(Path.GetTempPath(), "agent-console-tests");
             if (Directory.Exists(home)) Directory.Delete(home, true);
             string bin = Path.Combine(home, "bin"), config = Path.Combine(home, "Config");
             string built = ServiceOutput();
             Copy(built, bin);
-            Copy(Path.Combine(built, "..", "Config"), config);
-
             // Own ports and database, so it runs beside other agents on this machine.
-            Replace(Path.Combine(config, "RSP.Agent.Service.Remoting.config"), ":48800/", ":" + TcpPort + "/", ":48801/", ":" + (TcpPort + 1) + "/");
+            CopyConfig(Path.Combine(built, "..", "Config"), config, Database, TcpPort, TcpPort + 1);
             Replace(Path.Combine(bin, "BELTARIAAgent.exe.config"), "\"48799\"", "\"" + (TcpPort - 1) + "\"");
-            SetProperty(Path.Combine(config, "RSP.Agent.Common.System.config"), "Database", Database);
             // The system identity typed in instead of read from a licence file (the console's SAP
             // channel page offers both); the service reads it when it starts.
-            SetProperty(Path.Combine(config, "RSP.Agent.Service.Config.B1Server.config"), "UseCustomSystemID", "True");
-            SetProperty(Path.Combine(config, "RSP.Agent.Service.Config.B1Server.config"), "SystemNumber", "000000000312345678");
-            SetProperty(Path.Combine(config, "RSP.Agent.Service.Config.B1Server.config"), "InstallationNumber", "0020123456");
+            SetConfigProperty(Path.Combine(config, "RSP.Agent.Service.Config.B1Server.config"), "UseCustomSystemID", "True");
+            SetConfigProperty(Path.Combine(config, "RSP.Agent.Service.Config.B1Server.config"), "SystemNumber", "000000000312345678");
+            SetConfigProperty(Path.Combine(config, "RSP.Agent.Service.Config.B1Server.config"), "InstallationNumber", "0020123456");
 
-            using (SqlConnection c = new SqlConnection(Master))
-            {
-                c.Open();
-                SqlCommand exists = new SqlCommand("SELECT COUNT(*) FROM sys.databases WHERE name = @name", c);
-                exists.Parameters.AddWithValue("@name", Database);
-                if (Convert.ToInt32(exists.ExecuteScalar()) > 0)
-                    new SqlCommand("DROP DATABASE [" + Database + "]", c).ExecuteNonQuery();
-            }
+            DropDatabase(Database);
 
             process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(bin, "BELTARIAAgent.exe") + "\" -c")
             {
@@ -80,7 +65,7 @@ namespace AgentServiceClient.Tests
             // The console's general settings name the local agent; its port is set to this service's.
             string consoleConfig = Path.Combine(home, "Console") + Path.DirectorySeparatorChar;
             Copy(Path.Combine(Root, "002_BELTARIAAgentConsole", "Config"), consoleConfig);
-            SetProperty(Path.Combine(consoleConfig, "BELTARIA.Agent.Console.Config.General.config"), "DefaultLocalAgentPort", TcpPort.ToString());
+            SetConfigProperty(Path.Combine(consoleConfig, "BELTARIA.Agent.Console.Config.General.config"), "DefaultLocalAgentPort", TcpPort.ToString());
             GeneralSetting.LoadConfig(consoleConfig);
             host = AgentConsoleConfig.LocalAgentAddress;
             port = AgentConsoleConfig.LocalAgentPort;
@@ -96,18 +81,26 @@ namespace AgentServiceClient.Tests
             return new EndpointAddress(new Uri(string.Format("net.tcp://{0}:{1}/RSP/{2}", host, port, serviceName)), new SpnEndpointIdentity(""));
         }
 
+        /// <summary>The console's channel of the contract, kept till the end of the tests.</summary>
         public T Channel<T>(string serviceName)
         {
-            RSPChannelFactory<T> factory = new RSPChannelFactory<T>(RemotingConfig);
-            factory.Endpoint.Behaviors.Add(new AgentConsoleBehavior());
-            return factory.CreateChannel(Address(serviceName));
+            return Keep(typeof(T) + " " + serviceName, null, () =>
+            {
+                RSPChannelFactory<T> factory = new RSPChannelFactory<T>(RemotingConfig);
+                factory.Endpoint.Behaviors.Add(new AgentConsoleBehavior());
+                return factory.CreateChannel(Address(serviceName));
+            });
         }
 
+        /// <summary>The console's duplex channel of the contract with the callback object, kept till the end of the tests.</summary>
         public T DuplexChannel<T>(object callback, string serviceName)
         {
-            RSPDuplexChannelFactory<T> factory = new RSPDuplexChannelFactory<T>(RemotingConfig, new InstanceContext(callback));
-            factory.Endpoint.Behaviors.Add(new AgentConsoleBehavior());
-            return factory.CreateChannel(new InstanceContext(callback), Address(serviceName));
+            return Keep(typeof(T) + " " + serviceName, callback, () =>
+            {
+                RSPDuplexChannelFactory<T> factory = new RSPDuplexChannelFactory<T>(RemotingConfig, new InstanceContext(callback));
+                factory.Endpoint.Behaviors.Add(new AgentConsoleBehavior());
+                return factory.CreateChannel(new InstanceContext(callback), Address(serviceName));
+            });
         }
 
         /// <summary>
@@ -125,15 +118,6 @@ namespace AgentServiceClient.Tests
             throw new InvalidOperationException("BELTARIAAgent.exe not built");
         }
 
-        private static void Copy(string from, string to)
-        {
-            Directory.CreateDirectory(to);
-            foreach (string file in Directory.GetFiles(from))
-                File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-            foreach (string dir in Directory.GetDirectories(from))
-                Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-        }
-
         private static void Replace(string file, params string[] pairs)
         {
             string text = File.ReadAllText(file);
@@ -141,52 +125,9 @@ namespace AgentServiceClient.Tests
             File.WriteAllText(file, text);
         }
 
-        private static void SetProperty(string file, string name, string value)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(file);
-            ((XmlElement)doc.SelectSingleNode("//property[@name='" + name + "']")).SetAttribute("value", value);
-            doc.Save(file);
-        }
-
-        private static void Run(string file, string arguments)
-        {
-            using (Process p = Process.Start(new ProcessStartInfo(file, arguments) { WorkingDirectory = Root, UseShellExecute = false }))
-            {
-                p.WaitForExit();
-                Assert.Equal(0, p.ExitCode);
-            }
-        }
-
-        private static bool Answers(int port)
-        {
-            try
-            {
-                using (TcpClient client = new TcpClient())
-                {
-                    client.Connect("127.0.0.1", port);
-                    return true;
-                }
-            }
-            catch (SocketException)
-            {
-                return false;
-            }
-        }
-
-        private static string FindRoot([CallerFilePath] string source = "")
-        {
-            foreach (string start in new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetDirectoryName(source) })
-            {
-                DirectoryInfo dir = new DirectoryInfo(start);
-                while (dir != null && !File.Exists(Path.Combine(dir.FullName, "stubs", "standins.sh"))) dir = dir.Parent;
-                if (dir != null) return dir.FullName;
-            }
-            throw new InvalidOperationException("stubs/standins.sh not found");
-        }
-
         public void Dispose()
         {
+            AbortChannels();
             if (!process.HasExited)
             {
                 process.Kill();

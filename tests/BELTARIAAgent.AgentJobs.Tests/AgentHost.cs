@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
-using System.Runtime.CompilerServices;
-using System.ServiceModel;
-using System.Xml;
+using AgentTests.Shared;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Persisting;
@@ -24,29 +20,22 @@ namespace BELTARIA.Agent.AgentJobs.Tests
     /// The agent service started in this process as its console mode starts it (AgentController.Start(Full)),
     /// on a copy of the built configuration with its own agent database and WCF ports.
     /// </summary>
-    public sealed class AgentHost : IDisposable
+    public sealed class AgentHost : AgentTestHost, IDisposable
     {
         // AGENTJOBS_SLOT=n moves the WCF ports and the agent database, so that several runs of these tests can share a machine.
-        private static readonly int Slot = int.TryParse(Environment.GetEnvironmentVariable("AGENTJOBS_SLOT"), out int slot) ? slot : 0;
-        public static readonly int TcpPort = 48830 + 1000 * Slot;
-        public static readonly int HttpPort = 48831 + 1000 * Slot;
-        public static readonly string Database = "RSP_AGENTJOBS" + (Slot == 0 ? "" : Slot.ToString());
+        private static readonly int SlotNumber = Slot("AGENTJOBS_SLOT");
+        public static readonly int TcpPort = 48830 + 1000 * SlotNumber;
+        public static readonly int HttpPort = 48831 + 1000 * SlotNumber;
+        public static readonly string Database = "RSP_AGENTJOBS" + (SlotNumber == 0 ? "" : SlotNumber.ToString());
         public const string AdminPassword = "Admin1234";
-        public const string Master = "Server=127.0.0.1;Database=master;User ID=sa;Password=Stand1n!";
 
-        public static readonly string Root = FindRoot();
         public static readonly string Work = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/'));
         public readonly string ConfigFolder = Path.Combine(Work, "AgentJobsConfig");
 
         public AgentHost()
         {
-            Run("bash", "stubs/standins.sh start");
-            Directory.CreateDirectory(ConfigFolder);
-            foreach (string file in Directory.GetFiles(Path.Combine(Work, "Config")))
-                File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)), true);
-            SetProperty("RSP.Agent.Common.System.config", "Database", Database);
-            string remoting = Path.Combine(ConfigFolder, "RSP.Agent.Service.Remoting.config");
-            File.WriteAllText(remoting, File.ReadAllText(remoting).Replace(":48800/", ":" + TcpPort + "/").Replace(":48801/", ":" + HttpPort + "/"));
+            StartStandIns();
+            CopyConfig(Path.Combine(Work, "Config"), ConfigFolder, Database, TcpPort, HttpPort);
             Utility.ConfigurationFolder = ConfigFolder + Path.DirectorySeparatorChar;
 
             LogManager.Initialize();
@@ -57,8 +46,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             userConfig.Users.Add(new User { GroupName = "Administrator", Name = "admin", Password = HashCryptographer.Encrypt(AdminPassword), Email = "",
                 HistoricalPasswords = new List<string>(), PasswordModifyDate = DateTime.Now, IsUserLock = SeldeRex.Entities.IsUserLock.Active });
             users.SetConfig(userConfig);
-            if (Scalar(Master, "SELECT COUNT(*) FROM sys.databases WHERE name = @name", new SqlParameter("@name", Database)).ToString() != "0")
-                Execute(Master, "DROP DATABASE [" + Database + "]");
+            DropDatabase(Database);
             string backup = Path.Combine(Work, "agentjobs-backup") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(backup);
             if (!new DatabaseUpdater(backup).Create(DbServerType.MSSQL))
@@ -71,70 +59,24 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         /// <summary>Sets a property of a configuration file in the copied folder.</summary>
         public void SetProperty(string file, string name, string value)
         {
-            string path = Path.Combine(ConfigFolder, file);
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            ((XmlElement)doc.SelectSingleNode("//property[@name='" + name + "']")).SetAttribute("value", value);
-            doc.Save(path);
+            SetConfigProperty(Path.Combine(ConfigFolder, file), name, value);
         }
 
+        /// <summary>The agent's channel of the contract, kept till the end of the tests.</summary>
         public static T Channel<T>(string name)
         {
-            return new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
-                "net.tcp://localhost:" + TcpPort + "/RSP/" + name).CreateChannel();
+            return Channel<T>(TcpPort, name);
         }
 
+        /// <summary>The agent's duplex channel of the contract with the callback object, kept till the end of the tests.</summary>
         public static T DuplexChannel<T>(object callback, string name)
         {
-            return new DuplexChannelFactory<T>(new InstanceContext(callback), new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
-                "net.tcp://localhost:" + TcpPort + "/RSP/" + name).CreateChannel();
-        }
-
-        public static void Run(string file, string arguments)
-        {
-            using (Process process = Process.Start(new ProcessStartInfo(file, arguments) { WorkingDirectory = Root, UseShellExecute = false }))
-            {
-                process.WaitForExit();
-                if (process.ExitCode != 0)
-                    throw new InvalidOperationException(file + " " + arguments + " failed with exit code " + process.ExitCode);
-            }
-        }
-
-        public static void Execute(string connection, string sql, params SqlParameter[] parameters)
-        {
-            using (SqlConnection c = new SqlConnection(connection))
-            using (SqlCommand command = new SqlCommand(sql, c))
-            {
-                command.Parameters.AddRange(parameters);
-                c.Open();
-                command.ExecuteNonQuery();
-            }
-        }
-
-        public static object Scalar(string connection, string sql, params SqlParameter[] parameters)
-        {
-            using (SqlConnection c = new SqlConnection(connection))
-            using (SqlCommand command = new SqlCommand(sql, c))
-            {
-                command.Parameters.AddRange(parameters);
-                c.Open();
-                return command.ExecuteScalar();
-            }
-        }
-
-        private static string FindRoot([CallerFilePath] string source = "")
-        {
-            foreach (string start in new[] { AppDomain.CurrentDomain.BaseDirectory, Path.GetDirectoryName(source) })
-            {
-                DirectoryInfo dir = new DirectoryInfo(start);
-                while (dir != null && !File.Exists(Path.Combine(dir.FullName, "stubs", "standins.sh"))) dir = dir.Parent;
-                if (dir != null) return dir.FullName;
-            }
-            throw new InvalidOperationException("stubs/standins.sh not found");
+            return DuplexChannel<T>(callback, TcpPort, name);
         }
 
         public void Dispose()
         {
+            AbortChannels();
             AgentController.Current.Stop();
         }
     }

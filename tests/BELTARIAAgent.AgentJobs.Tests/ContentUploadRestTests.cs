@@ -68,7 +68,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
 
             BELTARIA.Agent.Services.IContentUploadService uploads = AgentHost.DuplexChannel<BELTARIA.Agent.Services.IContentUploadService>(new ContentUploadTests(agent), "ContentUploadService");
             Assert.True(uploads.DeleteRequest(uploads.GetRequestByGuid(guid)));
-            ((System.ServiceModel.IClientChannel)uploads).Abort();
         }
     }
 }

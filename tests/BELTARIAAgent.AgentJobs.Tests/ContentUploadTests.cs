@@ -52,15 +52,12 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             IFileService files = AgentHost.DuplexChannel<IFileService>(this, "FileService");
             string onService = null;
             Assert.True(files.UploadFile(FileCategory.Task, Encoding.UTF8.GetBytes(CurTask(guid, withInformation)), 0, guid + ".xml", ref onService, true));
-            ((IClientChannel)files).Abort();
             return Uploads(u => u.ParseRequest(Path.GetFileName(onService), null));
         }
 
         private T Uploads<T>(Func<IContentUploadService, T> call)
         {
-            IContentUploadService uploads = AgentHost.DuplexChannel<IContentUploadService>(this, "ContentUploadService");
-            try { return call(uploads); }
-            finally { ((IClientChannel)uploads).Abort(); }
+            return call(AgentHost.DuplexChannel<IContentUploadService>(this, "ContentUploadService"));
         }
 
         /// <summary>
@@ -106,7 +103,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             upload.CompressionEnable = false;
             upload.UploadTimeLimitEnable = false;
             config.SetUploadConfig(upload);
-            ((IClientChannel)config).Abort();
 
             CurUploadRequestEntity request = Parse(guid);
             Assert.Contains("<IncidentNumber>4711</IncidentNumber>", request.InformationText);

@@ -37,9 +37,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
                 download.DownloadPath = Path.Combine(AgentHost.Work, "agentjobs-download");
                 Directory.CreateDirectory(download.DownloadPath);
                 config.SetDownloadConfig(download);
-                // Each open session holds a pool thread in a socket read, and Mono's thread pool adds no threads while one is
-                // in a socket read, so HttpWebRequest.GetResponse in the download would wait for a free one: close sessions after use.
-                ((System.ServiceModel.IClientChannel)config).Close();
 
                 // A package the landscape announced, waiting for approval.
                 // On a thread of its own: the test thread carries an ambient transaction (System.Transactions) that the stand-in cannot join.
@@ -56,10 +53,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
                 PackageEntity package = packages.GetByVersion("320100");
                 Assert.Equal(PackageStatus.WaitforApprove, package.PackageStatus);
                 Assert.True(packages.Start(package.ID));
-                ((System.ServiceModel.IClientChannel)packages).Abort();
-                Func<PackageEntity> current = () => {
-                    IPackageDownloadService channel = AgentHost.DuplexChannel<IPackageDownloadService>(this, "PackageDownloadService");
-                    try { return channel.GetByID(package.ID); } finally { ((System.ServiceModel.IClientChannel)channel).Abort(); } };
+                Func<PackageEntity> current = () => packages.GetByID(package.ID);
                 // The download monitor takes up to about a minute to start an approved package.
                 for (int i = 0; i < 360 && current().PackageStatus != PackageStatus.Downloaded; i++)
                     System.Threading.Thread.Sleep(500);

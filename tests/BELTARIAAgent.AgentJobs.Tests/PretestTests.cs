@@ -17,9 +17,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
 
         private static T Pretest<T>(Func<IPretestService, T> call)
         {
-            IPretestService service = AgentHost.Channel<IPretestService>("PretestService");
-            try { return call(service); }
-            finally { ((IClientChannel)service).Abort(); }
+            return call(AgentHost.Channel<IPretestService>("PretestService"));
         }
 
         /// <summary>A package the landscape announced, stored as the package managers load it.</summary>

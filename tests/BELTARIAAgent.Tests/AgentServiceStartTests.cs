@@ -35,6 +35,7 @@ namespace BELTARIA.Agent.Tests
         public readonly StringBuilder Output = new StringBuilder();
         public readonly string Log;
         private readonly Process process;
+        private readonly List<ICommunicationObject> channels = new List<ICommunicationObject>();
 
         public AgentServiceProcess()
         {
@@ -102,6 +103,14 @@ namespace BELTARIA.Agent.Tests
             return rows;
         }
 
+        /// <summary>Keeps a channel the tests open (one per contract) till Dispose aborts them all: under Mono a session
+        /// closed while another connects to the port can leave that connect unanswered.</summary>
+        public T Keep<T>(T channel)
+        {
+            lock (channels) channels.Add((ICommunicationObject)channel);
+            return channel;
+        }
+
         private static string FindRoot([CallerFilePath] string source = "")
         {
             DirectoryInfo dir = new DirectoryInfo(Path.GetDirectoryName(source));
@@ -111,6 +120,7 @@ namespace BELTARIA.Agent.Tests
 
         public void Dispose()
         {
+            foreach (ICommunicationObject channel in channels) channel.Abort();
             if (!process.HasExited) process.Kill();
             process.WaitForExit();
         }
@@ -144,16 +154,16 @@ namespace BELTARIA.Agent.Tests
             this.agent = agent;
         }
 
-        private static T Channel<T>(string name)
+        private T Channel<T>(string name)
         {
-            return new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
-                "net.tcp://localhost:" + AgentServiceProcess.TcpPort + "/RSP/" + name).CreateChannel();
+            return agent.Keep(new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
+                "net.tcp://localhost:" + AgentServiceProcess.TcpPort + "/RSP/" + name).CreateChannel());
         }
 
-        private static T Duplex<T>(string name)
+        private T Duplex<T>(string name)
         {
-            return new DuplexChannelFactory<T>(new InstanceContext(new Callbacks()), new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
-                "net.tcp://localhost:" + AgentServiceProcess.TcpPort + "/RSP/" + name).CreateChannel();
+            return agent.Keep(new DuplexChannelFactory<T>(new InstanceContext(new Callbacks()), new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
+                "net.tcp://localhost:" + AgentServiceProcess.TcpPort + "/RSP/" + name).CreateChannel());
         }
 
         [Fact]
