@@ -8,11 +8,10 @@ dotnet build BELTARIA.sln -nologo -v q
 bash stubs/standins.sh start
 # one test assembly at a time: several of them share the stand-ins' databases and WebDAV folders. Each runs in a
 # process group of its own (timeout's), bounded: a test hanging 10 minutes is named and its host ended (blame), a
-# whole run ends after 20; what the group still holds then (the fixture's agent processes) is killed.
+# whole run ends after 20; when it fails, what the group still holds (the fixture's agent processes) is killed.
 failed=0
 for proj in $(dotnet sln BELTARIA.sln list | grep '^tests/.*\.csproj$'); do
   timeout -k 30s 20m dotnet test "$proj" --no-build -nologo --blame-hang-timeout 10m --blame-hang-dump-type none & group=$!
-  wait $group || failed=1
-  kill -KILL -- "-$group" 2>/dev/null || true
+  if ! wait $group; then failed=1; kill -KILL -- "-$group" 2>/dev/null || true; fi
 done
 exit $failed
