@@ -86,7 +86,7 @@ namespace AgentServiceClient.Tests
         {
             return Keep(typeof(T) + " " + serviceName, null, () =>
             {
-                RSPChannelFactory<T> factory = new RSPChannelFactory<T>(RemotingConfig);
+                RSPChannelFactory<T> factory = Sessionful(new RSPChannelFactory<T>(RemotingConfig));
                 factory.Endpoint.Behaviors.Add(new AgentConsoleBehavior());
                 return factory.CreateChannel(Address(serviceName));
             });

@@ -154,10 +154,13 @@ namespace BELTARIA.Agent.Tests
             this.agent = agent;
         }
 
+        /// <summary>A channel of one session: under Mono a contract not marked sessionful connects anew for every call.</summary>
         private T Channel<T>(string name)
         {
-            return agent.Keep(new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
-                "net.tcp://localhost:" + AgentServiceProcess.TcpPort + "/RSP/" + name).CreateChannel());
+            ChannelFactory<T> factory = new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
+                "net.tcp://localhost:" + AgentServiceProcess.TcpPort + "/RSP/" + name);
+            factory.Endpoint.Contract.SessionMode = SessionMode.Required;
+            return agent.Keep(factory.CreateChannel());
         }
 
         private T Duplex<T>(string name)

@@ -14,8 +14,8 @@ namespace AgentTests.Shared
     /// <summary>
     /// What the agent test hosts share (linked into the TaskJobs, AgentJobs and AgentServiceClient tests): the
     /// repository root, the stand-ins' start, a copy of the built configuration with the host's own database and
-    /// ports, the run and SQL helpers, and the host's WCF channels. A host keeps every channel it opens, one per
-    /// contract (and callback), for its whole lifetime and aborts them all when it is disposed: under Mono the
+    /// ports, the run and SQL helpers, and the host's WCF channels. A host keeps every channel it opens, one session
+    /// per contract (and callback), for its whole lifetime and aborts them all when it is disposed: under Mono the
     /// net.tcp listener drops a connect that races the close of another session on its port.
     /// </summary>
     public abstract class AgentTestHost
@@ -124,8 +124,18 @@ namespace AgentTests.Shared
         /// <summary>A plain net.tcp channel of the agent on the port, kept for the host's lifetime.</summary>
         public static T Channel<T>(int port, string name)
         {
-            return Keep(typeof(T) + " " + name, null, () => new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
-                "net.tcp://localhost:" + port + "/RSP/" + name).CreateChannel());
+            return Keep(typeof(T) + " " + name, null, () => Sessionful(new ChannelFactory<T>(new NetTcpBinding(SecurityMode.None) { MaxReceivedMessageSize = int.MaxValue },
+                "net.tcp://localhost:" + port + "/RSP/" + name)).CreateChannel());
+        }
+
+        /// <summary>
+        /// The factory with its contract marked as sessionful: Mono then makes its channel one net.tcp session that
+        /// stays open, where it otherwise connects and closes again for every call.
+        /// </summary>
+        public static TFactory Sessionful<TFactory>(TFactory factory) where TFactory : ChannelFactory
+        {
+            factory.Endpoint.Contract.SessionMode = SessionMode.Required;
+            return factory;
         }
 
         /// <summary>A duplex net.tcp channel with the callback object, kept for the host's lifetime.</summary>
