@@ -9,9 +9,10 @@ bash stubs/standins.sh start
 # one test assembly at a time: several of them share the stand-ins' databases and WebDAV folders. Each runs in a
 # process group of its own (timeout's), bounded: a test hanging 10 minutes is named and its host ended (blame), a
 # whole run ends after 20; when it fails, what the group still holds (the fixture's agent processes) is killed.
+# Each has a display of its own (xvfb-run), as the studio's WinForms dialogs need one.
 failed=0
 for proj in $(dotnet sln BELTARIA.sln list | grep '^tests/.*\.csproj$'); do
-  timeout -k 30s 20m dotnet test "$proj" --no-build -nologo --blame-hang-timeout 10m --blame-hang-dump-type none & group=$!
+  timeout -k 30s 20m xvfb-run -a dotnet test "$proj" --no-build -nologo --blame-hang-timeout 10m --blame-hang-dump-type none & group=$!
   if ! wait $group; then failed=1; kill -KILL -- "-$group" 2>/dev/null || true; fi
 done
 exit $failed
