@@ -250,7 +250,8 @@ sealed partial class Session
         CREATE OR REPLACE VIEW sys.schemas AS SELECT nspname::citext AS name, oid::int AS schema_id FROM pg_namespace;
         CREATE OR REPLACE VIEW sys.indexes AS SELECT i.relname::citext AS name, x.indrelid::int AS object_id, x.indisunique::int::tbit AS is_unique,
           x.indisprimary::int::tbit AS is_primary_key FROM pg_index x JOIN pg_class i ON i.oid = x.indexrelid;
-        CREATE OR REPLACE VIEW sys.databases AS SELECT datname::citext AS name, oid::int AS database_id, 0 AS state FROM pg_database WHERE NOT datistemplate;
+        CREATE OR REPLACE VIEW sys.databases AS SELECT datname::citext AS name, oid::int AS database_id, 0 AS state,
+          'FULL'::varchar(60) AS recovery_model_desc FROM pg_database WHERE NOT datistemplate;   -- the model BACKUP records
         CREATE OR REPLACE VIEW sys.sysdatabases AS SELECT name, database_id AS dbid FROM sys.databases;
         CREATE SCHEMA IF NOT EXISTS info_schema;
         CREATE OR REPLACE VIEW info_schema.tables AS SELECT table_catalog::citext AS table_catalog, table_schema::citext AS table_schema,
