@@ -65,7 +65,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.Equal(ErrorCode.Logon_AccountLocked, Code(() => users.LogOn("jobs.lock", "Wrong1234", ClientType.Console)));
             Assert.Equal(ErrorCode.Logon_AccountLocked, Code(() => users.LogOn("jobs.lock", "Start1234", ClientType.Console)));
             Assert.Equal(IsUserLock.Disabled, users.GetUserList().Single(u => u.Name == "jobs.lock").IsUserLock);
-            Assert.Equal(ErrorCode.ProviderFailed, Code(() => users.LogOn("nobody", "Start1234", ClientType.Console)));
+            Assert.Equal(ErrorCode.Logon_UnknownUser, Code(() => users.LogOn("nobody", "Start1234", ClientType.Console)));
             users.DeleteUser("jobs.lock");
         }
 

@@ -18,8 +18,9 @@ namespace BELTARIA.Agent.Services
         public const int ERROR_NETWORK_INITIALIZATION = ErrorCodes.NoInternetConnectionAvailable;
         public const int INVALID_DL_LOC = ErrorCodes.PatchDownload_Error_InvalidPath;
         public const int Logon_AccountLocked = ErrorCodes.UserLogonFailedUserLocked;
-        public const int Logon_PasswordExpired = ErrorCodes.UserLogonFailed;
+        public const int Logon_PasswordExpired = ErrorCodes.UserLogonFailedPasswordExpired;
         public const int Logon_InvalidUserOrPwd = ErrorCodes.UserLogonFailedPasswordWrong;
+        public const int Logon_UnknownUser = ErrorCodes.UserLogonFailedNoUser;
         public const int ChangePassword_InHistory = ErrorCodes.ChangePasswordSameAsHistory;
         public const int ChangePassword_ProviderFailed = ErrorCodes.ChangePasswordFailed;
         public const int ChangePassword_NotMatchPasswordPolicy = global::ErrorCodes.PasswordPolicyNotMet;

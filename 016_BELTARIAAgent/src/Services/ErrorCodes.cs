@@ -10,7 +10,7 @@ namespace BELTARIA.Agent.Services
 	public class ErrorCodes
 	{
 		/// <summary>
-		/// 4 is the general logon failure. The 4001–4006 entries below share its leading digit and
+		/// 4 is the general logon failure. The 4001–4007 entries below share its leading digit and
 		/// give finer results.
 		/// </summary>
 		public const int UserLogonFailed                    = 4;
@@ -20,6 +20,7 @@ namespace BELTARIA.Agent.Services
 		public const int UserLogonFailedUserLocked          = 4004;
 		public const int ChangePasswordSameAsHistory        = 4005;
 		public const int UserLogonSuccessUserLocked         = 4006;
+		public const int UserLogonFailedPasswordExpired     = 4007;
 		public const int LoadTasksFailed                    = 5;
 		public const int InvalidFilePath                    = 6;
 		public const int ValidateTaskFailed                 = 7;

@@ -45,13 +45,21 @@ namespace BELTARIA.Agent.Service.Legacy
 
 		public override bool LogOn(string userName, string password, ClientType clientType)
 		{
-			if (!AgentController.Current.GetManager<UserManager>().CheckUserPassword(userName, password))
+			try
+			{
+				if (!AgentController.Current.GetManager<UserManager>().CheckUserPassword(userName, password))
+					return false;
+			}
+			catch (BELTARIA.Agent.Services.RemoteException)
+			{
 				return false;
+			}
 			lock (loggedOn) loggedOn.Add(userName + "|" + clientType);
 			return true;
 		}
 		public override bool ImportTask(string taskXml, IDictionary<string, string> stylesheets)
 		{
+			lock (loggedOn) if (loggedOn.Count == 0) return false;
 			XmlDocument doc = new XmlDocument();
 			doc.PreserveWhitespace = true;
 			doc.LoadXml(taskXml);

@@ -1698,7 +1698,7 @@ namespace BELTARIA.Agent.Service.Upgrade
                 // Each value is copied only when non-empty, so new defaults survive for entries
                 // the old file lacked.
                 if (!string.IsNullOrEmpty(uploadPath))              UpdateElement(sourceFile, xPath, "UploadPath", uploadPath);
-                if (!string.IsNullOrEmpty(chunkSize))               UpdateElement(sourceFile, xPath, "ChunkSize", "5");
+                if (!string.IsNullOrEmpty(chunkSize))               UpdateElement(sourceFile, xPath, "ChunkSize", chunkSize);
 
                 if (!string.IsNullOrEmpty(uploadTimeLimitEnable))   UpdateElement(sourceFile, xPath, "UploadTimeLimitEnable", uploadTimeLimitEnable);
                 if (!string.IsNullOrEmpty(uploadStartTime))         UpdateElement(sourceFile, xPath, "UploadStartTime", uploadStartTime);

@@ -148,6 +148,7 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
                     connection.B1ShrPath = instance.B1ShrPath;
                     connection.B1ShrUser = instance.B1ShrUser;
                     connection.B1ShrPwd = instance.B1ShrPwd;
+                    connection.IsFromOP = true;
                     B1Entity.Add(connection);
                 }
                 return ERROR_INFO.ERROR_SUCCEED;

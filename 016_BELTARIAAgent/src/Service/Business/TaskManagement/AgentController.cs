@@ -893,9 +893,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             return config.MaximumDirectorySize <= 0 || GetDownloadFolderSize() < config.MaximumDirectorySize;
         }
 
+        /// <summary>
+        /// True while tasks run or contents upload: an automatic upgrade waits until then.
+        /// </summary>
         public bool UpgradeEnabled()
         {
-            return GetManager<UpgradeManager>().UpgradeEnabled;
+            return HasRunningTasks() || CurRequests.GetRequestsByStatus(CurUploadRequestStatus.Executing).Count > 0;
         }
 
         public void RefreshBackendMonitor()
@@ -945,7 +948,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             using (FileStream stream = new FileStream(path, FileMode.OpenOrCreate, FileAccess.Write, FileShare.Read))
             {
                 stream.Seek(startPosition, SeekOrigin.Begin);
-                stream.Write(data, 0, data.Length);
+                if (data != null) stream.Write(data, 0, data.Length);
             }
             fileNameOnService = path;
             return true;

@@ -382,6 +382,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 foreach (var item in detectedb1ConnectionInstances)
                 {
+                    item.B1Instances.AddRange(DetectB1Instances(item));
+                    foreach (var instance in item.B1Instances)
+                        instance.B1Commpanies.AddRange(DetectB1Company(item.DbServerType, instance, item));
                     if (string.IsNullOrEmpty(item.B1ShrPath))
                     {
                         continue;

@@ -127,7 +127,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     if (!Enabled)
                         return;
 
-                    System.Threading.Thread.Sleep(WAITTIME);
+                    Common.Utilities.Threading.Thread.Sleep(WAITTIME);
 
                     continue;
                 }
@@ -140,7 +140,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     if (!Enabled)
                         return;
 
-                    System.Threading.Thread.Sleep(WAITTIME);
+                    Common.Utilities.Threading.Thread.Sleep(WAITTIME);
 
                     ResumeFailedWaitTime += WAITTIME;
 
@@ -478,7 +478,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 catch (Exception ex)
                 {                   
                     retryCount++;
-                    System.Threading.Thread.Sleep(retryInterval);
+                    Common.Utilities.Threading.Thread.Sleep(retryInterval);
 
                     if (retryCount > 5)
                     {

@@ -20,6 +20,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
 
             this.taskEntity = entity;
             this.taskEntity.Source = sourceType;
+            if (!Enum.IsDefined(typeof(TaskStatus), entity.Status)) this.taskEntity.Status = TaskStatus.New;
         }
 
         public virtual bool Import() {

@@ -218,7 +218,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 System.Collections.Generic.IList<PackageEntity> packages = AgentController.Current.GetAllRSPPackages();
                 foreach (PackageEntity p in packages)
                 {
-                    if (p.PackageCategory == PackageCategory.B1 && p.PackageStatus == PackageStatus.WaitforUpgrade) return true;
+                    if (p.PackageCategory == PackageCategory.RSP && p.PackageStatus == PackageStatus.WaitforUpgrade) return true;
                 }
                 return false;
             }

@@ -55,7 +55,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 LogManager.Logger.Debug("User doesn't exist, user name= {0}", userName);
                 LogManager.Logger.Error(@"User doesn't exist.");
-                throw new RemoteException(ErrorCode.ProviderFailed);
+                throw new RemoteException(ErrorCode.Logon_UnknownUser);
             }
 
             if (user.IsUserLock == IsUserLock.Disabled)

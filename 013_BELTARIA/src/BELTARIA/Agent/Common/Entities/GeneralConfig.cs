@@ -139,7 +139,7 @@ namespace BELTARIA.Agent.Common.Entities
         public bool CertificateValidationEnabled
         {
             get { return certificateValidationEnabled; }
-            set { this.UpdateProperty("CertificateValidationEnabled", value); }
+            set { this.UpdateProperty("certificateValidationEnabled", value); }
         }
 
         public string SerialNumber
