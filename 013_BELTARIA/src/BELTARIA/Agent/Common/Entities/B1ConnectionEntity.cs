@@ -167,5 +167,20 @@ namespace BELTARIA.Agent.Common.Entities
             }
             return string.IsNullOrEmpty(instanceName) || server.Contains("\\") ? server : server + "\\" + instanceName;
         }
+
+        /// <summary>
+        /// The same server: the same database type and full address (the landscape refresh matches the saved
+        /// connections to the detected ones by this).
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            B1ConnectionEntity other = obj as B1ConnectionEntity;
+            return other != null && other.DbServerType == DbServerType && string.Equals(other.GetFullAddress(true), GetFullAddress(true), StringComparison.OrdinalIgnoreCase);
+        }
+
+        public override int GetHashCode()
+        {
+            return (int)dbServerType;
+        }
     }
 }
