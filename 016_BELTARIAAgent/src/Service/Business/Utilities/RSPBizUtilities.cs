@@ -277,8 +277,8 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             }
 
             if ((status == PackageStatus.Downloaded ||
-                 status == PackageStatus.Downloaded ||
-                 status == PackageStatus.Downloaded ||
+                 status == PackageStatus.WaitforUpgrade ||
+                 status == PackageStatus.Upgrading ||
                  status == PackageStatus.Upgraded ||
                  status == PackageStatus.Downloaded ||
                   status == PackageStatus.Downloaded ||
