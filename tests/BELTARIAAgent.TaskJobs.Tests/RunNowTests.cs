@@ -56,9 +56,9 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         /// Imports, approves and runs a task on the company database through the service, and
         /// returns its newest result.
         /// </summary>
-        internal static ResultEntity Run(AgentHost host, string guid, string name, string steps, string workflow, RunEvents events = null, string parameters = "")
+        internal static ResultEntity Run(AgentHost host, string guid, string name, string steps, string workflow, RunEvents events = null, string parameters = "", string category = "SQLSimpleTask")
         {
-            string file = TaskFiles.Write(TaskServiceTests.Folder, guid + ".xml", TaskFiles.Signed(TaskFiles.Task(guid, name, "SQLSimpleTask", parameters, steps, workflow)));
+            string file = TaskFiles.Write(TaskServiceTests.Folder, guid + ".xml", TaskFiles.Signed(TaskFiles.Task(guid, name, category, parameters, steps, workflow)));
             Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
             host.Tasks.ApproveTask(guid);
             int before = AgentHost.Channel<IResultService>("ResultService").GetResultsByTaskGuid(guid).Count;
