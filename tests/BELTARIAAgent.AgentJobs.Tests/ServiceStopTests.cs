@@ -1,5 +1,7 @@
 using System;
+using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Service.Business.TaskManagement;
+using BELTARIA.Agent.Services;
 using Xunit;
 
 namespace BELTARIA.Agent.AgentJobs.Tests
@@ -17,18 +19,34 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         [Fact]
         public void StoppingTheDownloadMonitorWhileItSleepsEndsItsThreadQuietly()
         {
-            DownloadMonitor monitor = new DownloadMonitor("Download Monitor");
-            Exception error = null;
-            System.Threading.Thread thread = new System.Threading.Thread(() => { try { monitor.Run(); } catch (Exception ex) { error = ex; } });
-            monitor.Enabled = true;
-            thread.Start();
-            System.Threading.Thread.Sleep(700);
-            Assert.True((thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0);
-            // What Stop does to the monitor's thread.
-            monitor.Enabled = false;
-            thread.Interrupt();
-            Assert.True(thread.Join(10000));
-            Assert.Null(error);
+            // With downloads off the monitor only sleeps.
+            IConfigurationService config = AgentHost.Channel<IConfigurationService>("ConfigurationService");
+            DownloadConfig download = config.GetDownloadConfig();
+            bool enabled = download.DownloadEnable;
+            download.DownloadEnable = false;
+            config.SetDownloadConfig(download);
+            try
+            {
+                DownloadMonitor monitor = new DownloadMonitor("Download Monitor");
+                Exception error = null;
+                System.Threading.Thread thread = new System.Threading.Thread(() => { try { monitor.Run(); } catch (Exception ex) { error = ex; } });
+                monitor.Enabled = true;
+                thread.Start();
+                for (int i = 0; i < 100 && (thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) == 0; i++)
+                    System.Threading.Thread.Sleep(50);
+                Assert.True((thread.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0);
+                // What Stop does to the monitor's thread.
+                monitor.Enabled = false;
+                thread.Interrupt();
+                Assert.True(thread.Join(10000));
+                Assert.Null(error);
+            }
+            finally
+            {
+                download.DownloadEnable = enabled;
+                config.SetDownloadConfig(download);
+                ((System.ServiceModel.IClientChannel)config).Abort();
+            }
         }
     }
 }

@@ -155,6 +155,7 @@ namespace BELTARIA.Agent.Services.Implementations
             System.Net.IPAddress ip = SessionManager.GetClientIP();
             if (!Manager<UserManager>().LogOn(userName, password, ip))
                 return false;
+            SessionManager.Instance.ValidateSession(true, clientType);
             SessionManager.Instance.CreateSession(userName, password, clientType, ip);
             return true;
         }
