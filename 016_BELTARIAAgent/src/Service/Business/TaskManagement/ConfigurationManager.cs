@@ -280,6 +280,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     ConfigProvider<B1ServerConfig> configProvider = new ConfigProvider<B1ServerConfig>();
                     configProvider.SetConfig(b1ServerConfig);
+                    AgentController.Current.GetManager<LicenseManager>().ReloadAgentLevelLicense();
 
                     RSPBizUtilities.SaveConfigurationAudit("Connnection", msg, true);
                     LogManager.Logger.Info("B1 server configuration saved.");
