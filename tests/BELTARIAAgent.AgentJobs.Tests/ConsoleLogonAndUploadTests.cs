@@ -24,19 +24,12 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         public void ExpiredPasswordIsAnsweredWithTheConsolesPasswordExpiredCode()
         {
             IUserService users = AgentHost.Channel<IUserService>("UserService");
-            try
-            {
-                Assert.True(users.SaveUser(new UserEntity { Name = "jobs.expired", Password = "Expire1234", GroupName = GroupName.User, Email = "", IsUserLock = IsUserLock.Active }));
-                ContentUploadTests.OnThread(() => { AgentHost.Execute(agent.AgentDb, "UPDATE [User] SET [PasswordModifyDate] = @date WHERE [Name] = N'jobs.expired'",
-                    new SqlParameter("@date", new DateTime(2000, 1, 1))); return 0; });
-                // 4007: the console's UserLogonFailedPasswordExpired, on which it offers the password change.
-                Assert.Equal(4007, UserServiceTests.Code(() => users.LogOn("jobs.expired", "Expire1234", ClientType.Console)));
-                Assert.True(users.DeleteUser("jobs.expired"));
-            }
-            finally
-            {
-                ((System.ServiceModel.IClientChannel)users).Abort();
-            }
+            Assert.True(users.SaveUser(new UserEntity { Name = "jobs.expired", Password = "Expire1234", GroupName = GroupName.User, Email = "", IsUserLock = IsUserLock.Active }));
+            ContentUploadTests.OnThread(() => { AgentHost.Execute(agent.AgentDb, "UPDATE [User] SET [PasswordModifyDate] = @date WHERE [Name] = N'jobs.expired'",
+                new SqlParameter("@date", new DateTime(2000, 1, 1))); return 0; });
+            // 4007: the console's UserLogonFailedPasswordExpired, on which it offers the password change.
+            Assert.Equal(4007, UserServiceTests.Code(() => users.LogOn("jobs.expired", "Expire1234", ClientType.Console)));
+            Assert.True(users.DeleteUser("jobs.expired"));
         }
 
         [Fact]
@@ -54,23 +47,15 @@ namespace BELTARIA.Agent.AgentJobs.Tests
 
             IFileService files = AgentHost.DuplexChannel<IFileService>(this, "FileService");
             ITaskService tasks = AgentHost.Channel<ITaskService>("TaskService");
-            try
-            {
-                // As the console's task wizard sends it: chunks at their offsets, then null at the end.
-                string onService = string.Empty;
-                for (int at = 0; at < content.Length; at += 200)
-                    Assert.True(files.UploadFile(FileCategory.Task, content.Skip(at).Take(200).ToArray(), at, "T800000012.xml", ref onService, true));
-                Assert.True(files.UploadFile(FileCategory.Task, null, content.Length, "T800000012.xml", ref onService, true));
-                Assert.Equal(content.Length, files.GetFileSize(onService));
+            // As the console's task wizard sends it: chunks at their offsets, then null at the end.
+            string onService = string.Empty;
+            for (int at = 0; at < content.Length; at += 200)
+                Assert.True(files.UploadFile(FileCategory.Task, content.Skip(at).Take(200).ToArray(), at, "T800000012.xml", ref onService, true));
+            Assert.True(files.UploadFile(FileCategory.Task, null, content.Length, "T800000012.xml", ref onService, true));
+            Assert.Equal(content.Length, files.GetFileSize(onService));
 
-                Assert.True(tasks.ImportTaskWithFullPath(onService, TaskSourceType.Import));
-                Assert.Equal("Console import", tasks.GetTaskByGuid("T800000012").Name);
-            }
-            finally
-            {
-                ((System.ServiceModel.IClientChannel)files).Abort();
-                ((System.ServiceModel.IClientChannel)tasks).Abort();
-            }
+            Assert.True(tasks.ImportTaskWithFullPath(onService, TaskSourceType.Import));
+            Assert.Equal("Console import", tasks.GetTaskByGuid("T800000012").Name);
         }
     }
 }

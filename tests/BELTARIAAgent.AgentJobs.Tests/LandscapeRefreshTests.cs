@@ -57,8 +57,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
                 config.SetSLDConfig(settings);
                 foreach (B1ConnectionEntity connection in companies.GetAllB1Connections().Where(c => c.IsFromOP))
                     companies.DeleteB1Instances(connection.ID);
-                ((System.ServiceModel.IClientChannel)config).Abort();
-                ((System.ServiceModel.IClientChannel)companies).Abort();
             }
         }
     }

@@ -44,7 +44,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.Contains(tasks.GetTasksByCategory(TaskCategory.SQLSimpleTask), t => t.Guid == "T800000010");
             Assert.Equal("Legacy import", tasks.GetTaskByGuid("T800000010").Name);
             Assert.True(tasks.ApproveTask("T800000010"));
-            ((System.ServiceModel.IClientChannel)tasks).Abort();
         }
     }
 }

@@ -45,7 +45,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             {
                 download.DownloadEnable = enabled;
                 config.SetDownloadConfig(download);
-                ((System.ServiceModel.IClientChannel)config).Abort();
             }
         }
     }

@@ -25,7 +25,6 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             DownloadConfig download = config.GetDownloadConfig();
             download.DownloadPath = Path.Combine(AgentHost.Work, "agentjobs-download");
             config.SetDownloadConfig(download);
-            ((System.ServiceModel.IClientChannel)config).Abort();
             // The next patch of this agent, downloaded, installing silently.
             string version = (Utility.VersionNumber + 1).ToString();
             PackageEntity package = ContentUploadTests.OnThread(() => {
@@ -39,21 +38,14 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             File.WriteAllBytes(file, new byte[] { 1 });
 
             IPackageDownloadService packages = AgentHost.DuplexChannel<IPackageDownloadService>(this, "PackageDownloadService");
-            try
-            {
-                Assert.True(packages.Install(package.ID));
-                // The upgrade monitor looks every ten seconds; it extracts the package and starts its setup (under Mono
-                // the archive can't be read, README: compression), so the patch leaves WaitforUpgrade for good.
-                for (int i = 0; i < 60 && AgentController.Current.GetPackageByID(package.ID).PackageStatus == PackageStatus.WaitforUpgrade; i++)
-                    System.Threading.Thread.Sleep(500);
-                PackageEntity taken = AgentController.Current.GetPackageByID(package.ID);
-                Assert.Contains(taken.PackageStatus, new[] { PackageStatus.Upgrading, PackageStatus.Failed });
-                Assert.NotEqual(2041, taken.ErrorCodeInt);
-            }
-            finally
-            {
-                ((System.ServiceModel.IClientChannel)packages).Abort();
-            }
+            Assert.True(packages.Install(package.ID));
+            // The upgrade monitor looks every ten seconds; it extracts the package (this one is no archive, so that
+            // fails) and would start its setup, so the patch leaves WaitforUpgrade for good.
+            for (int i = 0; i < 60 && AgentController.Current.GetPackageByID(package.ID).PackageStatus == PackageStatus.WaitforUpgrade; i++)
+                System.Threading.Thread.Sleep(500);
+            PackageEntity taken = AgentController.Current.GetPackageByID(package.ID);
+            Assert.Contains(taken.PackageStatus, new[] { PackageStatus.Upgrading, PackageStatus.Failed });
+            Assert.NotEqual(2041, taken.ErrorCodeInt);
         }
     }
 }

@@ -58,7 +58,6 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             {
                 server.UseCustomSystemID = true;
                 config.SetB1ServerConfig(server);
-                ((IClientChannel)config).Abort();
             }
         }
     }
