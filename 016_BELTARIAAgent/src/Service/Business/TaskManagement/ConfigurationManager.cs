@@ -26,9 +26,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// <param name="mode">Manager mode.</param>
         public bool Start(ManagerMode mode)
         {
-            // The mode is only stored here. Start, Stop, Initialize and Dispose do no other work
-            // besides logging, and each returns true.
+            // The mode is stored and the certificate validation setting put in force; Stop,
+            // Initialize and Dispose do no other work besides logging, and each returns true.
             this.mode = mode;
+            CertificateValidationCallback.CurrentInstance.GlobalValidationCallback(GeneralConfig.CertificateValidationEnabled);
 
             LogManager.Logger.Info("Configuration manager started");
 
