@@ -123,6 +123,7 @@ namespace AgentServiceClient.Tests
             sap.enabled = true;
             sap.s_Number = "S0012345678";
             sap.password = "Secret12";
+            model.DatabaseConfig.userName = "sa";   // the shipped settings name no database user
             Assert.True(model.Validate());
             model.ChannelConfig.emailChannel.enabled = true;
             model.ChannelConfig.emailChannel.smtpServer = "";
