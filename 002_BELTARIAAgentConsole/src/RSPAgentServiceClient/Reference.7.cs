@@ -286,7 +286,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient {
         
         [System.ServiceModel.OperationContractAttribute(Action="http://service.vendor.example/smb/sbo/rsp/ITaskService/ImportTask", ReplyAction="http://service.vendor.example/smb/sbo/rsp/ITaskService/ImportTaskResponse")]
         [System.ServiceModel.FaultContractAttribute(typeof(BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault), Action="http://service.vendor.example/smb/sbo/rsp/ITaskService/ImportTaskRSPFaultFault", Name="RSPFault")]
-        bool ImportTask(string taskXml, System.Collections.Generic.Dictionary<string, string> stylesheets);
+        bool ImportTask(string taskXml, System.Collections.Generic.Dictionary<string, string> stylesheets, string filePath);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -167,9 +167,9 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
             return base.Channel.ImportTaskWithFullPath(fullFileNameOnService, type);
         }
 
-        public bool ImportTask(string taskXml, Dictionary<string, string> stylesheets)
+        public bool ImportTask(string taskXml, Dictionary<string, string> stylesheets, string filePath)
         {
-            return base.Channel.ImportTask(taskXml, stylesheets);
+            return base.Channel.ImportTask(taskXml, stylesheets, filePath);
         }
     }
 }

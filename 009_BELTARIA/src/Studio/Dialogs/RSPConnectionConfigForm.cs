@@ -457,7 +457,8 @@ namespace BELTARIA.Studio.Dialogs
                     return false;
                 }
 
-                bool imported = taskService.ImportTask(taskFile, (Dictionary<string, string>)styleSheets);
+                // The agent finds the task's .key file beside the task file (same machine).
+                bool imported = taskService.ImportTask(taskFile, (Dictionary<string, string>)styleSheets, MainForm.CurrentTaskFileName);
                 // Removing a new delegate instance still detaches the handler, because delegates
                 // with the same target and method compare equal. It is detached before the result
                 // is checked, so it is removed on both outcomes.
