@@ -35,17 +35,17 @@ namespace BELTARIA.Agent.TaskJobs.Tests
                 "DROP TABLE IF EXISTS JOBLOG",
                 "CREATE TABLE JOBLOG (Note nvarchar(100) NULL)",
             })
-                AgentDatabase.Execute(CompanyDb, sql);
-            if (AgentDatabase.Scalar(CommonDb, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SRGC'").ToString() == "0")
-                AgentDatabase.Execute(CommonDb, "CREATE TABLE SRGC (dbName nvarchar(100) NOT NULL, cmpName nvarchar(100) NULL, versStr nvarchar(20) NULL)");
-            AgentDatabase.Execute(CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", DbName));
-            AgentDatabase.Execute(CommonDb, "INSERT INTO SRGC (dbName, cmpName, versStr) VALUES (@db, N'Task Jobs Company', N'1000190')", new SqlParameter("@db", DbName));
-            if (AgentDatabase.Scalar(CommonDb, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SINF'").ToString() == "0")
+                AgentHost.Execute(CompanyDb, sql);
+            if (AgentHost.Scalar(CommonDb, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SRGC'").ToString() == "0")
+                AgentHost.Execute(CommonDb, "CREATE TABLE SRGC (dbName nvarchar(100) NOT NULL, cmpName nvarchar(100) NULL, versStr nvarchar(20) NULL)");
+            AgentHost.Execute(CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", DbName));
+            AgentHost.Execute(CommonDb, "INSERT INTO SRGC (dbName, cmpName, versStr) VALUES (@db, N'Task Jobs Company', N'1000190')", new SqlParameter("@db", DbName));
+            if (AgentHost.Scalar(CommonDb, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SINF'").ToString() == "0")
             {
-                AgentDatabase.Execute(CommonDb, "CREATE TABLE SINF (Version nvarchar(20) NULL, PatchLevel int NULL, FP int NULL)");
-                AgentDatabase.Execute(CommonDb, "INSERT INTO SINF (Version, PatchLevel, FP) VALUES (N'1000190', 5, 0)");
+                AgentHost.Execute(CommonDb, "CREATE TABLE SINF (Version nvarchar(20) NULL, PatchLevel int NULL, FP int NULL)");
+                AgentHost.Execute(CommonDb, "INSERT INTO SINF (Version, PatchLevel, FP) VALUES (N'1000190', 5, 0)");
             }
-            AgentDatabase.Execute(CommonDb, "CREATE OR REPLACE FUNCTION TmSp_RefreshCompanyList() RETURNS void LANGUAGE sql AS 'SELECT NULL::void'");
+            AgentHost.Execute(CommonDb, "CREATE OR REPLACE FUNCTION TmSp_RefreshCompanyList() RETURNS void LANGUAGE sql AS 'SELECT NULL::void'");
 
             ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
             B1ConnectionEntity connection = companies.DetectB1InstancesByB1Connection(DbServerType.MSSQL, Server, "", false, "sa", "Stand1n!", "", "");

@@ -26,16 +26,16 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         /// </summary>
         internal static void WithListedCompany(string dbName, System.Action action)
         {
-            AgentDatabase.Execute(Company.CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", dbName));
+            AgentHost.Execute(Company.CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", dbName));
             AgentHost.Channel<ICompanyService>("CompanyService").RefreshCompanies();
-            AgentDatabase.Execute(Company.CommonDb, "INSERT INTO SRGC (dbName, cmpName, versStr) VALUES (@db, N'Listed Company', N'1000190')", new SqlParameter("@db", dbName));
+            AgentHost.Execute(Company.CommonDb, "INSERT INTO SRGC (dbName, cmpName, versStr) VALUES (@db, N'Listed Company', N'1000190')", new SqlParameter("@db", dbName));
             try
             {
                 action();
             }
             finally
             {
-                AgentDatabase.Execute(Company.CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", dbName));
+                AgentHost.Execute(Company.CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", dbName));
                 AgentHost.Channel<ICompanyService>("CompanyService").RefreshCompanies();
             }
         }

@@ -20,14 +20,14 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             int company = host.CompanyID;
             string folder = Path.Combine(Path.GetTempPath(), "taskjobs-restore");
             Directory.CreateDirectory(folder);
-            AgentDatabase.Execute(Company.CompanyDb.Replace(Company.DbName, "master"), "BACKUP DATABASE [" + Company.DbName + "] TO DISK = N'" + Path.Combine(folder, "full.bak") + "' WITH NOINIT, SKIP, NAME = N'full'");
-            AgentDatabase.Execute(Company.CompanyDb, "INSERT INTO JOBLOG (Note) VALUES (N'after backup')");
+            AgentHost.Execute(Company.CompanyDb.Replace(Company.DbName, "master"), "BACKUP DATABASE [" + Company.DbName + "] TO DISK = N'" + Path.Combine(folder, "full.bak") + "' WITH NOINIT, SKIP, NAME = N'full'");
+            AgentHost.Execute(Company.CompanyDb, "INSERT INTO JOBLOG (Note) VALUES (N'after backup')");
 
             ResultEntity result = RunNowTests.Run(host, "T700000091", "Restore", TaskFiles.Step("Restore", "Other", "DBRestoreStep", ""),
                 "<Workflow><Main><call-step name=\"Restore\"/></Main></Workflow>", category: "DBMaintenance");
 
             Assert.Contains("Successful to restore", BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetResultsByID(result.ID).XmlContent);
-            Assert.Equal("0", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'after backup'").ToString());
+            Assert.Equal("0", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'after backup'").ToString());
         }
     }
 }

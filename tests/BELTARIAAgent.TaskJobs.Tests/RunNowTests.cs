@@ -94,7 +94,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             string xml = AgentHost.Channel<IResultService>("ResultService").GetResultByPath(result).ToString();
             Assert.Contains("Beta", xml);
             Assert.Equal(Company.DbName, result.DbName);
-            Assert.Equal("1", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'ran'").ToString());
+            Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'ran'").ToString());
         }
 
         [Fact]
@@ -103,8 +103,8 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             Run(host, "T700000012", "Halted", TaskFiles.Step("Before", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'before halt')")
                 + TaskFiles.Step("After", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'after halt')"),
                 "<Workflow><Main><call-step name=\"Before\"/><halt with-error=\"true\" error-message=\"stopped\"/><call-step name=\"After\"/></Main></Workflow>");
-            Assert.Equal("1", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'before halt'").ToString());
-            Assert.Equal("0", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'after halt'").ToString());
+            Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'before halt'").ToString());
+            Assert.Equal("0", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'after halt'").ToString());
         }
     }
 }

@@ -44,7 +44,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
 
             WaitForResult(guid);
             Assert.True(DateTime.Now >= start.AddSeconds(-3)); // due within the dispatcher's 3 s window
-            Assert.Equal("1", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'scheduled'").ToString());
+            Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'scheduled'").ToString());
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             Assert.True(host.Tasks.ApproveTask(guid));
 
             WaitForResult(guid);
-            Assert.Equal("1", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'file schedule'").ToString());
+            Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'file schedule'").ToString());
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
                 Assert.True(host.Tasks.SaveTaskSchedules(task));
 
                 WaitForResult(guid);
-                Assert.Equal("1", AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'system schedule'").ToString());
+                Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'system schedule'").ToString());
             }
             finally
             {

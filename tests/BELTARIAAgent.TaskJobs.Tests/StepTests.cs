@@ -31,7 +31,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         public void StoredProcedureStepCallsTheCompanyProcedureWithTheTaskParameter()
         {
             // The stand-in runs a procedure call as the PostgreSQL function of that name.
-            AgentDatabase.Execute(Company.CompanyDb, "CREATE OR REPLACE FUNCTION TmSp_PartnersOver(minbalance int) RETURNS TABLE (CardName varchar) LANGUAGE sql AS "
+            AgentHost.Execute(Company.CompanyDb, "CREATE OR REPLACE FUNCTION TmSp_PartnersOver(minbalance int) RETURNS TABLE (CardName varchar) LANGUAGE sql AS "
                 + "'SELECT CardName::varchar FROM OCRD WHERE Balance > minbalance ORDER BY CardCode'");
             ResultEntity result = RunNowTests.Run(host, "T700000040", "Procedure", TaskFiles.Step("Over", "Sql", "StoredProcedure", "TmSp_PartnersOver",
                 "<Parameters><Parameter Name=\"minbalance\" Reference=\"@minBalance\" DirectionType=\"Input\"/></Parameters>"),
@@ -46,9 +46,9 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         [Fact]
         public void StatusStepListsTheCompanyUpgradeHistory()
         {
-            AgentDatabase.Execute(Company.CompanyDb, "DROP TABLE IF EXISTS SUPG");
-            AgentDatabase.Execute(Company.CompanyDb, "CREATE TABLE SUPG (UpgType nvarchar(10) NULL, UpgDate datetime NULL, Version nvarchar(20) NULL, PatchLevel int NULL)");
-            AgentDatabase.Execute(Company.CompanyDb, "INSERT INTO SUPG (UpgType, UpgDate, Version, PatchLevel) VALUES (N'U', '2025-03-01', N'1000180', 3), (N'U', '2026-02-01', N'1000190', 5)");
+            AgentHost.Execute(Company.CompanyDb, "DROP TABLE IF EXISTS SUPG");
+            AgentHost.Execute(Company.CompanyDb, "CREATE TABLE SUPG (UpgType nvarchar(10) NULL, UpgDate datetime NULL, Version nvarchar(20) NULL, PatchLevel int NULL)");
+            AgentHost.Execute(Company.CompanyDb, "INSERT INTO SUPG (UpgType, UpgDate, Version, PatchLevel) VALUES (N'U', '2025-03-01', N'1000180', 3), (N'U', '2026-02-01', N'1000190', 5)");
             ResultEntity result = RunNowTests.Run(host, "T700000041", "Status", TaskFiles.Step("Upgrade History", "Other", "SystemStatusStep", ""),
                 "<Workflow><Main><call-step name=\"Upgrade History\"/></Main></Workflow>");
 

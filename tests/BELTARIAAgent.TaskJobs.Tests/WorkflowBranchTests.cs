@@ -18,7 +18,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
 
         private static string Count(string note)
         {
-            return AgentDatabase.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = @note", new System.Data.SqlClient.SqlParameter("@note", note)).ToString();
+            return AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = @note", new System.Data.SqlClient.SqlParameter("@note", note)).ToString();
         }
 
         [Fact]
