@@ -11,8 +11,18 @@ bash stubs/standins.sh start
 # whole run ends after 20; when it fails, what the group still holds (the fixture's agent processes) is killed.
 # Each has a display of its own (xvfb-run), as the studio's WinForms dialogs need one.
 failed=0
+# Mono (6.8, arm64) can die with SIGSEGV while it unloads the tests' AppDomain after the last test (a thread aborted
+# in native code exits through pthread_exit, whose unwinder crashes): a host that crashed after all its tests finished
+# is run once more, and that run must pass whole.
+log=$(mktemp)
 for proj in $(dotnet sln BELTARIA.sln list | grep '^tests/.*\.csproj$'); do
-  timeout -k 30s 20m xvfb-run -a dotnet test "$proj" --no-build -nologo --blame-hang-timeout 10m --blame-hang-dump-type none & group=$!
-  if ! wait $group; then failed=1; kill -KILL -- "-$group" 2>/dev/null || true; fi
+  for attempt in 1 2; do
+    timeout -k 30s 20m xvfb-run -a dotnet test "$proj" --no-build -nologo --blame-hang-timeout 10m --blame-hang-dump-type none >"$log" 2>&1 & group=$!
+    if wait $group; then cat "$log"; break; fi
+    cat "$log"
+    kill -KILL -- "-$group" 2>/dev/null || true
+    if [ $attempt = 2 ] || ! grep -q "Test host process crashed" "$log" || ! grep -q "All tests finished running" "$log" || grep -q "\[FAIL\]" "$log"; then failed=1; break; fi
+    echo "The test host crashed after its last test: $proj runs once more."
+  done
 done
 exit $failed
