@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Utilities;
 using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Services.DataContracts;
@@ -30,6 +31,32 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             // 4007: the console's UserLogonFailedPasswordExpired, on which it offers the password change.
             Assert.Equal(4007, UserServiceTests.Code(() => users.LogOn("jobs.expired", "Expire1234", ClientType.Console)));
             Assert.True(users.DeleteUser("jobs.expired"));
+        }
+
+        /// <summary>
+        /// What the console calls before it logs on is open; the calls after log-on need its session (53 without).
+        /// </summary>
+        [Fact]
+        public void CallsAfterLogOnNeedTheConsolesSession()
+        {
+            IUserService users = AgentHost.Channel<IUserService>("UserService");
+            IGeneralSerivce general = AgentHost.Channel<IGeneralSerivce>("GeneralSerivce");
+            try
+            {
+                ContentUploadTests.OnThread(() => AgentController.Current.GetManager<UserManager>().SaveUser(new UserEntity { Name = "jobs.session", Password = "Session123", GroupName = GroupName.Admin, Email = "", IsUserLock = IsUserLock.Active }));
+                // A log-on replaces the console sessions from this address; the log-off ends it.
+                Assert.True(users.LogOn("jobs.session", "Session123", ClientType.Console));
+                Assert.True(users.LogOff("jobs.session", ClientType.Console));
+                Assert.True(general.PingRSPService() > 0);
+                Assert.Equal(53, UserServiceTests.Code(() => users.GetUserList()));
+                Assert.True(users.LogOn("jobs.session", "Session123", ClientType.Console));
+                Assert.Contains(users.GetUserList(), u => u.Name == "jobs.session");
+            }
+            finally
+            {
+                ((System.ServiceModel.IClientChannel)users).Abort();
+                ((System.ServiceModel.IClientChannel)general).Abort();
+            }
         }
 
         [Fact]
