@@ -4,6 +4,7 @@ using System.IO;
 using System.ServiceModel;
 using AgentTests.Shared;
 using BELTARIA.Agent.Common.Utilities.Communication;
+using BELTARIA.Agent.Console.RSPAgentServiceClient;
 using BELTARIA.Agent.Console.ViewModels;
 using Xunit;
 
@@ -70,6 +71,11 @@ namespace AgentServiceClient.Tests
             host = AgentConsoleConfig.LocalAgentAddress;
             port = AgentConsoleConfig.LocalAgentPort;
             RemotingConfig = Path.Combine(consoleConfig, "RSP.Agent.Console.Remoting.config");
+
+            // No user ships: the first is made while none exists, and the console logs on with it before its other calls.
+            IUserServiceChannel users = Channel<IUserServiceChannel>("UserService");
+            users.SaveUser(new UserEntity { name = "admin", password = "Admin1234", email = "", groupName = GroupName.Admin, isUserLock = IsUserLock.Active, passwordModifyDate = DateTime.Now });
+            Assert.True(users.LogOn("admin", "Admin1234", ClientType.Console));
         }
 
         /// <summary>

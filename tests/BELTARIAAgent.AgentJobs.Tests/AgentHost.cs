@@ -9,6 +9,8 @@ using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Upgrade;
+using BELTARIA.Agent.Services;
+using BELTARIA.Agent.Services.DataContracts;
 using Xunit;
 
 namespace BELTARIA.Agent.AgentJobs.Tests
@@ -52,6 +54,15 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             if (!new DatabaseUpdater(backup).Create(DbServerType.MSSQL))
                 throw new InvalidOperationException("The agent database was not created");
             AgentController.Current.Start(ManagerMode.Full);
+            ContentUploadTests.OnThread(() => AgentController.Current.GetManager<UserManager>().SaveUser(new SeldeRex.Entities.UserEntity { Name = "jobs.console",
+                Password = AdminPassword, GroupName = SeldeRex.Entities.GroupName.Admin, Email = "", IsUserLock = SeldeRex.Entities.IsUserLock.Active }));
+            LogOn();
+        }
+
+        /// <summary>Logs the host's user on as the console does before its other calls (they need its session).</summary>
+        public static void LogOn()
+        {
+            Assert.True(Channel<IUserService>("UserService").LogOn("jobs.console", AdminPassword, ClientType.Console));
         }
 
         public string AgentDb { get { return "Server=127.0.0.1;Database=" + Database + ";User ID=sa;Password=Stand1n!"; } }

@@ -54,8 +54,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             }
             finally
             {
-                ((System.ServiceModel.IClientChannel)users).Abort();
-                ((System.ServiceModel.IClientChannel)general).Abort();
+                AgentHost.LogOn();
             }
         }
 

@@ -39,6 +39,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.True(users.CheckUserPassword("jobs.user", "Second5678"));
             Assert.True(users.LogOff("jobs.user", ClientType.Console));
             Assert.Equal("System", users.GetCurrentUser());
+            AgentHost.LogOn();
 
             Assert.True(users.DeleteUser("jobs.user"));
             Assert.DoesNotContain(users.GetUserList(), u => u.Name == "jobs.user");

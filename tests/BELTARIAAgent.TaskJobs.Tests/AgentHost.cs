@@ -6,6 +6,8 @@ using BELTARIA.Agent.Common.Logging;
 using BELTARIA.Agent.Common.Utilities;
 using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Services;
+using BELTARIA.Agent.Services.DataContracts;
+using SeldeRex.Entities;
 using Xunit;
 
 namespace BELTARIA.Agent.TaskJobs.Tests
@@ -58,6 +60,10 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             LogManager.Initialize();
             AgentDatabase.Create();
             AgentController.Current.Start(ManagerMode.Full);
+            // No user ships: the first is made while none exists, and the console logs on with it before its other calls.
+            IUserService users = Channel<IUserService>("UserService");
+            users.SaveUser(new UserEntity { Name = "admin", Password = "Admin1234", GroupName = GroupName.Admin, Email = "", IsUserLock = IsUserLock.Active });
+            Assert.True(users.LogOn("admin", "Admin1234", ClientType.Console));
         }
 
         /// <summary>

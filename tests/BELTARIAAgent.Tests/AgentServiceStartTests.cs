@@ -17,6 +17,7 @@ using BELTARIA.Agent.Services;
 using BELTARIA.Agent.Services.DataContracts;
 using BELTARIA.Agent.Services.Faults;
 using BELTARIA.Agent.Service.Business.TaskReports;
+using SeldeRex.Entities;
 using Xunit;
 
 namespace BELTARIA.Agent.Tests
@@ -196,6 +197,10 @@ namespace BELTARIA.Agent.Tests
         public void EveryContractAnswersOneCall()
         {
             Assert.True(Channel<IGeneralSerivce>("GeneralSerivce").PingRSPService() > 0);
+            // No user ships: the first is made while none exists, and the console logs on with it before its other calls.
+            IUserService users = Channel<IUserService>("UserService");
+            Assert.True(users.SaveUser(new UserEntity { Name = "admin", Password = "Admin1234", GroupName = GroupName.Admin, Email = "", IsUserLock = IsUserLock.Active }));
+            Assert.True(users.LogOn("admin", "Admin1234", ClientType.Console));
             Assert.Equal(Utility.VersionNumber.ToString(), Channel<IDatabaseService>("DatabaseService").GetSystemProperty("sys.db_version"));
             // Every configuration group is read from its file in Config/.
             IConfigurationService configuration = Channel<IConfigurationService>("ConfigurationService");
@@ -206,7 +211,7 @@ namespace BELTARIA.Agent.Tests
             Assert.Empty(Channel<IResultService>("ResultService").GetResultsByTaskGuid("0000000000"));
             Assert.False(Channel<ICorrectiveTaskService>("CorrectiveTaskService").IsTaskRepetitiveEnabled("0000000000"));
             Assert.True(Channel<IPretestService>("PretestService").GetPretestPackage(1) <= 0);
-            Assert.Null(Channel<IUserService>("UserService").GetUserList()); // no users yet: null by design
+            Assert.Equal("admin", users.GetUserList().Single().Name);
             Assert.NotNull(Channel<ICertificateService>("CertService").GetCertificates());
             Assert.False(Channel<ICertificateTransferService>("CertificateService").ImportCertificateTask("missing.xml"));
             Assert.True(Channel<IBackupRestoreService>("BackupRestoreService").GetRSPSLDInterfaceVersion() >= 0);

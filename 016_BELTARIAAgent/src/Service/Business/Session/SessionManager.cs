@@ -189,11 +189,20 @@ namespace BELTARIA.Agent.Service.Business.Session
         {
             const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
             object channel = System.ServiceModel.OperationContext.Current.Channel;
-            System.Reflection.FieldInfo inner = null;
-            for (Type type = channel.GetType(); type != null && inner == null; type = type.BaseType)
-                inner = type.GetField("channel", Any);
-            object transport = inner == null ? null : inner.GetValue(channel);
-            System.Reflection.PropertyInfo tcp = transport == null ? null : transport.GetType().GetProperty("TcpClient", Any);
+            // A duplex contract's channel is the proxy of its callback, whose channel runs over the same transport.
+            if (System.Runtime.Remoting.RemotingServices.IsTransparentProxy(channel))
+                channel = System.Runtime.Remoting.RemotingServices.GetRealProxy(channel);
+            object transport = channel;
+            System.Reflection.PropertyInfo tcp = null;
+            for (int depth = 0; transport != null && tcp == null && depth < 3; depth++)
+            {
+                tcp = transport.GetType().GetProperty("TcpClient", Any);
+                System.Reflection.FieldInfo inner = null;
+                for (Type type = transport.GetType(); tcp == null && type != null && inner == null; type = type.BaseType)
+                    inner = type.GetField("channel", Any);
+                if (tcp == null)
+                    transport = inner == null ? null : inner.GetValue(transport);
+            }
             System.Net.Sockets.TcpClient client = tcp == null ? null : tcp.GetValue(transport, null) as System.Net.Sockets.TcpClient;
             IPEndPoint remote = client == null ? null : client.Client.RemoteEndPoint as IPEndPoint;
             return remote == null ? null : remote.Address;
