@@ -73,9 +73,18 @@ namespace AgentServiceClient.Tests
             RemotingConfig = Path.Combine(consoleConfig, "RSP.Agent.Console.Remoting.config");
 
             // No user ships: the first is made while none exists, and the console logs on with it before its other calls.
+            // (A failed log-on ends the service here, as no Dispose follows a failed fixture.)
             IUserServiceChannel users = Channel<IUserServiceChannel>("UserService");
-            users.SaveUser(new UserEntity { name = "admin", password = "Admin1234", email = "", groupName = GroupName.Admin, isUserLock = IsUserLock.Active, passwordModifyDate = DateTime.Now });
-            Assert.True(users.LogOn("admin", "Admin1234", ClientType.Console));
+            try
+            {
+                users.SaveUser(new UserEntity { name = "admin", password = "Admin1234", email = "", groupName = GroupName.Admin, isUserLock = IsUserLock.Active, passwordModifyDate = DateTime.Now });
+                Assert.True(users.LogOn("admin", "Admin1234", ClientType.Console));
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         /// <summary>
