@@ -172,6 +172,10 @@ sealed partial class Session
         CREATE OR REPLACE FUNCTION public.tsql_datetime(timestamp) RETURNS timestamp LANGUAGE sql IMMUTABLE AS
           $$SELECT date_trunc('second', $1) + make_interval(secs => round((extract(microseconds FROM $1)::numeric % 1000000) * 0.0003) / 300.0)$$;
         CREATE OR REPLACE FUNCTION public.getdate() RETURNS timestamp LANGUAGE sql AS 'SELECT tsql_datetime(clock_timestamp()::timestamp)';
+        CREATE OR REPLACE FUNCTION public.tsql_add_days(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$SELECT $1 + $2 * interval '1 day'$$;
+        CREATE OR REPLACE FUNCTION public.tsql_sub_days(timestamp, numeric) RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$SELECT $1 - $2 * interval '1 day'$$;
+        DO $$ BEGIN CREATE OPERATOR public.+ (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = tsql_add_days); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
+        DO $$ BEGIN CREATE OPERATOR public.- (LEFTARG = timestamp, RIGHTARG = numeric, FUNCTION = tsql_sub_days); EXCEPTION WHEN duplicate_function THEN NULL; END $$;
         CREATE OR REPLACE FUNCTION public.getutcdate() RETURNS timestamp LANGUAGE sql AS $$SELECT tsql_datetime((clock_timestamp() AT TIME ZONE 'UTC')::timestamp)$$;
         CREATE OR REPLACE FUNCTION public.sysdatetime() RETURNS timestamp(6) LANGUAGE sql AS 'SELECT clock_timestamp()::timestamp(6)';
         CREATE OR REPLACE FUNCTION public.newid() RETURNS uuid LANGUAGE sql AS 'SELECT gen_random_uuid()';
