@@ -11,9 +11,9 @@ bash stubs/standins.sh start
 # whole run ends after 20; when it fails, what the group still holds (the fixture's agent processes) is killed.
 # Each has a display of its own (xvfb-run), as the studio's WinForms dialogs need one.
 failed=0
-# Mono (6.8, arm64) can die with SIGSEGV while it unloads the tests' AppDomain after the last test (a thread aborted
-# in native code exits through pthread_exit, whose unwinder crashes): a host that crashed after all its tests finished
-# is run once more, and that run must pass whole.
+# Mono (6.8, arm64) now and then dies under a test host, mostly with SIGSEGV while it unloads the tests' AppDomain
+# after the last test (a thread aborted in native code exits through pthread_exit, whose unwinder crashes): a project
+# whose host crashed while none of its tests failed is run once more, and that run must pass whole.
 log=$(mktemp)
 for proj in $(dotnet sln BELTARIA.sln list | grep '^tests/.*\.csproj$'); do
   for attempt in 1 2; do
@@ -21,8 +21,8 @@ for proj in $(dotnet sln BELTARIA.sln list | grep '^tests/.*\.csproj$'); do
     if wait $group; then cat "$log"; break; fi
     cat "$log"
     kill -KILL -- "-$group" 2>/dev/null || true
-    if [ $attempt = 2 ] || ! grep -q "Test host process crashed" "$log" || ! grep -q "All tests finished running" "$log" || grep -q "\[FAIL\]" "$log"; then failed=1; break; fi
-    echo "The test host crashed after its last test: $proj runs once more."
+    if [ $attempt = 2 ] || ! grep -q "Test host process crashed" "$log" || grep -q "\[FAIL\]" "$log"; then failed=1; break; fi
+    echo "The test host crashed: $proj runs once more."
   done
 done
 exit $failed

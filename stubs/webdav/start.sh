@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Starts the loopback WebDAV server (Debian apache2 + mod_dav, config webdav.conf) on
 # 127.0.0.1:${WEBDAV_PORT:-48880}, share root /, user "webdav" password "Stand1n!".
-# Run files (config, root folder, logs, lock db): ${WEBDAV_RUN:-/tmp/webdav-standin}.
+# Run files (config, root folder, logs, lock db, latency.lua): ${WEBDAV_RUN:-/tmp/webdav-standin}.
 # Needs the Debian packages apache2 and apache2-utils.
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
@@ -12,6 +12,7 @@ if [ -f "$run/httpd.pid" ] && kill -0 "$(cat "$run/httpd.pid")" 2>/dev/null && a
   echo "WebDAV stand-in already running on 127.0.0.1:$port"; exit 0
 fi
 mkdir -p "$run/root"
+cp "$here/latency.lua" "$run/latency.lua"
 htpasswd -cb "$run/htpasswd" webdav 'Stand1n!' >/dev/null 2>&1
 user=""
 if [ "$(id -u)" = 0 ]; then
