@@ -158,7 +158,7 @@ sealed partial class Session
     static void Prepare(NpgsqlConnection pg)
     {
         var oid = (uint)new NpgsqlCommand("SELECT oid FROM pg_database WHERE datname = current_database()", pg).ExecuteScalar();
-        lock (Prepared) if (!Prepared.ContainsKey(oid)) { new NpgsqlCommand(InitSql, pg).ExecuteNonQuery(); Prepared[oid] = true; }
+        lock (Prepared) if (!Prepared.ContainsKey(oid)) { new NpgsqlCommand(InitSql, pg).ExecuteNonQuery(); pg.ReloadTypes(); Prepared[oid] = true; }
     }
 
     /// <summary>What each database gets so that T-SQL's types and functions resolve (idempotent).</summary>

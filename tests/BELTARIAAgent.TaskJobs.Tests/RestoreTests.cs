@@ -12,7 +12,8 @@ namespace BELTARIA.Agent.TaskJobs.Tests
 
         /// <summary>
         /// A maintenance task's restore step puts the company database back to its last full backup, which it finds
-        /// in the server's backup history and whose file it checks on the server.
+        /// in the server's backup history (copy-only, as the agent's own backups are taken) and whose file it checks on
+        /// the server.
         /// </summary>
         [Fact]
         public void RestoreStepPutsTheCompanyBackToItsLastFullBackup()
@@ -20,7 +21,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             int company = host.CompanyID;
             string folder = Path.Combine(Path.GetTempPath(), "taskjobs-restore");
             Directory.CreateDirectory(folder);
-            AgentHost.Execute(Company.CompanyDb.Replace(Company.DbName, "master"), "BACKUP DATABASE [" + Company.DbName + "] TO DISK = N'" + Path.Combine(folder, "full.bak") + "' WITH NOINIT, SKIP, NAME = N'full'");
+            AgentHost.Execute(Company.CompanyDb.Replace(Company.DbName, "master"), "BACKUP DATABASE [" + Company.DbName + "] TO DISK = N'" + Path.Combine(folder, "full.bak") + "' WITH NOINIT, SKIP, NAME = N'full', COPY_ONLY");
             AgentHost.Execute(Company.CompanyDb, "INSERT INTO JOBLOG (Note) VALUES (N'after backup')");
 
             ResultEntity result = RunNowTests.Run(host, "T700000091", "Restore", TaskFiles.Step("Restore", "Other", "DBRestoreStep", ""),

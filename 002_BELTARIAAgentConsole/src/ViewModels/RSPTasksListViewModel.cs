@@ -151,7 +151,6 @@ namespace BELTARIA.Agent.Console.ViewModels
         public ObservableCollection<B1InstanceCompanyEntity> B1InstanceCompanies { get; private set; } = new ObservableCollection<B1InstanceCompanyEntity>();
 
         public RunTaskCommand RunTask { get; } = new RunTaskCommand();
-        public ViewTaskCommand ViewTask { get; } = new ViewTaskCommand();
         public SaveTaskCommand SaveTask { get; } = new SaveTaskCommand();
         public ActiveTaskCommand ActiveTask { get; } = new ActiveTaskCommand();
         public RSPCommand ExecuteRetrieveTask { get; } = new WizardCommand(TaskWizardFactory.FireRetrieveTaskWizard);

@@ -31,7 +31,6 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAControl
             this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ExecuteCURTask, RSPTasksListViewModel.Instance.ExecuteCURTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.ExecuteCURTask.CanExecuteEventHandler));
             this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ImportCertificate, RSPTasksListViewModel.Instance.ImportCertificate.ExecutedEventHandler, RSPTasksListViewModel.Instance.ImportCertificate.CanExecuteEventHandler));
             this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.RunTask, RSPTasksListViewModel.Instance.RunTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.RunTask.CanExecuteEventHandler));
-            this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ViewTask, RSPTasksListViewModel.Instance.ViewTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.ViewTask.CanExecuteEventHandler));
             this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.SaveTask, RSPTasksListViewModel.Instance.SaveTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.SaveTask.CanExecuteEventHandler));
             this.CommandBindings.Add(new CommandBinding(RSPTasksListViewModel.Instance.ActiveTask, RSPTasksListViewModel.Instance.ActiveTask.ExecutedEventHandler, RSPTasksListViewModel.Instance.ActiveTask.CanExecuteEventHandler));
         }
