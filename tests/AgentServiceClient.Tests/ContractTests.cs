@@ -118,6 +118,24 @@ namespace AgentServiceClient.Tests
             Assert.True(faults.Count == 0, string.Join(Environment.NewLine, faults));
         }
 
+        /// <summary>
+        /// The console's backup page changes the settings of an entity it was sent and sends it back with the
+        /// strategy text the agent sent (a loaded row keeps it): the agent stores what the settings say.
+        /// </summary>
+        [Fact]
+        public void ABackupStrategyChangedInTheConsoleIsStoredAsItsSettingsSay()
+        {
+            Type agentType = typeof(BELTARIA.Agent.Common.Entities.CompanyEntity);
+            BELTARIA.Agent.Common.Entities.CompanyEntity loaded = new BELTARIA.Agent.Common.Entities.CompanyEntity();
+            loaded.BackupStrategy = loaded.BackupStrategy;
+            CompanyEntity shown = (CompanyEntity)Read(Write(loaded, agentType), typeof(CompanyEntity));
+            Assert.NotNull(shown.backupStrategy);
+            shown.fullBackupEnable = true;
+            shown.fullBackupTime = new BackupDate { timeString = "22:30:00" };
+            var saved = (BELTARIA.Agent.Common.Entities.CompanyEntity)Read(Write(shown, typeof(CompanyEntity)), agentType);
+            Assert.Contains("<Full Type=\"Daily\" Enable=\"true\" DayOfMonth=\"0\" DayOfWeek=\"Sunday\" Time=\"22:30:00\" />", saved.BackupStrategy);
+        }
+
         private void Operations(Type contract, Type proxy)
         {
             foreach (MethodInfo operation in contract.GetMethods().Where(m => m.IsDefined(typeof(OperationContractAttribute), false)))

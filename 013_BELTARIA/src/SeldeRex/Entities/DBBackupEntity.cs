@@ -45,13 +45,14 @@ namespace SeldeRex.Entities
         }
 
         /// <summary>
-        /// The backup settings below as one XML element, the form they are stored in. Changing a
-        /// setting rebuilds it; setting it (as loading a row does) reads the settings back.
+        /// The backup settings below as one XML element, the form they are stored in, always built
+        /// from the settings (an entity that crossed the wire keeps the text it was sent before);
+        /// setting it (as loading a row does) reads the settings back.
         /// </summary>
         [PropertyMapping("[BackupStrategy]", DbType.String)]
         public string BackupStrategy
         {
-            get { return backupStrategy ?? StrategyToXml(); }
+            get { return StrategyToXml(); }
             set
             {
                 UpdateProperty("backupStrategy", value);

@@ -188,9 +188,38 @@ namespace BELTARIA.Agent.Services.Implementations
 
         public IList<string> GetAllDbNames(string server) { return Manager<BackupRestoreManager>().GetAllDbNames(server); }
 
-        public bool UpdateCompanyDBBackupStrategy(CompanyEntity dbBackupEntity) { Manager<BackupRestoreManager>().UpdateCompanyDBBackupStrategy(dbBackupEntity); return true; }
-        public bool UpdateCommonDBBackupStrategy(B1CommonDBEntity dbBackupEntity) { Manager<BackupRestoreManager>().UpdateCommonDBBackupStrategy(dbBackupEntity); return true; }
-        public bool UpdateRSPDBBackupStrategy(RSPInfoEntity dbBackupEntity) { Manager<BackupRestoreManager>().UpdateRSPDBBackupStrategy(dbBackupEntity); return true; }
+        /// <summary>
+        /// The three strategy saves store the settings sent on the agent's own entity (the one sent where it holds
+        /// none) and reschedule that entity's backups.
+        /// </summary>
+        public bool UpdateCompanyDBBackupStrategy(CompanyEntity dbBackupEntity)
+        {
+            Manager<BackupRestoreManager>().UpdateCompanyDBBackupStrategy(StoreStrategy(dbBackupEntity, Ctrl.GetCompanyByID(dbBackupEntity.ID), Ctrl.Save));
+            return true;
+        }
+
+        public bool UpdateCommonDBBackupStrategy(B1CommonDBEntity dbBackupEntity)
+        {
+            B1CommonDBEntity own = Ctrl.GetB1Connections().SelectMany(c => c.B1Instances).FirstOrDefault(i => i.ID == dbBackupEntity.ID);
+            Manager<BackupRestoreManager>().UpdateCommonDBBackupStrategy(StoreStrategy(dbBackupEntity, own, e => Manager<CompanyManager>().SaveCommonDBs(new[] { e })));
+            return true;
+        }
+
+        public bool UpdateRSPDBBackupStrategy(RSPInfoEntity dbBackupEntity)
+        {
+            RSPInfoEntity own = Ctrl.GetB1Connections().SelectMany(c => c.RSPInstances).FirstOrDefault(i => i.ID == dbBackupEntity.ID);
+            Manager<BackupRestoreManager>().UpdateRSPDBBackupStrategy(StoreStrategy(dbBackupEntity, own, e => Manager<CompanyManager>().SaveRSPDBs(new[] { e })));
+            return true;
+        }
+
+        private static T StoreStrategy<T>(T sent, T own, Action<T> save) where T : DBBackupEntity
+        {
+            own = own ?? sent;
+            own.BackupStrategy = sent.BackupStrategy;
+            save(own);
+            return own;
+        }
+
         public bool UpdateInstanceBackupStrategy(B1ConnectionEntity dbBackupEntity) { Manager<BackupRestoreManager>().UpdateInstanceBackupStrategy(dbBackupEntity); return true; }
 
         /// <summary>
