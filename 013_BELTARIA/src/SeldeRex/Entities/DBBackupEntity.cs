@@ -46,8 +46,8 @@ namespace SeldeRex.Entities
 
         /// <summary>
         /// The backup settings below as one XML element, the form they are stored in, always built
-        /// from the settings (an entity that crossed the wire keeps the text it was sent before);
-        /// setting it (as loading a row does) reads the settings back.
+        /// from the settings; setting it (as loading a row does) reads the settings back. The field
+        /// keeps the text last set or sent over the wire (the console's proxy requires it), not read here.
         /// </summary>
         [PropertyMapping("[BackupStrategy]", DbType.String)]
         public string BackupStrategy
@@ -72,98 +72,98 @@ namespace SeldeRex.Entities
         public bool DBCCEnable
         {
             get { return dbccEnable; }
-            set { UpdateProperty("dbccEnable", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("dbccEnable", value); }
         }
 
         [NonPersist]
         public StrategyType FullBackup
         {
             get { return fullBackup; }
-            set { UpdateProperty("fullBackup", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("fullBackup", value); }
         }
 
         [NonPersist]
         public StrategyType DiffBackup
         {
             get { return diffBackup; }
-            set { UpdateProperty("diffBackup", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("diffBackup", value); }
         }
 
         [NonPersist]
         public StrategyType DeltaBackup
         {
             get { return deltaBackup; }
-            set { UpdateProperty("deltaBackup", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("deltaBackup", value); }
         }
 
         [NonPersist]
         public StrategyType InstanceBackup
         {
             get { return instanceBackup; }
-            set { UpdateProperty("instanceBackup", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("instanceBackup", value); }
         }
 
         [NonPersist]
         public bool FullBackupEnable
         {
             get { return fullBackupEnable; }
-            set { UpdateProperty("fullBackupEnable", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("fullBackupEnable", value); }
         }
 
         [NonPersist]
         public bool DiffBackupEnable
         {
             get { return diffBackupEnable; }
-            set { UpdateProperty("diffBackupEnable", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("diffBackupEnable", value); }
         }
 
         [NonPersist]
         public bool DeltaBackupEnable
         {
             get { return deltaBackupEnable; }
-            set { UpdateProperty("deltaBackupEnable", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("deltaBackupEnable", value); }
         }
 
         [NonPersist]
         public bool InstanceBackupEnable
         {
             get { return instanceBackupEnable; }
-            set { UpdateProperty("instanceBackupEnable", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("instanceBackupEnable", value); }
         }
 
         [NonPersist]
         public bool InstanceBackupDeleteBackups
         {
             get { return instanceBackupDeleteBackups; }
-            set { UpdateProperty("instanceBackupDeleteBackups", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("instanceBackupDeleteBackups", value); }
         }
 
         [NonPersist]
         public BackupDate FullBackupTime
         {
             get { return fullBackupTime; }
-            set { UpdateProperty("fullBackupTime", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("fullBackupTime", value); }
         }
 
         [NonPersist]
         public BackupDate DiffBackupTime
         {
             get { return diffBackupTime; }
-            set { UpdateProperty("diffBackupTime", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("diffBackupTime", value); }
         }
 
         [NonPersist]
         public BackupDate DeltaBackupTime
         {
             get { return deltaBackupTime; }
-            set { UpdateProperty("deltaBackupTime", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("deltaBackupTime", value); }
         }
 
         [NonPersist]
         public BackupDate InstanceBackupTime
         {
             get { return instanceBackupTime; }
-            set { UpdateProperty("instanceBackupTime", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("instanceBackupTime", value); }
         }
 
         [NonPersist]
@@ -177,21 +177,21 @@ namespace SeldeRex.Entities
         public EnableZip FullBackupZip
         {
             get { return fullBackupZip; }
-            set { UpdateProperty("fullBackupZip", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("fullBackupZip", value); }
         }
 
         [NonPersist]
         public KillOtherSessions KillOtherSessions
         {
             get { return killOtherSessions; }
-            set { UpdateProperty("killOtherSessions", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("killOtherSessions", value); }
         }
 
         [NonPersist]
         public bool PerformOnProductSchemasOnly
         {
             get { return performOnProductSchemasOnly; }
-            set { UpdateProperty("performOnProductSchemasOnly", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("performOnProductSchemasOnly", value); }
         }
 
         [NonPersist]
@@ -205,7 +205,7 @@ namespace SeldeRex.Entities
         public bool ValidateEnable
         {
             get { return validateEnable; }
-            set { UpdateProperty("validateEnable", value); UpdateProperty("backupStrategy", (string)null); }
+            set { UpdateProperty("validateEnable", value); }
         }
 
         private string StrategyToXml()
