@@ -51,15 +51,13 @@ namespace BELTARIA.Agent.Common.Configuration
                 PropertyCollection calc = BaseGet(index) as PropertyCollection;
                 return calc;
             }
-            // The assigned value is ignored. A new empty collection named after the key replaces
-            // any existing one.
+            // The assigned value, named after the key, replaces any existing one.
             set
             {
                 if (BaseGet(index) != null)
                     Remove(this[index]);
-                PropertyCollection pgs = new PropertyCollection();
-                pgs.Name = index;
-                BaseAdd(pgs);
+                value.Name = index;
+                BaseAdd(value);
             }
         }
 
