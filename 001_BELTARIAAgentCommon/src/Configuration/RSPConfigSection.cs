@@ -72,12 +72,12 @@ namespace BELTARIA.Agent.Common.Configuration
         }
 
         /// <summary>
-        /// The getter throws when the group is missing, because the indexer on the group list
-        /// returns null; the setter instead creates the group on first write.
+        /// The getter returns null when the group is missing, as the indexer on the group list
+        /// does; the setter instead creates the group on first write.
         /// </summary>
         public string this[string group, string index]
         {
-            get { return PropertyGroupList[group][index]; }
+            get { PropertyCollection propertyGroup = PropertyGroupList[group]; return propertyGroup == null ? null : propertyGroup[index]; }
             set
             {
                 PropertyCollection propertyGroup = PropertyGroupList[group];
