@@ -34,7 +34,7 @@ namespace BELTARIA.Agent.Common.Logging
             {
                 for (int i = 0; i < args.Length; i++)
                 {
-                    args[i] = "[UserInput]" + args[i].ToString().Replace(Environment.NewLine, "").Replace("\r", "").Replace("\t", " ").Trim() + "[/UserInput]";
+                    args[i] = "[UserInput]" + args[i].ToString().Replace(Environment.NewLine, "").Replace("\r", "").Replace("\n", "").Replace("\t", " ").Trim() + "[/UserInput]";
                 }
 
                 message = string.Format(message.ToString(), args);
