@@ -12,6 +12,7 @@ namespace BELTARIA.Agent.Common.Logging
 		protected const string ApplicationPlaceholder = "{application}";
 		protected const string VersionPlaceholder = "{version}";
 		StreamWriter writer = null;
+		string currentFileName = null;
 
 		internal FileAppender(LoggerAppenderConfiguation configuration)
 			: base(configuration) { }
@@ -25,7 +26,7 @@ namespace BELTARIA.Agent.Common.Logging
 		{
 			long maxSizeInByte = Configuration.MaximumFileSize * 1024L * 1024;
 
-			if (writer.BaseStream.Length >= maxSizeInByte)
+			if (writer.BaseStream.Length >= maxSizeInByte && GenerateNewFileName() != currentFileName)
 			{
 				writer.Close();
 				CreateLogFile();
@@ -57,9 +58,10 @@ namespace BELTARIA.Agent.Common.Logging
 			try
 			{
 				writer = new StreamWriter(
-					new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.ReadWrite),
+					new FileStream(fileName, FileMode.Append, FileAccess.Write, FileShare.Read),
 					Encoding.Unicode);
 				writer.AutoFlush = true;
+				currentFileName = fileName;
 			}
 			catch (Exception e)
 			{
