@@ -23,7 +23,7 @@ namespace BELTARIA.Agent.Common.Logging
             {
                 method = stackTrace.GetFrame(frame++).GetMethod();
                 flag = method != null
-                    && method.ReflectedType.Namespace.Equals(typeof(LoggerUtility).Namespace);
+                    && string.Equals(method.ReflectedType.Namespace, typeof(LoggerUtility).Namespace);
 
             } while (flag);
 
