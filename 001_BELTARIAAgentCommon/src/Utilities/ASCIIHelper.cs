@@ -24,14 +24,14 @@ namespace BELTARIA.Agent.Common.Utilities
             for (short idx = fromChar; idx <= toChar; idx++)
             {
                 var newItem = new ASCIIHelper(idx);
-                content = System.Text.RegularExpressions.Regex.Replace(content, newItem.StringValue, newItem.ReplaceString);
+                content = System.Text.RegularExpressions.Regex.Replace(content, System.Text.RegularExpressions.Regex.Escape(newItem.StringValue), newItem.ReplaceString);
             }
             return content;
         }
 
         public static string ConvertBack(string content, short fromChar, short toChar)
         {
-            for (short idx = fromChar; idx <= toChar; idx++)
+            for (short idx = toChar; idx >= fromChar; idx--)
             {
                 var newItem = new ASCIIHelper(idx);
                 content = System.Text.RegularExpressions.Regex.Replace(content, newItem.ReplaceString, newItem.StringValue);

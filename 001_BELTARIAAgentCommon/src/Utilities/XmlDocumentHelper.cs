@@ -39,9 +39,9 @@ namespace BELTARIA.Agent.Common.Utilities
 
         public static string ConvertBack(string content)
         {
-            content = ASCIIHelper.ConvertBack(content, 0, 8);
-            content = ASCIIHelper.ConvertBack(content, 11, 12);
             content = ASCIIHelper.ConvertBack(content, 14, 31);
+            content = ASCIIHelper.ConvertBack(content, 11, 12);
+            content = ASCIIHelper.ConvertBack(content, 0, 8);
             return content;
         }
     }
