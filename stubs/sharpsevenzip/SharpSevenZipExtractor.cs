@@ -27,22 +27,31 @@ namespace SharpSevenZip
 
         public event EventHandler<ProgressEventArgs> Extracting;
 
-        /// <summary>The entries; an archive with encrypted entries and no password is refused.</summary>
+        /// <summary>The entries; their names are in the clear, also in an archive with encrypted entries.</summary>
         public IList<ArchiveFileInfo> ArchiveFileData
         {
             get
             {
-                return Open(zip => zip.Cast<ZipEntry>().Select(e => new ArchiveFileInfo { FileName = e.Name, Size = (ulong)e.Size, IsDirectory = e.IsDirectory }).ToList());
+                return Open(zip => zip.Cast<ZipEntry>().Select((e, i) => new ArchiveFileInfo { FileName = e.Name, Size = (ulong)e.Size, IsDirectory = e.IsDirectory, Index = i, Encrypted = e.IsCrypted }).ToList());
             }
         }
 
         public void ExtractArchive(string directory)
         {
+            ExtractFiles(directory, null);
+        }
+
+        /// <summary>Extracts the entries of the given indexes (all when null).</summary>
+        public void ExtractFiles(string directory, params int[] indexes)
+        {
             Open(zip =>
             {
-                long total = zip.Cast<ZipEntry>().Sum(e => e.Size), done = 0;
+                if (string.IsNullOrEmpty(password) && zip.Cast<ZipEntry>().Any(e => e.IsCrypted))
+                    throw new SharpSevenZipException("The archive " + archiveFullName + " is encrypted and no password was given.");
+                var entries = zip.Cast<ZipEntry>().Where((e, i) => indexes == null || indexes.Contains(i)).ToList();
+                long total = entries.Sum(e => e.Size), done = 0;
                 Directory.CreateDirectory(directory);
-                foreach (ZipEntry entry in zip)
+                foreach (ZipEntry entry in entries)
                 {
                     string target = Path.Combine(directory, entry.Name);
                     Directory.CreateDirectory(entry.IsDirectory ? target : Path.GetDirectoryName(target));
@@ -63,8 +72,6 @@ namespace SharpSevenZip
             {
                 using (var zip = new ZipFile(archiveFullName))
                 {
-                    if (string.IsNullOrEmpty(password) && zip.Cast<ZipEntry>().Any(e => e.IsCrypted))
-                        throw new SharpSevenZipException("The archive " + archiveFullName + " is encrypted and no password was given.");
                     zip.Password = password;
                     return work(zip);
                 }

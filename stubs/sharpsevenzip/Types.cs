@@ -20,6 +20,8 @@ namespace SharpSevenZip
         public string FileName { get; internal set; }
         public ulong Size { get; internal set; }
         public bool IsDirectory { get; internal set; }
+        public int Index { get; internal set; }
+        public bool Encrypted { get; internal set; }
     }
 }
 

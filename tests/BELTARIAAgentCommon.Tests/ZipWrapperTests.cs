@@ -38,5 +38,26 @@ namespace BELTARIAAgentCommon.Tests
             }
             finally { Directory.Delete(root, true); }
         }
+
+        // A pretest extracts only the entries its package manifest includes.
+        [Fact]
+        public void ExtractionWithAManifestExtractsOnlyTheIncludedEntries()
+        {
+            string root = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string source = Path.Combine(root, "package");
+            Directory.CreateDirectory(Path.Combine(source, "sub"));
+            File.WriteAllText(Path.Combine(source, "upgrade.exe"), "tool");
+            File.WriteAllText(Path.Combine(source, "sub", "data.bin"), "data");
+            try
+            {
+                var zipper = new ZipWrapper { Password = "Stand1n!" };
+                string zip = Assert.Single(zipper.CompressDirectory(source, root, true));
+
+                Assert.True(zipper.ExtractFile(zip, Path.Combine(root, "out"), "+upgrade.exe"));
+                Assert.Equal("tool", File.ReadAllText(Path.Combine(root, "out", "upgrade.exe")));
+                Assert.False(File.Exists(Path.Combine(root, "out", "sub", "data.bin")));
+            }
+            finally { Directory.Delete(root, true); }
+        }
     }
 }

@@ -407,21 +407,23 @@ namespace BELTARIA.Agent.Common.Utilities
 
             try
             {
-                var unzip = new SharpSevenZipExtractor(fileName, this.Password);
-                var entries = Filter(unzip.ArchiveFileData, manifest).ToList();
-                totalSize = entries.Sum(e => (long)e.Size);
-
-                unzip.Extracting += (sender, e) =>
+                using (var unzip = new SharpSevenZipExtractor(fileName, this.Password))
                 {
-                    float percentDone = e.PercentDone;
-                    processedSize = (long)(totalSize * percentDone / 100f);
-                    OnExtractProgressChanged(
-                         new ExtractProgressEventArgs(fileName, processedSize, percentDone, null, true, totalSize));
-                    if (Cancel)
-                        throw new OperationCanceledException("Extraction canceled by user.");
-                };
+                    var entries = Filter(unzip.ArchiveFileData, manifest).ToList();
+                    totalSize = entries.Sum(e => (long)e.Size);
 
-                unzip.ExtractArchive(baseFolder);
+                    unzip.Extracting += (sender, e) =>
+                    {
+                        float percentDone = e.PercentDone;
+                        processedSize = (long)(totalSize * percentDone / 100f);
+                        OnExtractProgressChanged(
+                             new ExtractProgressEventArgs(fileName, processedSize, percentDone, null, true, totalSize));
+                        if (Cancel)
+                            throw new OperationCanceledException("Extraction canceled by user.");
+                    };
+
+                    unzip.ExtractFiles(baseFolder, entries.Select(e => e.Index).ToArray());
+                }
                 success = true;
             }
             catch (Exception ex)
@@ -468,24 +470,26 @@ namespace BELTARIA.Agent.Common.Utilities
 
             try
             {
-                var unzip = new SharpSevenZipExtractor(fileName, this.Password);
-                var entries = unzip.ArchiveFileData
-                                   .Where(f => !f.IsDirectory)
-                                   .ToList();
-                totalSize = entries.Sum(f => (long)f.Size);
-
-                unzip.Extracting += (sender, e) =>
+                using (var unzip = new SharpSevenZipExtractor(fileName, this.Password))
                 {
-                    float percentDone = e.PercentDone;
-                    processedSize = (long)(totalSize * percentDone / 100f);
-                    OnExtractProgressChanged(
-                         new ExtractProgressEventArgs(fileName, processedSize, percentDone, null, true, totalSize));
+                    var entries = unzip.ArchiveFileData
+                                       .Where(f => !f.IsDirectory)
+                                       .ToList();
+                    totalSize = entries.Sum(f => (long)f.Size);
 
-                    if (Cancel)
-                        throw new OperationCanceledException("Extraction canceled by user.");
-                };
+                    unzip.Extracting += (sender, e) =>
+                    {
+                        float percentDone = e.PercentDone;
+                        processedSize = (long)(totalSize * percentDone / 100f);
+                        OnExtractProgressChanged(
+                             new ExtractProgressEventArgs(fileName, processedSize, percentDone, null, true, totalSize));
 
-                unzip.ExtractArchive(baseFolder);
+                        if (Cancel)
+                            throw new OperationCanceledException("Extraction canceled by user.");
+                    };
+
+                    unzip.ExtractArchive(baseFolder);
+                }
                 success = true;
             }
             catch (Exception ex)
@@ -555,8 +559,10 @@ namespace BELTARIA.Agent.Common.Utilities
                 }
 
                 // Extract the ZIP file to the unique temporary folder
-                var unzip = new SharpSevenZipExtractor(zipFilePath, password);
-                unzip.ExtractArchive(uniqueTempFolder);
+                using (var unzip = new SharpSevenZipExtractor(zipFilePath, password))
+                {
+                    unzip.ExtractArchive(uniqueTempFolder);
+                }
 
                 // Iterate through all files in the unique temporary folder recursively
 
@@ -682,18 +688,13 @@ namespace BELTARIA.Agent.Common.Utilities
                 {
                     // Access the archive file data
                     var fileData = extractor.ArchiveFileData;
-                    // If we can access the file data, it's not password-protected
-                    return false;
+                    // If we can access the file data, it's password-protected only when an entry is encrypted
+                    return fileData.Any(f => f.Encrypted);
                 }
-            }
-            catch (SharpSevenZip.Exceptions.SharpSevenZipException)
-            {
-                // SharpSevenZipException indicates password protection
-                return true;
             }
             catch (Exception ex)
             {
-                // Log any other exceptions
+                // An archive that can't be read (e.g. a corrupt one) is logged, not taken for password protected
                 LogManager.Logger.Error("Error checking password protection: " + ex.Message);
                 return false;
             }

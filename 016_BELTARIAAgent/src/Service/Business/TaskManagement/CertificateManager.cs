@@ -147,8 +147,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     string extractDirectory = Path.Combine(certTempPath, subDirectory);
                     Directory.CreateDirectory(extractDirectory);
 
-                    var extractor = new SharpSevenZipExtractor(file);
-                    extractor.ExtractArchive(extractDirectory);
+                    using (var extractor = new SharpSevenZipExtractor(file))
+                    {
+                        extractor.ExtractArchive(extractDirectory);
+                    }
 
                     var entity = new CertificateEntity
                     {

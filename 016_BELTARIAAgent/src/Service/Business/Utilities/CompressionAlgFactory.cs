@@ -175,9 +175,10 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 LogManager.Logger.Error("Failed to set 7z library path", ex);
             }
             
-            SharpSevenZipExtractor sevenZipExtractor = new SharpSevenZipExtractor(tempZipFile);
-
-            sevenZipExtractor.ExtractArchive(compressionPath);
+            using (SharpSevenZipExtractor sevenZipExtractor = new SharpSevenZipExtractor(tempZipFile))
+            {
+                sevenZipExtractor.ExtractArchive(compressionPath);
+            }
             
             // get file path and read the incoming task file
             string filePath = Path.Combine(compressionPath, defaultFileName);
