@@ -248,7 +248,7 @@ namespace BELTARIA.Agent.Common.WebDav
             foreach (PropertyExtractor item in properies)
             {
                 Uri uri = new Uri(new Uri(setting.URL), item.location);
-                Uri tmp = new Uri(target);
+                Uri tmp = new Uri(new Uri(setting.URL), target);
                 // Only the entry whose scheme, host, port and path equal the target is used. Child
                 // entries are skipped. The result is null when the target is not a folder.
                 if (uri.Scheme == tmp.Scheme &&
