@@ -280,9 +280,9 @@ namespace BELTARIA.Agent.Common.WebDav
 			if(this.Credential.Domain!=setting.Credential.Domain) return false;
 			if(this.Credential.UserName!=setting.Credential.UserName) return false;
 			if(this.Credential.Password!=setting.Credential.Password) return false;
-			// ClientCertificates is compared by reference, so two settings each holding their own
-			// collection never compare equal.
-			if(!object.Equals(this.ClientCertificates, setting.ClientCertificates)) return false;
+			// ClientCertificates is compared element by element, so two settings each holding their own
+			// collection compare equal when the certificates match.
+			if(!SameCertificates(this.ClientCertificates, setting.ClientCertificates)) return false;
 			if(!this.EnableCert.Equals(setting.EnableCert)) return false;
 			if(this.Proxy!=null && setting.Proxy!=null){
 				// Uri != compares by value, so equal proxy addresses match even as distinct
@@ -302,6 +302,17 @@ namespace BELTARIA.Agent.Common.WebDav
 				if(this.Proxy!=null && setting.Proxy==null) return false;
 			}
 
+			return true;
+		}
+
+		private static bool SameCertificates(X509CertificateCollection a, X509CertificateCollection b)
+		{
+			if(object.ReferenceEquals(a, b)) return true;
+			if(a==null || b==null || a.Count!=b.Count) return false;
+			for(int i=0; i<a.Count; i++)
+			{
+				if(!object.Equals(a[i], b[i])) return false;
+			}
 			return true;
 		}
 
