@@ -52,5 +52,34 @@ namespace BELTARIAAgentCommon.Tests
             folder.Delete();
             Assert.DoesNotContain(root.GetChildren(false), r => r.DisplayName == folderName);
         }
+
+        // A copy and a move land in the destination folder under the given name.
+        [Fact]
+        public void FileIsCopiedAndMovedIntoAnotherFolder()
+        {
+            WebDavStandIn.EnsureRunning();
+            ConnectionSetting setting = new ConnectionSetting(WebDavStandIn.Url, false)
+            {
+                Credential = new NetworkCredential(WebDavStandIn.User, WebDavStandIn.Password)
+            };
+            IFolder root = new WebDavConnection(setting).OpenFolder(setting.Root);
+            IFolder source = root.CreateFolder("test-" + Guid.NewGuid().ToString("N"));
+            IFolder target = root.CreateFolder("test-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                IFile file = source.CreateFile("Result.xml");
+                file.CopyTo(target, "Copy.xml", false, false);
+                file.MoveTo(target, "Moved.xml", false, false);
+                Assert.True(target.Exist("Copy.xml", false));
+                Assert.True(target.Exist("Moved.xml", false));
+                Assert.False(source.Exist("Result.xml", false));
+            }
+            finally
+            {
+                source.Delete();
+                target.Delete();
+            }
+        }
+
     }
 }

@@ -277,7 +277,9 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
 
             // Only these characters are percent-encoded; the caller must supply an otherwise
             // URL-ready destination.
-            request.Headers["Destination"] = destinationName.Replace(" ", "%20").Replace("+", "%2B").Replace("&", "%26").Replace("#", "%23").Replace("$", "%24").Replace("~", "%7e").Replace("@", "%40").Replace("!", "%21");
+            string encodedName = destinationName.Replace(" ", "%20").Replace("+", "%2B").Replace("&", "%26").Replace("#", "%23").Replace("$", "%24").Replace("~", "%7e").Replace("@", "%40").Replace("!", "%21");
+            Uri target = new Uri(new Uri(connection.ConnectionSetting.URL.AppendPathSeparatorChar()), destination.Href.AppendPathSeparatorChar() + encodedName);
+            request.Headers["Destination"] = target.AbsoluteUri;
             // T and F are the values the WebDAV Overwrite header expects.
             request.Headers["Overwrite"] = overwrite ? "T" : "F";
             request.Headers["Depth"] = deep ? "Infinity" : "0";
