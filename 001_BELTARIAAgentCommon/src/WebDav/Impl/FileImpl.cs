@@ -55,7 +55,11 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
             WebDavExtractor extactor;
             using (Stream out_stream = request.GetRequestStream())
             {
-                out_stream.Write(new byte[0], 0, 0);
+                byte[] zeros = new byte[(int)Math.Min(length, 1024 * 1024)];
+                for (long left = length; left > 0; left -= zeros.Length)
+                {
+                    out_stream.Write(zeros, 0, (int)Math.Min(left, zeros.Length));
+                }
             }
 
             using (HttpWebResponse response = request.GetResponse() as HttpWebResponse)
@@ -172,7 +176,7 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
         public void Download(string filename)
         {
             FileInfo f = new FileInfo(filename);
-            using (FileStream fs = f.OpenWrite())
+            using (FileStream fs = f.Open(FileMode.Create, FileAccess.Write))
             {
                 try
                 {
