@@ -91,7 +91,16 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
         public IFolder CreateFolder(string name)
         {
             Uri retUri = null;
-            bool ret = Uri.TryCreate(new Uri(this.connection.ConnectionSetting.URL.AppendPathSeparatorChar()), this.location.AppendPathSeparatorChar(), out retUri);
+            Uri connectionSettingUri = new Uri(this.connection.ConnectionSetting.URL.AppendPathSeparatorChar());
+            bool ret = true;
+            if (this.location != System.IO.Path.AltDirectorySeparatorChar.ToString())
+            {
+                ret = Uri.TryCreate(connectionSettingUri, this.location.AppendPathSeparatorChar(), out retUri);
+            }
+            else
+            {
+                retUri = connectionSettingUri;
+            }
             if (ret)
             {
                 Uri retUri2 = null;
