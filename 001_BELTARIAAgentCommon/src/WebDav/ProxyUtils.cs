@@ -98,7 +98,7 @@ namespace BELTARIA.Agent.Common.WebDav
 					if( proxy.Credentials is NetworkCredential) 
 					{
 						var cred = (NetworkCredential)(proxy.Credentials);
-						fmt +=  " (as user: {1})";
+						fmt +=  " (as user: {" + param.Count + "})";
 						param.Add(cred.UserName);
 					}
 				}
@@ -126,7 +126,7 @@ namespace BELTARIA.Agent.Common.WebDav
 							var u = (Uri)(f2.GetValue(field.GetValue(proxy)));
 							if((u!=null)) 
 							{
-								fmt += "[AutoScript: {2}]";
+								fmt += "[AutoScript: {" + param.Count + "}]";
 								param.Add(u.AbsoluteUri);
 							}
 						}
