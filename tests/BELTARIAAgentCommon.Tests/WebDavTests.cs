@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Xml;
 using BELTARIA.Agent.Common.WebDav;
 using Xunit;
 
@@ -81,5 +82,18 @@ namespace BELTARIAAgentCommon.Tests
             }
         }
 
+        // A server that indents its XML puts whitespace between lockscope and its child.
+        [Fact]
+        public void IndentedLockDiscoveryIsRead()
+        {
+            string xml = "<D:lockdiscovery xmlns:D=\"DAV:\">\n <D:activelock>\n  <D:lockscope>\n   <D:shared/>\n  </D:lockscope>\n"
+                + "  <D:owner>agent</D:owner>\n </D:activelock>\n</D:lockdiscovery>";
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml)))
+            {
+                LockInfo lockInfo = new LockExtractor(reader, false).Lock;
+                Assert.Equal(LockScope.Shared, lockInfo.LockScope);
+                Assert.Equal("agent", lockInfo.Owner);
+            }
+        }
     }
 }

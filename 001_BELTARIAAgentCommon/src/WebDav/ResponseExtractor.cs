@@ -233,7 +233,7 @@ namespace BELTARIA.Agent.Common.WebDav
 												// whose local name is parsed case-insensitively as
 												// the scope; an unknown name throws
 												// ArgumentException.
-												lockreader.Read();
+												while(lockreader.Read() && lockreader.NodeType != XmlNodeType.Element) {}
 												scope = (LockScope)Enum.Parse(typeof(LockScope),lockreader.LocalName,true);
 												break;
 											case 2:
