@@ -95,5 +95,14 @@ namespace BELTARIAAgentCommon.Tests
                 Assert.Equal("agent", lockInfo.Owner);
             }
         }
+
+        // A task list read back from the share, with a task lacking its optional attributes, is written again.
+        [Fact]
+        public void TaskListWithATaskLackingOptionalAttributesIsSerializedAgain()
+        {
+            SAPTasksList list = SAPTasksList.DeserializeFromXml("<SAPTasks SystemNumber=\"1\"><Task TaskID=\"t1\" Name=\"Backup\" /></SAPTasks>");
+            string xml = list.SerializeToXml();
+            Assert.Equal("Backup", SAPTasksList.DeserializeFromXml(xml).Tasks[0].Name);
+        }
     }
 }

@@ -162,9 +162,9 @@ namespace BELTARIA.Agent.Common.WebDav
 
         public override int GetHashCode()
         {
-            // Throws NullReferenceException if TaskID, Name, Version or LastChangeDate is null.
+            // A null TaskID, Name, Version or LastChangeDate is hashed as an empty string.
             // The string hashes are not stable across processes, so the resulting Hash is too.
-            int hashCode = TaskID.GetHashCode() ^ Name.GetHashCode() ^ Version.GetHashCode() ^ LastChangeDate.GetHashCode();
+            int hashCode = (TaskID ?? string.Empty).GetHashCode() ^ (Name ?? string.Empty).GetHashCode() ^ (Version ?? string.Empty).GetHashCode() ^ (LastChangeDate ?? string.Empty).GetHashCode();
             return hashCode;
         }
     }
