@@ -365,7 +365,10 @@ namespace BELTARIA.Agent.Common.WebDav
                             foreach (var ret in rawUrls)
                             {
                                 Uri resultURL;
-                                Uri.TryCreate(new Uri(Address), ret, out resultURL);
+                                if (!Uri.TryCreate(new Uri(folderUrl), ret, out resultURL))
+                                {
+                                    continue;
+                                }
                                 result.Add(resultURL.ToString());
                             }
                             return result;
