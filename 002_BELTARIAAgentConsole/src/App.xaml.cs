@@ -43,6 +43,7 @@ namespace BELTARIA.Agent.Console
             DispatcherUnhandledException += App_DispatcherUnhandledException;
             if (!InitializeEnvironment())
             {
+                Shutdown();
                 return;
             }
 
@@ -63,7 +64,6 @@ namespace BELTARIA.Agent.Console
                     }
                 }
             }
-            else
             {
                 //Check and set language culture
                 Thread.CurrentThread.CurrentUICulture = AgentConsoleController.Instance.AgentConsoleConfig.CurrentCulture;
