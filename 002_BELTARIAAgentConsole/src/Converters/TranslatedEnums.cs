@@ -38,6 +38,8 @@ namespace BELTARIA.Agent.Console.Converters
         {
             // Uses the dictionaries built by TranslatedEnumValues. The non-generic indexer returns
             // null for a missing key, so hidden or unlisted values convert to null.
+            if (dictToTranslatedString == null)
+                InitDictionaries();
             return dictToTranslatedString[value];
         }
 
