@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Resources;
 using BELTARIA.Agent.Common.Utilities;
@@ -78,7 +79,7 @@ namespace BELTARIA.Agent.Console.Globalization
 				string msgId = "Service_Exception_Error_" + ex.Detail.ErrorCode;
                 // if there are parameters, format the message
                 if (ex.Detail.Parameters != null)
-                    return GetString(msgId, new object[] { ex.Detail.Parameters });
+                    return GetString(msgId, ex.Detail.Parameters.ToArray());
                 else
 				    return GetString(msgId);
             }
