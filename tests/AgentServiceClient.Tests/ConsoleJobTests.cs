@@ -131,6 +131,34 @@ namespace AgentServiceClient.Tests
         }
 
         /// <summary>
+        /// The first-run check on the proxy: a proxy set by hand needs its server and port; one that
+        /// takes the system's settings needs neither.
+        /// </summary>
+        [Fact]
+        public void InitializationCheckAsksAHandSetProxyForItsServer()
+        {
+            InitializationWizardModel model = new InitializationWizardModel(agent.Channel<IConfigurationServiceChannel>("ConfigurationService"));
+            SAPChannelConfig sap = model.ChannelConfig.sapChannel;
+            sap.enabled = true;
+            sap.s_Number = "S0012345678";
+            sap.password = "Secret12";
+            model.DatabaseConfig.userName = "sa";
+            Proxy proxy = model.GeneralConfig.proxy;
+            proxy.enabled = true;
+            proxy.useDefaultSettings = false;
+            proxy.host = "";
+            proxy.port = 0;
+            Assert.False(model.Validate());
+            proxy.host = "127.0.0.1";
+            proxy.port = 3128;
+            Assert.True(model.Validate());
+            proxy.useDefaultSettings = true;
+            proxy.host = "";
+            proxy.port = 0;
+            Assert.True(model.Validate());
+        }
+
+        /// <summary>
         /// A system task with one SQL step on the agent's own database, signed with the checksum instruction the studio writes.
         /// </summary>
         private static void WriteTask(string file, string guid, string name)

@@ -301,7 +301,7 @@ namespace BELTARIA.Agent.Console.Models
         // Validation Methods
         private bool ValidateProxyConfig(Proxy proxyConfig)
         {
-            if (proxyConfig.enabled && proxyConfig.useDefaultSettings)
+            if (proxyConfig.enabled && !proxyConfig.useDefaultSettings)
             {
                 if (string.IsNullOrEmpty(proxyConfig.host) || proxyConfig.port <= 0)
                 {
