@@ -43,6 +43,11 @@ namespace BELTARIA.Agent.Console.Models
                 {
                     foreach (var instance in conn.b1Instances)
                     {
+                        if (instance.b1Commpanies == null)
+                        {
+                            continue;
+                        }
+
                         foreach (var company in instance.b1Commpanies)
                         {
                             B1InstanceCompanyEntity entity = new B1InstanceCompanyEntity();
