@@ -70,7 +70,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
 
         public bool IsDirty
         {
-            get { return !isNew && modifiedProperties.Count > 0; }
+            get { return !isNew && modifiedProperties != null && modifiedProperties.Count > 0; }
         }
 
         void Entity_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -783,13 +783,14 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
                 {
                     return 0;
                 }
+                int code;
                 if (this.errorCode.IndexOf(",") > 0)
                 {
-                    return Int16.Parse(errorCode.Split(new char[] { ',' })[0]);
+                    return Int32.TryParse(errorCode.Split(new char[] { ',' })[0], out code) ? code : 0;
                 }
                 else
                 {
-                    return Int16.Parse(errorCode);
+                    return Int32.TryParse(errorCode, out code) ? code : 0;
 
                 }
             }
