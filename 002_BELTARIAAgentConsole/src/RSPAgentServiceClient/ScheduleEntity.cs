@@ -32,7 +32,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
                 Initialize();
                 return monthlyDay;
             }
-            set { monthlyDay = value; }
+            set { Initialize(); monthlyDay = value; }
         }
         public ObservableCollection<int> WeeklyDays
         {
@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
                 Initialize();
                 return weeklyDays;
             }
-            set { weeklyDays = value; }
+            set { Initialize(); weeklyDays = value; }
         }
         public int HourlyValue
         {
@@ -50,7 +50,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
                 Initialize();
                 return hourlyValue;
             }
-            set { hourlyValue = value; }
+            set { Initialize(); hourlyValue = value; }
         }
         public int MinutelyValue
         {
@@ -59,7 +59,7 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
                 Initialize();
                 return minutelyValue;
             }
-            set { minutelyValue = value; }
+            set { Initialize(); minutelyValue = value; }
         }
 
         private void Initialize()
@@ -79,7 +79,8 @@ namespace BELTARIA.Agent.Console.RSPAgentServiceClient
                         hourlyValue = recurrenceUnit;
                         break;
                     case RecurrenceType.Monthly:
-                        monthlyDay = days[0];
+                        if (days != null && days.Count > 0)
+                            monthlyDay = days[0];
                         break;
                     case RecurrenceType.Weekly:
                         weeklyDays = days;
