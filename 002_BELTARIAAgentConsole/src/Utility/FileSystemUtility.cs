@@ -180,16 +180,16 @@ namespace BELTARIA.Agent.Console.Utility
         }
 
         /// <summary>
-        /// Rounds the free space down to a multiple of 1024 bytes, then casts to Int32. Anything at
-        /// or above 2 GiB overflows, because the unchecked cast wraps the value. For example, 3 GiB
-        /// becomes a negative number. Returns 0 on failure.
+        /// Caps the free space at Int32.MaxValue, rounds it down to a multiple of 1024 bytes, then
+        /// casts to Int32. Anything at or above 2 GiB is reported as the largest such multiple.
+        /// Returns 0 on failure.
         /// </summary>
         public static Int32 GetFreeDiskSpace(string driverName)
         {
             try
             {
                 DriveInfo di = new DriveInfo(driverName);
-                long freeSpace = di.AvailableFreeSpace;
+                long freeSpace = Math.Min(di.AvailableFreeSpace, (long)Int32.MaxValue);
                 freeSpace /= 1024;
                 freeSpace *= 1024;
                 return (Int32)freeSpace;
