@@ -33,7 +33,7 @@ namespace BELTARIA.Agent.Console.Utility
 			// local copy exists.
 			if (!File.Exists(htmlFilePath))
 			{
-				// On failure the save step has already logged and shown the error, so this just
+				// On failure the download step has already logged and shown the error, so this just
 				// stops.
 				if (!DownloadHTMLReport(entity, htmlFilePath))
 				{
@@ -81,6 +81,11 @@ namespace BELTARIA.Agent.Console.Utility
 			// never reuses an earlier one.
 			var htmlFilePath = BELTARIA.Agent.Common.Utilities.Utility.ResultsFolder+"results-" + DateUtility.ToCompactString(DateTime.Now) + ".htm";
 			
+			if (htmlContent == null)
+			{
+				return;
+			}
+
 			if (!SaveHTMLReport(htmlFilePath, htmlContent))
 			{
 				return;
@@ -170,6 +175,11 @@ namespace BELTARIA.Agent.Console.Utility
 				{
 					resultService.Close();
 				}
+			}
+
+			if (htmlContent == null)
+			{
+				return false;
 			}
 
 			return SaveHTMLReport(htmlFilePath, htmlContent);
