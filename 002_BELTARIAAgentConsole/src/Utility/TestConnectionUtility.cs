@@ -52,9 +52,11 @@ namespace BELTARIA.Agent.Console.Utility
                 var result = Test(channel => channel.TestConnectionSAPChannel(userName, password));
 
                 // Restores the settings read before the test, in the same order they were applied.
-                // If the earlier read failed, the kept value is null and null is written back.
-                SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
-                SetConfig(tempB1ServerConfig, c => c.GetB1ServerConfig(), (c, conf) => c.SetB1ServerConfig(conf));
+                // If the earlier read failed, the kept value is null and nothing is written back.
+                if (tempGeneralConfig != null)
+                    SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
+                if (tempB1ServerConfig != null)
+                    SetConfig(tempB1ServerConfig, c => c.GetB1ServerConfig(), (c, conf) => c.SetB1ServerConfig(conf));
 
                 return result;
             }
@@ -71,8 +73,10 @@ namespace BELTARIA.Agent.Console.Utility
                 var tempB1ServerConfig = SetConfig(b1Config, c => c.GetB1ServerConfig(), (c, conf) => c.SetB1ServerConfig(conf));
                 var result = TestCertificate(channel => channel.TestConnectionSAPChannelWithCertificate(userName, password, authType));
 
-                SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
-                SetConfig(tempB1ServerConfig, c => c.GetB1ServerConfig(), (c, conf) => c.SetB1ServerConfig(conf));
+                if (tempGeneralConfig != null)
+                    SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
+                if (tempB1ServerConfig != null)
+                    SetConfig(tempB1ServerConfig, c => c.GetB1ServerConfig(), (c, conf) => c.SetB1ServerConfig(conf));
 
                 return result;
             }
@@ -85,7 +89,8 @@ namespace BELTARIA.Agent.Console.Utility
             {
                 var tempGeneralConfig = SetConfig(generalConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
                 var result = Test(channel => channel.TestConnectionPartnerChannel(webDavUrl, userName, password, certificateSerialNumber));
-                SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
+                if (tempGeneralConfig != null)
+                    SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
 
                 return result;
             }
@@ -98,7 +103,8 @@ namespace BELTARIA.Agent.Console.Utility
             {
                 var tempGeneralConfig = SetConfig(generalConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
                 var test = TestCertificate(channel => channel.TestConnectionPartnerChannelWithCertificate(webDavUrl, userName, password, certificateSerialNumber, authType));
-                SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
+                if (tempGeneralConfig != null)
+                    SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
 
                 return test;
             }
@@ -163,7 +169,8 @@ namespace BELTARIA.Agent.Console.Utility
             {
                 var tempGeneralConfig = SetConfig(generalConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
                 var result = Test(channel => channel.SendTestEmail(recipients, from, smtpServer, smtpPort, smtpUserName, smtpPassword, securityLevel, clientID, clientSecret, smtpAuthType));
-                SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
+                if (tempGeneralConfig != null)
+                    SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
 
                 return result;
             }
@@ -325,8 +332,10 @@ namespace BELTARIA.Agent.Console.Utility
 
                 var result = Test(channel => channel.TestConnectionSoftwareDownload(techUser, techPassword, userName, password));
 
-                SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
-                SetConfig(tempDownloadConfig, c => c.GetDownloadConfig(), (c, conf) => c.SetDownloadConfig(conf));
+                if (tempGeneralConfig != null)
+                    SetConfig(tempGeneralConfig, c => c.GetGeneralConfig(), (c, conf) => c.SetGeneralConfig(conf));
+                if (tempDownloadConfig != null)
+                    SetConfig(tempDownloadConfig, c => c.GetDownloadConfig(), (c, conf) => c.SetDownloadConfig(conf));
 
                 return result;
             }
