@@ -406,9 +406,9 @@ namespace BELTARIA.Agent.Console.ViewModels
                 }
             }
             IDatabaseServiceChannel databaseService = null;
-            // Starts as Simple so that, if reading the mode throws, the finally block still tries
-            // to set Simple back.
-            DatabaseRecoveryMode originalRecoveryMode = DatabaseRecoveryMode.Simple;
+            // Starts as Full so that, if reading the mode throws, the finally block leaves the
+            // mode as it is.
+            DatabaseRecoveryMode originalRecoveryMode = DatabaseRecoveryMode.Full;
             try
             {
                 databaseService = AgentConsoleController.Instance.DatabaseService;
@@ -428,6 +428,10 @@ namespace BELTARIA.Agent.Console.ViewModels
 
                 foreach (UICorruptionTaskItem task in selectedCorruptions)
                 {
+                    if (IsCanceled)
+                    {
+                        break;
+                    }
                     this.FixCorruption(task);
                 }
 
@@ -520,10 +524,10 @@ namespace BELTARIA.Agent.Console.ViewModels
         {
             try
             {
-                // Set through the field, not the property, so no EnableCloseButton change is
-                // raised for each task; the callback that ends the task clears it again through
-                // Running, which WaitUntilFinished then sees.
-                this.running = true;
+                // Set through the property, so the EnableCloseButton change is raised for each
+                // task; the callback that ends the task clears it again through Running, which
+                // WaitUntilFinished then sees.
+                this.Running = true;
 
                 this.OnHealingTaskStarted(corruption.HealingTaskName);
 
@@ -544,6 +548,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             }
             catch (Exception ex)
             {
+                this.Running = false;
                 UIExceptionHandler.HandleUIException(ex);
             }
         }
