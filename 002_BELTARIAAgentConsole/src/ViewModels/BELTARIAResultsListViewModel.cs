@@ -185,7 +185,14 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 if (resultService != null)
                 {
-                    resultService.Close();
+                    if (resultService.State == CommunicationState.Faulted)
+                    {
+                        resultService.Abort();
+                    }
+                    else
+                    {
+                        resultService.Close();
+                    }
                 }
             }
         }
