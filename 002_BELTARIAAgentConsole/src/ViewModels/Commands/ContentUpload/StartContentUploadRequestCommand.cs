@@ -84,7 +84,18 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.ContentUpload
                     {
                         // Immediate tasks are started without a confirmation window, and the
                         // boolean result is ignored.
-                        AgentConsoleController.Instance.ContentUploadService.StartRequest(item.Entity.task.guid);
+                        try
+                        {
+                            AgentConsoleController.Instance.ContentUploadService.StartRequest(item.Entity.task.guid);
+                        }
+                        catch (FaultException<RSPFault> ex)
+                        {
+                            UIExceptionHandler.HandleRSPServiceFaultException(ex);
+                        }
+                        catch (Exception ex)
+                        {
+                            UIExceptionHandler.HandleUIException(ex);
+                        }
                     }
                     return;
 
