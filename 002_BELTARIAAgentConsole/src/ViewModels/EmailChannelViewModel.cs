@@ -378,9 +378,8 @@ namespace BELTARIA.Agent.Console.ViewModels
                     }
                     else
                     {
-                        // Split keeps empty pieces, so "a@x;b@y;" stores three entries, the last
-                        // one empty.
-                        foreach (string recipient in value.Split(';'))
+                        // Empty pieces are dropped, so "a@x;b@y;" stores two entries.
+                        foreach (string recipient in value.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
                         {
                             emailConfig.recipients.Add(recipient);
                         }
