@@ -188,11 +188,30 @@ namespace BELTARIA.Agent.Console.ViewModels
             }
             finally
             {
-                // Close runs whether or not the call succeeded. An exception thrown by Close
-                // itself is not caught here.
+                // Close runs whether or not the call succeeded. A faulted channel, or one whose
+                // Close fails, is aborted instead.
                 if (channel != null)
                 {
-                    ((System.ServiceModel.ICommunicationObject)channel).Close();
+                    var commObject = (System.ServiceModel.ICommunicationObject)channel;
+                    if (commObject.State == System.ServiceModel.CommunicationState.Faulted)
+                    {
+                        commObject.Abort();
+                    }
+                    else
+                    {
+                        try
+                        {
+                            commObject.Close();
+                        }
+                        catch (System.ServiceModel.CommunicationException)
+                        {
+                            commObject.Abort();
+                        }
+                        catch (System.TimeoutException)
+                        {
+                            commObject.Abort();
+                        }
+                    }
                 }
             }
         }
@@ -296,7 +315,14 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 if (client != null)
                 {
-                    ((IDisposable)client).Dispose();
+                    try
+                    {
+                        ((IDisposable)client).Dispose();
+                    }
+                    catch (Exception)
+                    {
+                        ((System.ServiceModel.ICommunicationObject)client).Abort();
+                    }
                 }
             }
         }
