@@ -20,6 +20,7 @@ namespace BELTARIA.Agent.Console.ViewModels
         public InitializationWizardViewModel(InitializationWizardModel model)
         {
             this.Model = model;
+            this.model = model;
             // These are deep clones, so edits the wizard makes through the model do not change the
             // saved copies.
             this.backupChannelConfig = MemoryCloneUtility.MemoryClone(model.ChannelConfig) as ChannelConfig;
