@@ -177,14 +177,14 @@ namespace BELTARIA.Agent.Console.ViewModels
         }
 
         /// <summary>
-        /// The first condition reduces to Enabled &amp;&amp; UseDefault, so an address is required
-        /// only in that case. Any Int32 gives a non-empty ToString(), so a port of 0 still passes.
+        /// An address is required only while the proxy is enabled without default settings.
+        /// Any Int32 gives a non-empty ToString(), so a port of 0 still passes.
         /// </summary>
         public Boolean CanMoveNext
         {
             get
             {
-                if (Enabled && (!Enabled || UseDefault))
+                if (Enabled && !UseDefault)
                 {
                     return !String.IsNullOrEmpty(ServerAddress) && !String.IsNullOrEmpty(ServerPort.ToString());
                 }
