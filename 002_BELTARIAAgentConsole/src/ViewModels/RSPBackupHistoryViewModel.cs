@@ -127,6 +127,8 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 this.selectedDbName = value;
                 OnPropertyChanged("SelectedDbName");
+                this.currentPage = 1;
+                OnPropertyChanged("CurrentPage");
                 BeginUpdateBackupHistoryRecords();
             }
         }
@@ -218,6 +220,8 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 this.pageSize = value;
                 OnPropertyChanged("PageSize");
+                this.currentPage = 1;
+                OnPropertyChanged("CurrentPage");
                 BeginUpdateBackupHistoryRecords();
             }
         }
@@ -348,7 +352,14 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 if (this.backupRestoreService != null)
                 {
-                    this.backupRestoreService.Close();
+                    try
+                    {
+                        this.backupRestoreService.Close();
+                    }
+                    catch (Exception)
+                    {
+                        this.backupRestoreService.Abort();
+                    }
                 }
             }
 
@@ -387,7 +398,14 @@ namespace BELTARIA.Agent.Console.ViewModels
             {
                 if (this.backupRestoreService != null)
                 {
-                    this.backupRestoreService.Close();
+                    try
+                    {
+                        this.backupRestoreService.Close();
+                    }
+                    catch (Exception)
+                    {
+                        this.backupRestoreService.Abort();
+                    }
                 }
             }
 
