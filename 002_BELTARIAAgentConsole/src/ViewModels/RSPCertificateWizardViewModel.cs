@@ -393,9 +393,20 @@ namespace BELTARIA.Agent.Console.ViewModels
                 }
 
                 // A New task is approved after the loop, whatever the per-database results were.
-                if (Task.status == TaskStatus.New)
+                if (Task != null && Task.status == TaskStatus.New)
                 {
-                    AgentConsoleController.Instance.TaskService.ApproveTask(Task.guid);
+                    try
+                    {
+                        AgentConsoleController.Instance.TaskService.ApproveTask(Task.guid);
+                    }
+                    catch (System.ServiceModel.FaultException<BELTARIA.Agent.Console.RSPAgentServiceClient.RSPFault> fex)
+                    {
+                        UIExceptionHandler.HandleRSPServiceFaultException(fex);
+                    }
+                    catch (Exception ex)
+                    {
+                        UIExceptionHandler.HandleUIException(ex);
+                    }
                 }
 
                 FinishInstallCertificate();
