@@ -16,8 +16,8 @@ namespace BELTARIA.Agent.Console.ViewModels
     }
 
     /// <summary>
-    /// Two items count as the same session when their hash codes match, so this comparer can be
-    /// used to drop duplicates from a list.
+    /// Two items count as the same session when their database name, group, host, user, status
+    /// and program all match, so this comparer can be used to drop duplicates from a list.
     /// </summary>
     internal class Comparer : IEqualityComparer<UICUROpenDBConnectionItem>
     {
@@ -32,7 +32,8 @@ namespace BELTARIA.Agent.Console.ViewModels
         {
           return false;
         }
-        else if (b1.GetHashCode() == b2.GetHashCode())
+        else if (b1.DBName == b2.DBName && b1.GroupName == b2.GroupName && b1.HostName == b2.HostName
+          && b1.UserName == b2.UserName && b1.Status == b2.Status && b1.ProgramName == b2.ProgramName)
         {
           return true;
         }
