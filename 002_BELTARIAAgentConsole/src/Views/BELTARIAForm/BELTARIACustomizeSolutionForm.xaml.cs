@@ -422,7 +422,6 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                 }
                 else
                 {
-                    isImport = ImportCustomizedSolutionPackage();
                     // Only false shows the import-failed message. Null falls through to the
                     // invalid-ID message.
                     if (isImport == false)
