@@ -36,9 +36,14 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             }
             finally
             {
-                // The channel is closed even when the status call throws, so each call opens and
-                // releases its own channel.
-                if (agentClient != null) ((System.ServiceModel.ICommunicationObject)agentClient).Close();
+                // The channel is closed, or aborted when closing fails, even when the status call throws,
+                // so each call opens and releases its own channel.
+                if (agentClient != null)
+                {
+                    var channel = (System.ServiceModel.ICommunicationObject)agentClient;
+                    try { channel.Close(); }
+                    catch (Exception) { channel.Abort(); }
+                }
             }
 
             return result;
