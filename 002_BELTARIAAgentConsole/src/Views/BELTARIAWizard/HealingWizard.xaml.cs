@@ -60,9 +60,8 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
         {
             base.OnClosing(e);
 
-            // Unlike the other wizards, there is no null check, and the listener is released only
-            // on a confirmed exit from an unfinished run; a finished wizard closes without
-            // unregistering.
+            // Unlike the other wizards, there is no null check; the listener is released on a
+            // confirmed exit from an unfinished run, or when a finished wizard closes.
             if (!beltariaHealingWizardViewModel.IsFinished)
             {
                 if (BELTARIAMessageBox.ShowQuestion(Globalization.GeneralResources.General_Wizard_ExitMessage) == WPFMessageBoxResult.Yes)
@@ -77,6 +76,10 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
                 {
                     e.Cancel = true;
                 }
+            }
+            else
+            {
+                beltariaHealingWizardViewModel.UnregisterListener();
             }
         }
 

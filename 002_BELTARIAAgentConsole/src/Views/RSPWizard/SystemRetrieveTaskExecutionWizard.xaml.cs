@@ -22,8 +22,8 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         /// </summary>
         public SystemRetrieveTaskExecutionWizard(TaskEntity entity)
         {
-            // Registers the task listener. It is unregistered and the view model closed only when
-            // the user confirms leaving an unfinished task.
+            // Registers the task listener. It is unregistered and the view model closed when the
+            // user confirms leaving an unfinished task; a finished one unregisters it on close.
             InitializeComponent();
             rspSystemTaskWizardViewModel = new RSPSystemRetrieveTaskWizardViewModel(entity);
             rspSystemTaskWizardViewModel.RegisterListener();
@@ -51,8 +51,8 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
 
         
         /// <summary>
-        /// A finished task closes without a prompt. An unfinished one closes only on Yes, which
-        /// first detaches the listener and closes the view model.
+        /// A finished task closes without a prompt and detaches the listener. An unfinished one
+        /// closes only on Yes, which first detaches the listener and closes the view model.
         /// </summary>
         private void taskExecutionWizard_Closing(object sender, CancelEventArgs e)
         {
@@ -73,6 +73,10 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                        
                 }
                 
+            }
+            else
+            {
+                this.rspSystemTaskWizardViewModel.UnregisterListener();
             }
         }
 

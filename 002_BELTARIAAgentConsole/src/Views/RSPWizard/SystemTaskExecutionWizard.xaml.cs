@@ -24,8 +24,8 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         {
             InitializeComponent();
             rspSystemTaskWizardViewModel = new RSPSystemTaskWizardViewModel(entity);
-            // Registers the task listener. OnClosing unregisters it only when the user confirms
-            // leaving an unfinished task.
+            // Registers the task listener. OnClosing unregisters it when the user confirms
+            // leaving an unfinished task, or when a finished one closes.
             rspSystemTaskWizardViewModel.RegisterListener();
             DataContext = rspSystemTaskWizardViewModel;
 
@@ -51,6 +51,10 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                 {
                     this.rspSystemTaskWizardViewModel.UnregisterListener();
                 }
+            }
+            else if (this.rspSystemTaskWizardViewModel != null)
+            {
+                this.rspSystemTaskWizardViewModel.UnregisterListener();
             }
         }
 
