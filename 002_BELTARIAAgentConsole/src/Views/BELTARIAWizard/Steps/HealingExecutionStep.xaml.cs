@@ -153,14 +153,14 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard.Steps
         }
 
         /// <summary>
-        /// Always returns 0, whatever the user chose on the disk space panel.
+        /// Returns -1 when the run was canceled, otherwise 0.
         /// </summary>
         private int Current_DiskSpaceConfirmed()
         {
             
             ShowExecutionList();  
 
-            return 0;
+            return viewModel.IsCanceled ? -1 : 0;
         }
 
 
