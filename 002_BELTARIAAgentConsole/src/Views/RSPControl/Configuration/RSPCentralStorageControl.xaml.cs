@@ -53,11 +53,11 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.Configuration
                     return;
                 }
             }
-            else
+            else if (RSPConfigurationViewModel.Instance.RSPDatabaseConfiguration.DbConnectionConfig.type == DbServerType.MSSQL)
             {
                 // Unchecking the SQL Server strategy also turns off the strategy for the console's
-                // own database, which requires SQL Server backups when that database is on SQL
-                // Server.
+                // own database when that database is on SQL Server, as it then requires SQL Server
+                // backups.
                 RSPConfigurationViewModel.Instance.RSPDatabaseBackupConfig.EnableRSPBackupStrategy = false;
             }
         }
