@@ -25,10 +25,11 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             {
                 try
                 {
-                    // The view model is a shared instance, so each control built this way adds
-                    // another Reloaded handler to it.
+                    // The view model is a shared instance, so the Reloaded handler is attached
+                    // only while this control is loaded.
                     rspUploadDownloadViewModel = RSPUploadDownloadViewModel.Instance;
-                    rspUploadDownloadViewModel.Reloaded += new LoadUIHandler(UploadDownloadPage_Reloaded);
+                    this.Loaded += OnControlLoaded;
+                    this.Unloaded += OnControlUnloaded;
                     // Command bindings route the view model's commands to this control's command
                     // handling; they sit in try so a failure is reported instead of stopping
                     // construction.
@@ -196,6 +197,17 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
             System.Uri resourceLocater = new System.Uri("/AgentConsole;component/src/views/rspcontrol/rspdownloaduploadcontrol.xaml", System.UriKind.Relative);
             System.Windows.Application.LoadComponent(this, resourceLocater);
             InitializeComponent();
+        }
+
+        private void OnControlLoaded(object sender, RoutedEventArgs e)
+        {
+            rspUploadDownloadViewModel.Reloaded -= new LoadUIHandler(UploadDownloadPage_Reloaded);
+            rspUploadDownloadViewModel.Reloaded += new LoadUIHandler(UploadDownloadPage_Reloaded);
+        }
+
+        private void OnControlUnloaded(object sender, RoutedEventArgs e)
+        {
+            rspUploadDownloadViewModel.Reloaded -= new LoadUIHandler(UploadDownloadPage_Reloaded);
         }
     }
 }
