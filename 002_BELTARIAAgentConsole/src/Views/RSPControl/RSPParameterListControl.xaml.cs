@@ -87,7 +87,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                     {
                         return ConstraintsType.Range;
                     }
-                    else if (xd.SelectNodes("Set/Item") != null)
+                    else if (xd.SelectSingleNode("Set") != null)
                     {
                         return ConstraintsType.Set;
                     }

@@ -26,12 +26,10 @@ namespace BELTARIA.Agent.Common.Entities
                 XmlDocument doc = new XmlDocument();
                 doc.LoadXml(constraints);
 
-                // Range needs both From and To. Otherwise the result is Set whenever the XML is
-                // non-empty, since SelectNodes never returns null even when there are no Item
-                // nodes.
+                // Range needs both From and To; Set needs a root Set element. Anything else is None.
                 if (doc.SelectSingleNode("Range/From") != null && doc.SelectSingleNode("Range/To") != null)
                     return ConstraintsType.Range;
-                else if (doc.SelectNodes("Set/Item") != null)
+                else if (doc.SelectSingleNode("Set") != null)
                     return ConstraintsType.Set;
 
                 return ConstraintsType.None;
