@@ -378,6 +378,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                     }
                 }
                 TaskEmailChannel.destinations = destinations;
+                this.recipients = value;
                 OnPropertyChanged("Recipients");
             }
         }
@@ -433,7 +434,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
 
             // Depends on TaskEmailChannel having been set by an earlier SetChannelList call, since
             // its taskID identifies the task being edited.
-            UITaskItem current = vm.TaskList.FirstOrDefault(it => it.Task.id == this.TaskEmailChannel.taskID);
+            UITaskItem current = vm.TaskList.FirstOrDefault(it => this.TaskEmailChannel != null && it.Task.id == this.TaskEmailChannel.taskID);
             // Switching system number replaces the current task's channels, so unsaved edits are
             // offered for saving first.
             if (current != null)
@@ -452,9 +453,10 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                         }
                         catch
                         {
-                            // Handled only marks the routed event; the channel list below is still
-                            // rebuilt after a failed save.
+                            // Save has already shown the error; the channel list is left as it
+                            // is after a failed save, so the unsaved edits stay.
                             e.Handled = true;
+                            return;
                         }
                     }
                     else
@@ -487,6 +489,8 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
             // Clears the cached recipient string so the Recipients getter rebuilds it from the
             // destinations of the channel assigned below.
             this.recipients = null;
+            this.TaskEmailChannel = null;
+            this.TaskSapChannel = null;
             // Both checkboxes are hidden first, so one shown for a previous category does not stay
             // visible.
             this.IssueFoundCheckBoxVisible = Visibility.Collapsed;

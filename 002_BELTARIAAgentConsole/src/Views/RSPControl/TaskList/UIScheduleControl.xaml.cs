@@ -373,8 +373,10 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                         }
                         catch
                         {
-                            // A failed save is absorbed, and the schedule switch below still runs.
+                            // Save has already shown the error; the schedule is left as it is
+                            // after a failed save, so the unsaved edits stay.
                             e.Handled = true;
+                            return;
                         }
                     }
                     else
