@@ -356,10 +356,10 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
             if (!combo.IsDropDownOpen && !combo.IsKeyboardFocusWithin) return;
             //选择计划的系统编号时就保存任务，这样Entity更新，然后在修改计划系统编号时能够保持修改后的任务，而不是将其还原
             var currentTask = BELTARIA.Agent.Console.ViewModels.RSPTasksListViewModel.Instance.TaskList
-                .FirstOrDefault(it => it.Task.id == Schedule.taskID);
+                .FirstOrDefault(it => Schedule != null && it.Task.id == Schedule.taskID);
 
             #region 保存任务
-            // Schedule must be set here, because its taskID is read above.
+            // currentTask is null when no schedule is loaded, because its taskID is read above.
             if (currentTask != null)
             {
                 var task = currentTask.Task;
