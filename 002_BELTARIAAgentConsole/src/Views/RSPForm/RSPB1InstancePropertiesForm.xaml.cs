@@ -81,8 +81,8 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
         private void B1InstanceProperties_Closing(object sender, CancelEventArgs e)
         {
-            // The close goes ahead whatever the answer or save result; e.Cancel is only ever set
-            // to false.
+            // The close goes ahead unless the user chooses to save and the save fails; then
+            // e.Cancel is set to true.
             if (saveFinished) return;
             if (this.ViewModel != null)
             {
@@ -95,6 +95,10 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                         if (this.ViewModel.SaveB1Instances())
                         {
                             e.Cancel = false;
+                        }
+                        else
+                        {
+                            e.Cancel = true;
                         }
                     }
                 }
