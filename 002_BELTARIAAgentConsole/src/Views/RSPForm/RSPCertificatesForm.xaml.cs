@@ -147,7 +147,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
             if (!string.IsNullOrEmpty(certificateId))
             {
-                // The proxy is closed in finally instead of disposed, so the channel is released
+                // The proxy is closed (or aborted when faulted) in finally instead of disposed, so the channel is released
                 // whether or not the install succeeds.
                 ICertificateServiceChannel proxy = AgentConsoleController.Instance.CertificateService;
                 try
@@ -167,7 +167,14 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 {
                     if (proxy != null)
                     {
-                        proxy.Close();
+                        if (proxy.State == System.ServiceModel.CommunicationState.Faulted)
+                        {
+                            proxy.Abort();
+                        }
+                        else
+                        {
+                            proxy.Close();
+                        }
                     }
                 }
             }
