@@ -162,8 +162,16 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
                 channel = AgentConsoleController.Instance.CompanyService;
                 channel.SaveCompany(companyEntity);
             }
-            catch
-            { }
+            catch (FaultException<RSPFault> ex)
+            {
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
+                return;
+            }
+            catch (Exception ex)
+            {
+                UIExceptionHandler.HandleUIException(ex);
+                return;
+            }
             finally {
                 if (channel != null) channel.Dispose();
             }
