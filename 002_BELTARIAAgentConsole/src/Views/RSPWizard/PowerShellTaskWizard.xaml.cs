@@ -90,7 +90,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         {
             base.OnClosing(e);
 
-            if(this.RSPPowerShellTaskWizardViewModel != null)
+            if(this.RSPPowerShellTaskWizardViewModel != null && !e.Cancel)
             {
                 this.RSPPowerShellTaskWizardViewModel.UnregisterListener();
             }
