@@ -42,7 +42,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard.Steps
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 txtTemplateFile.Text = openFileDialog.FileName;
-                ((InitializationWizardViewModel)DataContext).TemplatePathToLoad = openFileDialog.FileName;
+                viewModel.TemplateFilePath = openFileDialog.FileName;
             }
         }
 
