@@ -64,7 +64,7 @@ namespace SyveTia
                     int bufferSize = 1024 * 1024;
                     byte[] buffer = new byte[bufferSize];
                     int size = 0;
-                    using (var fs = File.OpenWrite(fileName))
+                    using (var fs = File.Create(fileName))
                     {
                         while ((size = fileStream.Read(buffer, 0, bufferSize)) > 0)
                         {
