@@ -224,10 +224,15 @@ namespace SyveTia
 
         /// <summary>
         /// Only *.config files directly inside the Config folder are watched; subfolders are not
-        /// included. A new watcher replaces the previous one on each Start.
+        /// included. A new watcher replaces the previous one on each Start; the previous one is
+        /// stopped first.
         /// </summary>
         private void InitializeFileWatcher()
         {
+            if (FileWatcher != null)
+            {
+                StopFileWatcher();
+            }
             FileWatcher = new FileSystemWatcher();
             FileWatcher.Path = PathUtility.ConfigFolder;
             FileWatcher.Filter = "*.config";
@@ -295,6 +300,10 @@ namespace SyveTia
             try
             {
                 LogManager.Logger.Info("Starting reporting container.");
+                if (buildinAspServer != null)
+                {
+                    this.StopReportingContainer();
+                }
                 //start web service asp host in process
                 buildinAspServer = AspHost.Create
                      (this.ReportingConfig.Port, "/", PathUtility.WebContentFolder);
@@ -342,6 +351,7 @@ namespace SyveTia
             try
             {
                 // The downloader and the processor are given the same TempResultFolder.
+                this.StopResultDownloader();
                 this.resultDownloader = new WebDavResultDownloader(PathUtility.TempResultFolder);
                 resultDownloader.Start();
             }
@@ -377,6 +387,7 @@ namespace SyveTia
         {
             try
             {
+                this.StopResultProcessor();
                 this.resultProcessor = new ResultProcessor.ResultProcessor(PathUtility.TempResultFolder);
                 resultProcessor.Start();
             }
@@ -420,7 +431,8 @@ namespace SyveTia
                 InitializeFileWatcher();
                 this.InitializeWebDAVSetting();
                 this.InitializeReportingSetting();
-                if (this.InitializeDatabaseSetting())
+                result = this.InitializeDatabaseSetting();
+                if (result)
                 {
                     LogManager.Logger.Info("Starting BELTARIA Reporting server.");
                     // &= does not short-circuit, so every component is attempted even after one
