@@ -185,6 +185,21 @@ namespace SyveTia.Tests
         }
 
         [Fact]
+        public void AHealingResultUploadedAgainKeepsOneRowPerStep()
+        {
+            string guid = Guid.NewGuid().ToString();
+            for (int i = 0; i < 2; i++)
+                processInfo.AddXML(Result("Healing", guid, "CorruptionFound", Step("Check journal entries", Row("Note", "123456", "Result", "Failed"))));
+
+            using (var ctx = Open())
+            {
+                var task = ctx.S_TaskMasterData.Single(t => t.S_CustomerMasterData.SystemNumber == systemNumber && t.TaskGUID == guid);
+                var result = ctx.T_RawResult.Single(r => r.TaskID == task.ID);
+                Assert.Equal(1, ctx.S_HealthCheckOnStepLevel.Count(s => s.ResultID == result.ID));
+            }
+        }
+
+        [Fact]
         public void UnreadableResultFileIsMovedToFailedTasksAndNothingIsStored()
         {
             string broken = Path.Combine(folder, "TempResults", "broken.xml");

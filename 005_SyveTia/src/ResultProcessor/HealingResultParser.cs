@@ -610,6 +610,11 @@ namespace SyveTia.ResultProcessor
                 // deletions are only committed by the first SaveChanges in the loop, so with no
                 // qualifying row they stay pending on the context.
                 ctx.S_HealthCheckOnStepLevel.Where(x => !ctx.T_RawResult.Select(y => y.ID).Contains(x.ResultID)).ToList().ForEach(hcosl => ctx.S_HealthCheckOnStepLevel.DeleteObject(hcosl));
+                if (ci.CurrentlyProcessedFile.RawResult != null)
+                {
+                    var currentResultID = ci.CurrentlyProcessedFile.RawResult.ID;
+                    ctx.S_HealthCheckOnStepLevel.Where(x => x.ResultID == currentResultID).ToList().ForEach(hcosl => ctx.S_HealthCheckOnStepLevel.DeleteObject(hcosl));
+                }
 
                 foreach (XmlNode item in ci.CurrentlyProcessedFile.Document.SelectNodes("Task/Steps/Step/Result/Row"))
                 {
@@ -653,8 +658,8 @@ namespace SyveTia.ResultProcessor
                         };
                         ctx.AddToS_HealthCheckOnStepLevel(healthCheckOnStepLevel);
                         // Saved row by row, so rows processed before a failure stay committed. The
-                        // raw result row is updated in place, so reprocessing adds step rows for
-                        // the same ResultID again.
+                        // raw result row is updated in place, so earlier step rows for the same
+                        // ResultID are removed above before new ones are added.
                         ctx.SaveChanges();
                     }
                 }
