@@ -41,6 +41,7 @@ namespace SyveTia.ResultProcessor
                     if (ci.CurrentlyProcessedFile.TaskMasterData == null ||
                         ci.CurrentlyProcessedFile.CurrentDatabaseMasterData == null) return false;
                     this.ExecTRawResult(ctx, ci);
+                    if (ci.CurrentlyProcessedFile.RawResult == null) return false;
                 }
                 return true;
             }

@@ -37,8 +37,8 @@ namespace SyveTia.ResultProcessor
 
         /// <summary>
         /// Returns true once every stage has been attempted, even if a later stage only logged a
-        /// failure. It returns false only when the document, the customer, the database or the task
-        /// master data could not be established, or when an exception escapes.
+        /// failure. It returns false only when the document, the customer, the database, the task
+        /// master data or the raw result could not be established, or when an exception escapes.
         /// </summary>
         public bool Process(string xmlResult, ResultProcessInfo.CustomerInfo ci)
         {
@@ -82,9 +82,13 @@ namespace SyveTia.ResultProcessor
                     }
 
                     // Must run before the fixing and health check stages, because both read
-                    // RawResult.ID. If this stage fails, RawResult stays unset and those stages
-                    // fail inside their own catch blocks.
+                    // RawResult.ID. If this stage fails, RawResult stays unset and processing
+                    // ends, so the file is kept as a failed result.
                     this.ExecTRawResult(ctx, ci);
+                    if (ci.CurrentlyProcessedFile.RawResult == null)
+                    {
+                        return false;
+                    }
                     // This is a case-sensitive, exact comparison with the Category attribute read
                     // from the XML.
                     if (ci.CurrentlyProcessedFile.TaskMasterData.Category == "Healing")
@@ -738,8 +742,8 @@ namespace SyveTia.ResultProcessor
 
                 #endregion
 
-                // Left unset on failure. The fixing and step-level stages then fail inside their
-                // own catch blocks.
+                // Left unset on failure. Process then ends before the fixing and step-level
+                // stages.
                 ci.CurrentlyProcessedFile.RawResult = temp2;
 
                 LogManager.Logger.Debug("Task raw result processed successfully.");

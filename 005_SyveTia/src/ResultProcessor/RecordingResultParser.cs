@@ -20,8 +20,8 @@ namespace SyveTia.ResultProcessor
     {
         /// <summary>
         /// These four fields carry recording details from ExecTRawResult into
-        /// RawResultBinaryUpload2DB, so one parser instance holds state between calls; values from
-        /// an earlier result stay if the next result lacks the column.
+        /// RawResultBinaryUpload2DB, so one parser instance holds state between calls; they are
+        /// cleared at the start of each raw result step.
         /// </summary>
         string recordingFileName = "";
         string created = "";
@@ -73,6 +73,8 @@ namespace SyveTia.ResultProcessor
                     // The raw result needs the IDs of both the database and the task record, so it
                     // runs last.
                     ExecTRawResult(rspSvrEntities, ci);
+                    if (ci.CurrentlyProcessedFile.RawResult == null)
+                    { return false; }
                 }
             }
             catch (Exception ex)
@@ -430,6 +432,11 @@ namespace SyveTia.ResultProcessor
                 { return; }
 
                 LogManager.Logger.Debug("Processing task raw result ...");
+
+                recordingFileName = "";
+                created = "";
+                recordingGuid = "";
+                chunkCount = 0;
 
                 string resultStatus = string.Empty;
 
