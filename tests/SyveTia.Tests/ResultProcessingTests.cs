@@ -185,6 +185,17 @@ namespace SyveTia.Tests
         }
 
         [Fact]
+        public void ASingleDigitPatchLevelIsStoredWithTheSystemStatusReport()
+        {
+            processInfo.AddXML(Result("System", Guid.NewGuid().ToString(), "Succeeded",
+                Step("Database Settings", Row("DB Name", "SBODEMOUS", "DB Type", "Company")),
+                Step("SAP JalbeVio Software Information - Server", Row("B1 Release Version", "9.3 PL5"))));
+
+            using (var ctx = Open())
+                Assert.Equal("5", ctx.S_CustomerMasterData.Single(c => c.SystemNumber == systemNumber).B1PatchLevel);
+        }
+
+        [Fact]
         public void AHealingResultUploadedAgainKeepsOneRowPerStep()
         {
             string guid = Guid.NewGuid().ToString();
@@ -196,6 +207,28 @@ namespace SyveTia.Tests
                 var task = ctx.S_TaskMasterData.Single(t => t.S_CustomerMasterData.SystemNumber == systemNumber && t.TaskGUID == guid);
                 var result = ctx.T_RawResult.Single(r => r.TaskID == task.ID);
                 Assert.Equal(1, ctx.S_HealthCheckOnStepLevel.Count(s => s.ResultID == result.ID));
+            }
+        }
+
+        [Fact]
+        public void ASucceededFixIsKeptWhileLaterReportsFindTheDatabaseHealthy()
+        {
+            // One fix is told by a system status report, the other by a healing result; a later report finds both healthy.
+            string reported = Guid.NewGuid().ToString(), healed = Guid.NewGuid().ToString();
+            var settings = Step("Database Settings", Row("DB Name", "SBODEMOUS", "DB Type", "Company"));
+            Func<string, string, XElement> correction = (guid, status) => Row("GUID", guid, "Name", "Fix", "Priority", "High", "Status", status);
+            processInfo.AddXML(Result("System", Guid.NewGuid().ToString(), "Succeeded", settings,
+                Step("Corrections Indicated By Remote Support Platform", correction(reported, "CorruptionFixSucceeded"))));
+            processInfo.AddXML(Result("Healing", healed, "CorruptionFixSucceeded"));
+            processInfo.AddXML(Result("System", Guid.NewGuid().ToString(), "Succeeded", settings,
+                Step("Corrections Indicated By Remote Support Platform", correction(reported, "Succeeded"), correction(healed, "Succeeded"))));
+
+            using (var ctx = Open())
+            {
+                Func<string, S_FixingResult> fix = guid => ctx.S_FixingResult.Single(f => f.S_TaskMasterData.S_CustomerMasterData.SystemNumber == systemNumber && f.S_TaskMasterData.TaskGUID == guid);
+                Assert.Equal("Suceed", fix(reported).FixingResult);
+                Assert.Equal("Succeed", fix(healed).FixingResult);
+                Assert.Equal("Healthy", fix(healed).HealthCheckResult);
             }
         }
 

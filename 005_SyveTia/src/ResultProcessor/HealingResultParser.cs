@@ -561,11 +561,12 @@ namespace SyveTia.ResultProcessor
                 }
                 else
                 {
-                    // A later "Succeeded" run after a successful fix keeps "Succeed" instead of
-                    // clearing it. Any non-healthy result resets it to empty.
-                    if(healthCheck == "Healthy" && temp.FixingResult == "Succeed")
+                    // A later "Succeeded" run after a successful fix keeps "Succeed" (or the
+                    // system status report's "Suceed") instead of clearing it. Any non-healthy
+                    // result resets it to empty.
+                    if(healthCheck == "Healthy" && (temp.FixingResult == "Succeed" || temp.FixingResult == "Suceed"))
                     {
-                        fixingResult = "Succeed";
+                        fixingResult = temp.FixingResult;
                     }
                 }
 

@@ -257,11 +257,9 @@ namespace SyveTia.ResultProcessor
                 xNode = ci.CurrentlyProcessedFile.Document.SelectSingleNode("Task/Steps/Step[@Name='SAP JalbeVio Software Information - Server']/Result/Row/Column[@Name = 'B1 Release Version']");
                 if (xNode != null)
                 {
-                    // Takes the two characters after the first 'L' once "PL" is present. For "9.3
-                    // PL10", 'L' is at index 5, so the result is "10". If fewer than two
-                    // characters follow, Substring throws and the whole customer step ends in the
-                    // catch below.
-                    B1PatchLevel = xNode.InnerText.Trim().Contains("PL") ? xNode.InnerText.Trim().Substring(xNode.InnerText.Trim().IndexOf("L") + 1, 2) : String.Empty;
+                    // Takes up to two characters after the first "PL". For "9.3 PL10" the result
+                    // is "10", and for "9.3 PL5" it is "5".
+                    B1PatchLevel = xNode.InnerText.Trim().Contains("PL") ? new String(xNode.InnerText.Trim().Substring(xNode.InnerText.Trim().IndexOf("PL") + 2).Take(2).ToArray()) : String.Empty;
                 }
 
                 XmlNodeList xNodes = ci.CurrentlyProcessedFile.Document.SelectNodes("Task/Steps/Step[@Name='Tasks Overview']/Result/Row");
@@ -799,12 +797,13 @@ namespace SyveTia.ResultProcessor
                         }
                         else
                         {
-                            // A stored "Succeed" is kept only while the database is still reported
+                            // A stored success ("Suceed" from this parser, "Succeed" from the
+                            // healing parser) is kept only while the database is still reported
                             // as healthy. Every other case overwrites FixingResult with this
                             // report's value, which may be empty.
-                            if (strHealthCheckResult == "Healthy" && entity.FixingResult == "Succeed")
+                            if (strHealthCheckResult == "Healthy" && (entity.FixingResult == "Succeed" || entity.FixingResult == "Suceed"))
                             {
-                                strFixingResult = "Succeed";
+                                strFixingResult = entity.FixingResult;
                             }
                         }
 
