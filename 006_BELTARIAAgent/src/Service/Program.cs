@@ -174,9 +174,6 @@ namespace BELTARIA.Agent.Service
 			serviceInstaller.StartType = ServiceStartMode.Automatic;
 			serviceInstaller.ServiceName = "SAP JalbeVio RSP Agent Service";
 			serviceInstaller.Description = "SAP JalbeVio Remote Support Platform Agent Service";
-
-			Installers.Add(serviceInstaller);
-			Installers.Add(processInstaller);
 		}
 		private string GetParam(string pKey)
 		{
@@ -200,6 +197,10 @@ namespace BELTARIA.Agent.Service
 			InitializeComponent();
 			this.processInstaller = new ServiceProcessInstaller();
 			this.serviceInstaller = new ServiceInstaller();
+			this.serviceInstaller.ServiceName = "SAP JalbeVio RSP Agent Service";
+
+			Installers.Add(serviceInstaller);
+			Installers.Add(processInstaller);
 		}
 
 		/// <summary> 
