@@ -344,7 +344,7 @@ namespace ARDGenerator.ARDView
                             t.Children.Add(item);
                         }
 
-                        if (selectTree.Contains(file) && peparser.flag)
+                        else if (selectTree.Contains(file) && peparser.flag)
                         {
                             t.Children.Add(item);
                             foreach (var x64file in addon.X64Config.Installation.Files)
