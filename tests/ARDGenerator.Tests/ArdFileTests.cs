@@ -139,5 +139,16 @@ namespace ARDGenerator.Tests
             TagBuilderService.UpdateTags();
             Assert.Empty(addon.X86Config.Installation.Files);
         }
+
+        /// <summary>
+        /// The file views name each file by its path below the exe's folder, which ends in a
+        /// separator when it is a drive root.
+        /// </summary>
+        [Fact]
+        public void FileNamesAreRelativeToTheExeFolder()
+        {
+            Assert.Equal(@"lib\a.dll", ARDView.Tools.GetReleativePath(@"C:\pkg", @"C:\pkg\lib\a.dll"));
+            Assert.Equal(@"lib\a.dll", ARDView.Tools.GetReleativePath(@"C:\", @"C:\lib\a.dll"));
+        }
     }
 }

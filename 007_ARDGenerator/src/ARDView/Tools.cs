@@ -17,9 +17,13 @@ namespace ARDGenerator.ARDView
         {
             int length = 0;
 
-            if (!RootDir.EndsWith("\\\\"))
+            if (!RootDir.EndsWith("\\"))
             {
                 length = length + 2;
+            }
+            else
+            {
+                length = length + 1;
             }
             length = length + RootDir.Length;
 
