@@ -336,7 +336,7 @@ namespace ARDGenerator.PackageProperty
                             t.Children.Add(child);
                         }
 
-                        if (selectTree.Contains(files) && p.flag)
+                        else if (selectTree.Contains(files) && p.flag)
                         {
                             t.Children.Add(child);
                             foreach (var deploy in addon.X86Config.Installation.Files)
