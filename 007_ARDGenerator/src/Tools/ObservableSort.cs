@@ -21,7 +21,7 @@ namespace ARDGenerator.Tools
                 T temp = this.Items[i];
                 int j = i;
                 
-                while (j > 0 && comparer.Compare(this.Items[j - 1], temp) == 1)
+                while (j > 0 && comparer.Compare(this.Items[j - 1], temp) > 0)
                 {
                     this.Items[j] = this.Items[j - 1];                
                     j--;
