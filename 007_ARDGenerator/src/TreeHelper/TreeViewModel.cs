@@ -22,6 +22,8 @@ namespace ARDGenerator.TreeHelper
         public void CreateCOMTree(String path)
         {
             List<ARDGenerator.TreeHelper.TreeViewModel> TreeViewItemList = GetTree(path);
+            if (TreeViewItemList == null)
+                return;
             // Initialize links each child to its parent. Without it, a child's check change would
             // never reach the root.
             TreeViewItemList[0].Initialize();
@@ -83,8 +85,10 @@ namespace ARDGenerator.TreeHelper
             reader.ReadUInt16();
 
             // In the PE32 optional header layout the data directory array begins 96 bytes after
-            // the start.
-            pointerPESection = System.Convert.ToUInt16(System.Convert.ToUInt16(stream.Position) + 96);
+            // the start; in the PE32+ layout it begins 112 bytes after the start.
+            long optionalHeaderStart = stream.Position;
+            ushort magic = reader.ReadUInt16();
+            pointerPESection = System.Convert.ToUInt16(System.Convert.ToUInt16(optionalHeaderStart) + (magic == 0x20b ? 112 : 96));
             stream.Position = pointerPESection;
 
             // Reads entries 0 to 14 as RVA/size pairs; index 15 stays zero.
