@@ -45,7 +45,9 @@ namespace ARDGenerator.ViewModel
             {
                 paraPath = value;
                 OnPropertyChanged("ParaPath");
-                OnPropertyChanged("ParaSilentMode");
+                OnPropertyChanged("ParaName");
+                OnPropertyChanged("ParaMD5");
+                ParaSilentMode = getParaSilentMode(value);
             }
         }
 
