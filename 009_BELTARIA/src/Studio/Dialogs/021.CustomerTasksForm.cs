@@ -360,6 +360,11 @@ namespace BELTARIA.Studio.Dialogs
         else
           this.btnEdit.Enabled = false;
       }
+      else
+      {
+        this.btnEdit.Enabled = false;
+        this.btnUnassign.Enabled = false;
+      }
     }
 
     private void TaskData_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
