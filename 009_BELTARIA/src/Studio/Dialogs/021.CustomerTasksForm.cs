@@ -337,7 +337,7 @@ namespace BELTARIA.Studio.Dialogs
     /// <summary>
     /// Unassign is enabled for any selected row. Edit is enabled only for the ContactForm,
     /// ControlCenterTask and ObjectConfiguration categories, and only when the hidden FromSAP cell
-    /// text is not "true".
+    /// text is not "true" in any case.
     /// </summary>
     private void TasksData_SelectionChanged(object sender, System.EventArgs e)
     {
@@ -352,7 +352,7 @@ namespace BELTARIA.Studio.Dialogs
         // which no TaskCategory member has.
         if (str2 == "ContactForm" || str2 == "ControlCenterTask" || str2 == "ObjectConfiguration")
         {
-          if (str1 == "true")
+          if (string.Equals(str1, "true", StringComparison.OrdinalIgnoreCase))
             this.btnEdit.Enabled = false;
           else
             this.btnEdit.Enabled = true;

@@ -83,7 +83,7 @@ namespace BELTARIA.Studio.Dialogs
         private void TaskDataGridView_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
             DataGridViewRow selectedRow = this.TaskDataGridView.SelectedRows[0];
-            taskID = selectedRow.Cells[1].Value.ToString();
+            taskID = selectedRow.Cells["taskGuid"].Value.ToString();
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
@@ -112,7 +112,7 @@ namespace BELTARIA.Studio.Dialogs
                     catetory == "TSDV" ||
                     catetory == "Predefined")
                 {
-                    if (fromSAP == "true")
+                    if (string.Equals(fromSAP, "true", StringComparison.OrdinalIgnoreCase))
                     {
                         this.btnEdit.Enabled = false;
                     }
