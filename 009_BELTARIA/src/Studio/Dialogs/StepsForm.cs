@@ -474,7 +474,7 @@ namespace BELTARIA.Studio.Dialogs
                 string installationNumber = string.Empty;
                 var curInformationStep = GetCurInformationStep(Steps, out idx);
                 GetSystemNumberInstallNumber(Steps, out systemNumber, out installationNumber);
-                if (string.IsNullOrEmpty(systemNumber) || string.IsNullOrEmpty(installationNumber))
+                if (curInformationStep != null && (string.IsNullOrEmpty(systemNumber) || string.IsNullOrEmpty(installationNumber)))
                 {
                     MessageHelper.ShowInformation(BELTARIA.Agent.Console.Globalization.GeneralResources.MESSAGE_FILLSYSNOINSNO);
                     var newList = new List<StepEntity>();
@@ -755,6 +755,10 @@ namespace BELTARIA.Studio.Dialogs
                 if (entity.GetType() == typeof(LoopEntity))
                 {
                     isUsing = FindStep(((LoopEntity)entity).WorkflowStatementList, Name);
+                    if (isUsing)
+                    {
+                        break;
+                    }
                 }
 
                 //多条件判断(适用于多个when)
@@ -767,6 +771,10 @@ namespace BELTARIA.Studio.Dialogs
                         {
                             break;
                         }
+                    }
+                    if (isUsing)
+                    {
+                        break;
                     }
                 }
             }
@@ -963,7 +971,7 @@ namespace BELTARIA.Studio.Dialogs
             int index = 0;
             CurRequestInformation explainer = new CurRequestInformation();
             var stepEntity = GetCurInformationStep(stepList, out index);
-            if (!string.IsNullOrEmpty(stepEntity.Script))
+            if (stepEntity != null && !string.IsNullOrEmpty(stepEntity.Script))
                 explainer.Parse(stepEntity.Script, null);
 
             systemNumber = explainer.SystemNumber;
