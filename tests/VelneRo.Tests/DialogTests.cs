@@ -163,6 +163,22 @@ namespace VelneRo.Tests
             Assert.Equal("127.0.0.1,1433", saved.DatabaseServer);
         }
 
+        [Fact]
+        public void SaveWithTheProxyOnAndNoPortAsksForThePort()
+        {
+            BackendTests.EnsureDatabase();
+            using (WebDavConfigurationForm form = new WebDavConfigurationForm())
+            using (Answers answers = new Answers(dialog => { }))
+            {
+                form.Show();
+                Field<CheckBox>(form, "webDavProxyCheck").Checked = true;
+                Field<TextBox>(form, "webDavProxyPort").Text = "";
+                Click(form, "btnSave");
+                Assert.Equal(new[] { BELTARIA.Agent.Console.Globalization.GeneralResources.MessageBox_Title_Error }, answers.Captions);
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+        }
+
         /// <summary>
         /// The agent's user service as far as the connection dialog calls it (its contract's names).
         /// </summary>

@@ -188,9 +188,17 @@ namespace BELTARIA.Studio.Dialogs
             webDavConnectionSetting.Credential = credential;
             if (webDavProxyCheck.Checked)
             {
-                // int.Parse throws on an empty or non-numeric port, and this call is outside any
-                // try, so the exception leaves the handler before anything is saved.
-                webDavConnectionSetting.Proxy = new WebProxy(webDavProxyAddress.Text, int.Parse(webDavProxyPort.Text)) { Credentials = new NetworkCredential(webDavProxyUserName.Text, webDavProxyPassword.Text) };
+                // An empty or non-numeric port shows a message and leaves the handler before
+                // anything is saved; the dialog stays open for the port.
+                int webDavProxyPortNumber;
+                if (!int.TryParse(webDavProxyPort.Text, out webDavProxyPortNumber))
+                {
+                    MessageBox.Show("Enter a valid proxy port before continuing.", GeneralResources.MessageBox_Title_Error);
+                    this.webDavProxyPort.Focus();
+                    this.DialogResult = DialogResult.None;
+                    return;
+                }
+                webDavConnectionSetting.Proxy = new WebProxy(webDavProxyAddress.Text, webDavProxyPortNumber) { Credentials = new NetworkCredential(webDavProxyUserName.Text, webDavProxyPassword.Text) };
             }
 
             // Save runs the WebDAV and database tests only to show their result; a failed test or
