@@ -373,14 +373,18 @@ namespace BELTARIA.Studio.Dialogs
 
         /// <summary>
         /// Adds the new sub-workflow both under the navigation root (WorkflowNode) and to the
-        /// dictionary. A name already in the dictionary makes Add throw, after the node has been
-        /// added.
+        /// dictionary. A name already in the dictionary is refused before anything is added.
         /// </summary>
         private void BuildSubEntity(string Name)
         {
             // add workflow
             TCSubEntity entity = new TCSubEntity();
             entity.Name = Name;
+            if (TaskHelper.Instance.WorkFlowEntity.SubWorkflowEntityDic.ContainsKey(entity.Name))
+            {
+                MessageHelper.ShowWarning("Invalid input!");
+                return;
+            }
             AddSubNode(entity, 7);
             TaskHelper.Instance.WorkFlowEntity.SubWorkflowEntityDic.Add(entity.Name, entity.SubEntity);
         }
@@ -745,8 +749,8 @@ namespace BELTARIA.Studio.Dialogs
         /// <summary>
         /// Enables menu items for what may be added under the selected node. Leaf statements accept
         /// no children. A Choose accepts only When and Otherwise. Containers accept statements but
-        /// not branches. Break and Continue are not touched by EnableToolStripMenu and keep their
-        /// last state.
+        /// not branches. Assign, Break and Continue are not touched by EnableToolStripMenu and are
+        /// set here directly.
         /// </summary>
         private void contextMenuStrip_Opening(object sender, CancelEventArgs e)
         {
@@ -770,15 +774,18 @@ namespace BELTARIA.Studio.Dialogs
                 || (obj.GetType() == typeof(TCReturnEntity)))
             {
                 EnableToolStripMenu(false, false, false, false, false, false, false, false);
+                ToolStripMenuItemAssign.Enabled = ToolStripMenuItemBreak.Enabled = ToolStripMenuItemContinue.Enabled = false;
             }
             else if (obj.GetType() == typeof(TCChooseEntity))
             {
                 EnableToolStripMenu(false, false, false, false, true, true, false, false);
+                ToolStripMenuItemAssign.Enabled = ToolStripMenuItemBreak.Enabled = ToolStripMenuItemContinue.Enabled = false;
             }
             else
             {
                 EnableToolStripMenu(true, true, true, 
                     true, false, false, true, true);
+                ToolStripMenuItemAssign.Enabled = ToolStripMenuItemBreak.Enabled = ToolStripMenuItemContinue.Enabled = true;
 
                 // Call Step is enabled only if the task defines at least one step.
                 if (TaskHelper.Instance.Steps.Count <= 0)
@@ -980,6 +987,11 @@ namespace BELTARIA.Studio.Dialogs
             string name = WorkflowNode.TreeView.SelectedNode.Text;
             string newname = inputForm.SubName;
             WorkflowEntity workflowEntity = TaskHelper.Instance.WorkFlowEntity;
+            if (newname != name && workflowEntity.SubWorkflowEntityDic.ContainsKey(newname))
+            {
+                MessageHelper.ShowWarning("Invalid input!");
+                return;
+            }
             workflowEntity.SubWorkflowEntityDic[name].Name = newname;
             foreach (SubWorkflowEntity entity in workflowEntity.SubWorkflowEntityDic.Values)
             {
@@ -988,7 +1000,7 @@ namespace BELTARIA.Studio.Dialogs
                     RenameSub(sentity, name, newname);
                 }
             }
-            // If newname already exists as a key, the Add throws after the old entry was removed.
+            // newname does not clash with another key here, so the Add after Remove succeeds.
             SubWorkflowEntity entity1 = workflowEntity.SubWorkflowEntityDic[name];
             if (workflowEntity.SubWorkflowEntityDic.Remove(name))
             {
