@@ -277,9 +277,9 @@ namespace BELTARIA.Studio.WPF.Dialog.Ratings
 
             if (isGeneralRating)
             {
-                // A general rule that keeps its type is only checked against column names. Its own
-                // old name is not in the dictionary, so keeping the same name passes.
-                if (!isNewType && ViewModel.StepEntity.ColumnRating.ContainsKey(entity.Name))
+                // The result is only checked against column names, unless a column rule keeps its
+                // own name, whose old entry is removed below.
+                if ((!isNewType || isNewName) && ViewModel.StepEntity.ColumnRating.ContainsKey(entity.Name))
                 {
                     MessageHelper.ShowError(String.Format(GeneralResources.Studio_StepRule_DupName, entity.Name));
                     return false;
