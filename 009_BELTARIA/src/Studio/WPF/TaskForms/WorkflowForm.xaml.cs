@@ -782,9 +782,13 @@ namespace BELTARIA.Studio.WPF.TaskForms
         {
             var SubEntity = new TCSubEntity();
             SubEntity.Name = Name;
+            // A name that is already in use is rejected before the tree node is added.
+            if (TaskHelper.Instance.WorkFlowEntity.SubWorkflowEntityDic.ContainsKey(SubEntity.Name))
+            {
+                MessageHelper.ShowWarning("Invalid input!");
+                return;
+            }
             AddSubNode(SubEntity);
-            // Dictionary.Add throws if a sub with this name already exists. The tree node has been
-            // added before that point.
             TaskHelper.Instance.WorkFlowEntity.SubWorkflowEntityDic.Add(SubEntity.Name, SubEntity.SubEntity); //新增子工作流到工作流实体中 
         }
 
@@ -960,6 +964,11 @@ namespace BELTARIA.Studio.WPF.TaskForms
             var newName = dialog.viewModel.Name;
 
             var workflow = TaskHelper.Instance.WorkFlowEntity;
+            if (newName != oldName && workflow.SubWorkflowEntityDic.ContainsKey(newName))
+            {
+                MessageHelper.ShowWarning("Invalid input!");
+                return;
+            }
             workflow.SubWorkflowEntityDic[oldName].Name = newName;
 
             foreach(SubWorkflowEntity entity in workflow.SubWorkflowEntityDic.Values)
