@@ -345,12 +345,12 @@ namespace BELTARIA.Studio.WPF.ViewModel.ParametersViewModel
                 // stored name.
                 this.Name = string.IsNullOrEmpty(this.Parameter.Name) ? "" : this.Parameter.Name;
                 this.Description = string.IsNullOrEmpty(this.Parameter.Description) ? "" : this.Parameter.Description;
-                if (!string.IsNullOrEmpty(this.Parameter.Value))
+                if (!string.IsNullOrEmpty(this.Parameter.Value) && DateTime.TryParse(this.Parameter.Value, out DateTime parsedValue))
                 {
-                    // DateTime.Parse uses the current culture, so a value saved under another
-                    // culture may throw here. Nothing in this method catches that.
-                    this.SelectedDate = DateTime.Parse(this.Parameter.Value);
-                    this.TimePickerValue = DateTime.Parse(this.Parameter.Value).TimeOfDay;
+                    // DateTime.TryParse uses the current culture, so a value saved under another
+                    // culture may not parse here; the defaults below are used then.
+                    this.SelectedDate = parsedValue;
+                    this.TimePickerValue = parsedValue.TimeOfDay;
                 }
                 else
                 {
