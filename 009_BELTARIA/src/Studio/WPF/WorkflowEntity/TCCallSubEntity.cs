@@ -154,6 +154,10 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
 
                 // Enum.Parse throws for a string that is not an OnErrorCallType name. The handler
                 // name is cleared so the getter picks a default for the new type.
+                if (callSubEntity.ErrorHandler == null && value != OnErrorCallType.None.ToString())
+                {
+                    callSubEntity.ErrorHandler = new OnErrorEntity();
+                }
                 if (callSubEntity.ErrorHandler != null)
                 {
                     callSubEntity.ErrorHandler.ErrorHandlerType = (OnErrorCallType)Enum.Parse(typeof(OnErrorCallType), value);
