@@ -376,7 +376,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 if (mainEntity.ErrorHandler != null)
                 {
                     mainEntity.ErrorHandler.ErrorHandlerType = (OnErrorCallType)Enum.Parse(typeof(OnErrorCallType), value);
-                    mainEntity.ErrorHandler.HandlerName = null;
+                    mainEntity.ErrorHandler.HandlerName = "";
                 }
             }
         }
@@ -625,7 +625,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 if (subEntity.ErrorHandler != null)
                 {
                     subEntity.ErrorHandler.ErrorHandlerType = (OnErrorCallType)Enum.Parse(typeof(OnErrorCallType), value);
-                    // Unlike the Main version, this clears the name with "" instead of null. The
+                    // Like the Main version, this clears the name with "" rather than null. The
                     // HandlerName getter treats only "" as unset and then picks a default.
                     subEntity.ErrorHandler.HandlerName = "";
                 }
