@@ -312,7 +312,7 @@ and cast(replace(datafilesize,' mb','') as decimal(17,2))/1024>{0} and cast(repl
                         dbsize_pie.Points.Clear();
 
                         // Needs one label per bucket, arrayLen - 1 entries.
-                        string[] labelArray = { "1 - 5", "5 - 10", "10 - 50", "50 - 100", ">100" };
+                        string[] labelArray = { "0 - 1", "1 - 10", "10 - 50", "50 - 100", ">100" };
                         for (int idx = 0; idx < arrayLen - 1; ++idx)
                         {
                             DataPoint temp = new DataPoint();

@@ -59,7 +59,7 @@ namespace ElsaRia.Tests
             Assert.Equal(4, Regex.Matches(html, "<img[^>]*src=\"data:image/png;base64,").Count);
             Assert.Contains("B1 10.0 [" + release10 + "]: " + release10, html);
             Assert.Contains("Country " + sn + " [1]: 1", html);
-            Assert.Contains("5 - 10: " + twoGigabytes, html); // the (1, 10] GB slice, labelled as the page labels it
+            Assert.Contains("1 - 10: " + twoGigabytes, html); // the (1, 10] GB slice
         }
 
         [Fact]
