@@ -41,7 +41,7 @@ namespace ElsaRia
             //https://localhost/ElsaRia/RSPReporting.aspx?Search=1&SortCustomersBy=System name
             //<the above all can be combined...>
 
-            if (Request.QueryString[@"Task"] != null)
+            if (!IsPostBack && Request.QueryString[@"Task"] != null)
             {
                 taskName.Value = Request.QueryString[@"Task"];
             }

@@ -83,6 +83,16 @@ namespace ElsaRia.Tests
         }
 
         [Fact]
+        public void ATaskNameTypedOverTheLinkedOneIsSearched()
+        {
+            string linked = "ResultList.aspx?Task=" + WebUtility.UrlEncode("Heal " + sn);
+            var page = ReportingSite.Request(linked);
+            string results = ReportingSite.PostBack(linked, page, "ddl_systemNumber", customer, "ddlTaskCategory", "All", "taskName", "Check " + sn, "btn_search", "Search").Text;
+            Assert.Contains("Check " + sn, results);
+            Assert.DoesNotContain("Heal " + sn, results);
+        }
+
+        [Fact]
         public void ARecordingIsDownloadedFromTheResultList()
         {
             var results = ResultsOfCategory("All");
