@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -78,6 +79,15 @@ namespace JalteVel
         /// List of the Expanders.
         /// </summary>
         private List<Expander> groupExpanderControls = new List<Expander>();
+        /// <summary>
+        /// Set once the grid-level selection and click handlers have been attached.
+        /// </summary>
+        private bool groupHandlersAdded;
+        /// <summary>
+        /// ToggleButtons whose Checked, Unchecked and double-click handlers are already attached,
+        /// held weakly so the headers of regenerated groups can still be collected.
+        /// </summary>
+        private readonly ConditionalWeakTable<ToggleButton, object> registeredToggleButtons = new ConditionalWeakTable<ToggleButton, object>();
 
         /// <summary>
         /// Represents the offline image .
@@ -375,6 +385,9 @@ namespace JalteVel
             {
                 return;
             }
+            if (!groupHandlersAdded)
+            {
+            groupHandlersAdded = true;
             SelectionChanged += (sender, e) =>
             {
                 // Selecting a data row ends group selection: the group change is reported with a
@@ -403,13 +416,14 @@ namespace JalteVel
                 DataGridGrouping parent = sender as DataGridGrouping;
                 if (parent != null)
                 {
-                    // New lists are assigned rather than cleared, so the Checked handlers attached
-                    // earlier keep their own captured lists.
+                    // New lists are assigned rather than cleared; the handlers attached once per
+                    // header read these fields, so they see the headers found by this walk.
                     parent.groupItemControls = new List<ToggleButton>();
                     parent.groupExpanderControls = new List<Expander>();
                     RegisterGroupItemsControlsCheckEvent(parent);
                 }
             };
+            }
 
          
 
@@ -477,9 +491,12 @@ namespace JalteVel
             DataGridGrouping dataGridList = d as DataGridGrouping;
             if (dataGridList != null)
             {
-                // Changing either level name asks the grid to apply its template again so the
-                // grouping setup can run.
-                dataGridList.ApplyTemplate();
+                // Changing either level name applies the template, or reruns the grouping setup
+                // directly when the template is already applied.
+                if (!dataGridList.ApplyTemplate())
+                {
+                    dataGridList.OnApplyTemplate();
+                }
                 dataGridList.UpdateLayout();
             }
         }
@@ -503,6 +520,11 @@ namespace JalteVel
                     if (toggleButton.Tag != null)
                     {
                         groupItemControls.Add(toggleButton);
+                        if (registeredToggleButtons.TryGetValue(toggleButton, out _))
+                        {
+                            continue;
+                        }
+                        registeredToggleButtons.Add(toggleButton, null);
                         toggleButton.Checked += (sender, e) =>
                         {
                             var toggleButtonSender = sender as ToggleButton;
@@ -606,15 +628,15 @@ namespace JalteVel
                 double starWidth = 0;
                 foreach (DataGridColumn column in Columns)
                 {
-                    // Auto and other non-star widths are summed by their numeric Value, so only
-                    // pixel widths give a true remaining space.
+                    // Auto and other sized-to-content widths count with their rendered width and
+                    // keep their own sizing.
                     if (column.Width.UnitType == DataGridLengthUnitType.Star)
                     {
                         starWidth += column.Width.Value;
                     }
                     else
                     {
-                        originalWidth += column.Width.Value;
+                        originalWidth += column.Width.UnitType == DataGridLengthUnitType.Pixel ? column.Width.Value : column.ActualWidth;
                     }
                 }
                 foreach (DataGridColumn column in Columns)
@@ -627,7 +649,7 @@ namespace JalteVel
                         double width = column.Width.Value / starWidth * (fullWidth - originalWidth);
                         Columns[index].Width = width;
                     }
-                    else
+                    else if (column.Width.UnitType == DataGridLengthUnitType.Pixel)
                     {
                         double width = column.Width.Value;
                         Columns[index].Width = width;

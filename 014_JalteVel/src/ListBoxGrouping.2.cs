@@ -16,16 +16,16 @@ namespace JalteVel
     public class ListBoxGrouping : ListBox
     {
         /// <summary>
-        /// The callback only calls ApplyTemplate. Once a template is in place, ApplyTemplate does
-        /// not run OnApplyTemplate again, so the grouping changes only through an ItemsSource
-        /// change.
+        /// The callback applies the template. Once a template is in place, ApplyTemplate does not
+        /// run OnApplyTemplate again, so the callback calls it directly.
         /// </summary>
         public static readonly DependencyProperty FirstLevelProperty =
             DependencyProperty.Register("FirstLevel", typeof(string), typeof(ListBoxGrouping), new PropertyMetadata(new PropertyChangedCallback(PropertyChanged)));
         private ListCollectionView LcView { get; set; }
         private static void PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            (d as ListBoxGrouping)?.ApplyTemplate();
+            if (d is ListBoxGrouping lb && !lb.ApplyTemplate() && lb.Template != null)
+                lb.OnApplyTemplate();
         }
         /// <summary>
         /// Plain CLR property with no change notification. It is written only by

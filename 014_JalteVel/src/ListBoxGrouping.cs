@@ -23,15 +23,16 @@ namespace JalteVel
         private ListCollectionView LcView { get; set; }
 
         /// <summary>
-        /// A change of FirstLevel leads to template application, which is where the group
-        /// description is built.
+        /// A change of FirstLevel applies the template, which is where the group description is
+        /// built. Once a template is in place ApplyTemplate does not run OnApplyTemplate again, so
+        /// it is called directly; before that, its style lookup would find no template resources.
         /// </summary>
         private static void PropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ListBoxGrouping tc = d as ListBoxGrouping;
-            if (tc != null)
+            if (tc != null && !tc.ApplyTemplate() && tc.Template != null)
             {
-                tc.ApplyTemplate();
+                tc.OnApplyTemplate();
             }
         }
 
