@@ -55,9 +55,9 @@ namespace BELTARIA.Agent.Common.DataAccessing
         {
             RSPConfiguration rspConfiguration = ConfigurationManager.getConfiguration("RSP.Agent.Common", "System");
             DbConnectionHelper.dbConfigurationSection = rspConfiguration.getRSPConfigSection("RSPConfiguration", "dbConnection");
-            // Here any value other than exactly "True" counts as not trusted, while
-            // InitializeConnectionPool and the factory need exactly "False". A missing or
-            // differently cased flag therefore fetches the credential here only.
+            // Here any value other than exactly "True" counts as not trusted, as in
+            // InitializeConnectionPool, while the factory needs exactly "False". A missing or
+            // differently cased flag therefore fetches the credential here and on reload only.
             if (dbConfigurationSection != null && dbConfigurationSection["UseTrustedConnection"] != "True" && string.IsNullOrEmpty(dbConfigurationSection["Password"]))
             {
                 // Any DbType other than exactly "MSSQL", including a missing one, is treated as
@@ -102,10 +102,10 @@ namespace BELTARIA.Agent.Common.DataAccessing
         protected virtual void InitializeConnectionPool()
         {
             // This reload replaces the shared section, dropping any password fetched earlier, and
-            // fetches it again only when the flag is exactly "False".
+            // fetches it again whenever the flag is anything other than exactly "True", as at startup.
             RSPConfiguration rspConfiguration = ConfigurationManager.getConfiguration("RSP.Agent.Common", "System");
             DbConnectionHelper.dbConfigurationSection = rspConfiguration.getRSPConfigSection("RSPConfiguration", "dbConnection");
-            if (dbConfigurationSection != null && dbConfigurationSection["UseTrustedConnection"] == "False" && string.IsNullOrEmpty(dbConfigurationSection["Password"]))
+            if (dbConfigurationSection != null && dbConfigurationSection["UseTrustedConnection"] != "True" && string.IsNullOrEmpty(dbConfigurationSection["Password"]))
             {
                 DbServerType tmpDbType = dbConfigurationSection["DbType"] == "MSSQL" ? DbServerType.MSSQL : DbServerType.HANA;
                 string password = WindowsCredentialProvider.RetrievePassword(tmpDbType);
