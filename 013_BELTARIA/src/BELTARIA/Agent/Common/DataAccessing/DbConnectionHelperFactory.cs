@@ -119,12 +119,12 @@ namespace BELTARIA.Agent.Common.DataAccessing
         #endregion
 
         /// <summary>
-        /// This reads the field directly, so it skips detection and uses MSSQL until
-        /// CurrentDatabaseType has been read or set.
+        /// This reads CurrentDatabaseType, so the type is detected from configuration
+        /// if it has not been read or set yet.
         /// </summary>
         public static DbConnectionHelper GetHelper()
         {
-            return GetHelper(currentDatabaseType);
+            return GetHelper(CurrentDatabaseType);
         }
         public static DbConnectionHelper GetHelper(B1ConnectionEntity connection)
         {
