@@ -96,7 +96,8 @@ namespace BELTARIA.Agent.Common.DataAccessing.Hana
                         }
 			else if(e.Message.Contains("Specified driver could not be loaded"))
                         {
-                            throw new DataAccessException(e.Message, false);
+                            LogManager.Logger.Warning(string.Format("SAP HANA ODBC driver \"{0}\" could not be loaded.", name), e);
+                            continue;
                         }
                         LogManager.Logger.Info(string.Format("SAP HANA ODBC driver \"{0}\" : Info message \"{1}\".", name, e.Message));
                     }
