@@ -73,7 +73,7 @@ namespace BELTARIA.Agent.Common.DataAccessing.Hana
             List<HanaDriverMatchLevel> ListOfSortedHanaDrivers = new List<HanaDriverMatchLevel>();
 
             string driverName;
-            for (int i = 0; i < odbcDrivers.Length; i++)
+            for (int i = 0; odbcDrivers != null && i < odbcDrivers.Length; i++)
             {
                 driverName = odbcDrivers[i];
                 if (driverName.StartsWith("HDB"))
