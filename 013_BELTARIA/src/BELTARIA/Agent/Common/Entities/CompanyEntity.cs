@@ -166,7 +166,7 @@ namespace BELTARIA.Agent.Common.Entities
             set
             {
                 // Like UseSpecificSystemID, only a real change raises the flag. InstallationNumber
-                // and HardwareKey never raise it.
+                // raises it the same way; HardwareKey never raises it.
                 if (systemNumber != value)
                     systemIdentificationChanged = true;
 
@@ -182,7 +182,13 @@ namespace BELTARIA.Agent.Common.Entities
         public string InstallationNumber
         {
             get { return installationNumber ?? string.Empty; }
-            set { UpdateProperty<string>("installationNumber", value); }
+            set
+            {
+                if (installationNumber != value)
+                    systemIdentificationChanged = true;
+
+                UpdateProperty<string>("installationNumber", value);
+            }
         }
 
         /// <summary>
