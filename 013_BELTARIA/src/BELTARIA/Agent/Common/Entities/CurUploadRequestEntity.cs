@@ -802,8 +802,8 @@ namespace BELTARIA.Agent.Common.Entities
     public class B1LogFilter
     {
         /// <summary>
-        /// A From or To value equal to this marker parses as DateTime.MinValue. This also applies
-        /// to To, so "*" as an end date gives the earliest possible date rather than an open end.
+        /// A From value equal to this marker parses as DateTime.MinValue. A To value equal to it
+        /// gives DateTime.MaxValue, so "*" as an end date leaves the range open.
         /// </summary>
         public readonly string MatchAll = "*";
 
@@ -841,7 +841,7 @@ namespace BELTARIA.Agent.Common.Entities
         public B1LogFilter(string fromDate, string toDate, string pcName)
         {
             this.from = ParseDate(fromDate);
-            this.to = ParseDate(toDate);
+            this.to = toDate == this.MatchAll ? DateTime.MaxValue : ParseDate(toDate);
             this.pcName = pcName;
         }
 
