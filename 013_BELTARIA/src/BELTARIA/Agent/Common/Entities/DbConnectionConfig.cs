@@ -178,7 +178,7 @@ namespace BELTARIA.Agent.Common.Entities
             if (IsPropertyChanged("Password"))
                 this.Section["Password"] = ProtectedDataCryptographer.Encrypt(password);
 
-            if (IsPropertyChanged("Instance"))
+            if (IsPropertyChanged("HanaInstance"))
                 this.Section["Instance"] = hanaInstance;
 
             if (IsPropertyChanged("Tenant"))
