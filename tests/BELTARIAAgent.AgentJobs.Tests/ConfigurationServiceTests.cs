@@ -68,8 +68,10 @@ namespace BELTARIA.Agent.AgentJobs.Tests
 
             DownloadConfig download = config.GetDownloadConfig();
             download.DownloadUser = "jobs.download";
+            download.MaximumDirectorySize = 2048;
             config.SetDownloadConfig(download);
             Assert.Equal("jobs.download", config.GetDownloadConfig().DownloadUser);
+            Saved("RSP.Agent.Service.Config.Download.config", "2048");
 
             UploadConfig upload = config.GetUploadConfig();
             upload.ChunkSize = 65536;

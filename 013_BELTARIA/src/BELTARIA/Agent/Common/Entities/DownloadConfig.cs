@@ -117,6 +117,7 @@ namespace BELTARIA.Agent.Common.Entities
             this.downloadEndTime = DateUtility.Parse(this.Section["DownloadEndTime"]);
             this.downloadSpeedLimitEnable = Boolean.Parse(this.Section["DownloadSpeedLimitEnable"]);
             this.downloadSpeedLimit = Int32.Parse(this.Section["DownloadSpeedLimit"]);            
+            Int32.TryParse(this.Section["MaximumDirectorySize"], out this.maximumDirectorySize);
         }
 
         /// <summary>
@@ -138,10 +139,11 @@ namespace BELTARIA.Agent.Common.Entities
             this.Section["DownloadEndTime"] = DateUtility.ToLocalInternalShortString(this.downloadEndTime);
             this.Section["DownloadSpeedLimitEnable"] = this.downloadSpeedLimitEnable.ToString().ToLower();     
             this.Section["DownloadSpeedLimit"] = this.downloadSpeedLimit.ToString();
+            this.Section["MaximumDirectorySize"] = this.maximumDirectorySize.ToString();
         }
 
         /// <summary>
-        /// MaximumDirectorySize is not copied, so the clone keeps its default of 0.
+        /// MaximumDirectorySize is copied along with the other settings.
         /// </summary>
         public override object Clone()
         {
@@ -157,6 +159,7 @@ namespace BELTARIA.Agent.Common.Entities
             config.downloadEndTime = this.downloadEndTime;
             config.downloadTimeLimitEnable = this.downloadTimeLimitEnable;
             config.downloadSpeedLimit = this.downloadSpeedLimit;
+            config.maximumDirectorySize = this.maximumDirectorySize;
             return config;
         }
 
