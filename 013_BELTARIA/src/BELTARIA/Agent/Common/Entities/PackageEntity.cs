@@ -234,8 +234,8 @@ namespace BELTARIA.Agent.Common.Entities
         }
         /// <summary>
         /// Leading numeric code from ErrorCode, which has the form "code" or "code,message". For
-        /// example, "12,Disk full" gives 12. An empty value gives 0. Parsing as short throws on
-        /// text that isn't a number or on values outside the Int16 range.
+        /// example, "12,Disk full" gives 12. An empty value, text that isn't a number or a value
+        /// outside the int range gives 0.
         /// </summary>
         [NonPersist]
         public int ErrorCodeInt
@@ -249,14 +249,15 @@ namespace BELTARIA.Agent.Common.Entities
                 else
                 {
                     // A comma at index 0 is treated as having no comma, so the whole string is
-                    // passed to short.Parse.
+                    // parsed.
+                    int code;
                     if (errorCode.IndexOf(",") > 0)
                     {
-                        return short.Parse(errorCode.Split(new char[] { ',' })[0]);
+                        return int.TryParse(errorCode.Split(new char[] { ',' })[0], out code) ? code : 0;
                     }
                     else
                     {
-                        return short.Parse(errorCode);
+                        return int.TryParse(errorCode, out code) ? code : 0;
                     }
                 }
             }

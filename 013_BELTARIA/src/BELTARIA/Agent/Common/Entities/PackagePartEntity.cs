@@ -202,15 +202,15 @@ namespace BELTARIA.Agent.Common.Entities
                 {
                     // The error code is either "code" or "code,message". The part before the first
                     // comma is the number, e.g. "12,Timeout" gives 12.
+                    int code;
                     if (errorCode.IndexOf(",") > 0)
                     {
-                        // Int16.Parse throws on text that is not a number or is outside
-                        // -32768..32767, and the getter does not catch it.
-                        return Int16.Parse((errorCode.Split(','))[0]);
+                        // Text that is not a number or is outside the int range gives 0.
+                        return int.TryParse((errorCode.Split(','))[0], out code) ? code : 0;
                     }
                     else
                     {
-                        return Int16.Parse(errorCode);
+                        return int.TryParse(errorCode, out code) ? code : 0;
                     }
                 }
             }
