@@ -68,14 +68,15 @@ namespace BELTARIA.Agent.Common.Entities
 
 		#region ICloneable Members
 		/// <summary>
-		/// Copies the fields assigned below. useDefaultSettings is not assigned, so the clone keeps
-		/// its default of false.
+		/// Copies the fields assigned below. useDefaultSettings is assigned too, so the clone keeps
+		/// the original's value.
 		/// </summary>
 		public object Clone()
 		{
 			Proxy tmpProxy = new Proxy();
 
 			tmpProxy.enabled = this.enabled;
+			tmpProxy.useDefaultSettings = this.useDefaultSettings;
 			tmpProxy.host = this.host;
 			tmpProxy.port = this.port;
 			tmpProxy.userName = this.userName;
