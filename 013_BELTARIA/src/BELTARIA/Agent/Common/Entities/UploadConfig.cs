@@ -302,6 +302,10 @@ namespace BELTARIA.Agent.Common.Entities
             _ret.uploadTimeLimitEnable = this.uploadTimeLimitEnable;
             _ret.uploadSpeedLimit = this.uploadSpeedLimit;
             _ret.compressionEnable = this.compressionEnable;
+            _ret.networkFolderEnable = this.networkFolderEnable;
+            _ret.uploadNetWorkFolder = this.uploadNetWorkFolder;
+            _ret.networkFolderUserName = this.networkFolderUserName;
+            _ret.networkFolderPassword = this.networkFolderPassword;
             return _ret;
         }
         #endregion
