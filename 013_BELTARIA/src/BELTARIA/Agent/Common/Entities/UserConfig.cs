@@ -145,6 +145,7 @@ namespace BELTARIA.Agent.Common.Entities
         {
             User _ret = new User();
             _ret.name = this.name;
+            _ret.groupName = this.groupName;
             _ret.password = this.password;
             _ret.email = this.email;
             _ret.failedLogonCount = this.failedLogonCount;
