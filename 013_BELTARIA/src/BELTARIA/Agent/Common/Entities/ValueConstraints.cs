@@ -58,7 +58,7 @@ namespace BELTARIA.Agent.Common.Entities
                     XmlNode node = doc.SelectSingleNode("Set");
                     // When the result is Set, a root named something other than Set makes node
                     // null here.
-                    if (node.Attributes.Count > 0 && node.Attributes[0].Value == bool.TrueString.ToLower())
+                    if (node != null && node.Attributes.Count > 0 && node.Attributes[0].Value == bool.TrueString.ToLower())
                         return true;
                 }
 
