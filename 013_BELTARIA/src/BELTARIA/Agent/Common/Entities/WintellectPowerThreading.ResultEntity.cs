@@ -143,13 +143,13 @@ namespace BELTARIA.Agent.Common.Entities
 
         public string ToFileName()
         {
-            char[] invalidFileChars = Path.GetInvalidPathChars();
+            char[] invalidFileChars = Path.GetInvalidFileNameChars();
             // Name must not be null. For example, a name of " Audit " gives "Audit_" followed by
             // the high-precision time, then ".xml".
             string name = string.Format("{0}_{1}", Name.Trim(), DateUtility.ToHighPrecisionString(CreateTime));
             for (int i = 0; i < invalidFileChars.Length; i++)
             {
-                // Each character from GetInvalidPathChars is replaced with '%', one character at a
+                // Each character from GetInvalidFileNameChars is replaced with '%', one character at a
                 // time.
                 name = name.Replace(invalidFileChars[i], '%');
             }
