@@ -140,7 +140,7 @@ namespace BELTARIA.Agent.Common.ORMapping.Hana
                 groupByClause = "";
             if (orderByClause == null)
                 orderByClause = "";
-            return string.Format(@"SELECT * FROM {0} {1} {2} {3} {4}", tableName, whereClause, havingClause, groupByClause, orderByClause);
+            return string.Format(@"SELECT * FROM {0} {1} {2} {3} {4}", tableName, whereClause, groupByClause, havingClause, orderByClause);
 
         }
 

@@ -115,7 +115,7 @@ namespace BELTARIA.Agent.Common.ORMapping.Sql
             if (orderByClause == null)
                 orderByClause = "";
 
-            return string.Format("SELECT * \r\nFROM {0} \r\n{1} \r\n{2} \r\n{3} \r\n{4}", tableName, whereClause, havingClause, groupByClause, orderByClause);
+            return string.Format("SELECT * \r\nFROM {0} \r\n{1} \r\n{2} \r\n{3} \r\n{4}", tableName, whereClause, groupByClause, havingClause, orderByClause);
         }
 
         /// <summary>
