@@ -256,8 +256,8 @@ namespace BELTARIA.Agent.Common.ORMapping
 		}
 		private string GenerateDbValue(decimal value)
 		{
-			// Uses the current culture, so a comma decimal separator would produce invalid SQL.
-			return value.ToString();
+			// Uses the invariant culture so the decimal separator is always a dot.
+			return value.ToString(CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
