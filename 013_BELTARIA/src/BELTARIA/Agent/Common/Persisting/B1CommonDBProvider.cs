@@ -81,9 +81,8 @@ namespace BELTARIA.Agent.Common.Persisting
             if (companies == null)
                 return true;
 
-            // Starts false and is never updated, so this method returns false whenever a non-empty
-            // company list is processed.
-            bool result = false;
+            // Starts true and is cleared when saving any company's children fails.
+            bool result = true;
             using (CompanyProvider provider = new CompanyProvider(this.DataAccesser))
             {
                 foreach (CompanyEntity company in companies)
@@ -92,7 +91,7 @@ namespace BELTARIA.Agent.Common.Persisting
                     provider.Save(company, false);
                     // Companies are saved before their flags so the company ID exists for the
                     // flags' foreign key.
-                    provider.SaveAllChildren(company);
+                    result &= provider.SaveAllChildren(company);
                 }
             }
 
@@ -105,11 +104,14 @@ namespace BELTARIA.Agent.Common.Persisting
 
             result &= DeleteB1Companies(common);
 
-            // IDs are reset so a later save inserts the companies again; B1Commpanies is
-            // dereferenced without a null check.
-            foreach (CompanyEntity e in common.B1Commpanies)
+            // IDs are reset so a later save inserts the companies again; a null B1Commpanies
+            // is skipped.
+            if (common.B1Commpanies != null)
             {
-                e.ID = 0;                
+                foreach (CompanyEntity e in common.B1Commpanies)
+                {
+                    e.ID = 0;                
+                }
             }
 
             return result;
