@@ -210,8 +210,9 @@ namespace BELTARIA.Agent.Common.Persisting
             bool result = true;
 
             result &= DeleteB1Instance(connection);
-            // IDs are reset so a following save reinserts the instances; this loop has no null
-            // check on B1Instances.
+            // IDs are reset so a following save reinserts the instances; the loop is skipped
+            // when B1Instances is null.
+            if (connection.B1Instances != null)
             foreach (B1CommonDBEntity e in connection.B1Instances)
             {
                 e.ID = 0;
