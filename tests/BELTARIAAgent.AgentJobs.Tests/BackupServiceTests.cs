@@ -31,6 +31,8 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.Contains("jobs-server", backups.GetAllServers());
             Assert.Equal(new[] { "SBOJOBS8" }, backups.GetAllDbNames("jobs-server"));
             Assert.Equal(2, backups.GetBackupHistoryCountByServerDatabaseDate("jobs-server", "SBOJOBS8", true));
+            // All dates unticked but none picked: the console sends two empty dates, which filter nothing.
+            Assert.Equal(2, backups.GetBackupHistoryCountByServerDatabaseDate("jobs-server", "SBOJOBS8", false, null, null));
             var page = backups.GetPagedBackupHistoriesByServerDatabaseDate(10, 1, "Time", false, "jobs-server", "SBOJOBS8", true);
             Assert.Equal(new[] { 82, 81 }, page.Select(b => b.BackupSetId).ToArray());
             // Pages count from 1; an empty server name has no databases.

@@ -97,7 +97,9 @@ namespace BELTARIA.Agent.Common.Persisting
             if (!allDate)
             {
                 // The separator is appended before the date branch is known to match; if none of
-                // the date branches below applies, the clause ends with "WHERE " or " AND ".
+                // the date branches below applies, it is removed again after them.
+                int lengthBeforeDate = whereClause.Length;
+                int paramCountBeforeDate = parameters.Count;
                 whereClause.Append(serverNull && dbNameNull? "" : " AND ");
 
                 // Exact or range match needs a non-empty first date and, when a second date is
@@ -124,16 +126,23 @@ namespace BELTARIA.Agent.Common.Persisting
                     }
                 }
 
-                else if (!string.IsNullOrEmpty(dateList[0]) && string.IsNullOrEmpty(dateList[1]))
+                else if (dateList.Length > 1 && !string.IsNullOrEmpty(dateList[0]) && string.IsNullOrEmpty(dateList[1]))
                 {
                     whereClause.Append("\"Time\" >= " + GetParamName("date1"));
                     parameters.Add(CreateDbParameter(GetParamName("date1"), dateList[0]));
                 }
 
-                else if (string.IsNullOrEmpty(dateList[0]) && !string.IsNullOrEmpty(dateList[1]))
+                else if (dateList.Length > 1 && string.IsNullOrEmpty(dateList[0]) && !string.IsNullOrEmpty(dateList[1]))
                 {
                     whereClause.Append("\"Time\" <= " + GetParamName("date2"));
                     parameters.Add(CreateDbParameter(GetParamName("date2"), dateList[1]));
+                }
+
+                if (parameters.Count == paramCountBeforeDate)
+                {
+                    if (serverNull && dbNameNull)
+                        return null;
+                    whereClause.Length = lengthBeforeDate;
                 }
 
             }
