@@ -506,9 +506,11 @@ namespace BELTARIA.Agent.Common.Persisting
             logger.Debug("Insert an entity, Type:" + entity.GetType().Name);
 
             Mapper m = Mapper.CreateInstance(typeof(T));
+            bool started = false;
             try
             {
                 this.dataAccesser.StartTransaction();
+                started = true;
 
                 // Insert
                 string sql = m.GetInsertScript(entity);
@@ -546,11 +548,29 @@ namespace BELTARIA.Agent.Common.Persisting
             }
             catch (EntityException ex)
             {
+                if (started) RollbackQuietly();
                 throw new PersistException("Insert entity failed", ex);
             }
             catch (DataAccessException ex)
             {
+                if (started) RollbackQuietly();
                 throw new PersistException("Insert entity failed", ex);
+            }
+            catch (InvalidCastException)
+            {
+                if (started) RollbackQuietly();
+                throw;
+            }
+        }
+
+        private void RollbackQuietly()
+        {
+            try
+            {
+                this.dataAccesser.RollbackTransaction();
+            }
+            catch (Exception)
+            {
             }
         }
 
