@@ -145,7 +145,7 @@ namespace BELTARIA.Agent.Common.Persisting
         public List<ResultEntity> GetResultsByTaskGuid(string taskGuid)
         {
             // Returns every result of every Task row with this GUID, newest first.
-            return GetEntities(String.Format(@"WHERE ""TaskID"" IN ( SELECT ""ID"" FROM Task WHERE ""GUID"" = '{0}' ) ORDER BY ""CreateTime"" DESC", EscapeLiteral(taskGuid)));
+            return GetEntities(String.Format(@"WHERE ""TaskID"" IN ( SELECT ""ID"" FROM ""Task"" WHERE ""GUID"" = '{0}' ) ORDER BY ""CreateTime"" DESC", EscapeLiteral(taskGuid)));
         }
     }
 }

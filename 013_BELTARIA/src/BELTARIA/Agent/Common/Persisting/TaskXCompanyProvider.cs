@@ -237,7 +237,7 @@ namespace BELTARIA.Agent.Common.Persisting
 		{
 			// Reads only the SystemNumber column straight from the TaskXCompany table, without
 			// mapping whole entities.
-			string sqlStatement = string.Format("select \"SystemNumber\" from TaskXCompany WHERE \"TaskID\" = {0}", taskID);
+			string sqlStatement = string.Format("select \"SystemNumber\" from \"TaskXCompany\" WHERE \"TaskID\" = {0}", taskID);
 			using (QueryDataResult qdr = DataAccesser.ExecuteQueryScript(sqlStatement))
 			{
 				List<string> SnList = new List<string>();
