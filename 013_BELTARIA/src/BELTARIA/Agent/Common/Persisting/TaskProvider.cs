@@ -846,10 +846,13 @@ namespace BELTARIA.Agent.Common.Persisting
             if (task == null || task.ID <= 0)
                 throw new PersistException("Invalid Task object");
 
-            // Only Step rows are deleted here. StepParameter rows are not part of this script.
+            // StepParameter rows of the task's steps are deleted first, then the Step rows.
+            string paramScript = "DELETE FROM \"StepParameter\" WHERE \"StepID\" IN (SELECT \"ID\" FROM \"Step\" WHERE \"TaskID\" = " + GetParamName("taskID") + ")";
+            bool isSuccessful = DataAccesser.ExecuteNonQueryScript(paramScript, new List<System.Data.Common.DbParameter> { CreateDbParameter(GetParamName("taskID"), task.ID) }).Success;
+
             string script = "DELETE FROM \"Step\" WHERE \"TaskID\" = " + task.ID;
 
-            return DataAccesser.ExecuteNonQueryScript(script).Success;
+            return DataAccesser.ExecuteNonQueryScript(script).Success && isSuccessful;
         }
 
         /// <summary>
