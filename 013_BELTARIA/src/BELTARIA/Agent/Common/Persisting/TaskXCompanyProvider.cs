@@ -172,9 +172,11 @@ namespace BELTARIA.Agent.Common.Persisting
 		{
 			string where;
 			// With includeGeneric, the "*" row that applies to all companies also matches.
-			// GetEntity then returns one of the two rows without any stated order between them.
+			// The company's own row is tried first, so the "*" row is used only when it is missing.
 			if (includeGeneric)
 			{
+				TaskXCompanyEntity specific = GetCompanyLevelTaskX(taskID, systemNumber, false);
+				if (specific != null) return specific;
 				where = string.Format("WHERE \"TaskID\"={0} AND (\"SystemNumber\"=N'{1}' OR \"SystemNumber\"=N'{2}')",
 					taskID, EscapeSqlString(systemNumber), "*");
 			}
@@ -197,6 +199,8 @@ namespace BELTARIA.Agent.Common.Persisting
 			// With includeGeneric, the agent row ('') or the generic "*" row can match.
 			if (includeGeneric)
 			{
+				TaskXCompanyEntity specific = GetAgentLevelTaskX(taskID, false);
+				if (specific != null) return specific;
 				where = string.Format("WHERE \"TaskID\"={0} AND (\"SystemNumber\"='' OR \"SystemNumber\"=N'{1}')",
 					taskID, "*");
 			}
