@@ -381,7 +381,7 @@ namespace JalteVel
             try
             {
                 //显示
-                MessageBox = new BELTARIAMessageBox(title, message, buttonOption, imageOption);
+                BELTARIAMessageBox box = MessageBox = new BELTARIAMessageBox(title, message, buttonOption, imageOption);
                 //设置父窗体
                 if (owner != null)
                 {
@@ -408,7 +408,7 @@ namespace JalteVel
                 // Result at its default value.
                 MessageBox.ShowDialog();
                 //return the result 
-                return MessageBox.Result;
+                return box.Result;
             }
             catch
             { //防止异步线程已经进来了，且线程阻塞没有释放掉

@@ -383,7 +383,7 @@ namespace JalteVel
         {
             try
             {
-                MessageBox = new BELTARIAMessageBox(title, message, buttonOption, imageOption);
+                BELTARIAMessageBox box = MessageBox = new BELTARIAMessageBox(title, message, buttonOption, imageOption);
 
                 // With no owner given, the first active application window becomes the owner, so
                 // CenterOwner can place the box over it. If no window is active, the box has no
@@ -409,7 +409,7 @@ namespace JalteVel
                 }
 
                 MessageBox.ShowDialog();
-                return MessageBox.Result;
+                return box.Result;
             }
             catch
             {
