@@ -408,7 +408,8 @@ namespace JalteVel
 
             try
             {
-                MessageBox = new BELTARIAMessageBox(title, message, buttonOption, imageOption);
+                BELTARIAMessageBox MessageBox = BELTARIAMessageBox.MessageBox =
+                    new BELTARIAMessageBox(title, message, buttonOption, imageOption);
 
                 if (owner != null)
                     MessageBox.Owner = owner;
