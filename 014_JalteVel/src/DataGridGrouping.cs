@@ -105,6 +105,8 @@ namespace JalteVel
 
 		private List<ToggleButton> groupItemControls = new List<ToggleButton>();
 		private List<Expander> groupExpanderControls = new List<Expander>();
+		private bool gridHandlersRegistered;
+		private readonly ConditionalWeakTable<ToggleButton, object> registeredToggles = new ConditionalWeakTable<ToggleButton, object>();
 		private ICommand headerButtonCommand = new RoutedCommand();
 		private ICommand showIconCommand = new RoutedCommand();
 
@@ -207,7 +209,8 @@ namespace JalteVel
 		{
 			if (d is DataGridGrouping dg)
 			{
-				dg.ApplyTemplate();
+				if (!dg.ApplyTemplate())
+					dg.OnApplyTemplate();
 				dg.UpdateLayout();
 			}
 		}
@@ -223,6 +226,9 @@ namespace JalteVel
 			{
 				return;
 			}
+			if (!gridHandlersRegistered)
+			{
+			gridHandlersRegistered = true;
 			SelectionChanged += (sender, e) =>
 			{
 				if (SelectedItem != null)
@@ -247,6 +253,7 @@ namespace JalteVel
 					RegisterGroupItemsControlsCheckEvent(dg);
 				}
 			};
+			}
 			var groupStyleResource = new ResourceDictionary { Source = new Uri(ThemePath, UriKind.RelativeOrAbsolute) };
 
 			var firstLevel = new GroupStyle();
@@ -314,6 +321,9 @@ namespace JalteVel
 					if (toggleButton.Tag != null)
 					{
 						groupItemControls.Add(toggleButton);
+						if (registeredToggles.TryGetValue(toggleButton, out _))
+							continue;
+						registeredToggles.Add(toggleButton, null);
 						toggleButton.Checked += (sender, e) =>
 						{
 							// First-level toggles act like radio buttons: checking one selects its
@@ -380,7 +390,7 @@ namespace JalteVel
 		}
 
 		/// <summary>
-		/// Assigning a double gives a pixel width, so after the first pass every column is fixed
+		/// Assigning a double gives a pixel width, so after the first pass every star column is fixed
 		/// and later passes keep the widths. Example: ActualWidth 402 gives 400, and fixed columns
 		/// total 100. With 1* and 2* the star total is 3, so the columns get 100 and 200.
 		/// </summary>
@@ -399,7 +409,7 @@ namespace JalteVel
 					}
 					else
 					{
-						widthOld = widthOld + column.Width.Value;
+						widthOld = widthOld + (column.Width.UnitType == DataGridLengthUnitType.Pixel ? column.Width.Value : column.ActualWidth);
 					}
 				}
 
@@ -414,7 +424,8 @@ namespace JalteVel
 					else
 					{
 						var width = column.Width.Value;
-						Columns[index].Width = width;
+						if (column.Width.UnitType == DataGridLengthUnitType.Pixel)
+							Columns[index].Width = width;
 					}
 				}
 			}
