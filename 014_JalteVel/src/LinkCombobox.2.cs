@@ -153,7 +153,7 @@ namespace JalteVel
         /// <param name="e"></param>
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
-            // Both branches expect the template to supply ComboListBox.
+            // Both branches update ComboListBox only when the template supplies it.
             if (!IngoreSelectedItem)
             {
                 if (LcView != null && LcView.Groups != null && e.AddedItems.Count > 0)
@@ -162,12 +162,12 @@ namespace JalteVel
                     // contains it, the result is null.
                     SelectedGroup = LcView.Groups.Cast<CollectionViewGroup>()
                         .FirstOrDefault(it => it.Items.Contains(e.AddedItems[0]));
-                    ComboListBox.SelectedItem = SelectedItem;
+                    if (ComboListBox != null) ComboListBox.SelectedItem = SelectedItem;
                 }
             }
             else
             {
-                ComboListBox.SelectedItem = SelectedItem;
+                if (ComboListBox != null) ComboListBox.SelectedItem = SelectedItem;
             }
 
             // The base call comes last, so SelectionChanged handlers already see the updated
