@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -66,6 +67,7 @@ namespace JalteVel
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
+            PreviewMouseLeftButtonDown -= ListBoxGrouping_PreviewMouseLeftButtonDown;
             PreviewMouseLeftButtonDown += ListBoxGrouping_PreviewMouseLeftButtonDown;
             // FindResource throws when the key cannot be found, so it is skipped in design mode.
             if (!IsInDesignMode)
@@ -81,6 +83,7 @@ namespace JalteVel
         }
         private List<ToggleButton> groupItemControls = new List<ToggleButton>();
         private List<Expander> groupExpanderControls = new List<Expander>();
+        private readonly ConditionalWeakTable<ToggleButton, object> registeredToggleButtons = new ConditionalWeakTable<ToggleButton, object>();
         /// <summary>
         /// The lists are rebuilt on each left press so they hold only the group headers now present
         /// in the visual tree.
@@ -112,6 +115,8 @@ namespace JalteVel
                     if (dpItem.Tag != null)
                     {
                         groupItemControls.Add(dpItem);
+                        if (registeredToggleButtons.TryGetValue(dpItem, out _)) continue;
+                        registeredToggleButtons.Add(dpItem, null);
                         // Checking a header makes its group the selected group. Every other header
                         // is unchecked and the item selection is cleared, so a group and an item
                         // are never selected together.

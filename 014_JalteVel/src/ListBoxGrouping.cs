@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -88,6 +89,7 @@ namespace JalteVel
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
+            PreviewMouseLeftButtonDown -= ListBoxGrouping_PreviewMouseLeftButtonDown;
             PreviewMouseLeftButtonDown += ListBoxGrouping_PreviewMouseLeftButtonDown;
 
             // Nothing below runs in the designer, so the list stays ungrouped there.
@@ -131,6 +133,7 @@ namespace JalteVel
 
         private List<ToggleButton> groupItemControls = new List<ToggleButton>();
         private List<Expander> groupExpanderControls = new List<Expander>();
+        private readonly ConditionalWeakTable<ToggleButton, object> registeredToggleButtons = new ConditionalWeakTable<ToggleButton, object>();
 
         /// <summary>
         /// Depth-first walk of the visual tree. A ToggleButton with a Tag counts as a group header
@@ -148,6 +151,9 @@ namespace JalteVel
                     if (toggleBut.Tag != null)
                     {
                         groupItemControls.Add(toggleBut);
+                        object registered;
+                        if (registeredToggleButtons.TryGetValue(toggleBut, out registered)) continue;
+                        registeredToggleButtons.Add(toggleBut, new object());
                         toggleBut.Checked += (sender, e) =>
                         {
                             ToggleButton tobon = sender as ToggleButton;
