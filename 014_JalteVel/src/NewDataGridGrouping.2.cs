@@ -199,7 +199,7 @@ namespace JalteVel
                 double totalWidth = ActualWidth - 2;
                 double columnWidth = 0;
                 double starValue = 0;
-                // First pass: sums the star weights, and for every other column sums Width.Value.
+                // First pass: sums the star weights, and for every other column sums its pixel width.
                 foreach (var col in this.Columns)
                 {
                     if (col.Width.UnitType == DataGridLengthUnitType.Star)
@@ -208,7 +208,7 @@ namespace JalteVel
                     }
                     else
                     {
-                        columnWidth = columnWidth + col.Width.Value;
+                        columnWidth = columnWidth + (col.Width.IsAbsolute ? col.Width.Value : col.ActualWidth);
                     }
                 }
 
@@ -222,8 +222,8 @@ namespace JalteVel
                     }
                     else
                     {
-                        // Non-star columns are set again as pixel widths of their Value.
-                        double singleColumnValue = col.Width.Value;
+                        // Non-star columns are set again as pixel widths of their current size.
+                        double singleColumnValue = col.Width.IsAbsolute ? col.Width.Value : col.ActualWidth;
                         this.Columns[index].Width = (DataGridLength)singleColumnValue;
                     }
                 }
