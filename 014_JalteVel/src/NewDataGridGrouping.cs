@@ -211,7 +211,7 @@ namespace JalteVel
 
         /// <summary>
         /// Turns star widths into pixel widths. ActualWidth 602 leaves 600, a 100 px fixed column
-        /// leaves 500, and stars 2 and 3 become 200 and 300. Non-star columns are set to their
+        /// leaves 500, and stars 2 and 3 become 200 and 300. Pixel columns are set to their
         /// current Value. After one run no star column is left, so later runs change nothing until
         /// star widths are set again.
         /// </summary>
@@ -231,7 +231,7 @@ namespace JalteVel
                     }
                     else
                     {
-                        allFixedWidth += cl.Width.Value;
+                        allFixedWidth += cl.ActualWidth;
                     }
                 }
 
@@ -243,7 +243,7 @@ namespace JalteVel
                         double newWidth = cl.Width.Value / starPoint * (width - allFixedWidth);
                         Columns[index].Width = newWidth;
                     }
-                    else
+                    else if (cl.Width.UnitType == DataGridLengthUnitType.Pixel)
                     {
                         double newWidth = cl.Width.Value;
                         Columns[index].Width = newWidth;
