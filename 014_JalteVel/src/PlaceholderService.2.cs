@@ -137,13 +137,13 @@ namespace JalteVel
                     placeholderAdorner = new PlaceholderAdorner(c, GetPlaceholder(c));
                     adornerLayer.Add(placeholderAdorner); 
                 }
-                placeholderAdorner.Visibility = Visibility.Visible;
+                placeholderAdorner.SetCurrentValue(UIElement.VisibilityProperty, Visibility.Visible);
             }
             else
             {
                 if (placeholderAdorner != null)
                 {
-                    placeholderAdorner.Visibility = Visibility.Hidden;
+                    placeholderAdorner.SetCurrentValue(UIElement.VisibilityProperty, Visibility.Hidden);
                 }
             }
         }

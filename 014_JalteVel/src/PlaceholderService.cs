@@ -120,7 +120,7 @@ namespace JalteVel
                     placeholderAdorner = new PlaceholderAdorner(c, GetPlaceholder(c));
                     adornerLayer.Add(placeholderAdorner);
                 }
-                placeholderAdorner.Visibility = Visibility.Visible;
+                placeholderAdorner.SetCurrentValue(UIElement.VisibilityProperty, Visibility.Visible);
             }
             else
             {
@@ -128,7 +128,7 @@ namespace JalteVel
                 {
                     // The adorner is hidden rather than removed, so the same instance is reused
                     // when the box empties again.
-                    placeholderAdorner.Visibility = Visibility.Hidden;
+                    placeholderAdorner.SetCurrentValue(UIElement.VisibilityProperty, Visibility.Hidden);
                 }
             }
 
