@@ -117,6 +117,10 @@ namespace JalteVel
             {
                 if (placeholderAdorner == null)
                 {
+                    if (adornerLayer == null)
+                    {
+                        return;
+                    }
                     placeholderAdorner = new PlaceholderAdorner(c, GetPlaceholder(c));
                     adornerLayer.Add(placeholderAdorner);
                 }
