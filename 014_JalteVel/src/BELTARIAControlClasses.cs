@@ -70,7 +70,7 @@ namespace JalteVel
         private void PasteHandler(object sender, DataObjectPastingEventArgs e)
         {
             originalText = string.Empty;
-            textToPaste = e.DataObject.GetData(typeof(string)).ToString();
+            textToPaste = Convert.ToString(e.DataObject.GetData(typeof(string)));
             if (textToPaste != string.Empty)
             {
                 uint result;
@@ -209,7 +209,7 @@ namespace JalteVel
         private void PasteHandler(object sender, DataObjectPastingEventArgs e)
         {
             originalText = string.Empty;
-            textToPaste = e.DataObject.GetData(typeof(string)).ToString();
+            textToPaste = Convert.ToString(e.DataObject.GetData(typeof(string)));
             if (textToPaste != string.Empty)
             {
                 int result;

@@ -70,7 +70,7 @@ namespace JalteVel
         private void PasteHandler(object sender, DataObjectPastingEventArgs e)
         {
             originalText = string.Empty;
-            textToPaste = e.DataObject.GetData(typeof(string)).ToString();
+            textToPaste = Convert.ToString(e.DataObject.GetData(typeof(string)));
             Int32 temp;
             if (textToPaste != string.Empty && Int32.TryParse(textToPaste, out temp) == false)
             {

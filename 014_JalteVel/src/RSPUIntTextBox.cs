@@ -45,7 +45,7 @@ namespace JalteVel
         private void PasteHandler(object sender, DataObjectPastingEventArgs e)
         {
             originalText = string.Empty;
-            textToPaste = e.DataObject.GetData(typeof(string)).ToString();
+            textToPaste = Convert.ToString(e.DataObject.GetData(typeof(string)));
             UInt32 temp;
             if (textToPaste != string.Empty && UInt32.TryParse(textToPaste, out temp) == false)
             {
