@@ -29,7 +29,7 @@ namespace JalteVel
                 // Selected text is not replaced, and e.Handled is left unset.
                 int index = ((TextBox)sender).CaretIndex;
                 Text=Text.Insert(index, Environment.NewLine);
-                CaretIndex = index + 1;
+                CaretIndex = index + Environment.NewLine.Length;
             }
         }
     }
