@@ -362,7 +362,7 @@ namespace BELTARIA.TaskManagement.Models
             {
                 var user = provider.GetUserByName(userName);
 
-                if (!string.IsNullOrEmpty(newPassword))
+                if (user != null && !string.IsNullOrEmpty(newPassword))
                 {
                     var passwords = user.Password.Split(',');
                     foreach (var pass in passwords)
@@ -461,7 +461,7 @@ namespace BELTARIA.TaskManagement.Models
             userEntity.ID = originDBUserEntity.ID;
             if (GetLoginUserName() == currentUserName)
             {
-                userEntity.GroupName = GroupName.Admin;
+                userEntity.GroupName = originDBUserEntity.GroupName;
             }
 
             if (currentUserName == userEntity.Name)
@@ -478,14 +478,12 @@ namespace BELTARIA.TaskManagement.Models
                 }
                 else
                 {
-                    StudioUserManager.UpdateUserPassword(userEntity);
-                    isSuccessed = true;
+                    isSuccessed = StudioUserManager.UpdateUserPassword(userEntity);
                 }
             }
             else
             {
-                StudioUserManager.UpdateUserPassword(userEntity, passwordChange, userChanged);
-                isSuccessed = true;
+                isSuccessed = StudioUserManager.UpdateUserPassword(userEntity, passwordChange, userChanged);
             }
 
             return isSuccessed;
