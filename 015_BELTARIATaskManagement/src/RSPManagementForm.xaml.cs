@@ -148,6 +148,10 @@ namespace BELTARIA.TaskManagement
                         TaskManagementUtility.RefreshSAPTasksFromWebDAV(pb);
                     }
                 }
+                catch (Exception exception)
+                {
+                    LogManager.Logger.Error("Refresh SAP tasks from WebDAV failed.", exception);
+                }
                 finally
                 {
                     ViewModels.SAPTasksViewModel.Instance.RefreshingSAPTasksFromWebDAV = false;
