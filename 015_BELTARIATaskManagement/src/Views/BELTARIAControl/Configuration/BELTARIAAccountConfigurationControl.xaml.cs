@@ -188,6 +188,7 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAControl.Configuration
             {
                 if (autoLockValue < minAutoLockTimeValue || autoLockValue > maxAutoLockTimeValue)
                 {
+                    autoLockValue = Math.Max(minAutoLockTimeValue, Math.Min(maxAutoLockTimeValue, autoLockValue));
                     txtAutoUnlockTime.SetCurrentValue(TextBox.TextProperty, autoLockValue.ToString());
                 }
 
