@@ -110,9 +110,16 @@ namespace BELTARIA.TaskManagement.ViewModels
 
             new Thread(() =>
             {
-                using (ProgressBarWrapper bar = RSPManagementViewModel.Instance.ProgressBarManager.RequestProgressBar())
+                try
                 {
-                    TaskManagementUtility.RefreshPMRSettings(customers, bar);
+                    using (ProgressBarWrapper bar = RSPManagementViewModel.Instance.ProgressBarManager.RequestProgressBar())
+                    {
+                        TaskManagementUtility.RefreshPMRSettings(customers, bar);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogManager.Logger.Error("Publishing approvals failed", ex);
                 }
             }).Start();
             InitializeContent();

@@ -102,6 +102,8 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
                 // Refresh PMR settings.
                 new Thread(() =>
                 {
+                    try
+                    {
                     if (null != BELTARIAAssignedSAPTasksViewModel.Customer)
                         BELTARIAAssignedSAPTasksViewModel.Customer.RefreshPMRSettings();
 
@@ -114,6 +116,11 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
                             customers.Add(BELTARIAAssignedSAPTasksViewModel.Customer);
 
                         TaskManagementUtility.RefreshPMRSettings<Customer>(customers, monitor);
+                    }
+                    }
+                    catch (Exception threadEx)
+                    {
+                        Dispatcher.BeginInvoke(new Action(() => App.ShowErrorMsg(threadEx)));
                     }
                 }).Start();
 

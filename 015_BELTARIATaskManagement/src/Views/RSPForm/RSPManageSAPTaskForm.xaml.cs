@@ -204,10 +204,17 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 // executed in a separate non-blocking thread...
                 new Thread(() =>
                     {
+                        try
+                        {
                         // The progress bar is disposed when the refresh ends, even if it throws.
                         using (ProgressBarWrapper bar = RSPManagementViewModel.Instance.ProgressBarManager.RequestProgressBar())
                         {
                             TaskManagementUtility.RefreshPMRSettings(systemNumbersForPMR, bar);
+                        }
+                        }
+                        catch (Exception threadEx)
+                        {
+                            Dispatcher.BeginInvoke(new Action(() => App.ShowErrorMsg(threadEx)));
                         }
                     }).Start();
 
