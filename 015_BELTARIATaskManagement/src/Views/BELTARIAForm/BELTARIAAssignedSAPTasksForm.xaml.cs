@@ -56,6 +56,8 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
                     if (listItem.CanChangeReject)
                     {
                         listItem.CheckedRejected = BELTARIAAssignedSAPTasksViewModel.IsSelectRejectAll;
+                        if (BELTARIAAssignedSAPTasksViewModel.IsSelectRejectAll)
+                            listItem.CheckedApproved = false;
                     }
                 });
         }
@@ -78,6 +80,8 @@ namespace BELTARIA.TaskManagement.Views.BELTARIAForm
                     if (listItem.CanChangeApprove)
                     {
                         listItem.CheckedApproved = BELTARIAAssignedSAPTasksViewModel.IsSelectApproveAll;
+                        if (BELTARIAAssignedSAPTasksViewModel.IsSelectApproveAll)
+                            listItem.CheckedRejected = false;
                     }
                 });
         }

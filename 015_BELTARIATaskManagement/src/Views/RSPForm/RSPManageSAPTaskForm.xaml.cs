@@ -62,6 +62,8 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                                                 if (listItem.CanChangeReject)
                                                 {
                                                     listItem.CheckedRejected = RSPManageSAPTaskViewModel.IsSelectRejectAll;
+                                                    if (RSPManageSAPTaskViewModel.IsSelectRejectAll)
+                                                        listItem.CheckedApproved = false;
                                                 }
                                             });
         }
@@ -76,6 +78,8 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 if (listItem.CanChangeApprove)
                 {
                     listItem.CheckedApproved = RSPManageSAPTaskViewModel.IsSelectApproveAll;
+                    if (RSPManageSAPTaskViewModel.IsSelectApproveAll)
+                        listItem.CheckedRejected = false;
                 }
             });
 
