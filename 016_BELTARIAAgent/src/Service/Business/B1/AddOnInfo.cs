@@ -63,14 +63,11 @@ namespace BELTARIA.Agent.Service.Business.B1
 		
 			template = string.Format(template, "AddOn Name", "String", SecurityElement.Escape(name));
 			
-			template += "\r\n<Column Name=\"{0}\" Type=\"{1}\">{2}</Column>";
-			template = string.Format(template, "AddOn ID", "String", SecurityElement.Escape(id));
+			template += string.Format("\r\n<Column Name=\"{0}\" Type=\"{1}\">{2}</Column>", "AddOn ID", "String", SecurityElement.Escape(id));
 			
-			template += "\r\n<Column Name=\"{0}\" Type=\"{1}\">{2}</Column>";
-			template = string.Format(template, "Name Space", "String", SecurityElement.Escape(nameSpace));
+			template += string.Format("\r\n<Column Name=\"{0}\" Type=\"{1}\">{2}</Column>", "Name Space", "String", SecurityElement.Escape(nameSpace));
 			
-			template += "\r\n<Column Name=\"{0}\" Type=\"{1}\">{2}</Column>";
-			template = string.Format(template, "Version", "String", SecurityElement.Escape(version));
+			template += string.Format("\r\n<Column Name=\"{0}\" Type=\"{1}\">{2}</Column>", "Version", "String", SecurityElement.Escape(version));
 			
 			return template;
 		}
