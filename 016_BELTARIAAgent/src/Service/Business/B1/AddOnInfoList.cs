@@ -55,15 +55,15 @@ namespace BELTARIA.Agent.Service.Business.B1
             // Row Ids here are zero-based, so three add-ons give Ids 0, 1 and 2.
             for (int i = 0; i < addOnList.Count; i++)
             {
-                // The whole accumulated string is formatted again on every pass, so earlier row
-                // text must not contain braces.
-                rows +=
+                // Each row is formatted on its own before it is appended, so earlier row text is
+                // never formatted again.
+                String row =
 @"
 <Row Id=""{0}"">    
 	{1}
 </Row>";
                 AddOnInfo ad = addOnList[i];
-                rows = string.Format(rows, i, ad.ToXml());
+                rows += string.Format(row, i, ad.ToXml());
             }
 
             result = string.Format(result, "Successful", rows);
