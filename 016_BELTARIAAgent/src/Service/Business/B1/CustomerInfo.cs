@@ -90,19 +90,15 @@ namespace BELTARIA.Agent.Service.Business.B1
             // Each column is formatted before the next template is appended, so values are escaped
             // and a brace in them never reaches a later Format call.
             row2 = string.Format(row2, "Customer Name", "String", SecurityElement.Escape(this.name));
-            row2 += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "Customer Address", "String", SecurityElement.Escape(this.address));
-            row2 += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "Installation Number", "String", SecurityElement.Escape(this.installNumber));
-            row2 += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "System Number", "String", SecurityElement.Escape(this.systemNumber));
-            row2 += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
+            row2 += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "Customer Address", "String", SecurityElement.Escape(this.address));
+            row2 += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "Installation Number", "String", SecurityElement.Escape(this.installNumber));
+            row2 += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "System Number", "String", SecurityElement.Escape(this.systemNumber));
             // This column name is written in uppercase, unlike the other labels.
-            row2 = string.Format(row2, "HARDWARE-KEY", "String", SecurityElement.Escape(this.hardwardKey));
+            row2 += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "HARDWARE-KEY", "String", SecurityElement.Escape(this.hardwardKey));
             row = string.Format(row, "0", row2);
             result = string.Format(result, "Successful", row);
             return result;
