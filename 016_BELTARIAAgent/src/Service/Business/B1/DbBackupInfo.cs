@@ -67,13 +67,13 @@ namespace BELTARIA.Agent.Service.Business.B1
 @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
             
-            row2 = string.Format(row2, "Database Name", "String", SecurityElement.Escape(this.dbName));
+            row2 = string.Format(row2, "Database Name", "String", SecurityElement.Escape(this.dbName)).Replace("{", "{{").Replace("}", "}}");
             row2 += @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "Backup Start Date", "String", SecurityElement.Escape(this.startDate));
+            row2 = string.Format(row2, "Backup Start Date", "String", SecurityElement.Escape(this.startDate)).Replace("{", "{{").Replace("}", "}}");
             row2 += @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate));
+            row2 = string.Format(row2, "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate)).Replace("{", "{{").Replace("}", "}}");
             row2 += @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
             // The size uses the current culture's decimal separator, and the column label states
