@@ -61,17 +61,17 @@ namespace BELTARIA.Agent.Service.Business.B1
             
             string rows = string.Empty;
 
-            // Row Ids are zero-based. The accumulated string is formatted again on each pass, so
-            // earlier row text must not contain braces.
+            // Row Ids are zero-based. Each row is formatted on its own before it is appended,
+            // so row text may contain braces.
             for (int i = 0; i < dbBackupInfoList.Count; i++)
             {
-                rows +=
+                string row =
 @"
 <Row Id=""{0}"">    
 	{1}
 </Row>";
                 DbBackupInfo dbbi = dbBackupInfoList[i];                
-                rows = string.Format(rows, i, dbbi.ToXml());
+                rows += string.Format(row, i, dbbi.ToXml());
             }
 
             result = string.Format(result, "Successful", rows);
