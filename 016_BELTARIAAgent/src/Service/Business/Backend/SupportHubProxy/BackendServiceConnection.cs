@@ -264,7 +264,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy
                 if (cachedItem != null)
                 {
                     LogManager.Logger.Info($"Message {entry.NotificationID} (task {entry.TaskGUID}) in cache.");
-                    postboxEntry = cachedItem;
+                    if (cachedItem.DataPckg != null) { postboxEntry = cachedItem; }
                     return true;
                 }
 
