@@ -162,9 +162,9 @@ namespace BELTARIA.Agent.Service.Business.Channel
                 string body = NotificationService.Instance.ReadBody(stringBuilder);
                 bOperSuccess = SMTPService.SendMail(destinations, subject, body, attachedFiles, task.Guid, NotificationPriority.Medium);
 
-                // Distributed is returned even if SendMail reports false; only the audit entry
-                // reflects that flag.
-                return new DistributionResult(ChannelType.Email, DistributionStatus.Distributed);
+                // Distributed is returned only if SendMail reports true; the audit entry
+                // reflects the same flag.
+                return new DistributionResult(ChannelType.Email, bOperSuccess ? DistributionStatus.Distributed : DistributionStatus.Failed);
             }
             catch (Exception e)
             {
