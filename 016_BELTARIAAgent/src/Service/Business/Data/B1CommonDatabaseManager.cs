@@ -306,8 +306,7 @@ namespace BELTARIA.Agent.Service.Business.Data
                 // the patch level.
                 try
                 {
-                    CompanyEntity companyEntity = null;
-                    using (DataAccesser accesser = DataAccesserFactory.CreateSystemDataAccesser(AgentController.Current.GetB1ConnectionEntityByCompany(companyEntity)))
+                    using (DataAccesser accesser = DataAccesserFactory.CreateCompanyDataAccesser(AgentController.Current.GetB1ConnectionEntityByB1CommonDB(b1CommonDB), companyDB))
                     {
                         using (DataResult dataResult = accesser.ExecuteQueryScript(
                             @"SELECT DISTINCT ""T0"".""VersionNum"" AS ""Version"",
