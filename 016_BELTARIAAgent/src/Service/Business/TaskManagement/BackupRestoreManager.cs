@@ -624,7 +624,9 @@ reconfigure
 exec .master..xp_cmdshell N'net use {4}: /delete'
 exec .master..xp_cmdshell N'net use {4}: ""{0}"" ""{1}"" /user:{2}' 
 RESTORE HEADERONLY FROM DISK = N'{4}:\{3}'
-exec .master..xp_cmdshell N'net use {4}: /delete'",
+exec .master..xp_cmdshell N'net use {4}: /delete'
+exec sp_configure N'xp_cmdshell',0
+reconfigure",
                         EscapeSqlLiteral(configInfo.BackupPath),
                         EscapeSqlLiteral(configInfo.Password),
                         EscapeSqlLiteral(Utility.CombineDomainNameByUNCPath(configInfo.UserName, configInfo.BackupPath)),

@@ -27,7 +27,9 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 "exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
 "exec .master..xp_cmdshell N'net use ${backup_drive}: \"${backup_file_fullpath}\" \"${backup_Password}\" /user:${backup_Username}' \r\n" +
 "backup database [${database_name}] to disk=N'${backup_drive}:\\${backup_name}' with init\r\n" +
-"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
+"exec sp_configure N'xp_cmdshell',0\r\n" +
+"reconfigure";
 
         public const string BackupRemoteCopyOnly =
 "use master \r\n" +
@@ -38,7 +40,9 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 "exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
 "exec .master..xp_cmdshell N'net use ${backup_drive}: \"${backup_file_fullpath}\" \"${backup_Password}\" /user:${backup_Username}' \r\n" +
 "backup database [${database_name}] to disk=N'${backup_drive}:\\${backup_name}' with init, copy_only\r\n" +
-"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
+"exec sp_configure N'xp_cmdshell',0\r\n" +
+"reconfigure";
 
         /// <summary>
         /// Backup diff database
@@ -78,7 +82,9 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 "exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
 "exec .master..xp_cmdshell N'net use ${backup_drive}: \"${backup_file_fullpath}\" \"${backup_Password}\" /user:${backup_Username}'\r\n" +
 "BACKUP DATABASE [${database_name}] TO DISK =  N'${backup_drive}:\\${backup_name}' WITH INIT, SKIP, NAME =  N'${backup_name}', DIFFERENTIAL\r\n" +
-"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
+"exec sp_configure N'xp_cmdshell',0\r\n" +
+"reconfigure";
 
         /// <summary>
         /// Remote sql server backup trans log
@@ -93,7 +99,9 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 "exec .master..xp_cmdshell N'net use ${backup_drive}: \"${backup_file_fullpath}\" \"${backup_Password}\" /user:${backup_Username}'\r\n" +
 "BACKUP LOG [${database_name}] TO DISK =  N'${backup_drive}:\\${backup_name}'\r\n" +
 "WITH INIT, SKIP, NAME =  N'${backup_name}'\r\n" +
-"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+"exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'\r\n" +
+"exec sp_configure N'xp_cmdshell',0\r\n" +
+"reconfigure";
         #region Restore
 
         public const string RestoreFull =
@@ -168,7 +176,9 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 "exec .master..xp_cmdshell N'net use {4}: /delete'\r\n" +
 "exec .master..xp_cmdshell N'net use {4}: \"{0}\" \"{1}\" /user:{2}' \r\n" +
 "RESTORE HEADERONLY FROM DISK = N'{4}:\\{3}'\r\n" +
-"exec .master..xp_cmdshell N'net use {4}: /delete'";
+"exec .master..xp_cmdshell N'net use {4}: /delete'\r\n" +
+"exec sp_configure N'xp_cmdshell',0\r\n" +
+"reconfigure";
 
 
         public const string ValidityBackup =
@@ -180,7 +190,9 @@ namespace BELTARIA.Agent.Service.Business.Data.Sql
 "exec .master..xp_cmdshell N'net use {4}: /delete'\r\n" +
 "exec .master..xp_cmdshell N'net use {4}: \"{0}\" \"{1}\" /user:{2}' \r\n" +
 "RESTORE verifyonly FROM DISK = N'{4}:\\{3}'\r\n" +
-"exec .master..xp_cmdshell N'net use {4}: /delete'";
+"exec .master..xp_cmdshell N'net use {4}: /delete'\r\n" +
+"exec sp_configure N'xp_cmdshell',0\r\n" +
+"reconfigure";
 
 
 

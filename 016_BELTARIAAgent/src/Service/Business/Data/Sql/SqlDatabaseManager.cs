@@ -488,7 +488,9 @@ reconfigure
 exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
 exec .master..xp_cmdshell N'net use ${backup_drive}: ""${backup_file_fullpath}"" ""${backup_Password}"" /user:""${backup_Username}""' 
 backup database [${database_name}] to disk=N'${backup_drive}:\${backup_name}' with init, copy_only
-exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
+exec sp_configure N'xp_cmdshell',0
+reconfigure";
 
             content = content.Replace("${database_name}", QuotedName(databaseName));
             content = content.Replace("${backup_file_fullpath}", CommandLineArgument(backupFilePath));
@@ -698,7 +700,9 @@ reconfigure
 exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
 exec .master..xp_cmdshell N'net use ${backup_drive}: ""${backup_file_fullpath}"" ""${backup_Password}"" /user:""${backup_Username}""' 
 backup database [${database_name}] to disk=N'${backup_drive}:\${backup_name}' with init
-exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
+exec sp_configure N'xp_cmdshell',0
+reconfigure";
 
                         backupStatisticEntity.BackupType = BackupType.Full;
                         break;
@@ -715,7 +719,9 @@ reconfigure
 exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
 exec .master..xp_cmdshell N'net use ${backup_drive}: ""${backup_file_fullpath}"" ""${backup_Password}"" /user:""${backup_Username}""'
 BACKUP DATABASE [${database_name}] TO DISK =  N'${backup_drive}:\${backup_name}' WITH INIT, SKIP, NAME =  N'${backup_name}', DIFFERENTIAL
-exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
+exec sp_configure N'xp_cmdshell',0
+reconfigure";
 
                         backupStatisticEntity.BackupType = BackupType.Differential;
                         break;
@@ -733,7 +739,9 @@ exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
 exec .master..xp_cmdshell N'net use ${backup_drive}: ""${backup_file_fullpath}"" ""${backup_Password}"" /user:""${backup_Username}""'
 BACKUP LOG [${database_name}] TO DISK =  N'${backup_drive}:\${backup_name}'
 WITH INIT, SKIP, NAME =  N'${backup_name}'
-exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'";
+exec .master..xp_cmdshell N'net use ${backup_drive}: /delete'
+exec sp_configure N'xp_cmdshell',0
+reconfigure";
 
                         backupStatisticEntity.BackupType = BackupType.Delta;
                         break;
@@ -861,7 +869,9 @@ reconfigure
 exec .master..xp_cmdshell N'net use {4}: /delete'
 exec .master..xp_cmdshell N'net use {4}: ""{0}"" ""{1}"" /user:""{2}""' 
 RESTORE verifyonly FROM DISK = N'{4}:\{3}'
-exec .master..xp_cmdshell N'net use {4}: /delete'", CommandLineArgument(uncPath), CommandLineArgument(password), CommandLineArgument(userName), SqlLiteral(backupFilePath), DriveLetter(drive));
+exec .master..xp_cmdshell N'net use {4}: /delete'
+exec sp_configure N'xp_cmdshell',0
+reconfigure", CommandLineArgument(uncPath), CommandLineArgument(password), CommandLineArgument(userName), SqlLiteral(backupFilePath), DriveLetter(drive));
             dao.ExecuteNonQueryScript(script);
             return true;
         }
