@@ -638,6 +638,7 @@ reconfigure";
             catch (Exception exception)
             {
                 LogManager.Logger.Error("Failed to get b1 files Path.", exception);
+                throw;
             }
             return null;
         }
@@ -1096,6 +1097,7 @@ reconfigure", CommandLineArgument(uncPath), CommandLineArgument(password), Comma
 
                     if (writeLog)
                     {
+                        isOK = false;
                         LogManager.Logger.Error("Failed to backup transaction log of DB:" + databaseName, daex);
                     }
                 }
@@ -1106,6 +1108,7 @@ reconfigure", CommandLineArgument(uncPath), CommandLineArgument(password), Comma
             }
             catch (Exception ex)
             {
+                isOK = false;
                 LogManager.Logger.Error("Failed to backup transaction log of DB:" + databaseName, ex);
             }
 
