@@ -54,7 +54,8 @@ namespace BELTARIA.Agent.Service.Business.Steps
 					if (company == null)
 						throw new StepParameterException("Invalid company.");
 					string backupPath = null;
-					DoBackup(wrapper.DataAccesser, company, out backupPath);
+					if (!DoBackup(wrapper.DataAccesser, company, out backupPath))
+						throw new ApplicationException("Database backup failed for DB " + dbContext.DbName);
 					string strResultMessage = string.Format("{0} to backup.\r\nDatabase Name:{1}\r\nBackup Path:  {2}",
 													   "Successful", dbContext.DbName, backupPath);
 
