@@ -36,7 +36,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                                    "\r\n([\\s]+)?" +
                                    "\r\n=" +
                                    "\r\n([\\s]+)?" +
-                                   "\r\n(?<VALUE>.+)" +
+                                   "\r\n(?<VALUE>[^\\r\\n]+)" +
                                    "\r\n([\\s]+)?" +
                                     "\r\n";
 
