@@ -181,8 +181,8 @@ namespace BELTARIA.Agent.Service.Business.Steps
 
             List<Table> result = new List<Table>();
             // Table numbers count matched blocks, and DealWithNon_NormalTable depends on them
-            // matching the placeholder index; a block that throws is not counted, so later numbers
-            // drift out of step.
+            // matching the placeholder index; a block that throws is counted too, so later numbers
+            // stay in step.
             int tableNum = 0;
             foreach (Match tableMatch in tableCollection)
             {
@@ -300,7 +300,8 @@ namespace BELTARIA.Agent.Service.Business.Steps
                 {
                     // Any parse failure keeps the block's text as a plain message instead of
                     // dropping it.
-                    result.Add(new Table() { isTable = false, Content = tableContent });
+                    result.Add(new Table() { isTable = false, Content = tableContent, No = tableNum });
+                    tableNum++;
                 }
 
             }
