@@ -59,10 +59,10 @@ namespace BELTARIA.Agent.Service.Business.Steps
                     dbPara.Direction = DataAccesser.StepParaDirection2DbParaDirection(parameter.DirectionType);
                     dbPara.DbType = DataAccesser.ParaType2DbType(refPara.Type);
                     dbPara.Value = refPara.Value;
-                    // String size is set to the current value length, so an output string longer
-                    // than the input may be cut.
+                    // Input string size is set to the current value length; output strings use
+                    // the unlimited size.
                     if (refPara.Type == ParameterType.String)
-                        dbPara.Size = refPara.Value.Length;
+                        dbPara.Size = dbPara.Direction == ParameterDirection.Input ? (refPara.Value ?? string.Empty).Length : -1;
                     // HANA has no return value direction, so the value is bound as an output
                     // parameter.
                     if (dbPara.Direction == ParameterDirection.ReturnValue && dbServerType == DbServerType.HANA)
@@ -276,7 +276,7 @@ namespace BELTARIA.Agent.Service.Business.Steps
                                 {
                                     string dropSPString = string.Format(executionContext.DataAccesser.DropSP, databaseName, storedProcedureName);
                                     LogManager.Logger.Info("Remove the stored procedure, stored procedure name = " + storedProcedureName);
-                                    using (DataResult result = ExecuteSQLStatement(executionContext.DataAccesser, DataAccesser.TechNonQuerySql, dropSPString, null))
+                                    using (DataResult result = executionContext.DataAccesser.Execute(DataAccesser.TechNonQuerySql, dropSPString, null))
                                     { }
                                 }
                             }
