@@ -229,7 +229,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     if (content.ID == entity.ID)
                     {
-                        content.FileName = fileName;
+                        content.FileName = entity.FileName = fileName;
                         break;
                     }
                 }
@@ -244,7 +244,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     if (content.ID == entity.ID)
                     {
-                        content.Status = status;
+                        content.Status = entity.Status = status;
                         break;
                     }
                 }
@@ -259,7 +259,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     if (content.ID == entity.ID)
                     {
-                        content.ChunkCount = chunkCount;
+                        content.ChunkCount = entity.ChunkCount = chunkCount;
                         break;
                     }
                 }
@@ -274,7 +274,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     if (content.ID == entity.ID)
                     {
-                        content.LastFinishedChunkIndex = chunkIndex;
+                        content.LastFinishedChunkIndex = entity.LastFinishedChunkIndex = chunkIndex;
                         break;
                     }
                 }
@@ -718,8 +718,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             long totalSubCounter = 0;
                             // This is the average child length of the result, used to add many
                             // children without measuring the document each time. A result with no
-                            // child elements divides by zero here.
-                            var subElementLength = resultElement.GetLength() / resultElement.Elements().Count();
+                            // child elements is counted as having one here.
+                            var subElementLength = resultElement.GetLength() / Math.Max(1, resultElement.Elements().Count());
                             var subXmlDocLength = newSubXmlDoc.GetLength();
                             // The bulk count is used only when at least ten average children still
                             // fit. It is the remaining room divided by the average child length,
