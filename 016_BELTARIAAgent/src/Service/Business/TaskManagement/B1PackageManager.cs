@@ -256,7 +256,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 return true;
 
             // obsolete detected, do not process anymore
-            if (this.CurrentVersion.CompareTo(aPackage.VersionNumber) > 0)
+            var installedVersion = this.CurrentVersion;
+            if (installedVersion != null && installedVersion.CompareTo(aPackage.VersionNumber) > 0)
             {
                 LogManager.Logger.Info("Installed B1 is obsolete");
                 NotificationService.Instance.NotifyInstalledPackageObsolete(aPackage);
@@ -287,6 +288,14 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 return currentVersion;
             }
+        }
+
+        private static int CompareVersionNumbers(string left, string right)
+        {
+            long leftNumber, rightNumber;
+            if (long.TryParse(left, out leftNumber) && long.TryParse(right, out rightNumber))
+                return leftNumber.CompareTo(rightNumber);
+            return left.CompareTo(right);
         }
 
         #endregion
@@ -328,11 +337,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // update state
                 foreach (var pkg in packages)
                 {
-                    // Only the part before the dot is compared, and the comparison is ordinal
-                    // string comparison rather than numeric. A package above the installed base is
+                    // Only the part before the dot is compared, and the comparison is numeric
+                    // when both values are whole numbers. A package above the installed base is
                     // reopened for approval only if it was marked Installed. Every other package
                     // is forced to Installed.
-                    if (pkg.VersionNumber.CompareTo(currentVar[0]) > 0)
+                    if (CompareVersionNumbers(pkg.VersionNumber, currentVar[0]) > 0)
                     {
                         if( pkg.PackageStatus == PackageStatus.Upgraded )
                         {
