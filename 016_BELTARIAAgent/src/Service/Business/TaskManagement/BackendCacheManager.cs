@@ -110,8 +110,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         public SupportHubData GetCacheItem(string messageGuid)
         {
             PostboxEntity supportHub;
-            // The lookup is made without the lock, while writers do take it.
-            if (PostboxMessageCache.TryGetValue(messageGuid, out supportHub))
+            // The lookup is made under the lock, as writers take it too.
+            bool found;
+            lock (PostboxMessageCache) // consistency
+            {
+                found = PostboxMessageCache.TryGetValue(messageGuid, out supportHub);
+            }
+            if (found)
             {
                 SupportHubData supportHubData = null;
                 if (supportHub != null)
