@@ -26,6 +26,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         bool enable = false;
         bool isLimiteStartInvoked = false;
         bool isLimiteEndInvoked = false;
+        private readonly object startLock = new object();
         public bool Enable
         {
             get { return enable; }
@@ -69,13 +70,23 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     //Auto start task
 
-                    if (OnTimeLimitStart != null && !isLimiteStartInvoked)
+                    if (OnTimeLimitStart != null && !isLimiteStartInvoked && Monitor.TryEnter(startLock))
                     {
-                        // The flag is set after the handler returns, so a handler that throws
-                        // leaves it unset and the start event is retried on the next tick.
-                        OnTimeLimitStart();
-                        isLimiteStartInvoked = true;
-                        isLimiteEndInvoked = false;
+                        try
+                        {
+                            if (!isLimiteStartInvoked)
+                            {
+                                // The flag is set after the handler returns, so a handler that throws
+                                // leaves it unset and the start event is retried on the next tick.
+                                OnTimeLimitStart();
+                                isLimiteStartInvoked = true;
+                                isLimiteEndInvoked = false;
+                            }
+                        }
+                        finally
+                        {
+                            Monitor.Exit(startLock);
+                        }
                     }
                 }
 
