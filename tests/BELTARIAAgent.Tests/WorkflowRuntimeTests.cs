@@ -40,5 +40,28 @@ namespace BELTARIA.Agent.Tests
             Assert.Null(context.Exception);
             Assert.Equal("when", AgentController.Current.ParameterManager[entity.Guid, "branch"]);
         }
+
+        [Fact]
+        public void AssignByIndexKeepsTheNameOfTheListEntry()
+        {
+            FieldInfo mode = typeof(AgentController).GetField("mode", BindingFlags.NonPublic | BindingFlags.Instance);
+            object before = mode.GetValue(AgentController.Current);
+            mode.SetValue(AgentController.Current, ManagerMode.Special);
+            // A list holds "base64(name)&base64(value);" entries: here one entry named "a" with the value "x".
+            TaskEntity entity = new TaskEntity { Guid = "WFTEST0002", Name = "wf", Steps = new List<StepEntity>() };
+            entity.Parameters = new List<ParameterEntity> { new ParameterEntity { Name = "items", Type = ParameterType.String, Value = "YQ==&eA==;" } };
+            entity.Workflow = "<Workflow><Main><assign parameter=\"${items[1]}\" expression=\"y\"/></Main></Workflow>";
+            SystemTask task = new SystemTask(entity);
+            typeof(Task).GetField("session", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(task, Task.CreateSessionID(entity.Guid, System.DateTime.Now));
+            AgentController.Current.ParameterManager.Load(entity, task.Session.SessionKey);
+
+            RuntimeContext context = new RuntimeContext(task, new SystemTaskStepExecutionContext(new EvaluateContext(task, null)));
+            try { WorkflowEngine.Execute(context); }
+            finally { mode.SetValue(AgentController.Current, before); }
+
+            Assert.Null(context.Exception);
+            Assert.Equal("YQ==&eQ==;", AgentController.Current.ParameterManager[entity.Guid, "items"]);
+            Assert.Equal("y", AgentController.Current.ParameterManager[entity.Guid, "items[a]"]);
+        }
     }
 }

@@ -163,7 +163,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                    {
                        if (index == i + 1)
                        {
-                           values[i] = string.Format("{0}&{1}", Convert.ToBase64String(Encoding.UTF8.GetBytes(keyvalue[0])), Convert.ToBase64String(Encoding.UTF8.GetBytes(value)));
+                           values[i] = string.Format("{0}&{1}", keyvalue[0], Convert.ToBase64String(Encoding.UTF8.GetBytes(value)));
                        }
                        
                        buffer.Append(string.Format("{0};", values[i]));
@@ -476,7 +476,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 if (sessionParameter.ContainsKey(taskGUID))
                 {
-                    sessionParameter.Remove(taskGUID);
+                    sessionParameter[taskGUID].Remove(sessionKey);
                 }
 
             }
