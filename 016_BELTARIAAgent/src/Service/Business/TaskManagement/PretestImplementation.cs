@@ -374,9 +374,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             //<=9        SQL server 2005
             //10	    SQl server 2008
             //11	    SQl server 2012
-            if (string.Compare(dbVersionString, "10") >= 0)
+            int dbMajorVersion;
+            int.TryParse((dbVersionString ?? string.Empty).Split('.')[0].Trim(), out dbMajorVersion);
+            if (dbMajorVersion >= 10)
                 dbServerType = "6";
-            else if (string.Compare(dbVersionString, "9") >= 0)
+            else if (dbMajorVersion >= 9)
                 dbServerType = "4";
 
             var connstrBuilder = DbConnectionHelperFactory.GetHelper().PrepareSystemDBConnectionStringBuilder(b1Connection) as System.Data.SqlClient.SqlConnectionStringBuilder;
