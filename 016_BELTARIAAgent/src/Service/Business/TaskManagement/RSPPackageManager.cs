@@ -485,8 +485,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             PackageEntity installedPackage = null;
             foreach (var localPackage in toBeInvalidatedPackages)
             {
-                // An installed package cannot be marked invalid like the others, so it is only
-                // recorded here and the loop ends.
+                // An installed package cannot be marked invalid like the others, so it is
+                // recorded here and the loop ends. A downloaded update that is not installed yet
+                // has the same status, so emergency mode is entered afterwards only when the
+                // installed build itself is among the withdrawn packages.
                 if (localPackage.PackageStatus == PackageStatus.Downloaded)//Installed
                 {
                     LogManager.Logger.Info("Invalid package was installed, RSP will go to emergency mode");
@@ -506,6 +508,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         NotificationService.Instance.NotifyDownloadedUpdateRemoved(localPackage);
                 }
             }
+            installedPackage = toBeInvalidatedPackages.FirstOrDefault(p => p.VersionNumber == Utility.Version);
+            if (installedPackage != null)
+                SwithIntoEmergencyMode(installedPackage);
             return true;
         }
 
