@@ -34,5 +34,18 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             Assert.True(results.ConfirmResultByID(result.ID));
             Assert.Equal(ResultStatus.Approved, results.GetResultByID(result.ID).Status);
         }
+
+        [Fact]
+        public void LastResultByStatusIsOneOfTheGivenTask()
+        {
+            string steps = TaskFiles.Step("Partners", "Sql", "QuerySql", "SELECT CardCode FROM OCRD");
+            string workflow = "<Workflow><Main><call-step name=\"Partners\"/></Main></Workflow>";
+            ResultEntity first = RunNowTests.Run(host, "T700000021", "First report", steps, workflow);
+            ResultEntity second = RunNowTests.Run(host, "T700000022", "Second report", steps, workflow);
+            Assert.Equal(first.Status, second.Status);
+
+            ResultEntity last = AgentHost.Channel<IResultService>("ResultService").GetLastResultByStatus(first.TaskID, first.Status);
+            Assert.Equal(first.ID, last.ID);
+        }
     }
 }

@@ -373,6 +373,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 using (ResultProvider resultProvider = new ResultProvider())
                 {
                     List<ResultEntity> results = resultProvider.GetResultsByStatus(status);
+                    if (results != null) results = results.Where(r => r.TaskID == taskId).ToList();
                     if (results != null && results.Count > 0)
                     {
                         LogManager.Logger.Debug("Finish getting successfully the last result by status.");
@@ -665,7 +666,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         public UploadResultReport UploadResultByID(params int[] ID)
         {
             //get the result entity list
-            List<ResultEntity> resultList = ID.Select(GetResultsByID).ToList();
+            List<ResultEntity> resultList = ID.Select(GetResultsByID).Where(r => r != null).ToList();
 
             //create upload report
             UploadResultReport report = new UploadResultReport(String.Empty, String.Empty);
