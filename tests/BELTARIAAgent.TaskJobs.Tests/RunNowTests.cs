@@ -106,5 +106,17 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'before halt'").ToString());
             Assert.Equal("0", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'after halt'").ToString());
         }
+
+        [Fact]
+        public void AnotherTaskLeavesTheCompanysLastSystemStatusReport()
+        {
+            string steps = TaskFiles.Step("Partners", "Sql", "QuerySql", "SELECT CardCode FROM OCRD");
+            string workflow = "<Workflow><Main><call-step name=\"Partners\"/></Main></Workflow>";
+            ResultEntity report = Run(host, "0001290086", "System status report", steps, workflow);
+            Run(host, "T700000013", "Other task", steps, workflow);
+
+            ResultEntity last = BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetCompanyByID(host.CompanyID).LastSystemStatusReport;
+            Assert.Equal(report.ID, last.ID);
+        }
     }
 }

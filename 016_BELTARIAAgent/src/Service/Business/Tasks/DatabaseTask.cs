@@ -92,15 +92,13 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             if(status != ExecutionStatus.Cancelled && resultEntity != null)
                 this.Distribute(resultEntity);
 
-            if (this.Guid == "0001290086")
+            // Only the system status report task with a result replaces the last system status
+            // report; other tasks and runs without a result leave it as it was.
+            if (this.Guid == "0001290086" && resultEntity != null)
             {
                 company.LastSystemStatusReport = resultEntity;
                 company.RatingEntities = AgentController.Current.GetSSRTaskRatingEntity(resultEntity);
             }
-
-            // This assignment runs for every task, so after this method the last system status
-            // report is always the newest result, even when it is null.
-            company.LastSystemStatusReport = resultEntity;
 
             return status;
         }
