@@ -83,6 +83,8 @@ namespace BELTARIA.Agent.Service.Business.Utilities
         string CompressionAlg.UnCompressData(byte[] compressedData)
         {
             StringBuilder strBuilder = new StringBuilder();
+            Decoder decoder = Encoding.UTF8.GetDecoder();
+            char[] chars = new char[Encoding.UTF8.GetMaxCharCount(64000)];
             using (MemoryStream stream = new MemoryStream(compressedData))
             {
                 using (GZipStream zr = new GZipStream(stream, System.IO.Compression.CompressionMode.Decompress))
@@ -91,10 +93,11 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                     int size;
                     while ((size = zr.Read(data, 0, data.Length)) != 0)
                     {
-                        strBuilder.Append(Encoding.UTF8.GetString(data, 0, size));
+                        strBuilder.Append(chars, 0, decoder.GetChars(data, 0, size, chars, 0, false));
                     }                    
                 }
             }
+            strBuilder.Append(chars, 0, decoder.GetChars(new byte[0], 0, 0, chars, 0, true));
             return strBuilder.ToString();
         }
     }
