@@ -1073,10 +1073,11 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                     (nameContainer.Length == 1 || nameContainer.Length == 2))
                 {
                     // Replace affects every occurrence of the host text, including any inside the
-                    // instance part. A host with ":port" does not match the resolved local host,
-                    // so it is left unchanged.
+                    // instance part. A host with ":port" keeps its port; only the host text before
+                    // it is replaced.
+                    string hostPart = nameContainer[0].IndexOf(":") > 0 ? nameContainer[0].Substring(0, nameContainer[0].IndexOf(":")) : nameContainer[0];
                     instance = instance.Replace(
-                        nameContainer[0], System.Net.Dns.GetHostName());
+                        hostPart, System.Net.Dns.GetHostName());
                 }
             }
             return instance;
@@ -1136,7 +1137,8 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             string version =
                 B1CommonDatabaseManagerFactory.CreateB1CommonDatabaseManager(commonDB).GetB1Version();
             //from version 880000 on, append the patch number as <VERSION>.<PATCH>
-            if (version.CompareTo("880000") >= 0)
+            long versionNumber;
+            if (long.TryParse(version, out versionNumber) ? versionNumber >= 880000 : version.CompareTo("880000") >= 0)
             {
               string buildNumber = GetB1PatchNumber(commonDB);
               // For example, version 900100 with patch 5 becomes "900100.5".
@@ -1158,8 +1160,8 @@ namespace BELTARIA.Agent.Service.Business.Utilities
     {
       foreach (var v in b1ConnectionEntity.B1Instances.Select(GetB1Version))
       {
-        // Instances that report an empty version are skipped. The minimum is taken in string
-        // order, the order SortedSet uses.
+        // Instances that report an empty version are skipped. The minimum is taken among the
+        // versions with the fewest digits before the dot, in string order within them.
         if (v != String.Empty)
         {
           b1Versions.Add(v);
@@ -1167,7 +1169,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
       }
     }
 
-    string b1Version = (b1Versions.Any() == false) ? String.Empty : b1Versions.Min;
+    string b1Version = (b1Versions.Any() == false) ? String.Empty : b1Versions.OrderBy(v => v.Split('.')[0].Length).First();
 
     return b1Version;
 }
