@@ -26,7 +26,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 // DriveType 3 picks local fixed disks. Rows with null FreeSpace or Size are
                 // filtered out so the Convert calls below always get a value.
                 using (System.Management.ManagementObjectCollection managementObjectCollection = ExecuteWMIScript(string.Empty,
-                            "SELECT * FROM \"Win32_LogicalDisk\" WHERE \"DriveType\" = 3 and \"FreeSpace\" <> NULL and \"Size\" <> NULL"))
+                            "SELECT * FROM Win32_LogicalDisk WHERE DriveType = 3 and FreeSpace IS NOT NULL and Size IS NOT NULL"))
                 {
                     foreach (System.Management.ManagementObject mo in managementObjectCollection)
                     {
