@@ -37,8 +37,13 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
         private void DeleteOldLogFiles(String logFolder)
         {
-            // Read again on every pass. The zero check in Run happens only once, at start.
+            // Read again on every pass, so a period set to zero while running keeps the logs too.
             uint retentionDays = (new ConfigProvider<LogonConfig>().GetConfig()).LogRetentionPeriodCount;
+            // Zero means no need to delete the logs.
+            if (retentionDays == 0)
+            {
+                return;
+            }
             if (Directory.Exists(logFolder))
             {
                 // Only files directly in the folder are checked; subfolders are not.
