@@ -185,7 +185,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             var parameters = new Dictionary<PlaceHolder, string>()
             {
                 { EmailTemplatePlaceholders.ContentCount, curUploadRequestEntity.Contents.Count.ToString() },
-                { EmailTemplatePlaceholders.ContentFileSize, curUploadRequestEntity.Contents.Select(it => it.Size).Aggregate((total, it) => total + it).FormatSize() },
+                { EmailTemplatePlaceholders.ContentFileSize, curUploadRequestEntity.Contents.Select(it => it.Size).Aggregate(0L, (total, it) => total + it).FormatSize() },
                 { EmailTemplatePlaceholders.ContentRequestPriority, curUploadRequestEntity.Priority.ToString() },
                 { EmailTemplatePlaceholders.ContentWebDavServer, curUploadRequestEntity.Information.WebDavUri },
                 { EmailTemplatePlaceholders.ContentWebDavDirectory, string.Format("{0}/{1}/{2}", curUploadRequestEntity.Information.WebDavUri, curUploadRequestEntity.Information.WebDavDirectory, curUploadRequestEntity.GetFolderName()) },
@@ -798,7 +798,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 else
                 {
                     B1ConnectionEntity b1Connection = AgentController.Current.GetB1ConnectionEntityByCompany(company);
-                    if (b1Connection.DbServerType == DbServerType.MSSQL)
+                    if (b1Connection != null && b1Connection.DbServerType == DbServerType.MSSQL)
                         strStatus = ServiceResources.BKHistory_DBExportFail;
                     else
                         strStatus = ServiceResources.BKHistory_DBBKFail;
