@@ -40,10 +40,11 @@ namespace BELTARIA.Agent.Service.Infrastructure
         public static event EventHandler ConnectionUnavailable;
 
         /// <summary>
-        /// Shared by every caller and every sending method. The cache holds one token, whatever
-        /// tenant or client id asked for it.
+        /// Shared by every caller and every sending method. The cache holds one token, reused only
+        /// for the tenant, client id and secret that asked for it.
         /// </summary>
         private static string cachedAccessToken = null;
+        private static string cachedTokenKey = null;
         private static DateTime tokenExpiryUtc = DateTime.MinValue;
         private static readonly object tokenLock = new object();
 
@@ -63,7 +64,9 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 // The two-minute margin keeps a token from expiring between this check and SMTP
                 // authentication. For example, with expires_in of 3600 the token is reused for
                 // about 58 minutes.
+                var tokenKey = tenant + "\n" + clientId + "\n" + clientSecret;
                 if (!string.IsNullOrEmpty(cachedAccessToken)
+                    && string.Equals(cachedTokenKey, tokenKey, StringComparison.Ordinal)
                     && DateTime.UtcNow < tokenExpiryUtc.AddMinutes(-2))
                 {
                     LogManager.Logger.Info(
@@ -82,11 +85,12 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     settings);
 
                 // On failure the old cached token and its expiry stay as they are. Because the
-                // check above already found them stale or empty, they will not be reused.
+                // check above already rejected them, they will not be reused.
                 if (tokenResponse == null)
                     return null;
 
                 cachedAccessToken = tokenResponse.AccessToken;
+                cachedTokenKey = tokenKey;
                 // Expiry is counted from when the response was received, not when the request was
                 // sent, so network delay shortens the real lifetime a little. The two-minute
                 // margin covers that.
