@@ -137,7 +137,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     if (!selectedDBList.Any() && scheduleItem.Task.GetType() == typeof(DatabaseTask)) continue;
                     // No specific system number: the task runs as a whole on its own thread
                     // without a database list.
-                    if ((String.IsNullOrEmpty(scheduleItem.Target1.SystemNumber) || scheduleItem.Target1.SystemNumber == "*") 
+                    if (String.IsNullOrEmpty(scheduleItem.Target1.SystemNumber)
                         || SystemNumberObject.AreSNEqual(scheduleItem.Target1.SystemNumber, ""))
                     {
                         Thread thread = new Thread(scheduleItem.Task);
@@ -274,7 +274,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         public bool RemoveSchedule(Task task)
         {
             IList<ScheduleItem> collidedSchedules = new List<ScheduleItem>();
-            foreach (ScheduleItem scheduleItem in scheduleList)
+            foreach (ScheduleItem scheduleItem in Schedules)
             {
                 if (scheduleItem.Task.Guid == task.Guid)
                 {
