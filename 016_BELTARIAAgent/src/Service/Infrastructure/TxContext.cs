@@ -33,14 +33,14 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
         /// <summary>
         /// Rolls back every recorded item, newest first, because stack enumeration runs from the
-        /// top. Each item is passed this call's source, not its own. The transaction and exception
+        /// top. Each item is passed its own recorded source. The transaction, source and exception
         /// arguments are not used.
         /// </summary>
         public void writeTxRecord(ITransaction transaction, object source, Exception exception)
         {
             foreach (TxRecord record in this.transactionItems)
             {
-                record.Transaction.rollback(source);
+                record.Transaction.rollback(record.Source);
             }
             this.transactionItems.Clear();
         }
