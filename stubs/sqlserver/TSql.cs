@@ -245,6 +245,7 @@ static class TSql
             if (k.K == K.Ident)
             {
                 var key = k.V.ToLowerInvariant();
+                if (key == "information_schema") { Emit("info_schema"); continue; }
                 if (quoted.Add(key) || prev?.Is("as") == true) names[key] = k.V;
                 Emit(Q(k.V)); continue;
             }

@@ -40,11 +40,10 @@ namespace BELTARIA.Agent.TaskJobs.Tests
                 AgentHost.Execute(CommonDb, "CREATE TABLE SRGC (dbName nvarchar(100) NOT NULL, cmpName nvarchar(100) NULL, versStr nvarchar(20) NULL)");
             AgentHost.Execute(CommonDb, "DELETE FROM SRGC WHERE dbName = @db", new SqlParameter("@db", DbName));
             AgentHost.Execute(CommonDb, "INSERT INTO SRGC (dbName, cmpName, versStr) VALUES (@db, N'Task Jobs Company', N'1000190')", new SqlParameter("@db", DbName));
-            if (AgentHost.Scalar(CommonDb, "SELECT COUNT(*) FROM INFORMATION_SCHEMA.TABLES WHERE TABLE_NAME = 'SINF'").ToString() == "0")
-            {
-                AgentHost.Execute(CommonDb, "CREATE TABLE SINF (Version nvarchar(20) NULL, PatchLevel int NULL, FP int NULL)");
-                AgentHost.Execute(CommonDb, "INSERT INTO SINF (Version, PatchLevel, FP) VALUES (N'1000190', 5, 0)");
-            }
+            // Made anew: the translation tool's tests leave a SINF of another shape in SBO-COMMON.
+            AgentHost.Execute(CommonDb, "DROP TABLE IF EXISTS SINF");
+            AgentHost.Execute(CommonDb, "CREATE TABLE SINF (Version nvarchar(20) NULL, PatchLevel int NULL, FP int NULL)");
+            AgentHost.Execute(CommonDb, "INSERT INTO SINF (Version, PatchLevel, FP) VALUES (N'1000190', 5, 0)");
             AgentHost.Execute(CommonDb, "CREATE OR REPLACE FUNCTION TmSp_RefreshCompanyList() RETURNS void LANGUAGE sql AS 'SELECT NULL::void'");
 
             ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");

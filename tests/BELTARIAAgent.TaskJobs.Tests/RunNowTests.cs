@@ -56,9 +56,9 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         /// Imports, approves and runs a task on the company database through the service, and
         /// returns its newest result.
         /// </summary>
-        internal static ResultEntity Run(AgentHost host, string guid, string name, string steps, string workflow, RunEvents events = null, string parameters = "", string category = "SQLSimpleTask")
+        internal static ResultEntity Run(AgentHost host, string guid, string name, string steps, string workflow, RunEvents events = null, string parameters = "", string category = "SQLSimpleTask", string validity = TaskFiles.AnyValidity)
         {
-            string file = TaskFiles.Write(TaskServiceTests.Folder, guid + ".xml", TaskFiles.Signed(TaskFiles.Task(guid, name, category, parameters, steps, workflow)));
+            string file = TaskFiles.Write(TaskServiceTests.Folder, guid + ".xml", TaskFiles.Signed(TaskFiles.Task(guid, name, category, parameters, steps, workflow, validity)));
             Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
             host.Tasks.ApproveTask(guid);
             int before = AgentHost.Channel<IResultService>("ResultService").GetResultsByTaskGuid(guid).Count;
@@ -117,6 +117,30 @@ namespace BELTARIA.Agent.TaskJobs.Tests
 
             ResultEntity last = BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetCompanyByID(host.CompanyID).LastSystemStatusReport;
             Assert.Equal(report.ID, last.ID);
+        }
+
+        /// <summary>
+        /// A task for the B1 versions from patch level 10 on runs on a common database at patch
+        /// level 10 (version 1000190.10, whose fraction is not exact as a double).
+        /// </summary>
+        [Fact]
+        public void TaskForVersionsFromTheInstalledPatchLevelTenRuns()
+        {
+            AgentHost.Execute(Company.CommonDb, "UPDATE SINF SET PatchLevel = 10");
+            try
+            {
+                // The patch level is cached for 10 seconds.
+                for (int i = 0; i < 150 && !BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetMonitoredB1FullVersion().Contains(1000190.10); i++)
+                    System.Threading.Thread.Sleep(100);
+                Run(host, "T700000014", "From patch 10", TaskFiles.Step("Note", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'patch 10')"),
+                    "<Workflow><Main><call-step name=\"Note\"/></Main></Workflow>",
+                    validity: TaskFiles.AnyValidity.Replace("<RSPVersion>", "<B1Version><Version From=\"1000190.10\" To=\"*\"/></B1Version><RSPVersion>"));
+                Assert.Equal("1", AgentHost.Scalar(Company.CompanyDb, "SELECT COUNT(*) FROM JOBLOG WHERE Note = N'patch 10'").ToString());
+            }
+            finally
+            {
+                AgentHost.Execute(Company.CommonDb, "UPDATE SINF SET PatchLevel = 5");
+            }
         }
     }
 }

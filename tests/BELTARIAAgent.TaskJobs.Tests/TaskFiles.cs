@@ -15,10 +15,10 @@ namespace BELTARIA.Agent.TaskJobs.Tests
 
         public const string NoSchedule = "<Schedule RecurrenceType=\"None\" RecurrenceUnit=\"1\" StartTime=\"2026-01-01T00:00:00\" RangeStart=\"2026-01-01T00:00:00\" RangeEnd=\"2099-01-01T00:00:00\"/>";
 
-        public static string Task(string guid, string name, string category, string parameters, string steps, string workflow)
+        public static string Task(string guid, string name, string category, string parameters, string steps, string workflow, string validity = AnyValidity)
         {
             return "<Definition schema-version=\"2.0\"><Tasks><Task><General><Name>" + name + "</Name><GUID>" + guid + "</GUID><Category>" + category
-                + "</Category><Version>1</Version><Status>New</Status><Priority>Medium</Priority><Description>" + name + "</Description></General>" + AnyValidity
+                + "</Category><Version>1</Version><Status>New</Status><Priority>Medium</Priority><Description>" + name + "</Description></General>" + validity
                 + "<Parameters>" + parameters + "</Parameters>" + NoSchedule + "<Steps>" + steps + "</Steps>" + workflow + "</Task></Tasks></Definition>";
         }
 

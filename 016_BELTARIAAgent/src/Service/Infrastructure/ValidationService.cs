@@ -174,7 +174,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 // Splits the double into a major part and a minor part in hundredths. For example,
                 // 10.5 gives "10" and "50", logged as "10.50".
                 string strMajorVersion = System.Math.Floor(version).ToString();
-                string strMinorVersion = System.Math.Floor((version - System.Math.Floor(version)) * 100).ToString(); ;
+                string strMinorVersion = System.Math.Round((version - System.Math.Floor(version)) * 100).ToString(); ;
                 b1Versions += strMajorVersion + "." + strMinorVersion + ", ";
 
                 if (Utility.ValidateVersion(validity.B1VersionFrom, validity.B1VersionTo, strMajorVersion, strMinorVersion))
