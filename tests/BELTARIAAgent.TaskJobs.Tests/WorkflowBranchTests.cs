@@ -40,17 +40,20 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             string steps = TaskFiles.Step("Broken", "Sql", "NonQuerySql", "INSERT INTO NOSUCHTABLE (Note) VALUES (N'x')")
                 + TaskFiles.Step("Fix", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'handled by step')")
                 + TaskFiles.Step("Recover", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'handled by sub')")
-                + TaskFiles.Step("After", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'after ${r}')");
+                + TaskFiles.Step("After", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'after ${r}')")
+                + TaskFiles.Step("Late", "Sql", "NonQuerySql", "INSERT INTO JOBLOG (Note) VALUES (N'after return')");
             ResultEntity result = RunNowTests.Run(host, "T700000051", "On error", steps,
-                "<Workflow><Main><call-step name=\"Broken\" onerror-step=\"Fix\"/><call-sub name=\"Risky\"/><call-sub name=\"Value\" return=\"r\"/><call-step name=\"After\"/></Main>"
+                "<Workflow><Main><call-step name=\"Broken\" onerror-step=\"Fix\"/><call-sub name=\"Risky\"/><call-sub name=\"Value\"/><call-sub name=\"Value\" return=\"r\"/><call-step name=\"After\"/></Main>"
                 + "<Sub name=\"Risky\" onerror-sub=\"Recovery\"><call-step name=\"Broken\"/><call-step name=\"After\"/></Sub>"
                 + "<Sub name=\"Recovery\"><call-step name=\"Recover\"/></Sub>"
-                + "<Sub name=\"Value\"><return value=\"given\"/></Sub></Workflow>",
+                + "<Sub name=\"Value\"><return value=\"given\"/><call-step name=\"Late\"/></Sub></Workflow>",
                 parameters: TaskFiles.Parameter("r", "String", "unset"));
             Assert.Equal("1", Count("handled by step"));
             Assert.Equal("1", Count("handled by sub"));
             Assert.Equal("1", Count("after given"));
             Assert.Equal("0", Count("after unset"));
+            // A sub ends at its return, whether or not its call takes the value.
+            Assert.Equal("0", Count("after return"));
             Assert.Equal(ExecutionStatus.Failed, result.ExecuteStatus);
         }
     }

@@ -88,9 +88,8 @@ namespace BELTARIA.Agent.Service.Infrastructure.Workflow.Runtime
                                  AgentController.Current.ParameterManager[context.Evaluator.CurrentTask.Guid, callEntity.ReturnParameter] = (step as ReturnEntity).ReturnValue;
                                  break;
                         }
-                    
-                        break;
                     }
+                    break;
                 }
 
                 if (context.HasException)
@@ -113,6 +112,7 @@ namespace BELTARIA.Agent.Service.Infrastructure.Workflow.Runtime
                             catch (Exception ee)
                             {
                                 LogManager.Logger.Error("Perform onerror-step {0}: error happend.{1}", handler.HandlerName, ee);
+                                processStack.Pop();
                                 return;
                             }
                         }
