@@ -42,9 +42,14 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             string workflow = "<Workflow><Main><call-step name=\"Partners\"/></Main></Workflow>";
             ResultEntity first = RunNowTests.Run(host, "T700000021", "First report", steps, workflow);
             ResultEntity second = RunNowTests.Run(host, "T700000022", "Second report", steps, workflow);
+            // The channels that distribute a result after its run change its status: both are read
+            // again until they stand at the same one.
+            IResultService results = AgentHost.Channel<IResultService>("ResultService");
+            for (int i = 0; i < 100 && (first = results.GetResultByID(first.ID)).Status != (second = results.GetResultByID(second.ID)).Status; i++)
+                System.Threading.Thread.Sleep(100);
             Assert.Equal(first.Status, second.Status);
 
-            ResultEntity last = AgentHost.Channel<IResultService>("ResultService").GetLastResultByStatus(first.TaskID, first.Status);
+            ResultEntity last = results.GetLastResultByStatus(first.TaskID, first.Status);
             Assert.Equal(first.ID, last.ID);
         }
     }
