@@ -15,10 +15,6 @@ namespace BELTARIA.Agent.Tests
         [Fact]
         public void AssignThenChooseTakesTheMatchingBranch()
         {
-            // Special mode keeps the task's parameters in memory, so no agent database is needed.
-            FieldInfo mode = typeof(AgentController).GetField("mode", BindingFlags.NonPublic | BindingFlags.Instance);
-            object before = mode.GetValue(AgentController.Current);
-            mode.SetValue(AgentController.Current, ManagerMode.Special);
             TaskEntity entity = new TaskEntity { Guid = "WFTEST0001", Name = "wf", Steps = new List<StepEntity>() };
             entity.Parameters = new List<ParameterEntity>
             {
@@ -29,13 +25,7 @@ namespace BELTARIA.Agent.Tests
             entity.Workflow = "<Workflow><Main><assign parameter=\"${x}\" expression=\"1\"/><choose>"
                 + "<when condition=\"equals(${x}, 1)\"><assign parameter=\"${branch}\" expression=\"when\"/></when>"
                 + "<otherwise><assign parameter=\"${branch}\" expression=\"otherwise\"/></otherwise></choose></Main></Workflow>";
-            SystemTask task = new SystemTask(entity);
-            typeof(Task).GetField("session", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(task, Task.CreateSessionID(entity.Guid, System.DateTime.Now));
-            AgentController.Current.ParameterManager.Load(entity, task.Session.SessionKey);
-
-            RuntimeContext context = new RuntimeContext(task, new SystemTaskStepExecutionContext(new EvaluateContext(task, null)));
-            try { WorkflowEngine.Execute(context); }
-            finally { mode.SetValue(AgentController.Current, before); }
+            RuntimeContext context = Execute(entity);
 
             Assert.Null(context.Exception);
             Assert.Equal("when", AgentController.Current.ParameterManager[entity.Guid, "branch"]);
@@ -44,24 +34,37 @@ namespace BELTARIA.Agent.Tests
         [Fact]
         public void AssignByIndexKeepsTheNameOfTheListEntry()
         {
-            FieldInfo mode = typeof(AgentController).GetField("mode", BindingFlags.NonPublic | BindingFlags.Instance);
-            object before = mode.GetValue(AgentController.Current);
-            mode.SetValue(AgentController.Current, ManagerMode.Special);
             // A list holds "base64(name)&base64(value);" entries: here one entry named "a" with the value "x".
             TaskEntity entity = new TaskEntity { Guid = "WFTEST0002", Name = "wf", Steps = new List<StepEntity>() };
             entity.Parameters = new List<ParameterEntity> { new ParameterEntity { Name = "items", Type = ParameterType.String, Value = "YQ==&eA==;" } };
             entity.Workflow = "<Workflow><Main><assign parameter=\"${items[1]}\" expression=\"y\"/></Main></Workflow>";
-            SystemTask task = new SystemTask(entity);
-            typeof(Task).GetField("session", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(task, Task.CreateSessionID(entity.Guid, System.DateTime.Now));
-            AgentController.Current.ParameterManager.Load(entity, task.Session.SessionKey);
-
-            RuntimeContext context = new RuntimeContext(task, new SystemTaskStepExecutionContext(new EvaluateContext(task, null)));
-            try { WorkflowEngine.Execute(context); }
-            finally { mode.SetValue(AgentController.Current, before); }
+            RuntimeContext context = Execute(entity);
 
             Assert.Null(context.Exception);
             Assert.Equal("YQ==&eQ==;", AgentController.Current.ParameterManager[entity.Guid, "items"]);
             Assert.Equal("y", AgentController.Current.ParameterManager[entity.Guid, "items[a]"]);
+        }
+
+        /// <summary>
+        /// Runs the entity's workflow as a system task in special mode, which keeps the task's
+        /// parameters in memory, so no agent database is needed.
+        /// </summary>
+        private static RuntimeContext Execute(TaskEntity entity)
+        {
+            FieldInfo mode = typeof(AgentController).GetField("mode", BindingFlags.NonPublic | BindingFlags.Instance);
+            object before = mode.GetValue(AgentController.Current);
+            mode.SetValue(AgentController.Current, ManagerMode.Special);
+            try
+            {
+                SystemTask task = new SystemTask(entity);
+                typeof(Task).GetField("session", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(task, Task.CreateSessionID(entity.Guid, System.DateTime.Now));
+                AgentController.Current.ParameterManager.Load(entity, task.Session.SessionKey);
+
+                RuntimeContext context = new RuntimeContext(task, new SystemTaskStepExecutionContext(new EvaluateContext(task, null)));
+                WorkflowEngine.Execute(context);
+                return context;
+            }
+            finally { mode.SetValue(AgentController.Current, before); }
         }
     }
 }
