@@ -73,7 +73,7 @@ sealed partial class Session
         for (int i = 0; i < t.Count; i++)
         {
             if (t[i].IsName && t[i].V.Equals(db, StringComparison.OrdinalIgnoreCase) && (i == 0 || !t[i - 1].IsOp(".")) && i + 1 < t.Count && t[i + 1].IsOp("."))
-            { i++; if (i + 1 < t.Count && t[i + 1].IsOp(".")) { stripped.Add(new(K.Word, "dbo")); } continue; }
+            { i++; if (i + 1 < t.Count && t[i + 1].IsOp(".")) { stripped.Add(new(TokenKind.Word, "dbo")); } continue; }
             stripped.Add(t[i]);
         }
         InDatabase(db, () => Run(stripped, send: true));
@@ -118,7 +118,7 @@ sealed partial class Session
             case "xp_msver":
             {   // the version the stand-in reports (as @@version), by option name
                 var all = new List<object[]> { new object[] { 1, "ProductName", null, "Microsoft SQL Server" }, new object[] { 2, "ProductVersion", 720896, "11.0.2100.60" } };
-                string want = args.Count > 0 && args[0].Count > 0 ? (args[0][0].K == K.Var ? Col.Str(Eval(args[0])) : args[0][0].V) : null;
+                string want = args.Count > 0 && args[0].Count > 0 ? (args[0][0].Kind == TokenKind.Var ? Col.Str(Eval(args[0])) : args[0][0].V) : null;
                 var rows = all.Where(r => want == null || string.Equals((string)r[1], want, StringComparison.OrdinalIgnoreCase)).ToList();
                 SendRows(Cols(("Index", Col.Of(Col.INTN, 2)), ("Name", Col.Of(Col.NVARCHAR, 256)), ("Internal_Value", Col.Of(Col.INTN, 4)), ("Character_Value", Col.Of(Col.NVARCHAR, 510))), rows);
                 Done(_doneTok, 0x10, 0xC1, rows.Count); return true;
@@ -379,7 +379,7 @@ sealed partial class Session
     void DbccStatement(List<Tok> t)
     {
         if (!t[1].Is("checkdb")) throw new SqlError(50000, $"DBCC {t[1].V.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-        string db = t.Count > 3 && t[2].IsOp("(") && !t[3].IsOp(")") ? (t[3].K == K.Var ? Col.Str(Eval(new List<Tok> { t[3] })) : t[3].V) : Database;
+        string db = t.Count > 3 && t[2].IsOp("(") && !t[3].IsOp(")") ? (t[3].Kind == TokenKind.Var ? Col.Str(Eval(new List<Tok> { t[3] })) : t[3].V) : Database;
         if (!Exists(db)) throw new SqlError(2520, $"Could not find database '{db}'. The database either does not exist, or was dropped before a statement tried to use it.");
         // a consistency check: every table of the database is read through
         InDatabase(db, () =>

@@ -32,8 +32,8 @@ sealed partial class Session
         var t = s[i];
         if (t[0].Is("if"))
         {
-            bool cond = run && Convert.ToInt64(Eval(new List<Tok> { new(K.Word, "case"), new(K.Word, "when") }
-                .Concat(t.Skip(1)).Concat(new List<Tok> { new(K.Word, "then"), new(K.Num, "1"), new(K.Word, "else"), new(K.Num, "0"), new(K.Word, "end") }).ToList()) ?? 0) == 1;
+            bool cond = run && Convert.ToInt64(Eval(new List<Tok> { new(TokenKind.Word, "case"), new(TokenKind.Word, "when") }
+                .Concat(t.Skip(1)).Concat(new List<Tok> { new(TokenKind.Word, "then"), new(TokenKind.Num, "1"), new(TokenKind.Word, "else"), new(TokenKind.Num, "0"), new(TokenKind.Word, "end") }).ToList()) ?? 0) == 1;
             int j = Step(s, i + 1, run && cond);
             if (j < s.Count && s[j][0].Is("else")) j = Step(s, j + 1, run && !cond);
             return j;
@@ -109,14 +109,14 @@ sealed partial class Session
             }
             case "return": _stop = true; return;
             case "exec": case "execute": Exec(t); return;
-            case "select" when t.Count > 2 && t[1].K == K.Var && t[2].IsOp("="): SelectAssign(t); return;
+            case "select" when t.Count > 2 && t[1].Kind == TokenKind.Var && t[2].IsOp("="): SelectAssign(t); return;
             case "backup": BackupStatement(t); return;
             case "restore": RestoreStatement(t); return;
             case "dbcc": DbccStatement(t); return;
             case "reconfigure": Done(_doneTok, 0, 0, 0); return;
             case "waitfor": case "checkpoint": case "while": case "merge":
                 throw new SqlError(50000, $"{a.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-            case var _ when t[0].IsName && !TSql.Starts.Contains(t[0].V): Exec(t.Prepend(new(K.Word, "exec")).ToList()); return;   // a batch opening with a procedure name runs it
+            case var _ when t[0].IsName && !TSql.Starts.Contains(t[0].V): Exec(t.Prepend(new(TokenKind.Word, "exec")).ToList()); return;   // a batch opening with a procedure name runs it
         }
         if (OtherDatabase(t)) return;
         Run(t, send: true);
@@ -135,7 +135,7 @@ sealed partial class Session
         var cols = new List<string>(); var notes = new List<string>();
         foreach (var d in defs)
         {
-            if (d.Count < 2 || !d[0].IsName || d[0].K == K.Word && d[0].L is "constraint" or "primary" or "unique" or "foreign" or "check" or "index" or "period") continue;
+            if (d.Count < 2 || !d[0].IsName || d[0].Kind == TokenKind.Word && d[0].L is "constraint" or "primary" or "unique" or "foreign" or "check" or "index" or "period") continue;
             string type = !d[1].IsName || d[1].Is("as") ? "" : TSql.Types.ContainsKey(d[1].L) ? d[1].L : d[1].V;
             cols.Add(d[0].V.ToLowerInvariant()); notes.Add(type + " " + d[0].V);
         }
@@ -144,10 +144,10 @@ sealed partial class Session
 
     void Set(List<Tok> t)
     {
-        if (t[1].K == K.Var)
+        if (t[1].Kind == TokenKind.Var)
         {
             var op = t[2].V; var expr = t.Skip(3).ToList();
-            if (op is "+=" or "-=") expr = new List<Tok> { t[1], new(K.Op, op[..1]), new(K.Op, "(") }.Concat(expr).Append(new(K.Op, ")")).ToList();
+            if (op is "+=" or "-=") expr = new List<Tok> { t[1], new(TokenKind.Op, op[..1]), new(TokenKind.Op, "(") }.Concat(expr).Append(new(TokenKind.Op, ")")).ToList();
             _vars[t[1].V] = Eval(expr); return;
         }
         string opt = t[1].L, val = t[^1].L;
@@ -172,13 +172,13 @@ sealed partial class Session
     {
         foreach (var part in TSql.Args(t, 1, t.Count))
         {
-            if (part.Count == 0 || part[0].K != K.Var) continue;
+            if (part.Count == 0 || part[0].Kind != TokenKind.Var) continue;
             if (part.Count > 1 && (part[1].Is("table") || part[1].Is("cursor") || (part.Count > 2 && part[2].Is("table"))))
                 throw new SqlError(50000, "table variables and cursors are not supported by the SQL Server stand-in.");
             int eq = part.FindIndex(x => x.IsOp("="));
             var type = part.Skip(1).Take((eq < 0 ? part.Count : eq) - 1).Where(x => !x.Is("as")).ToList();
             object v = null;
-            if (eq > 0) v = Eval(new List<Tok> { new(K.Word, "cast"), new(K.Op, "(") }.Concat(part.Skip(eq + 1)).Append(new(K.Word, "as")).Concat(type).Append(new(K.Op, ")")).ToList());
+            if (eq > 0) v = Eval(new List<Tok> { new(TokenKind.Word, "cast"), new(TokenKind.Op, "(") }.Concat(part.Skip(eq + 1)).Append(new(TokenKind.Word, "as")).Concat(type).Append(new(TokenKind.Op, ")")).ToList());
             _vars[part[0].V] = v;
         }
     }
@@ -190,7 +190,7 @@ sealed partial class Session
         var items = TSql.Args(t, 1, from); var targets = new List<string>(); var q = new List<Tok> { t[0] };
         foreach (var it in items)
         {
-            if (q.Count > 1) q.Add(new(K.Op, ","));
+            if (q.Count > 1) q.Add(new(TokenKind.Op, ","));
             targets.Add(it[0].V); q.AddRange(it.Skip(2));
         }
         q.AddRange(t.Skip(from));
@@ -211,7 +211,7 @@ sealed partial class Session
             return;
         }
         string retVar = null;
-        if (t.Count > 2 && t[1].K == K.Var && t[2].IsOp("=")) { retVar = t[1].V; i = 3; }
+        if (t.Count > 2 && t[1].Kind == TokenKind.Var && t[2].IsOp("=")) { retVar = t[1].V; i = 3; }
         int ne = i; while (ne < t.Count && (t[ne].IsOp(".") || t[ne].IsName && (ne == i || t[ne - 1].IsOp(".")))) ne++;
         if (ne > i && t[ne - 1].IsName && SystemProc(t[ne - 1].L, TSql.Args(t, ne, t.Count).Where(x => x.Count > 0).ToList())) return;
         int nameEnd = i; while (nameEnd + 2 < t.Count && t[nameEnd + 1].IsOp(".")) nameEnd += 2;
@@ -223,20 +223,20 @@ sealed partial class Session
             var stmt = Col.Str(Eval(args[0]));
             var inner = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             for (int k = 2; k < args.Count; k++)
-                if (args[k].Count > 2 && args[k][0].K == K.Var && args[k][1].IsOp("=")) inner[args[k][0].V] = Eval(args[k].Skip(2).Where(x => !x.Is("output") && !x.Is("out")).ToList());
+                if (args[k].Count > 2 && args[k][0].Kind == TokenKind.Var && args[k][1].IsOp("=")) inner[args[k][0].V] = Eval(args[k].Skip(2).Where(x => !x.Is("output") && !x.Is("out")).ToList());
                 else inner[DeclName(args.Count > 1 ? Col.Str(Eval(args[1])) : "", k - 2)] = Eval(args[k]);
             var saved = _vars; _vars = inner;
             try { RunBatch(stmt, _doneTok); } finally { _vars = saved; }
             return;
         }
         // stored procedures run as PostgreSQL procedures/functions of the same name
-        var call = new List<Tok> { new(K.Word, "select"), new(K.Op, "*"), new(K.Word, "from"), new(K.Ident, proc), new(K.Op, "(") };
+        var call = new List<Tok> { new(TokenKind.Word, "select"), new(TokenKind.Op, "*"), new(TokenKind.Word, "from"), new(TokenKind.Ident, proc), new(TokenKind.Op, "(") };
         foreach (var a in args)
         {
-            if (call.Count > 5) call.Add(new(K.Op, ","));
-            call.AddRange(a.Count > 2 && a[0].K == K.Var && a[1].IsOp("=") ? a.Skip(2).Where(x => !x.Is("output") && !x.Is("out")) : a);
+            if (call.Count > 5) call.Add(new(TokenKind.Op, ","));
+            call.AddRange(a.Count > 2 && a[0].Kind == TokenKind.Var && a[1].IsOp("=") ? a.Skip(2).Where(x => !x.Is("output") && !x.Is("out")) : a);
         }
-        call.Add(new(K.Op, ")"));
+        call.Add(new(TokenKind.Op, ")"));
         try { Run(call, send: true); }
         catch (PostgresException e) when (e.SqlState == "42883") { throw new SqlError(2812, $"Could not find stored procedure '{proc}'."); }
         if (retVar != null) _vars[retVar] = 0;
@@ -244,7 +244,7 @@ sealed partial class Session
 
     object Eval(List<Tok> expr)
     {
-        var q = new List<Tok> { new(K.Word, "select") }; q.AddRange(expr);
+        var q = new List<Tok> { new(TokenKind.Word, "select") }; q.AddRange(expr);
         var res = Pg(Rewrite(q, out var args), args, false);
         return res.rows is { Count: > 0 } ? res.rows[0][0] : null;
     }

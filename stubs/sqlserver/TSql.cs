@@ -3,14 +3,14 @@ using System.Text;
 
 namespace SqlServerStandIn;
 
-enum K { Word, Ident, Str, Num, Var, SysVar, Op, Hex }
+enum TokenKind { Word, Ident, Str, Num, Var, SysVar, Op, Hex }
 
-sealed record Tok(K K, string V)
+sealed record Tok(TokenKind Kind, string V)
 {
     public string L => V.ToLowerInvariant();
-    public bool Is(string w) => K == K.Word && string.Equals(V, w, StringComparison.OrdinalIgnoreCase);
-    public bool IsOp(string o) => K == K.Op && V == o;
-    public bool IsName => K is K.Word or K.Ident;
+    public bool Is(string w) => Kind == TokenKind.Word && string.Equals(V, w, StringComparison.OrdinalIgnoreCase);
+    public bool IsOp(string o) => Kind == TokenKind.Op && V == o;
+    public bool IsName => Kind is TokenKind.Word or TokenKind.Ident;
 }
 
 static class TSql
@@ -35,29 +35,29 @@ static class TSql
             {
                 char close = c == '[' ? ']' : c; var sb = new StringBuilder(); i++;
                 while (i < n) { if (s[i] == close) { if (i + 1 < n && s[i + 1] == close) { sb.Append(close); i += 2; continue; } i++; break; } sb.Append(s[i++]); }
-                t.Add(new Tok(c == '\'' ? K.Str : K.Ident, sb.ToString())); continue;
+                t.Add(new Tok(c == '\'' ? TokenKind.Str : TokenKind.Ident, sb.ToString())); continue;
             }
             if (c == '0' && i + 1 < n && (s[i + 1] == 'x' || s[i + 1] == 'X'))
             {
                 int b = i += 2; while (i < n && Uri.IsHexDigit(s[i])) i++;
-                t.Add(new Tok(K.Hex, s[b..i])); continue;
+                t.Add(new Tok(TokenKind.Hex, s[b..i])); continue;
             }
             if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(s[i + 1])))
             {
                 int b = i; while (i < n && (char.IsDigit(s[i]) || s[i] == '.')) i++;
                 if (i < n && (s[i] == 'e' || s[i] == 'E') && i + 1 < n && (char.IsDigit(s[i + 1]) || s[i + 1] is '+' or '-')) { i += 2; while (i < n && char.IsDigit(s[i])) i++; }
-                t.Add(new Tok(K.Num, s[b..i])); continue;
+                t.Add(new Tok(TokenKind.Num, s[b..i])); continue;
             }
             if (c == '@' || char.IsLetter(c) || c == '_' || c == '#')
             {
                 int b = i; i++;
                 while (i < n && (char.IsLetterOrDigit(s[i]) || s[i] is '_' or '#' or '$' or '@')) i++;
                 var w = s[b..i];
-                t.Add(new Tok(w.StartsWith("@@") ? K.SysVar : w[0] == '@' ? K.Var : w[0] == '#' ? K.Ident : K.Word, w)); continue;
+                t.Add(new Tok(w.StartsWith("@@") ? TokenKind.SysVar : w[0] == '@' ? TokenKind.Var : w[0] == '#' ? TokenKind.Ident : TokenKind.Word, w)); continue;
             }
             var two = i + 1 < n ? s.Substring(i, 2) : "";
-            if (two is "<=" or ">=" or "<>" or "!=" or "!<" or "!>" or "||" or "+=" or "-=") { t.Add(new Tok(K.Op, two)); i += 2; continue; }
-            t.Add(new Tok(K.Op, c.ToString())); i++;
+            if (two is "<=" or ">=" or "<>" or "!=" or "!<" or "!>" or "||" or "+=" or "-=") { t.Add(new Tok(TokenKind.Op, two)); i += 2; continue; }
+            t.Add(new Tok(TokenKind.Op, c.ToString())); i++;
         }
         return t;
     }
@@ -83,7 +83,7 @@ static class TSql
             else if (k.IsOp(";") && depth == 0 && caseDepth == 0) { Flush(); continue; }
             else if (k.Is("case")) caseDepth++;
             else if (k.Is("end") && caseDepth > 0) { caseDepth--; cur.Add(k); continue; }
-            if (depth == 0 && caseDepth == 0 && k.K == K.Word && Starts.Contains(k.V))
+            if (depth == 0 && caseDepth == 0 && k.Kind == TokenKind.Word && Starts.Contains(k.V))
             {
                 var prev = cur.Count > 0 ? cur[^1] : null; var next = i + 1 < t.Count ? t[i + 1] : null;
                 if (cur.Count > 0 && NewStatement(k, cur, prev, next, i + 2 < t.Count ? t[i + 2] : null)) Flush();
@@ -111,9 +111,9 @@ static class TSql
         if (first == "if") return true;
         if (l is "else" or "end" or "go") return true;
         if (first is "create" or "alter" && cur.Take(4).Any(x => x.Is("proc") || x.Is("procedure") || x.Is("function") || x.Is("trigger") || x.Is("view"))) return false;
-        if (prev != null && prev.K == K.Word && prev.L is "union" or "all" or "except" or "intersect" or "for" or "distributed") return false;
+        if (prev != null && prev.Kind == TokenKind.Word && prev.L is "union" or "all" or "except" or "intersect" or "for" or "distributed") return false;
         if (prev != null && prev.Is("on") && l is "delete" or "update") return false;
-        if (l == "if" && prev != null && prev.K == K.Word && prev.L is "drop" or "table" or "view" or "procedure" or "proc" or "function" or "index" or "database"
+        if (l == "if" && prev != null && prev.Kind == TokenKind.Word && prev.L is "drop" or "table" or "view" or "procedure" or "proc" or "function" or "index" or "database"
             or "trigger" or "schema" or "type" or "column" or "constraint" or "sequence" or "exists" or "not") return false;
         if (l == "set" && prev != null && (prev.Is("delete") || prev.Is("update"))) return false;
         switch (first)
@@ -193,12 +193,12 @@ static class TSql
         {
             var k = t[i]; var next = At(i + 1); var prev = prevTok; prevTok = k;
             string l = k.L;
-            if (k.K == K.Op)
+            if (k.Kind == TokenKind.Op)
             {
                 if (k.V == "(")
                 {
                     if (k.V == "(" && next != null && (next.Is("nolock") || next.Is("readuncommitted")) && At(i + 2)?.IsOp(")") == true) { i += 2; continue; }
-                    owners.Push(prev?.K == K.Word ? prev.L : ""); depth++;
+                    owners.Push(prev?.Kind == TokenKind.Word ? prev.L : ""); depth++;
                     int kj = i - 1; while (kj > 0 && (t[kj].Is("clustered") || t[kj].Is("nonclustered"))) kj--;
                     if (kj >= 0 && (t[kj].Is("key") || t[kj].Is("unique")) && first is "create" or "alter") keyList.Add(depth);
                     Emit("(");
@@ -210,25 +210,25 @@ static class TSql
                     Emit(")");
                     if (after.Remove(depth, out var a)) Emit(a);
                 }
-                else if (k.V == "+" && (prev?.K == K.Str || next?.K == K.Str)) Emit("||");
+                else if (k.V == "+" && (prev?.Kind == TokenKind.Str || next?.Kind == TokenKind.Str)) Emit("||");
                 else Emit(k.V);
                 continue;
             }
-            switch (k.K)
+            switch (k.Kind)
             {
-                case K.Str: Emit(Lit(k.V)); continue;
-                case K.Num: Emit(k.V); continue;
-                case K.Hex: Emit("'\\x" + k.V + "'::bytea"); continue;
-                case K.Var:
+                case TokenKind.Str: Emit(Lit(k.V)); continue;
+                case TokenKind.Num: Emit(k.V); continue;
+                case TokenKind.Hex: Emit("'\\x" + k.V + "'::bytea"); continue;
+                case TokenKind.Var:
                 {
                     int idx = pars.FindIndex(p => string.Equals(p, k.V, StringComparison.OrdinalIgnoreCase));
                     if (idx < 0) { pars.Add(k.V); idx = pars.Count - 1; }
                     Emit("$" + (idx + 1)); continue;
                 }
-                case K.SysVar: Emit(ses.SysVar(l)); continue;
+                case TokenKind.SysVar: Emit(ses.SysVar(l)); continue;
             }
             // names and keywords
-            bool typeCtx = (ddl && prev != null && (prev.K == K.Ident || (prev.K == K.Word && !NotTypePrefix.Contains(prev.V)) || prev.K == K.Var))
+            bool typeCtx = (ddl && prev != null && (prev.Kind == TokenKind.Ident || (prev.Kind == TokenKind.Word && !NotTypePrefix.Contains(prev.V)) || prev.Kind == TokenKind.Var))
                            || (prev != null && prev.Is("as") && owners.Count > 0 && owners.Peek() is "cast" or "try_cast");
             if (typeCtx && l == "bit" && !ddl)
             {   // CAST(x AS bit) yields a boolean, which the client gets as a bit column
@@ -242,7 +242,7 @@ static class TSql
                 if (hasArgs && KeepArgs.Contains(l)) { for (int j = i + 1; j <= close; j++) Emit(t[j].V); }
                 i = close; continue;
             }
-            if (k.K == K.Ident)
+            if (k.Kind == TokenKind.Ident)
             {
                 var key = k.V.ToLowerInvariant();
                 if (key == "information_schema") { Emit("info_schema"); continue; }
@@ -279,7 +279,7 @@ static class TSql
                     if (!percent)
                     {
                         var lim = new StringBuilder(" limit ");
-                        foreach (var x in n) lim.Append(x.K == K.Var ? "$" + (AddPar(pars, x.V) + 1) : x.V).Append(' ');
+                        foreach (var x in n) lim.Append(x.Kind == TokenKind.Var ? "$" + (AddPar(pars, x.V) + 1) : x.V).Append(' ');
                         closers[depth] = (closers.TryGetValue(depth, out var c0) ? c0 : "") + lim.ToString().TrimEnd();
                     }
                     continue;
@@ -288,7 +288,7 @@ static class TSql
                     i = next?.IsOp("(") == true ? Match(t, i + 1) : i + 1; continue;
                 case "insert" when next != null && !next.Is("into"): Emit("insert into"); continue;
                 case "delete" when next != null && !next.Is("from") && i == 0: Emit("delete from"); continue;
-                case "table" when prev != null && prev.Is("create") && next?.K == K.Ident && next.V.StartsWith('#'): Emit("temp table"); continue;
+                case "table" when prev != null && prev.Is("create") && next?.Kind == TokenKind.Ident && next.V.StartsWith('#'): Emit("temp table"); continue;
                 case "isnull" when next?.IsOp("(") == true: Emit("coalesce"); continue;
                 case "count_big": Emit("count"); continue;
                 case "datalength": Emit("octet_length"); continue;
@@ -297,8 +297,8 @@ static class TSql
                 case "information_schema": Emit("info_schema"); continue;
                 case "error_message" or "error_number" when next?.IsOp("(") == true && At(i + 2)?.IsOp(")") == true:
                     Emit(l == "error_number" ? ses.LastErrorNumber.ToString() : Lit(ses.LastErrorMessage)); i += 2; continue;
-                case "into" when next?.K == K.Ident && next.V.StartsWith('#'): Emit("into temp"); continue;
-                case "serverproperty" when next?.IsOp("(") == true && At(i + 2)?.K == K.Str && At(i + 3)?.IsOp(")") == true:
+                case "into" when next?.Kind == TokenKind.Ident && next.V.StartsWith('#'): Emit("into temp"); continue;
+                case "serverproperty" when next?.IsOp("(") == true && At(i + 2)?.Kind == TokenKind.Str && At(i + 3)?.IsOp(")") == true:
                     Emit(ServerProperty(At(i + 2).V)); i += 3; continue;
                 case "count" when next?.IsOp("(") == true:
                 {
@@ -307,7 +307,7 @@ static class TSql
                     Emit("cast(count"); after[depth] = "as int)"; continue;
                 }
             }
-            Emit(k.K == K.Word && k.V.Contains('#') ? Q(k.V) : l);
+            Emit(k.Kind == TokenKind.Word && k.V.Contains('#') ? Q(k.V) : l);
         }
         while (closers.Count > 0 && closers.Remove(0, out var c1)) Emit(c1);
         return sb.ToString();
@@ -344,25 +344,25 @@ static class TSql
             if ((k.Is("convert") || k.Is("try_convert")) && i + 1 < t.Count && t[i + 1].IsOp("("))
             {
                 int close = Match(t, i + 1); var a = Args(t, i + 2, close);
-                var repl = new List<Tok> { new(K.Word, "cast"), new(K.Op, "(") };
+                var repl = new List<Tok> { new(TokenKind.Word, "cast"), new(TokenKind.Op, "(") };
                 if (a.Count > 2 && a[0].Count > 0 && a[0][0].L is "char" or "varchar" or "nchar" or "nvarchar" && a[2].Count == 1 && Styles.TryGetValue(a[2][0].V, out var fmt))
-                    a[1] = new List<Tok> { new(K.Word, "to_char"), new(K.Op, "(") }.Concat(a[1]).Concat(new Tok[] { new(K.Op, ","), new(K.Str, fmt), new(K.Op, ")") }).ToList();
-                repl.AddRange(a[1]); repl.Add(new(K.Word, "as")); repl.AddRange(a[0]); repl.Add(new(K.Op, ")"));
+                    a[1] = new List<Tok> { new(TokenKind.Word, "to_char"), new(TokenKind.Op, "(") }.Concat(a[1]).Concat(new Tok[] { new(TokenKind.Op, ","), new(TokenKind.Str, fmt), new(TokenKind.Op, ")") }).ToList();
+                repl.AddRange(a[1]); repl.Add(new(TokenKind.Word, "as")); repl.AddRange(a[0]); repl.Add(new(TokenKind.Op, ")"));
                 t.RemoveRange(i, close - i + 1); t.InsertRange(i, repl);
             }
-            else if (k.K == K.Word && k.L is "dateadd" or "datediff" or "datepart" or "datename" && i + 2 < t.Count && t[i + 1].IsOp("(") && t[i + 2].K == K.Word)
-                t[i + 2] = new Tok(K.Str, t[i + 2].L);
+            else if (k.Kind == TokenKind.Word && k.L is "dateadd" or "datediff" or "datepart" or "datename" && i + 2 < t.Count && t[i + 1].IsOp("(") && t[i + 2].Kind == TokenKind.Word)
+                t[i + 2] = new Tok(TokenKind.Str, t[i + 2].L);
         }
         for (int i = 1; i + 1 < t.Count; i++)
         {   // CROSS APPLY -> CROSS JOIN LATERAL, OUTER APPLY -> LEFT JOIN LATERAL ... ON true
             if (!t[i].Is("apply") || !(t[i - 1].Is("cross") || t[i - 1].Is("outer"))) continue;
             bool outer = t[i - 1].Is("outer");
-            t[i - 1] = new Tok(K.Word, outer ? "left" : "cross"); t[i] = new Tok(K.Word, "join lateral");
+            t[i - 1] = new Tok(TokenKind.Word, outer ? "left" : "cross"); t[i] = new Tok(TokenKind.Word, "join lateral");
             if (!outer || !t[i + 1].IsOp("(")) continue;
             int end = Match(t, i + 1) + 1;
             if (end < t.Count && t[end].Is("as")) end++;
             if (end < t.Count && t[end].IsName) end++;
-            t.InsertRange(end, new Tok[] { new(K.Word, "on"), new(K.Word, "true") });
+            t.InsertRange(end, new Tok[] { new(TokenKind.Word, "on"), new(TokenKind.Word, "true") });
         }
         string first = t.Count > 0 ? t[0].L : "";
         if (first == "alter" && t.Count > 3 && t[1].Is("table"))
@@ -372,27 +372,27 @@ static class TSql
             {   // ALTER COLUMN c type [NOT] NULL -> ALTER COLUMN c TYPE type, ALTER COLUMN c SET/DROP NOT NULL
                 var col = t[a + 2]; int end = t.Count; bool? notNull = null;
                 if (t[^1].Is("null")) { notNull = t[^2].Is("not"); end -= notNull == true ? 2 : 1; }
-                var repl = new List<Tok> { new(K.Word, "alter"), new(K.Word, "column"), col, new(K.Word, "type") };
+                var repl = new List<Tok> { new(TokenKind.Word, "alter"), new(TokenKind.Word, "column"), col, new(TokenKind.Word, "type") };
                 repl.AddRange(t.GetRange(a + 3, end - a - 3));
-                if (notNull != null) repl.AddRange(new Tok[] { new(K.Op, ","), new(K.Word, "alter"), new(K.Word, "column"), col, new(K.Word, notNull == true ? "set" : "drop"), new(K.Word, "not"), new(K.Word, "null") });
+                if (notNull != null) repl.AddRange(new Tok[] { new(TokenKind.Op, ","), new(TokenKind.Word, "alter"), new(TokenKind.Word, "column"), col, new(TokenKind.Word, notNull == true ? "set" : "drop"), new(TokenKind.Word, "not"), new(TokenKind.Word, "null") });
                 t.RemoveRange(a, t.Count - a); t.AddRange(repl);
             }
             else if (a > 0 && t[a].Is("add") && a + 3 < t.Count && t[a + 1].Is("constraint") && t[a + 3].Is("default") && t.FindIndex(a, x => x.Is("for")) is int f and > 0 && f + 1 < t.Count)
             {   // ADD CONSTRAINT df DEFAULT (x) FOR c -> ALTER COLUMN c SET DEFAULT (x)
-                var repl = new List<Tok> { new(K.Word, "alter"), new(K.Word, "column"), t[f + 1], new(K.Word, "set"), new(K.Word, "default") };
+                var repl = new List<Tok> { new(TokenKind.Word, "alter"), new(TokenKind.Word, "column"), t[f + 1], new(TokenKind.Word, "set"), new(TokenKind.Word, "default") };
                 repl.AddRange(t.GetRange(a + 4, f - a - 4));
                 t.RemoveRange(a, t.Count - a); t.AddRange(repl);
             }
         }
         if (first == "delete" && t.Count > 4 && t[1].IsName && t[2].Is("from"))
         {   // DELETE a FROM t a [INNER] JOIN t2 b ON c1 ... [WHERE w] -> DELETE FROM t a USING t2 b, ... WHERE (c1) AND ... [AND (w)]
-            var head = new List<Tok> { new(K.Word, "delete"), new(K.Word, "from") };
+            var head = new List<Tok> { new(TokenKind.Word, "delete"), new(TokenKind.Word, "from") };
             var usings = new List<Tok>(); var conds = new List<List<Tok>>(); List<Tok> part = head, where = null;
             for (int i = 3, d = 0; i < t.Count; i++)
             {
                 if (t[i].IsOp("(")) d++; else if (t[i].IsOp(")")) d--;
                 if (d == 0 && t[i].Is("inner") && i + 1 < t.Count && t[i + 1].Is("join")) continue;
-                if (d == 0 && t[i].Is("join")) { if (usings.Count > 0) usings.Add(new(K.Op, ",")); part = usings; continue; }
+                if (d == 0 && t[i].Is("join")) { if (usings.Count > 0) usings.Add(new(TokenKind.Op, ",")); part = usings; continue; }
                 if (d == 0 && t[i].Is("on") && part == usings) { conds.Add(part = new List<Tok>()); continue; }
                 if (d == 0 && t[i].Is("where")) { where = part = new List<Tok>(); continue; }
                 part.Add(t[i]);
@@ -400,11 +400,11 @@ static class TSql
             if (usings.Count > 0)
             {
                 if (where != null) conds.Add(where);
-                head.Add(new(K.Word, "using")); head.AddRange(usings); head.Add(new(K.Word, "where"));
+                head.Add(new(TokenKind.Word, "using")); head.AddRange(usings); head.Add(new(TokenKind.Word, "where"));
                 for (int c = 0; c < conds.Count; c++)
                 {
-                    if (c > 0) head.Add(new(K.Word, "and"));
-                    head.Add(new(K.Op, "(")); head.AddRange(conds[c]); head.Add(new(K.Op, ")"));
+                    if (c > 0) head.Add(new(TokenKind.Word, "and"));
+                    head.Add(new(TokenKind.Op, "(")); head.AddRange(conds[c]); head.Add(new(TokenKind.Op, ")"));
                 }
                 t = head;
             }
@@ -416,11 +416,11 @@ static class TSql
             {
                 if (t[i].IsOp("(")) d++; else if (t[i].IsOp(")")) d--;
                 if (d != 0 || !t[i].Is("output")) continue;
-                int j = i + 1; var ret = new List<Tok> { new(K.Word, "returning") };
+                int j = i + 1; var ret = new List<Tok> { new(TokenKind.Word, "returning") };
                 for (int dd = 0; j < t.Count; j++)
                 {
                     if (t[j].IsOp("(")) dd++; else if (t[j].IsOp(")")) dd--;
-                    if (dd == 0 && t[j].K == K.Word && t[j].L is "values" or "select" or "from" or "where" or "default" or "into") break;
+                    if (dd == 0 && t[j].Kind == TokenKind.Word && t[j].L is "values" or "select" or "from" or "where" or "default" or "into") break;
                     if ((t[j].Is("inserted") || t[j].Is("deleted")) && j + 1 < t.Count && t[j + 1].IsOp(".")) { j++; continue; }
                     ret.Add(t[j]);
                 }
@@ -436,13 +436,13 @@ static class TSql
             {
                 int end = on + 1; while (end + 1 < t.Count && (t[end + 1].IsOp(".") || (t[end].IsOp(".") && t[end + 1].IsName))) end++;
                 var table = t[end].V;
-                t[ix + 1] = new Tok(K.Ident, table + "_" + t[ix + 1].V);
+                t[ix + 1] = new Tok(TokenKind.Ident, table + "_" + t[ix + 1].V);
                 if (first == "drop") t.RemoveRange(on, end - on + 1);
             }
             else if (first == "drop" && ix + 3 < t.Count && t[ix + 2].IsOp("."))
             {   // DROP INDEX [schema.]table.index
                 int last = ix + 1; while (last + 2 < t.Count && t[last + 1].IsOp(".")) last += 2;
-                var repl = new Tok(K.Ident, t[last - 2].V + "_" + t[last].V);
+                var repl = new Tok(TokenKind.Ident, t[last - 2].V + "_" + t[last].V);
                 t.RemoveRange(ix + 1, last - ix); t.Insert(ix + 1, repl);
             }
         }
