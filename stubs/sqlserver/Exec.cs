@@ -443,16 +443,16 @@ sealed partial class Session
         if (_browse)
         {   // TABNAME and COLINFO: the base table and key of each column, for KeyInfo readers and command builders
             var tables = cols.Where(c => c.Base.table != null).Select(c => (c.Base.schema, c.Base.table)).Distinct().ToList();
-            var tn = new W(); foreach (var (sch, tab) in tables) tn.U8(2).USVar(sch).USVar(tab);
-            _w.U8(0xA4).U16((int)tn.M.Length).Bytes(tn.ToArray());
-            var ci = new W();
+            var tn = new TdsWriter(); foreach (var (sch, tab) in tables) tn.U8(2).USVar(sch).USVar(tab);
+            _w.U8(0xA4).U16((int)tn.Output.Length).Bytes(tn.ToArray());
+            var ci = new TdsWriter();
             for (int i = 0; i < cols.Count; i++)
             {
                 var b = cols[i].Base; bool differs = b.table != null && !string.Equals(b.column, cols[i].Name, StringComparison.OrdinalIgnoreCase);
                 ci.U8(i + 1).U8(b.table == null ? 0 : tables.IndexOf((b.schema, b.table)) + 1).U8((b.table == null ? 0x04 : 0) | (b.key ? 0x08 : 0) | (differs ? 0x20 : 0));
                 if (differs) ci.BVar(b.column);
             }
-            _w.U8(0xA5).U16((int)ci.M.Length).Bytes(ci.ToArray());
+            _w.U8(0xA5).U16((int)ci.Output.Length).Bytes(ci.ToArray());
         }
         foreach (var r in rows)
         {

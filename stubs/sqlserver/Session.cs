@@ -36,7 +36,7 @@ sealed partial class Session
     Dictionary<string, object> _vars = new(StringComparer.OrdinalIgnoreCase);
     readonly Dictionary<int, (string stmt, string decl)> _handles = new();
     int _nextHandle = 1;
-    W _w; int _lastDone = -1;
+    TdsWriter _w; int _lastDone = -1;
 
     public Session(Stream s) => _c = new TdsConn(s);
 
@@ -46,7 +46,7 @@ sealed partial class Session
         {
             while (_c.Read(out var type, out var status, out var data))
             {
-                _w = new W(); _lastDone = -1; _stop = false;
+                _w = new TdsWriter(); _lastDone = -1; _stop = false;
                 bool close = false;
                 try
                 {
@@ -66,7 +66,7 @@ sealed partial class Session
                 {
                     Error(e); Done(type == 3 ? DONEPROC : DONE, 2, 0, 0);
                 }
-                if (_lastDone >= 0) { var b = _w.M.GetBuffer(); b[_lastDone] &= 0xFE; }
+                if (_lastDone >= 0) { var b = _w.Output.GetBuffer(); b[_lastDone] &= 0xFE; }
                 _c.Send(4, _w.ToArray());
                 if (close) return;
             }
@@ -80,7 +80,7 @@ sealed partial class Session
     {
         // VERSION, ENCRYPTION (not supported), INSTOPT, THREADID, MARS (off)
         (byte tok, byte[] val)[] opts = { (0, new byte[] { 11, 0, 0x08, 0x34, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }), (3, new byte[4]), (4, new byte[] { 0 }) };
-        int off = opts.Length * 5 + 1; var head = new W(); var body = new W();
+        int off = opts.Length * 5 + 1; var head = new TdsWriter(); var body = new TdsWriter();
         foreach (var (tok, val) in opts) { head.U8(tok).U8(off >> 8).U8(off).U8(0).U8(val.Length); body.Bytes(val); off += val.Length; }
         head.U8(0xFF);
         _w.Bytes(head.ToArray()).Bytes(body.ToArray());
@@ -88,7 +88,7 @@ sealed partial class Session
 
     bool Login(byte[] d)
     {
-        var r = new R(d);
+        var r = new TdsReader(d);
         uint ver = BitConverter.ToUInt32(d, 4);
         _ver = Math.Min(ver, 0x74000004u);
         if (_ver < 0x72000000) _ver = 0x72090002;
@@ -108,7 +108,7 @@ sealed partial class Session
         _w.EnvChange(1, Database, "master");
         _w.EnvChange(7, new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 }, Array.Empty<byte>());
         _w.EnvChange(2, "us_english", "");
-        var ack = new W().U8(1).U8((int)(_ver >> 24)).U8((int)(_ver >> 16)).U8((int)(_ver >> 8)).U8((int)_ver).BVar("Microsoft SQL Server").U8(11).U8(0).U8(0x08).U8(0x34).ToArray();
+        var ack = new TdsWriter().U8(1).U8((int)(_ver >> 24)).U8((int)(_ver >> 16)).U8((int)(_ver >> 8)).U8((int)_ver).BVar("Microsoft SQL Server").U8(11).U8(0).U8(0x08).U8(0x34).ToArray();
         _w.U8(0xAD).U16(ack.Length).Bytes(ack);
         if (packet >= 512 && packet <= 32767) _c.PacketSize = packet;
         _w.EnvChange(4, _c.PacketSize.ToString(), "4096");
@@ -282,7 +282,7 @@ sealed partial class Session
 
     void TransMgr(byte[] d)
     {
-        var r = new R(d, SkipHeaders(d));
+        var r = new TdsReader(d, SkipHeaders(d));
         int req = r.U16();
         switch (req)
         {
@@ -326,7 +326,7 @@ sealed partial class Session
 
     void Rpc(byte[] d)
     {
-        var r = new R(d, SkipHeaders(d));
+        var r = new TdsReader(d, SkipHeaders(d));
         while (r.More)
         {
             int nl = r.U16(); string proc; int procId = 0;
@@ -334,7 +334,7 @@ sealed partial class Session
             else proc = r.UStr(nl);
             r.U16(); // option flags
             var ps = new List<(string name, bool output, Col col, object value)>();
-            while (r.More && r.B[r.P] is not (0xFF or 0x80 or 0xFE))
+            while (r.More && r.Data[r.Position] is not (0xFF or 0x80 or 0xFE))
             {
                 string name = r.BVar(); int st = r.U8(); var col = Col.ReadInfo(r);
                 ps.Add((name, (st & 1) != 0, col, col.ReadValue(r)));
@@ -407,7 +407,7 @@ sealed partial class Session
 
     void Done(byte token, int status, int curCmd, long rows)
     {
-        _lastDone = (int)_w.M.Length + 1;
+        _lastDone = (int)_w.Output.Length + 1;
         _w.Done(token, status | 1, curCmd, rows);
     }
 

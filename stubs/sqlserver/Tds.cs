@@ -53,24 +53,24 @@ sealed class TdsConn
 }
 
 /// <summary>Little-endian writer for token streams.</summary>
-sealed class W
+sealed class TdsWriter
 {
-    public readonly MemoryStream M = new();
-    public W U8(int v) { M.WriteByte((byte)v); return this; }
-    public W U16(int v) { Span<byte> b = stackalloc byte[2]; BinaryPrimitives.WriteUInt16LittleEndian(b, (ushort)v); M.Write(b); return this; }
-    public W U32(uint v) { Span<byte> b = stackalloc byte[4]; BinaryPrimitives.WriteUInt32LittleEndian(b, v); M.Write(b); return this; }
-    public W I32(int v) => U32((uint)v);
-    public W U64(ulong v) { Span<byte> b = stackalloc byte[8]; BinaryPrimitives.WriteUInt64LittleEndian(b, v); M.Write(b); return this; }
-    public W Bytes(ReadOnlySpan<byte> b) { M.Write(b); return this; }
-    public W UStr(string s) => Bytes(Encoding.Unicode.GetBytes(s));
-    public W BVar(string s) { U8(s.Length); return UStr(s); }
-    public W USVar(string s) { U16(s.Length); return UStr(s); }
-    public byte[] ToArray() => M.ToArray();
+    public readonly MemoryStream Output = new();
+    public TdsWriter U8(int v) { Output.WriteByte((byte)v); return this; }
+    public TdsWriter U16(int v) { Span<byte> b = stackalloc byte[2]; BinaryPrimitives.WriteUInt16LittleEndian(b, (ushort)v); Output.Write(b); return this; }
+    public TdsWriter U32(uint v) { Span<byte> b = stackalloc byte[4]; BinaryPrimitives.WriteUInt32LittleEndian(b, v); Output.Write(b); return this; }
+    public TdsWriter I32(int v) => U32((uint)v);
+    public TdsWriter U64(ulong v) { Span<byte> b = stackalloc byte[8]; BinaryPrimitives.WriteUInt64LittleEndian(b, v); Output.Write(b); return this; }
+    public TdsWriter Bytes(ReadOnlySpan<byte> b) { Output.Write(b); return this; }
+    public TdsWriter UStr(string s) => Bytes(Encoding.Unicode.GetBytes(s));
+    public TdsWriter BVar(string s) { U8(s.Length); return UStr(s); }
+    public TdsWriter USVar(string s) { U16(s.Length); return UStr(s); }
+    public byte[] ToArray() => Output.ToArray();
 
     public void Done(byte token, int status, int curCmd, long rows) { U8(token).U16(status).U16(curCmd).U64((ulong)rows); }
     public void Message(bool error, int number, int cls, string msg, string proc = "", int line = 1)
     {
-        var t = new W().I32(number).U8(1).U8(cls).USVar(msg).BVar(Program.ServerName).BVar(proc).I32(line).ToArray();
+        var t = new TdsWriter().I32(number).U8(1).U8(cls).USVar(msg).BVar(Program.ServerName).BVar(proc).I32(line).ToArray();
         U8(error ? 0xAA : 0xAB).U16(t.Length).Bytes(t);
     }
     public void EnvChange(int type, byte[] newV, byte[] oldV)
@@ -79,24 +79,24 @@ sealed class W
     }
     public void EnvChange(int type, string newV, string oldV)
     {
-        var t = new W().U8(type).BVar(newV).BVar(oldV).ToArray();
+        var t = new TdsWriter().U8(type).BVar(newV).BVar(oldV).ToArray();
         U8(0xE3).U16(t.Length).Bytes(t);
     }
 }
 
 /// <summary>Little-endian reader over one message.</summary>
-sealed class R
+sealed class TdsReader
 {
-    public readonly byte[] B; public int P;
-    public R(byte[] b, int p = 0) { B = b; P = p; }
-    public bool More => P < B.Length;
-    public byte U8() => B[P++];
-    public int U16() { var v = BinaryPrimitives.ReadUInt16LittleEndian(B.AsSpan(P)); P += 2; return v; }
-    public uint U32() { var v = BinaryPrimitives.ReadUInt32LittleEndian(B.AsSpan(P)); P += 4; return v; }
+    public readonly byte[] Data; public int Position;
+    public TdsReader(byte[] b, int p = 0) { Data = b; Position = p; }
+    public bool More => Position < Data.Length;
+    public byte U8() => Data[Position++];
+    public int U16() { var v = BinaryPrimitives.ReadUInt16LittleEndian(Data.AsSpan(Position)); Position += 2; return v; }
+    public uint U32() { var v = BinaryPrimitives.ReadUInt32LittleEndian(Data.AsSpan(Position)); Position += 4; return v; }
     public int I32() => (int)U32();
-    public ulong U64() { var v = BinaryPrimitives.ReadUInt64LittleEndian(B.AsSpan(P)); P += 8; return v; }
-    public byte[] Bytes(int n) { var v = B.AsSpan(P, n).ToArray(); P += n; return v; }
-    public string UStr(int chars) { var s = Encoding.Unicode.GetString(B, P, chars * 2); P += chars * 2; return s; }
+    public ulong U64() { var v = BinaryPrimitives.ReadUInt64LittleEndian(Data.AsSpan(Position)); Position += 8; return v; }
+    public byte[] Bytes(int n) { var v = Data.AsSpan(Position, n).ToArray(); Position += n; return v; }
+    public string UStr(int chars) { var s = Encoding.Unicode.GetString(Data, Position, chars * 2); Position += chars * 2; return s; }
     public string BVar() => UStr(U8());
     public string USVar() => UStr(U16());
 }
@@ -119,7 +119,7 @@ sealed class Col
     public static Col Of(byte type, int len = 0, int prec = 0, int scale = 0) => new() { Type = type, Len = len, Prec = (byte)prec, Scale = (byte)scale };
 
     // ---- reading (RPC parameters) ----
-    public static Col ReadInfo(R r)
+    public static Col ReadInfo(TdsReader r)
     {
         byte t = r.U8();
         switch (t)
@@ -134,16 +134,16 @@ sealed class Col
             case DECN: case NUMN: { int l = r.U8(); int p = r.U8(); return Of(t, l, p, r.U8()); }
             case DATEN: return Of(t);
             case TIMEN: case DT2N: case DTON: return Of(t, 0, 0, r.U8());
-            case NVARCHAR: case NCHAR: case VARCHAR: case CHAR: { var c = Of(t, r.U16()); r.P += 5; return c; }
+            case NVARCHAR: case NCHAR: case VARCHAR: case CHAR: { var c = Of(t, r.U16()); r.Position += 5; return c; }
             case VARBIN: case BINARY: return Of(t, r.U16());
-            case TEXT: case NTEXT: { var c = Of(t, (int)r.U32()); r.P += 5; return c; }
+            case TEXT: case NTEXT: { var c = Of(t, (int)r.U32()); r.Position += 5; return c; }
             case IMAGE: return Of(t, (int)r.U32());
             case XML: if (r.U8() != 0) { r.BVar(); r.BVar(); r.USVar(); } return Of(t, 0xFFFF);
             default: throw new NotSupportedException($"TDS type 0x{t:X2} is not supported by the stand-in");
         }
     }
 
-    public object ReadValue(R r)
+    public object ReadValue(TdsReader r)
     {
         switch (Type)
         {
@@ -202,17 +202,17 @@ sealed class Col
         }
     }
 
-    long TimeUnits(R r, int bytes)
+    long TimeUnits(TdsReader r, int bytes)
     {
         long v = 0; for (int i = 0; i < bytes; i++) v |= (long)r.U8() << (8 * i);
         for (int s = Scale; s < 7; s++) v *= 10;
         return v;
     }
-    static int Int24(R r) => r.U8() | r.U8() << 8 | r.U8() << 16;
-    static DateTime DateTime8(R r) { int d = r.I32(); uint t = r.U32(); return Base1900.AddDays(d).AddTicks((long)Math.Round(t * 10000.0 / 3) * 10); }
-    static decimal Money8(R r) { long hi = r.I32(); long lo = r.U32(); return (hi << 32 | lo) / 10000m; }
+    static int Int24(TdsReader r) => r.U8() | r.U8() << 8 | r.U8() << 16;
+    static DateTime DateTime8(TdsReader r) { int d = r.I32(); uint t = r.U32(); return Base1900.AddDays(d).AddTicks((long)Math.Round(t * 10000.0 / 3) * 10); }
+    static decimal Money8(TdsReader r) { long hi = r.I32(); long lo = r.U32(); return (hi << 32 | lo) / 10000m; }
 
-    static byte[] ReadPlp(R r)
+    static byte[] ReadPlp(TdsReader r)
     {
         ulong total = r.U64(); if (total == ulong.MaxValue) return null;
         var ms = new MemoryStream();
@@ -238,7 +238,7 @@ sealed class Col
     }
 
     // ---- writing (COLMETADATA, ROW, RETURNVALUE) ----
-    public void WriteInfo(W w)
+    public void WriteInfo(TdsWriter w)
     {
         w.U8(Type);
         switch (Type)
@@ -251,7 +251,7 @@ sealed class Col
         }
     }
 
-    public void WriteValue(W w, object v)
+    public void WriteValue(TdsWriter w, object v)
     {
         if (v is DBNull) v = null;
         if (Plp)
@@ -307,8 +307,8 @@ sealed class Col
         throw new NotSupportedException($"cannot write TDS type 0x{Type:X2}");
     }
 
-    static void Int24(W w, int v) => w.U8(v).U8(v >> 8).U8(v >> 16);
-    static void Time5(W w, long ticks) { for (int i = 0; i < 5; i++) w.U8((int)(ticks >> (8 * i))); }
+    static void Int24(TdsWriter w, int v) => w.U8(v).U8(v >> 8).U8(v >> 16);
+    static void Time5(TdsWriter w, long ticks) { for (int i = 0; i < 5; i++) w.U8((int)(ticks >> (8 * i))); }
     static DateTime Date(object v) => v switch { DateTime d => d, DateTimeOffset o => o.DateTime, DateOnly d => d.ToDateTime(TimeOnly.MinValue), _ => Convert.ToDateTime(v) };
     public static string Str(object v) => v switch
     {
