@@ -98,7 +98,7 @@ sealed partial class Session
             case "sp_configure":
             {
                 if (args.Count < 2) throw new SqlError(50000, "sp_configure without a value is not supported by the SQL Server stand-in.");
-                string name = Col.Str(Eval(args[0])); int value = Convert.ToInt32(Eval(args[1]));
+                string name = TdsColumn.Str(Eval(args[0])); int value = Convert.ToInt32(Eval(args[1]));
                 bool advanced = !name.Equals("show advanced options", StringComparison.OrdinalIgnoreCase);
                 if (advanced && Configured.GetValueOrDefault("show advanced options") != 1)
                     throw new SqlError(15123, $"The configuration option '{name}' does not exist, or it may be an advanced option.");
@@ -110,39 +110,39 @@ sealed partial class Session
             {
                 if (Configured.GetValueOrDefault("xp_cmdshell") != 1)
                     throw new SqlError(15281, "SQL Server blocked access to procedure 'sys.xp_cmdshell' of component 'xp_cmdshell' because this component is turned off as part of the security configuration for this server.");
-                var lines = Shell(Col.Str(Eval(args[0])));
-                var col = Col.Of(Col.NVARCHAR, 510); col.Name = "output";
-                SendRows(new List<Col> { col }, lines.Select(l => new object[] { l }).Append(new object[] { null }).ToList());
+                var lines = Shell(TdsColumn.Str(Eval(args[0])));
+                var col = TdsColumn.Of(TdsColumn.NVARCHAR, 510); col.Name = "output";
+                SendRows(new List<TdsColumn> { col }, lines.Select(l => new object[] { l }).Append(new object[] { null }).ToList());
                 Done(_doneTok, 0x10, 0xC1, lines.Count + 1); return true;
             }
             case "xp_msver":
             {   // the version the stand-in reports (as @@version), by option name
                 var all = new List<object[]> { new object[] { 1, "ProductName", null, "Microsoft SQL Server" }, new object[] { 2, "ProductVersion", 720896, "11.0.2100.60" } };
-                string want = args.Count > 0 && args[0].Count > 0 ? (args[0][0].Kind == TokenKind.Var ? Col.Str(Eval(args[0])) : args[0][0].V) : null;
+                string want = args.Count > 0 && args[0].Count > 0 ? (args[0][0].Kind == TokenKind.Var ? TdsColumn.Str(Eval(args[0])) : args[0][0].V) : null;
                 var rows = all.Where(r => want == null || string.Equals((string)r[1], want, StringComparison.OrdinalIgnoreCase)).ToList();
-                SendRows(Cols(("Index", Col.Of(Col.INTN, 2)), ("Name", Col.Of(Col.NVARCHAR, 256)), ("Internal_Value", Col.Of(Col.INTN, 4)), ("Character_Value", Col.Of(Col.NVARCHAR, 510))), rows);
+                SendRows(Cols(("Index", TdsColumn.Of(TdsColumn.INTN, 2)), ("Name", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("Internal_Value", TdsColumn.Of(TdsColumn.INTN, 4)), ("Character_Value", TdsColumn.Of(TdsColumn.NVARCHAR, 510))), rows);
                 Done(_doneTok, 0x10, 0xC1, rows.Count); return true;
             }
             case "xp_fileexist":
             {   // a path of this machine, through the drives BACKUP knows; an unmapped drive exists nowhere
-                string path = Col.Str(Eval(args[0])), file = null;
+                string path = TdsColumn.Str(Eval(args[0])), file = null;
                 try { file = Local(path); } catch (SqlError) { }
                 var dir = file == null ? null : Path.GetDirectoryName(file.TrimEnd('/'));
                 var row = new object[] { File.Exists(file) ? 1 : 0, Directory.Exists(file) ? 1 : 0, dir != null && Directory.Exists(dir) ? 1 : 0 };
-                SendRows(Cols(("File Exists", Col.Of(Col.INTN, 4)), ("File is a Directory", Col.Of(Col.INTN, 4)), ("Parent Directory Exists", Col.Of(Col.INTN, 4))), new() { row });
+                SendRows(Cols(("File Exists", TdsColumn.Of(TdsColumn.INTN, 4)), ("File is a Directory", TdsColumn.Of(TdsColumn.INTN, 4)), ("Parent Directory Exists", TdsColumn.Of(TdsColumn.INTN, 4))), new() { row });
                 Done(_doneTok, 0x10, 0xC1, 1); return true;
             }
             case "xp_instance_regread" or "xp_regread":
             {   // the one registry value the stand-in keeps: its BackupDirectory, a folder of its own
-                string value = Col.Str(Eval(args[2]));
+                string value = TdsColumn.Str(Eval(args[2]));
                 if (!string.Equals(value, "BackupDirectory", StringComparison.OrdinalIgnoreCase)) throw new SqlError(22001, $"RegQueryValueEx() returned error 2, 'The system cannot find the file specified.' ({value})");
-                SendRows(Cols(("Value", Col.Of(Col.NVARCHAR, 256)), ("Data", Col.Of(Col.NVARCHAR, 520))), new() { new object[] { value, Program.BackupDirectory } });
+                SendRows(Cols(("Value", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("Data", TdsColumn.Of(TdsColumn.NVARCHAR, 520))), new() { new object[] { value, Program.BackupDirectory } });
                 Done(_doneTok, 0x10, 0xC1, 1); return true;
             }
             case "sp_databases":
             {
                 var res = Pg("SELECT datname::text, (pg_database_size(datname) / 1024)::int, NULL::text FROM pg_database WHERE NOT datistemplate ORDER BY 1", new(), false);
-                var cols = new List<Col> { Col.Of(Col.NVARCHAR, 256), Col.Of(Col.INTN, 4), Col.Of(Col.NVARCHAR, 508) };
+                var cols = new List<TdsColumn> { TdsColumn.Of(TdsColumn.NVARCHAR, 256), TdsColumn.Of(TdsColumn.INTN, 4), TdsColumn.Of(TdsColumn.NVARCHAR, 508) };
                 cols[0].Name = "DATABASE_NAME"; cols[1].Name = "DATABASE_SIZE"; cols[2].Name = "REMARKS";
                 SendRows(cols, res.rows); Done(_doneTok, 0x10, 0xC1, res.rows.Count); return true;
             }
@@ -188,7 +188,7 @@ sealed partial class Session
         string device = null; var opts = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         int disk = t.FindIndex(from, x => x.Is("disk"));
         int with = t.FindIndex(from, x => x.Is("with"));
-        if (disk >= 0) device = Col.Str(Eval(t.GetRange(disk + 2, (with < 0 ? t.Count : with) - disk - 2)));
+        if (disk >= 0) device = TdsColumn.Str(Eval(t.GetRange(disk + 2, (with < 0 ? t.Count : with) - disk - 2)));
         if (with >= 0)
             foreach (var o in TSql.Args(t, with + 1, t.Count).Where(o => o.Count > 0))
                 opts[o[0].V] = o.Count > 2 && o[1].IsOp("=") ? Eval(o.Skip(2).ToList()) : "";
@@ -234,7 +234,7 @@ sealed partial class Session
         var sets = !init && File.Exists(file) ? ReadSets(file, device) : new List<BackupSet>();
         var set = new BackupSet
         {
-            Name = opts.TryGetValue("name", out var n) ? Col.Str(n) : "", Description = opts.TryGetValue("description", out var d) ? Col.Str(d) : "",
+            Name = opts.TryGetValue("name", out var n) ? TdsColumn.Str(n) : "", Description = opts.TryGetValue("description", out var d) ? TdsColumn.Str(d) : "",
             Type = type, Database = db, Position = sets.Count + 1, FirstLsn = log ? lastLsn : lsn, LastLsn = lsn, CheckpointLsn = lsn,
             DatabaseBackupLsn = type == "D" ? 0 : lastFull, Start = start, Finish = DateTime.Now, Guid = Guid.NewGuid(), CopyOnly = copyOnly,
             Size = dump.Length, Created = start, Dump = dump
@@ -323,19 +323,19 @@ sealed partial class Session
             if (what == "filelistonly")
             {
                 var s = Pick(sets, opts, device);
-                var fc = Cols(("LogicalName", Col.Of(Col.NVARCHAR, 256)), ("PhysicalName", Col.Of(Col.NVARCHAR, 520)), ("Type", Col.Of(Col.NCHAR, 2)),
-                    ("FileGroupName", Col.Of(Col.NVARCHAR, 256)), ("Size", Col.Of(Col.DECN, 13, 20, 0)), ("MaxSize", Col.Of(Col.DECN, 13, 20, 0)), ("FileId", Col.Of(Col.INTN, 8)));
+                var fc = Cols(("LogicalName", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("PhysicalName", TdsColumn.Of(TdsColumn.NVARCHAR, 520)), ("Type", TdsColumn.Of(TdsColumn.NCHAR, 2)),
+                    ("FileGroupName", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("Size", TdsColumn.Of(TdsColumn.DECN, 13, 20, 0)), ("MaxSize", TdsColumn.Of(TdsColumn.DECN, 13, 20, 0)), ("FileId", TdsColumn.Of(TdsColumn.INTN, 8)));
                 var rows = new List<object[]> { new object[] { s.Database, s.Database + ".mdf", "D", "PRIMARY", (decimal)s.Size, 35184372080640m, 1L },
                     new object[] { s.Database + "_log", s.Database + "_log.ldf", "L", null, 0m, 2199023255552m, 2L } };
                 SendRows(fc, rows); Done(_doneTok, 0x10, 0xC1, rows.Count); return;
             }
-            var hc = Cols(("BackupName", Col.Of(Col.NVARCHAR, 256)), ("BackupDescription", Col.Of(Col.NVARCHAR, 510)), ("BackupType", Col.Of(Col.INTN, 2)),
-                ("ExpirationDate", Col.Of(Col.DTN, 8)), ("Compressed", Col.Of(Col.BITN, 1)), ("Position", Col.Of(Col.INTN, 2)), ("DeviceType", Col.Of(Col.INTN, 1)),
-                ("UserName", Col.Of(Col.NVARCHAR, 256)), ("ServerName", Col.Of(Col.NVARCHAR, 256)), ("DatabaseName", Col.Of(Col.NVARCHAR, 256)),
-                ("DatabaseVersion", Col.Of(Col.INTN, 4)), ("DatabaseCreationDate", Col.Of(Col.DTN, 8)), ("BackupSize", Col.Of(Col.DECN, 13, 20, 0)),
-                ("FirstLSN", Col.Of(Col.DECN, 13, 25, 0)), ("LastLSN", Col.Of(Col.DECN, 13, 25, 0)), ("CheckpointLSN", Col.Of(Col.DECN, 13, 25, 0)),
-                ("DatabaseBackupLSN", Col.Of(Col.DECN, 13, 25, 0)), ("BackupStartDate", Col.Of(Col.DTN, 8)), ("BackupFinishDate", Col.Of(Col.DTN, 8)),
-                ("RecoveryModel", Col.Of(Col.NVARCHAR, 120)), ("BackupSetGUID", Col.Of(Col.GUID, 16)), ("IsCopyOnly", Col.Of(Col.BITN, 1)));
+            var hc = Cols(("BackupName", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("BackupDescription", TdsColumn.Of(TdsColumn.NVARCHAR, 510)), ("BackupType", TdsColumn.Of(TdsColumn.INTN, 2)),
+                ("ExpirationDate", TdsColumn.Of(TdsColumn.DTN, 8)), ("Compressed", TdsColumn.Of(TdsColumn.BITN, 1)), ("Position", TdsColumn.Of(TdsColumn.INTN, 2)), ("DeviceType", TdsColumn.Of(TdsColumn.INTN, 1)),
+                ("UserName", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("ServerName", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("DatabaseName", TdsColumn.Of(TdsColumn.NVARCHAR, 256)),
+                ("DatabaseVersion", TdsColumn.Of(TdsColumn.INTN, 4)), ("DatabaseCreationDate", TdsColumn.Of(TdsColumn.DTN, 8)), ("BackupSize", TdsColumn.Of(TdsColumn.DECN, 13, 20, 0)),
+                ("FirstLSN", TdsColumn.Of(TdsColumn.DECN, 13, 25, 0)), ("LastLSN", TdsColumn.Of(TdsColumn.DECN, 13, 25, 0)), ("CheckpointLSN", TdsColumn.Of(TdsColumn.DECN, 13, 25, 0)),
+                ("DatabaseBackupLSN", TdsColumn.Of(TdsColumn.DECN, 13, 25, 0)), ("BackupStartDate", TdsColumn.Of(TdsColumn.DTN, 8)), ("BackupFinishDate", TdsColumn.Of(TdsColumn.DTN, 8)),
+                ("RecoveryModel", TdsColumn.Of(TdsColumn.NVARCHAR, 120)), ("BackupSetGUID", TdsColumn.Of(TdsColumn.GUID, 16)), ("IsCopyOnly", TdsColumn.Of(TdsColumn.BITN, 1)));
             var hrows = sets.Select(s => new object[] { s.Name, s.Description, s.Type switch { "L" => 2, "I" => 5, _ => 1 }, null, false, s.Position, 2, "sa",
                 Program.ServerName, s.Database, 706, s.Created, (decimal)s.Size, s.FirstLsn, s.LastLsn, s.CheckpointLsn, s.DatabaseBackupLsn, s.Start, s.Finish,
                 "FULL", s.Guid, s.CopyOnly }).ToList();
@@ -372,14 +372,14 @@ sealed partial class Session
             ?? throw new SqlError(3206, $"No entry in sysdevices for backup device '{device}' file {file}. The media set holds {sets.Count} backup sets.");
     }
 
-    static List<Col> Cols(params (string name, Col col)[] cols) { foreach (var (n, c) in cols) c.Name = n; return cols.Select(c => c.col).ToList(); }
+    static List<TdsColumn> Cols(params (string name, TdsColumn col)[] cols) { foreach (var (n, c) in cols) c.Name = n; return cols.Select(c => c.col).ToList(); }
 
     // ---------------- DBCC ----------------
 
     void DbccStatement(List<Tok> t)
     {
         if (!t[1].Is("checkdb")) throw new SqlError(50000, $"DBCC {t[1].V.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-        string db = t.Count > 3 && t[2].IsOp("(") && !t[3].IsOp(")") ? (t[3].Kind == TokenKind.Var ? Col.Str(Eval(new List<Tok> { t[3] })) : t[3].V) : Database;
+        string db = t.Count > 3 && t[2].IsOp("(") && !t[3].IsOp(")") ? (t[3].Kind == TokenKind.Var ? TdsColumn.Str(Eval(new List<Tok> { t[3] })) : t[3].V) : Database;
         if (!Exists(db)) throw new SqlError(2520, $"Could not find database '{db}'. The database either does not exist, or was dropped before a statement tried to use it.");
         // a consistency check: every table of the database is read through
         InDatabase(db, () =>

@@ -94,18 +94,18 @@ sealed partial class Session
             case "save": if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(Q(t[^1].V)); Done(_doneTok, 0, 0, 0); return;
             case "set": Set(t); return;
             case "declare": Declare(t); return;
-            case "print": _w.Message(false, 0, 0, Col.Str(Eval(t.Skip(1).ToList()) ?? "")); return;
+            case "print": _w.Message(false, 0, 0, TdsColumn.Str(Eval(t.Skip(1).ToList()) ?? "")); return;
             case "raiserror":
             {
                 var args = TSql.Args(t, 2, TSql.Match(t, 1));
-                var msg = Col.Str(Eval(args[0]) ?? ""); int sev = args.Count > 1 ? Convert.ToInt32(Eval(args[1])) : 16;
+                var msg = TdsColumn.Str(Eval(args[0]) ?? ""); int sev = args.Count > 1 ? Convert.ToInt32(Eval(args[1])) : 16;
                 if (sev > 10) throw new SqlError(50000, msg);
                 _w.Message(false, 50000, sev, msg); return;
             }
             case "throw" when t.Count > 1:
             {
                 var args = TSql.Args(t, 1, t.Count);
-                throw new SqlError(Convert.ToInt32(Eval(args[0])), Col.Str(Eval(args[1])));
+                throw new SqlError(Convert.ToInt32(Eval(args[0])), TdsColumn.Str(Eval(args[1])));
             }
             case "return": _stop = true; return;
             case "exec": case "execute": Exec(t); return;
@@ -205,7 +205,7 @@ sealed partial class Session
         int i = 1;
         if (t.Count > 1 && t[1].IsOp("("))
         {   // EXEC ('...' + @x)
-            var sql = Col.Str(Eval(t.GetRange(2, TSql.Match(t, 1) - 2)));
+            var sql = TdsColumn.Str(Eval(t.GetRange(2, TSql.Match(t, 1) - 2)));
             var saved = _vars; _vars = new(StringComparer.OrdinalIgnoreCase);
             try { RunBatch(sql, _doneTok); } finally { _vars = saved; }
             return;
@@ -220,11 +220,11 @@ sealed partial class Session
         var args = TSql.Args(t, nameEnd + 1, t.Count).Where(x => x.Count > 0).ToList();
         if (proc == "sp_executesql")
         {
-            var stmt = Col.Str(Eval(args[0]));
+            var stmt = TdsColumn.Str(Eval(args[0]));
             var inner = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             for (int k = 2; k < args.Count; k++)
                 if (args[k].Count > 2 && args[k][0].Kind == TokenKind.Var && args[k][1].IsOp("=")) inner[args[k][0].V] = Eval(args[k].Skip(2).Where(x => !x.Is("output") && !x.Is("out")).ToList());
-                else inner[DeclName(args.Count > 1 ? Col.Str(Eval(args[1])) : "", k - 2)] = Eval(args[k]);
+                else inner[DeclName(args.Count > 1 ? TdsColumn.Str(Eval(args[1])) : "", k - 2)] = Eval(args[k]);
             var saved = _vars; _vars = inner;
             try { RunBatch(stmt, _doneTok); } finally { _vars = saved; }
             return;
@@ -318,7 +318,7 @@ sealed partial class Session
         _ => new() { Value = v }
     };
 
-    (List<Col> cols, List<object[]> rows, int affected) Pg(string sql, List<object> args, bool schemaOnly)
+    (List<TdsColumn> cols, List<object[]> rows, int affected) Pg(string sql, List<object> args, bool schemaOnly)
     {
         if (Environment.GetEnvironmentVariable("STANDIN_TRACE") == "1") Console.WriteLine($"[{_spid}] {sql}" + (args.Count > 0 ? "  -- " + string.Join(", ", args.Select(a => a is DateTime d ? d.ToString("O") : a?.ToString() ?? "NULL")) : ""));
         bool sp = _tx != null;
@@ -355,7 +355,7 @@ sealed partial class Session
         }
     }
 
-    List<Col> Columns(IReadOnlyList<NpgsqlDbColumn> schema, string[] types, List<object[]> rows)
+    List<TdsColumn> Columns(IReadOnlyList<NpgsqlDbColumn> schema, string[] types, List<object[]> rows)
     {
         var missing = schema.Where(c => c.TableOID != 0 && !(Attrs.TryGetValue((Database, c.TableOID), out var m) && m.ContainsKey(c.ColumnAttributeNumber ?? 0)))
             .Select(c => (long)c.TableOID).Distinct().ToArray();
@@ -378,7 +378,7 @@ sealed partial class Session
                 }
             foreach (var kv in found) Attrs[(Database, kv.Key)] = kv.Value;
         }
-        var cols = new List<Col>();
+        var cols = new List<TdsColumn>();
         for (int i = 0; i < schema.Count; i++)
         {
             var sc = schema[i]; Attr at = null;
@@ -399,40 +399,40 @@ sealed partial class Session
 
     static readonly Regex Facets = new(@"\((\d+)(?:,\s*(\d+))?\)");
 
-    Col ColFor(uint oid, string typeName, string domain, List<object[]> rows, int i)
+    TdsColumn ColFor(uint oid, string typeName, string domain, List<object[]> rows, int i)
     {
         var f = Facets.Match(typeName ?? ""); int f1 = f.Success ? int.Parse(f.Groups[1].Value) : -1, f2 = f.Success && f.Groups[2].Success ? int.Parse(f.Groups[2].Value) : 0;
-        if (domain == "tbit") return Col.Of(Col.BITN, 1);
-        if (domain == "tinyint") return Col.Of(Col.INTN, 1);
+        if (domain == "tbit") return TdsColumn.Of(TdsColumn.BITN, 1);
+        if (domain == "tinyint") return TdsColumn.Of(TdsColumn.INTN, 1);
         switch (oid)
         {
-            case 16: return Col.Of(Col.BITN, 1);
-            case 21: return Col.Of(Col.INTN, 2);
-            case 23: return Col.Of(Col.INTN, 4);
-            case 20: case 26: return Col.Of(Col.INTN, 8);
-            case 700: return Col.Of(Col.FLTN, 4);
-            case 701: return Col.Of(Col.FLTN, 8);
-            case 790: return Col.Of(Col.DECN, 17, 19, 4);
+            case 16: return TdsColumn.Of(TdsColumn.BITN, 1);
+            case 21: return TdsColumn.Of(TdsColumn.INTN, 2);
+            case 23: return TdsColumn.Of(TdsColumn.INTN, 4);
+            case 20: case 26: return TdsColumn.Of(TdsColumn.INTN, 8);
+            case 700: return TdsColumn.Of(TdsColumn.FLTN, 4);
+            case 701: return TdsColumn.Of(TdsColumn.FLTN, 8);
+            case 790: return TdsColumn.Of(TdsColumn.DECN, 17, 19, 4);
             case 1700:
             {
                 int prec = f1 > 0 ? f1 : 38, scale = f1 > 0 ? f2 : 0;
-                if (f1 <= 0) foreach (var r in rows) if (r[i] is decimal d) scale = Math.Max(scale, Col.ScaleOf(d));
+                if (f1 <= 0) foreach (var r in rows) if (r[i] is decimal d) scale = Math.Max(scale, TdsColumn.ScaleOf(d));
                 scale = Math.Min(scale, prec);
-                return Col.Of(Col.DECN, Col.DecLen(prec), prec, scale);
+                return TdsColumn.Of(TdsColumn.DECN, TdsColumn.DecLen(prec), prec, scale);
             }
-            case 1082: return Col.Of(Col.DATEN);
-            case 1083: return Col.Of(Col.TIMEN, 0, 0, 7);
-            case 1114: return f1 is >= 4 ? Col.Of(Col.DT2N, 0, 0, 7) : Col.Of(Col.DTN, 8);
-            case 1184: return Col.Of(Col.DTON, 0, 0, 7);
-            case 2950: return Col.Of(Col.GUID, 16);
-            case 17: return Col.Of(Col.VARBIN, 0xFFFF);
-            case 1043: return Col.Of(Col.NVARCHAR, f1 > 0 && f1 <= 4000 ? f1 * 2 : 0xFFFF);
-            case 1042: return f1 > 0 && f1 <= 4000 ? Col.Of(Col.NCHAR, f1 * 2) : Col.Of(Col.NVARCHAR, 0xFFFF);
-            default: return Col.Of(Col.NVARCHAR, 0xFFFF);
+            case 1082: return TdsColumn.Of(TdsColumn.DATEN);
+            case 1083: return TdsColumn.Of(TdsColumn.TIMEN, 0, 0, 7);
+            case 1114: return f1 is >= 4 ? TdsColumn.Of(TdsColumn.DT2N, 0, 0, 7) : TdsColumn.Of(TdsColumn.DTN, 8);
+            case 1184: return TdsColumn.Of(TdsColumn.DTON, 0, 0, 7);
+            case 2950: return TdsColumn.Of(TdsColumn.GUID, 16);
+            case 17: return TdsColumn.Of(TdsColumn.VARBIN, 0xFFFF);
+            case 1043: return TdsColumn.Of(TdsColumn.NVARCHAR, f1 > 0 && f1 <= 4000 ? f1 * 2 : 0xFFFF);
+            case 1042: return f1 > 0 && f1 <= 4000 ? TdsColumn.Of(TdsColumn.NCHAR, f1 * 2) : TdsColumn.Of(TdsColumn.NVARCHAR, 0xFFFF);
+            default: return TdsColumn.Of(TdsColumn.NVARCHAR, 0xFFFF);
         }
     }
 
-    void SendRows(List<Col> cols, List<object[]> rows)
+    void SendRows(List<TdsColumn> cols, List<object[]> rows)
     {
         _w.U8(0x81).U16(cols.Count);
         foreach (var c in cols)

@@ -333,10 +333,10 @@ sealed partial class Session
             if (nl == 0xFFFF) { procId = r.U16(); proc = procId switch { 10 => "sp_executesql", 11 => "sp_prepare", 12 => "sp_execute", 13 => "sp_prepexec", 15 => "sp_unprepare", _ => "proc#" + procId }; }
             else proc = r.UStr(nl);
             r.U16(); // option flags
-            var ps = new List<(string name, bool output, Col col, object value)>();
+            var ps = new List<(string name, bool output, TdsColumn col, object value)>();
             while (r.More && r.Data[r.Position] is not (0xFF or 0x80 or 0xFE))
             {
-                string name = r.BVar(); int st = r.U8(); var col = Col.ReadInfo(r);
+                string name = r.BVar(); int st = r.U8(); var col = TdsColumn.ReadInfo(r);
                 ps.Add((name, (st & 1) != 0, col, col.ReadValue(r)));
             }
             RunRpc(proc.ToLowerInvariant().Replace("[", "").Replace("]", "").Replace("dbo.", "").Replace("sys.", ""), ps);
@@ -344,7 +344,7 @@ sealed partial class Session
         }
     }
 
-    void RunRpc(string proc, List<(string name, bool output, Col col, object value)> ps)
+    void RunRpc(string proc, List<(string name, bool output, TdsColumn col, object value)> ps)
     {
         _vars = new(StringComparer.OrdinalIgnoreCase);
         string stmt = null; int first = 0; var outVals = new Dictionary<int, object>();

@@ -102,7 +102,7 @@ sealed class TdsReader
 }
 
 /// <summary>One TDS column or parameter type (TYPE_INFO) with its value encoding.</summary>
-sealed class Col
+sealed class TdsColumn
 {
     public const byte INTN = 0x26, BITN = 0x68, FLTN = 0x6D, DECN = 0x6A, NUMN = 0x6C, DTN = 0x6F, GUID = 0x24, DATEN = 0x28,
         TIMEN = 0x29, DT2N = 0x2A, DTON = 0x2B, NVARCHAR = 0xE7, NCHAR = 0xEF, VARCHAR = 0xA7, CHAR = 0xAF, VARBIN = 0xA5,
@@ -116,10 +116,10 @@ sealed class Col
     public (string schema, string table, string column, bool key) Base;
     bool Plp => Len == 0xFFFF && Type is NVARCHAR or NCHAR or VARCHAR or CHAR or VARBIN or BINARY;
 
-    public static Col Of(byte type, int len = 0, int prec = 0, int scale = 0) => new() { Type = type, Len = len, Prec = (byte)prec, Scale = (byte)scale };
+    public static TdsColumn Of(byte type, int len = 0, int prec = 0, int scale = 0) => new() { Type = type, Len = len, Prec = (byte)prec, Scale = (byte)scale };
 
     // ---- reading (RPC parameters) ----
-    public static Col ReadInfo(TdsReader r)
+    public static TdsColumn ReadInfo(TdsReader r)
     {
         byte t = r.U8();
         switch (t)
@@ -221,7 +221,7 @@ sealed class Col
     }
 
     /// <summary>The type this stand-in sends back for a value received in this type (RETURNVALUE).</summary>
-    public Col Canon()
+    public TdsColumn Canon()
     {
         switch (Type)
         {
