@@ -64,15 +64,15 @@ sealed partial class Session
         for (int i = 0; i + 3 < t.Count; i++)
             if (t[i].IsName && (i == 0 || !t[i - 1].IsOp(".")) && t[i + 1].IsOp(".") && (t[i + 2].IsOp(".") || t[i + 2].IsName && t[i + 3].IsOp(".")))
             {
-                if (db != null && !db.Equals(t[i].V, StringComparison.OrdinalIgnoreCase)) return false;
-                db = t[i].V;
+                if (db != null && !db.Equals(t[i].Text, StringComparison.OrdinalIgnoreCase)) return false;
+                db = t[i].Text;
             }
         if (db == null || db.Equals(Database, StringComparison.OrdinalIgnoreCase) || !(db.Equals("msdb", StringComparison.OrdinalIgnoreCase) || Exists(db))) return false;
         if (db.Equals("msdb", StringComparison.OrdinalIgnoreCase)) EnsureMsdb();
         var stripped = new List<Tok>();
         for (int i = 0; i < t.Count; i++)
         {
-            if (t[i].IsName && t[i].V.Equals(db, StringComparison.OrdinalIgnoreCase) && (i == 0 || !t[i - 1].IsOp(".")) && i + 1 < t.Count && t[i + 1].IsOp("."))
+            if (t[i].IsName && t[i].Text.Equals(db, StringComparison.OrdinalIgnoreCase) && (i == 0 || !t[i - 1].IsOp(".")) && i + 1 < t.Count && t[i + 1].IsOp("."))
             { i++; if (i + 1 < t.Count && t[i + 1].IsOp(".")) { stripped.Add(new(TokenKind.Word, "dbo")); } continue; }
             stripped.Add(t[i]);
         }
@@ -118,7 +118,7 @@ sealed partial class Session
             case "xp_msver":
             {   // the version the stand-in reports (as @@version), by option name
                 var all = new List<object[]> { new object[] { 1, "ProductName", null, "Microsoft SQL Server" }, new object[] { 2, "ProductVersion", 720896, "11.0.2100.60" } };
-                string want = args.Count > 0 && args[0].Count > 0 ? (args[0][0].Kind == TokenKind.Var ? TdsColumn.Str(Eval(args[0])) : args[0][0].V) : null;
+                string want = args.Count > 0 && args[0].Count > 0 ? (args[0][0].Kind == TokenKind.Var ? TdsColumn.Str(Eval(args[0])) : args[0][0].Text) : null;
                 var rows = all.Where(r => want == null || string.Equals((string)r[1], want, StringComparison.OrdinalIgnoreCase)).ToList();
                 SendRows(Cols(("Index", TdsColumn.Of(TdsColumn.INTN, 2)), ("Name", TdsColumn.Of(TdsColumn.NVARCHAR, 256)), ("Internal_Value", TdsColumn.Of(TdsColumn.INTN, 4)), ("Character_Value", TdsColumn.Of(TdsColumn.NVARCHAR, 510))), rows);
                 Done(_doneTok, 0x10, 0xC1, rows.Count); return true;
@@ -191,15 +191,15 @@ sealed partial class Session
         if (disk >= 0) device = TdsColumn.Str(Eval(t.GetRange(disk + 2, (with < 0 ? t.Count : with) - disk - 2)));
         if (with >= 0)
             foreach (var o in TSql.Args(t, with + 1, t.Count).Where(o => o.Count > 0))
-                opts[o[0].V] = o.Count > 2 && o[1].IsOp("=") ? Eval(o.Skip(2).ToList()) : "";
+                opts[o[0].Text] = o.Count > 2 && o[1].IsOp("=") ? Eval(o.Skip(2).ToList()) : "";
         return (device, opts);
     }
 
     void BackupStatement(List<Tok> t)
     {
         bool log = t[1].Is("log");
-        if (!log && !t[1].Is("database")) throw new SqlError(50000, $"BACKUP {t[1].V.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-        string db = t[2].V;
+        if (!log && !t[1].Is("database")) throw new SqlError(50000, $"BACKUP {t[1].Text.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
+        string db = t[2].Text;
         var (device, opts) = DeviceAndOptions(t, 3);
         if (device == null) throw new SqlError(50000, "BACKUP: the SQL Server stand-in writes backups TO DISK only.");
         if (!Exists(db)) throw new SqlError(911, $"Database '{db}' does not exist. Make sure that the name is entered correctly.");
@@ -309,7 +309,7 @@ sealed partial class Session
 
     void RestoreStatement(List<Tok> t)
     {
-        string what = t[1].L;
+        string what = t[1].Lower;
         var (device, opts) = DeviceAndOptions(t, 2);
         if (what is "headeronly" or "filelistonly" or "verifyonly" or "labelonly")
         {
@@ -342,7 +342,7 @@ sealed partial class Session
             SendRows(hc, hrows); Done(_doneTok, 0x10, 0xC1, hrows.Count); return;
         }
         if (what is not ("database" or "log")) throw new SqlError(50000, $"RESTORE {what.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-        string db = t[2].V;
+        string db = t[2].Text;
         bool recovery = !opts.ContainsKey("norecovery");
         if (device == null)
         {   // RESTORE DATABASE x WITH RECOVERY
@@ -378,8 +378,8 @@ sealed partial class Session
 
     void DbccStatement(List<Tok> t)
     {
-        if (!t[1].Is("checkdb")) throw new SqlError(50000, $"DBCC {t[1].V.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-        string db = t.Count > 3 && t[2].IsOp("(") && !t[3].IsOp(")") ? (t[3].Kind == TokenKind.Var ? TdsColumn.Str(Eval(new List<Tok> { t[3] })) : t[3].V) : Database;
+        if (!t[1].Is("checkdb")) throw new SqlError(50000, $"DBCC {t[1].Text.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
+        string db = t.Count > 3 && t[2].IsOp("(") && !t[3].IsOp(")") ? (t[3].Kind == TokenKind.Var ? TdsColumn.Str(Eval(new List<Tok> { t[3] })) : t[3].Text) : Database;
         if (!Exists(db)) throw new SqlError(2520, $"Could not find database '{db}'. The database either does not exist, or was dropped before a statement tried to use it.");
         // a consistency check: every table of the database is read through
         InDatabase(db, () =>

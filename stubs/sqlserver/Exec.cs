@@ -67,19 +67,19 @@ sealed partial class Session
 
     void Statement(List<Tok> t)
     {
-        string a = t[0].L, b = t.Count > 1 ? t[1].L : "";
+        string a = t[0].Lower, b = t.Count > 1 ? t[1].Lower : "";
         switch (a)
         {
-            case "use": Open(t[1].V, create: false); _w.EnvChange(1, Database, ""); _w.Message(false, 5701, 0, $"Changed database context to '{Database}'."); return;
+            case "use": Open(t[1].Text, create: false); _w.EnvChange(1, Database, ""); _w.Message(false, 5701, 0, $"Changed database context to '{Database}'."); return;
             case "create" when b == "database":
                 if (_tx != null) throw new SqlError(226, "CREATE DATABASE statement not allowed within multi-statement transaction.");
-                CreateDb(t[2].V); Done(_doneTok, 0, 0, 0); return;
+                CreateDb(t[2].Text); Done(_doneTok, 0, 0, 0); return;
             case "drop" when b == "database":
             {
                 int n = 2; if (t.Count > 4 && t[2].Is("if")) n = 4;
-                if (n == 4 && !Exists(t[n].V)) { Done(_doneTok, 0, 0, 0); return; }
-                if (string.Equals(t[n].V, Database, StringComparison.OrdinalIgnoreCase)) throw new SqlError(3702, $"Cannot drop database \"{t[n].V}\" because it is currently in use.");
-                using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE {Q(t[n].V)} WITH (FORCE)", c).ExecuteNonQuery(); }
+                if (n == 4 && !Exists(t[n].Text)) { Done(_doneTok, 0, 0, 0); return; }
+                if (string.Equals(t[n].Text, Database, StringComparison.OrdinalIgnoreCase)) throw new SqlError(3702, $"Cannot drop database \"{t[n].Text}\" because it is currently in use.");
+                using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE {Q(t[n].Text)} WITH (FORCE)", c).ExecuteNonQuery(); }
                 Done(_doneTok, 0, 0, 0); return;
             }
             case "alter" when b == "database": Done(_doneTok, 0, 0, 0); return;
@@ -88,10 +88,10 @@ sealed partial class Session
             case "commit": Commit(); Done(_doneTok, 0, 0xD5, 0); return;
             case "rollback":
             {
-                string sp = t.Count > 2 && t[1].L is "tran" or "transaction" ? t[2].V : null;
+                string sp = t.Count > 2 && t[1].Lower is "tran" or "transaction" ? t[2].Text : null;
                 Rollback(sp != null && !sp.StartsWith('@') ? sp : null); Done(_doneTok, 0, 0xD5, 0); return;
             }
-            case "save": if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(Q(t[^1].V)); Done(_doneTok, 0, 0, 0); return;
+            case "save": if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(Q(t[^1].Text)); Done(_doneTok, 0, 0, 0); return;
             case "set": Set(t); return;
             case "declare": Declare(t); return;
             case "print": _w.Message(false, 0, 0, TdsColumn.Str(Eval(t.Skip(1).ToList()) ?? "")); return;
@@ -116,7 +116,7 @@ sealed partial class Session
             case "reconfigure": Done(_doneTok, 0, 0, 0); return;
             case "waitfor": case "checkpoint": case "while": case "merge":
                 throw new SqlError(50000, $"{a.ToUpperInvariant()} is not supported by the SQL Server stand-in.");
-            case var _ when t[0].IsName && !TSql.Starts.Contains(t[0].V): Exec(t.Prepend(new(TokenKind.Word, "exec")).ToList()); return;   // a batch opening with a procedure name runs it
+            case var _ when t[0].IsName && !TSql.Starts.Contains(t[0].Text): Exec(t.Prepend(new(TokenKind.Word, "exec")).ToList()); return;   // a batch opening with a procedure name runs it
         }
         if (OtherDatabase(t)) return;
         Run(t, send: true);
@@ -129,15 +129,15 @@ sealed partial class Session
     {
         int at = t.FindIndex(2, x => x.IsOp("(") || x.Is("add") || x.Is("alter"));
         if (at < 0) return;
-        var rel = string.Join(".", t.GetRange(2, at - 2).Where(x => x.IsName).TakeLast(2).Select(x => Q(x.V)));
+        var rel = string.Join(".", t.GetRange(2, at - 2).Where(x => x.IsName).TakeLast(2).Select(x => Q(x.Text)));
         var defs = t[at].IsOp("(") ? TSql.Args(t, at + 1, TSql.Match(t, at)) : t[at].Is("add") ? TSql.Args(t, at + 1, t.Count)
             : at + 2 < t.Count && t[at + 1].Is("column") ? new List<List<Tok>> { t.GetRange(at + 2, t.Count - at - 2) } : new();
         var cols = new List<string>(); var notes = new List<string>();
         foreach (var d in defs)
         {
-            if (d.Count < 2 || !d[0].IsName || d[0].Kind == TokenKind.Word && d[0].L is "constraint" or "primary" or "unique" or "foreign" or "check" or "index" or "period") continue;
-            string type = !d[1].IsName || d[1].Is("as") ? "" : TSql.Types.ContainsKey(d[1].L) ? d[1].L : d[1].V;
-            cols.Add(d[0].V.ToLowerInvariant()); notes.Add(type + " " + d[0].V);
+            if (d.Count < 2 || !d[0].IsName || d[0].Kind == TokenKind.Word && d[0].Lower is "constraint" or "primary" or "unique" or "foreign" or "check" or "index" or "period") continue;
+            string type = !d[1].IsName || d[1].Is("as") ? "" : TSql.Types.ContainsKey(d[1].Lower) ? d[1].Lower : d[1].Text;
+            cols.Add(d[0].Text.ToLowerInvariant()); notes.Add(type + " " + d[0].Text);
         }
         if (cols.Count > 0) Pg("SELECT standin_note($1, $2, $3)", new List<object> { rel, cols.ToArray(), notes.ToArray() }, false);
     }
@@ -146,14 +146,14 @@ sealed partial class Session
     {
         if (t[1].Kind == TokenKind.Var)
         {
-            var op = t[2].V; var expr = t.Skip(3).ToList();
+            var op = t[2].Text; var expr = t.Skip(3).ToList();
             if (op is "+=" or "-=") expr = new List<Tok> { t[1], new(TokenKind.Op, op[..1]), new(TokenKind.Op, "(") }.Concat(expr).Append(new(TokenKind.Op, ")")).ToList();
-            _vars[t[1].V] = Eval(expr); return;
+            _vars[t[1].Text] = Eval(expr); return;
         }
-        string opt = t[1].L, val = t[^1].L;
+        string opt = t[1].Lower, val = t[^1].Lower;
         if (opt == "identity_insert" && val == "off")
         {   // explicit ids were written: move the identity sequences past them, as SQL Server does
-            var table = t[^2].V.ToLowerInvariant(); var schema = t.Count > 5 && t[^3].IsOp(".") ? t[^4].V.ToLowerInvariant() : null;
+            var table = t[^2].Text.ToLowerInvariant(); var schema = t.Count > 5 && t[^3].IsOp(".") ? t[^4].Text.ToLowerInvariant() : null;
             using var cmd = new NpgsqlCommand("""
                 SELECT format('SELECT setval(%L, greatest(coalesce(max(%I), 0), 1), max(%I) IS NOT NULL) FROM %I.%I', pg_get_serial_sequence(format('%I.%I', n.nspname, c.relname), a.attname), a.attname, a.attname, n.nspname, c.relname)
                 FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid JOIN pg_namespace n ON n.oid = c.relnamespace
@@ -179,19 +179,19 @@ sealed partial class Session
             var type = part.Skip(1).Take((eq < 0 ? part.Count : eq) - 1).Where(x => !x.Is("as")).ToList();
             object v = null;
             if (eq > 0) v = Eval(new List<Tok> { new(TokenKind.Word, "cast"), new(TokenKind.Op, "(") }.Concat(part.Skip(eq + 1)).Append(new(TokenKind.Word, "as")).Concat(type).Append(new(TokenKind.Op, ")")).ToList());
-            _vars[part[0].V] = v;
+            _vars[part[0].Text] = v;
         }
     }
 
     void SelectAssign(List<Tok> t)
     {
         int from = t.Count, d = 0;
-        for (int i = 1; i < t.Count; i++) { if (t[i].IsOp("(")) d++; else if (t[i].IsOp(")")) d--; else if (d == 0 && t[i].L is "from" or "where" or "order" or "group") { from = i; break; } }
+        for (int i = 1; i < t.Count; i++) { if (t[i].IsOp("(")) d++; else if (t[i].IsOp(")")) d--; else if (d == 0 && t[i].Lower is "from" or "where" or "order" or "group") { from = i; break; } }
         var items = TSql.Args(t, 1, from); var targets = new List<string>(); var q = new List<Tok> { t[0] };
         foreach (var it in items)
         {
             if (q.Count > 1) q.Add(new(TokenKind.Op, ","));
-            targets.Add(it[0].V); q.AddRange(it.Skip(2));
+            targets.Add(it[0].Text); q.AddRange(it.Skip(2));
         }
         q.AddRange(t.Skip(from));
         var res = Pg(Rewrite(q, out var args), args, false);
@@ -211,11 +211,11 @@ sealed partial class Session
             return;
         }
         string retVar = null;
-        if (t.Count > 2 && t[1].Kind == TokenKind.Var && t[2].IsOp("=")) { retVar = t[1].V; i = 3; }
+        if (t.Count > 2 && t[1].Kind == TokenKind.Var && t[2].IsOp("=")) { retVar = t[1].Text; i = 3; }
         int ne = i; while (ne < t.Count && (t[ne].IsOp(".") || t[ne].IsName && (ne == i || t[ne - 1].IsOp(".")))) ne++;
-        if (ne > i && t[ne - 1].IsName && SystemProc(t[ne - 1].L, TSql.Args(t, ne, t.Count).Where(x => x.Count > 0).ToList())) return;
+        if (ne > i && t[ne - 1].IsName && SystemProc(t[ne - 1].Lower, TSql.Args(t, ne, t.Count).Where(x => x.Count > 0).ToList())) return;
         int nameEnd = i; while (nameEnd + 2 < t.Count && t[nameEnd + 1].IsOp(".")) nameEnd += 2;
-        string proc = t[nameEnd].V.ToLowerInvariant();
+        string proc = t[nameEnd].Text.ToLowerInvariant();
         if (RunProcedure(proc)) return;
         var args = TSql.Args(t, nameEnd + 1, t.Count).Where(x => x.Count > 0).ToList();
         if (proc == "sp_executesql")
@@ -223,7 +223,7 @@ sealed partial class Session
             var stmt = TdsColumn.Str(Eval(args[0]));
             var inner = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             for (int k = 2; k < args.Count; k++)
-                if (args[k].Count > 2 && args[k][0].Kind == TokenKind.Var && args[k][1].IsOp("=")) inner[args[k][0].V] = Eval(args[k].Skip(2).Where(x => !x.Is("output") && !x.Is("out")).ToList());
+                if (args[k].Count > 2 && args[k][0].Kind == TokenKind.Var && args[k][1].IsOp("=")) inner[args[k][0].Text] = Eval(args[k].Skip(2).Where(x => !x.Is("output") && !x.Is("out")).ToList());
                 else inner[DeclName(args.Count > 1 ? TdsColumn.Str(Eval(args[1])) : "", k - 2)] = Eval(args[k]);
             var saved = _vars; _vars = inner;
             try { RunBatch(stmt, _doneTok); } finally { _vars = saved; }
@@ -254,7 +254,7 @@ sealed partial class Session
         var pars = new List<string>(); var names = new Dictionary<string, string>();
         var sql = TSql.Rewrite(t, this, pars, names);
         foreach (var kv in names) _names[kv.Key] = kv.Value;
-        if (t[0].L is "create" or "alter") foreach (var kv in names) DdlNames[kv.Key] = kv.Value;
+        if (t[0].Lower is "create" or "alter") foreach (var kv in names) DdlNames[kv.Key] = kv.Value;
         args = new List<object>();
         foreach (var p in pars)
         {
@@ -271,7 +271,7 @@ sealed partial class Session
         _names = new();
         var sql = Rewrite(t, out var args);
         var (cols, rows, affected) = Pg(sql, args, _fmtonly);
-        string a = t[0].L;
+        string a = t[0].Lower;
         int cmd = a switch { "select" => 0xC1, "insert" => 0xC3, "delete" => 0xC4, "update" => 0xC5, _ => 0 };
         if (cols != null)
         {

@@ -14,7 +14,7 @@ sealed partial class Session
         if (t.Count < 4 || !t[0].Is("create") || !(t[1].Is("procedure") || t[1].Is("proc"))) return false;
         int at = 2; while (at + 2 < t.Count && t[at + 1].IsOp(".")) at += 2;
         if (!t[at].IsName || at + 1 >= t.Count || !t[at + 1].Is("as")) return false;
-        Procedures[PgName(Database) + "." + t[at].L] = t.GetRange(at + 2, t.Count - at - 2);
+        Procedures[PgName(Database) + "." + t[at].Lower] = t.GetRange(at + 2, t.Count - at - 2);
         Done(_doneTok, 0, 0, 0);
         return true;
     }

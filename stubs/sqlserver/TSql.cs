@@ -5,11 +5,11 @@ namespace SqlServerStandIn;
 
 enum TokenKind { Word, Ident, Str, Num, Var, SysVar, Op, Hex }
 
-sealed record Tok(TokenKind Kind, string V)
+sealed record Tok(TokenKind Kind, string Text)
 {
-    public string L => V.ToLowerInvariant();
-    public bool Is(string w) => Kind == TokenKind.Word && string.Equals(V, w, StringComparison.OrdinalIgnoreCase);
-    public bool IsOp(string o) => Kind == TokenKind.Op && V == o;
+    public string Lower => Text.ToLowerInvariant();
+    public bool Is(string w) => Kind == TokenKind.Word && string.Equals(Text, w, StringComparison.OrdinalIgnoreCase);
+    public bool IsOp(string o) => Kind == TokenKind.Op && Text == o;
     public bool IsName => Kind is TokenKind.Word or TokenKind.Ident;
 }
 
@@ -83,7 +83,7 @@ static class TSql
             else if (k.IsOp(";") && depth == 0 && caseDepth == 0) { Flush(); continue; }
             else if (k.Is("case")) caseDepth++;
             else if (k.Is("end") && caseDepth > 0) { caseDepth--; cur.Add(k); continue; }
-            if (depth == 0 && caseDepth == 0 && k.Kind == TokenKind.Word && Starts.Contains(k.V))
+            if (depth == 0 && caseDepth == 0 && k.Kind == TokenKind.Word && Starts.Contains(k.Text))
             {
                 var prev = cur.Count > 0 ? cur[^1] : null; var next = i + 1 < t.Count ? t[i + 1] : null;
                 if (cur.Count > 0 && NewStatement(k, cur, prev, next, i + 2 < t.Count ? t[i + 2] : null)) Flush();
@@ -106,26 +106,26 @@ static class TSql
 
     static bool NewStatement(Tok k, List<Tok> cur, Tok prev, Tok next, Tok next2)
     {
-        string first = cur[0].L, l = k.L;
+        string first = cur[0].Lower, l = k.Lower;
         if (l == "with" && !(next2 != null && (next2.Is("as") || next2.IsOp("(")))) return false;
         if (first == "if") return true;
         if (l is "else" or "end" or "go") return true;
         if (first is "create" or "alter" && cur.Take(4).Any(x => x.Is("proc") || x.Is("procedure") || x.Is("function") || x.Is("trigger") || x.Is("view"))) return false;
-        if (prev != null && prev.Kind == TokenKind.Word && prev.L is "union" or "all" or "except" or "intersect" or "for" or "distributed") return false;
+        if (prev != null && prev.Kind == TokenKind.Word && prev.Lower is "union" or "all" or "except" or "intersect" or "for" or "distributed") return false;
         if (prev != null && prev.Is("on") && l is "delete" or "update") return false;
-        if (l == "if" && prev != null && prev.Kind == TokenKind.Word && prev.L is "drop" or "table" or "view" or "procedure" or "proc" or "function" or "index" or "database"
+        if (l == "if" && prev != null && prev.Kind == TokenKind.Word && prev.Lower is "drop" or "table" or "view" or "procedure" or "proc" or "function" or "index" or "database"
             or "trigger" or "schema" or "type" or "column" or "constraint" or "sequence" or "exists" or "not") return false;
         if (l == "set" && prev != null && (prev.Is("delete") || prev.Is("update"))) return false;
         switch (first)
         {
             case "update": return l != "set";
             case "alter":
-                if (l is "drop" or "alter") return next != null && next.L is "table" or "view" or "procedure" or "proc" or "function" or "index" or "database" or "trigger" or "schema" or "type" or "sequence" or "user" or "role" or "login";
+                if (l is "drop" or "alter") return next != null && next.Lower is "table" or "view" or "procedure" or "proc" or "function" or "index" or "database" or "trigger" or "schema" or "type" or "sequence" or "user" or "role" or "login";
                 if (l == "set") return !(cur.Count > 1 && cur[1].Is("database")) && next?.IsOp("(") != true;
                 return l != "with";
             case "create": return l != "with";
             case "insert": return !(l is "select" or "with" or "exec" or "execute") || AtDepth0(cur, "values");
-            case "with": return !(l is "select" or "insert" or "update" or "delete" or "merge") || cur.Skip(1).Any(x => x.L is "select" or "insert" or "update" or "delete" && AtDepth0(cur, x.L));
+            case "with": return !(l is "select" or "insert" or "update" or "delete" or "merge") || cur.Skip(1).Any(x => x.Lower is "select" or "insert" or "update" or "delete" && AtDepth0(cur, x.Lower));
             case "grant": case "revoke": case "deny": case "merge": return false;
         }
         return true;
@@ -180,7 +180,7 @@ static class TSql
     public static string Rewrite(List<Tok> src, Session ses, List<string> pars, Dictionary<string, string> names)
     {
         var t = Prepare(src);
-        string first = t.Count > 0 ? t[0].L : "";
+        string first = t.Count > 0 ? t[0].Lower : "";
         bool ddl = first is "create" or "alter" or "declare";
         var sb = new StringBuilder();
         var owners = new Stack<string>(); var closers = new Dictionary<int, string>(); var after = new Dictionary<int, string>();
@@ -192,43 +192,43 @@ static class TSql
         for (int i = 0; i < t.Count; i++)
         {
             var k = t[i]; var next = At(i + 1); var prev = prevTok; prevTok = k;
-            string l = k.L;
+            string l = k.Lower;
             if (k.Kind == TokenKind.Op)
             {
-                if (k.V == "(")
+                if (k.Text == "(")
                 {
-                    if (k.V == "(" && next != null && (next.Is("nolock") || next.Is("readuncommitted")) && At(i + 2)?.IsOp(")") == true) { i += 2; continue; }
-                    owners.Push(prev?.Kind == TokenKind.Word ? prev.L : ""); depth++;
+                    if (k.Text == "(" && next != null && (next.Is("nolock") || next.Is("readuncommitted")) && At(i + 2)?.IsOp(")") == true) { i += 2; continue; }
+                    owners.Push(prev?.Kind == TokenKind.Word ? prev.Lower : ""); depth++;
                     int kj = i - 1; while (kj > 0 && (t[kj].Is("clustered") || t[kj].Is("nonclustered"))) kj--;
                     if (kj >= 0 && (t[kj].Is("key") || t[kj].Is("unique")) && first is "create" or "alter") keyList.Add(depth);
                     Emit("(");
                 }
-                else if (k.V == ")")
+                else if (k.Text == ")")
                 {
                     if (closers.Remove(depth, out var c)) Emit(c);
                     keyList.Remove(depth); depth--; if (owners.Count > 0) owners.Pop();
                     Emit(")");
                     if (after.Remove(depth, out var a)) Emit(a);
                 }
-                else if (k.V == "+" && (prev?.Kind == TokenKind.Str || next?.Kind == TokenKind.Str)) Emit("||");
-                else Emit(k.V);
+                else if (k.Text == "+" && (prev?.Kind == TokenKind.Str || next?.Kind == TokenKind.Str)) Emit("||");
+                else Emit(k.Text);
                 continue;
             }
             switch (k.Kind)
             {
-                case TokenKind.Str: Emit(Lit(k.V)); continue;
-                case TokenKind.Num: Emit(k.V); continue;
-                case TokenKind.Hex: Emit("'\\x" + k.V + "'::bytea"); continue;
+                case TokenKind.Str: Emit(Lit(k.Text)); continue;
+                case TokenKind.Num: Emit(k.Text); continue;
+                case TokenKind.Hex: Emit("'\\x" + k.Text + "'::bytea"); continue;
                 case TokenKind.Var:
                 {
-                    int idx = pars.FindIndex(p => string.Equals(p, k.V, StringComparison.OrdinalIgnoreCase));
-                    if (idx < 0) { pars.Add(k.V); idx = pars.Count - 1; }
+                    int idx = pars.FindIndex(p => string.Equals(p, k.Text, StringComparison.OrdinalIgnoreCase));
+                    if (idx < 0) { pars.Add(k.Text); idx = pars.Count - 1; }
                     Emit("$" + (idx + 1)); continue;
                 }
                 case TokenKind.SysVar: Emit(ses.SysVar(l)); continue;
             }
             // names and keywords
-            bool typeCtx = (ddl && prev != null && (prev.Kind == TokenKind.Ident || (prev.Kind == TokenKind.Word && !NotTypePrefix.Contains(prev.V)) || prev.Kind == TokenKind.Var))
+            bool typeCtx = (ddl && prev != null && (prev.Kind == TokenKind.Ident || (prev.Kind == TokenKind.Word && !NotTypePrefix.Contains(prev.Text)) || prev.Kind == TokenKind.Var))
                            || (prev != null && prev.Is("as") && owners.Count > 0 && owners.Peek() is "cast" or "try_cast");
             if (typeCtx && l == "bit" && !ddl)
             {   // CAST(x AS bit) yields a boolean, which the client gets as a bit column
@@ -239,22 +239,22 @@ static class TSql
                 bool hasArgs = next?.IsOp("(") == true; int close = hasArgs ? Match(t, i + 1) : i;
                 if (hasArgs && At(i + 2)?.Is("max") == true) { Emit(pgType == "bytea" ? "bytea" : "text"); i = close; continue; }
                 Emit(pgType);
-                if (hasArgs && KeepArgs.Contains(l)) { for (int j = i + 1; j <= close; j++) Emit(t[j].V); }
+                if (hasArgs && KeepArgs.Contains(l)) { for (int j = i + 1; j <= close; j++) Emit(t[j].Text); }
                 i = close; continue;
             }
             if (k.Kind == TokenKind.Ident)
             {
-                var key = k.V.ToLowerInvariant();
+                var key = k.Text.ToLowerInvariant();
                 if (key == "information_schema") { Emit("info_schema"); continue; }
-                if (quoted.Add(key) || prev?.Is("as") == true) names[key] = k.V;
-                Emit(Q(k.V)); continue;
+                if (quoted.Add(key) || prev?.Is("as") == true) names[key] = k.Text;
+                Emit(Q(k.Text)); continue;
             }
-            if (!quoted.Contains(l) && (!names.ContainsKey(l) || prev?.Is("as") == true)) names[l] = k.V;
+            if (!quoted.Contains(l) && (!names.ContainsKey(l) || prev?.Is("as") == true)) names[l] = k.Text;
             switch (l)
             {
                 case "clustered": case "nonclustered": continue;
                 case "asc": case "desc": if (keyList.Contains(depth)) continue; break;
-                case "on" when next != null && next.L == "primary" && At(i + 2)?.Is("key") != true: i++; continue;
+                case "on" when next != null && next.Lower == "primary" && At(i + 2)?.Is("key") != true: i++; continue;
                 case "textimage_on": case "filestream_on": i++; continue;
                 case "with" when next != null && next.IsOp("(") && i > 0: i = Match(t, i + 1); continue;
                 case "with" when next != null && (next.Is("check") || next.Is("nocheck")) && At(i + 2)?.Is("add") == true: i++; continue;
@@ -264,7 +264,7 @@ static class TSql
                     if (next?.IsOp("(") == true)
                     {
                         int close = Match(t, i + 1); var a = Args(t, i + 2, close);
-                        if (a.Count == 2) Emit($"(start with {string.Concat(a[0].Select(x => x.V))} increment by {string.Concat(a[1].Select(x => x.V))})");
+                        if (a.Count == 2) Emit($"(start with {string.Concat(a[0].Select(x => x.Text))} increment by {string.Concat(a[1].Select(x => x.Text))})");
                         i = close;
                     }
                     continue;
@@ -279,7 +279,7 @@ static class TSql
                     if (!percent)
                     {
                         var lim = new StringBuilder(" limit ");
-                        foreach (var x in n) lim.Append(x.Kind == TokenKind.Var ? "$" + (AddPar(pars, x.V) + 1) : x.V).Append(' ');
+                        foreach (var x in n) lim.Append(x.Kind == TokenKind.Var ? "$" + (AddPar(pars, x.Text) + 1) : x.Text).Append(' ');
                         closers[depth] = (closers.TryGetValue(depth, out var c0) ? c0 : "") + lim.ToString().TrimEnd();
                     }
                     continue;
@@ -288,7 +288,7 @@ static class TSql
                     i = next?.IsOp("(") == true ? Match(t, i + 1) : i + 1; continue;
                 case "insert" when next != null && !next.Is("into"): Emit("insert into"); continue;
                 case "delete" when next != null && !next.Is("from") && i == 0: Emit("delete from"); continue;
-                case "table" when prev != null && prev.Is("create") && next?.Kind == TokenKind.Ident && next.V.StartsWith('#'): Emit("temp table"); continue;
+                case "table" when prev != null && prev.Is("create") && next?.Kind == TokenKind.Ident && next.Text.StartsWith('#'): Emit("temp table"); continue;
                 case "isnull" when next?.IsOp("(") == true: Emit("coalesce"); continue;
                 case "count_big": Emit("count"); continue;
                 case "datalength": Emit("octet_length"); continue;
@@ -297,9 +297,9 @@ static class TSql
                 case "information_schema": Emit("info_schema"); continue;
                 case "error_message" or "error_number" when next?.IsOp("(") == true && At(i + 2)?.IsOp(")") == true:
                     Emit(l == "error_number" ? ses.LastErrorNumber.ToString() : Lit(ses.LastErrorMessage)); i += 2; continue;
-                case "into" when next?.Kind == TokenKind.Ident && next.V.StartsWith('#'): Emit("into temp"); continue;
+                case "into" when next?.Kind == TokenKind.Ident && next.Text.StartsWith('#'): Emit("into temp"); continue;
                 case "serverproperty" when next?.IsOp("(") == true && At(i + 2)?.Kind == TokenKind.Str && At(i + 3)?.IsOp(")") == true:
-                    Emit(ServerProperty(At(i + 2).V)); i += 3; continue;
+                    Emit(ServerProperty(At(i + 2).Text)); i += 3; continue;
                 case "count" when next?.IsOp("(") == true:
                 {
                     int close = Match(t, i + 1);
@@ -307,7 +307,7 @@ static class TSql
                     Emit("cast(count"); after[depth] = "as int)"; continue;
                 }
             }
-            Emit(k.Kind == TokenKind.Word && k.V.Contains('#') ? Q(k.V) : l);
+            Emit(k.Kind == TokenKind.Word && k.Text.Contains('#') ? Q(k.Text) : l);
         }
         while (closers.Count > 0 && closers.Remove(0, out var c1)) Emit(c1);
         return sb.ToString();
@@ -345,13 +345,13 @@ static class TSql
             {
                 int close = Match(t, i + 1); var a = Args(t, i + 2, close);
                 var repl = new List<Tok> { new(TokenKind.Word, "cast"), new(TokenKind.Op, "(") };
-                if (a.Count > 2 && a[0].Count > 0 && a[0][0].L is "char" or "varchar" or "nchar" or "nvarchar" && a[2].Count == 1 && Styles.TryGetValue(a[2][0].V, out var fmt))
+                if (a.Count > 2 && a[0].Count > 0 && a[0][0].Lower is "char" or "varchar" or "nchar" or "nvarchar" && a[2].Count == 1 && Styles.TryGetValue(a[2][0].Text, out var fmt))
                     a[1] = new List<Tok> { new(TokenKind.Word, "to_char"), new(TokenKind.Op, "(") }.Concat(a[1]).Concat(new Tok[] { new(TokenKind.Op, ","), new(TokenKind.Str, fmt), new(TokenKind.Op, ")") }).ToList();
                 repl.AddRange(a[1]); repl.Add(new(TokenKind.Word, "as")); repl.AddRange(a[0]); repl.Add(new(TokenKind.Op, ")"));
                 t.RemoveRange(i, close - i + 1); t.InsertRange(i, repl);
             }
-            else if (k.Kind == TokenKind.Word && k.L is "dateadd" or "datediff" or "datepart" or "datename" && i + 2 < t.Count && t[i + 1].IsOp("(") && t[i + 2].Kind == TokenKind.Word)
-                t[i + 2] = new Tok(TokenKind.Str, t[i + 2].L);
+            else if (k.Kind == TokenKind.Word && k.Lower is "dateadd" or "datediff" or "datepart" or "datename" && i + 2 < t.Count && t[i + 1].IsOp("(") && t[i + 2].Kind == TokenKind.Word)
+                t[i + 2] = new Tok(TokenKind.Str, t[i + 2].Lower);
         }
         for (int i = 1; i + 1 < t.Count; i++)
         {   // CROSS APPLY -> CROSS JOIN LATERAL, OUTER APPLY -> LEFT JOIN LATERAL ... ON true
@@ -364,7 +364,7 @@ static class TSql
             if (end < t.Count && t[end].IsName) end++;
             t.InsertRange(end, new Tok[] { new(TokenKind.Word, "on"), new(TokenKind.Word, "true") });
         }
-        string first = t.Count > 0 ? t[0].L : "";
+        string first = t.Count > 0 ? t[0].Lower : "";
         if (first == "alter" && t.Count > 3 && t[1].Is("table"))
         {
             int a = t.FindIndex(3, x => x.Is("alter") || x.Is("add"));
@@ -420,7 +420,7 @@ static class TSql
                 for (int dd = 0; j < t.Count; j++)
                 {
                     if (t[j].IsOp("(")) dd++; else if (t[j].IsOp(")")) dd--;
-                    if (dd == 0 && t[j].Kind == TokenKind.Word && t[j].L is "values" or "select" or "from" or "where" or "default" or "into") break;
+                    if (dd == 0 && t[j].Kind == TokenKind.Word && t[j].Lower is "values" or "select" or "from" or "where" or "default" or "into") break;
                     if ((t[j].Is("inserted") || t[j].Is("deleted")) && j + 1 < t.Count && t[j + 1].IsOp(".")) { j++; continue; }
                     ret.Add(t[j]);
                 }
@@ -435,14 +435,14 @@ static class TSql
             if (on > 0)
             {
                 int end = on + 1; while (end + 1 < t.Count && (t[end + 1].IsOp(".") || (t[end].IsOp(".") && t[end + 1].IsName))) end++;
-                var table = t[end].V;
-                t[ix + 1] = new Tok(TokenKind.Ident, table + "_" + t[ix + 1].V);
+                var table = t[end].Text;
+                t[ix + 1] = new Tok(TokenKind.Ident, table + "_" + t[ix + 1].Text);
                 if (first == "drop") t.RemoveRange(on, end - on + 1);
             }
             else if (first == "drop" && ix + 3 < t.Count && t[ix + 2].IsOp("."))
             {   // DROP INDEX [schema.]table.index
                 int last = ix + 1; while (last + 2 < t.Count && t[last + 1].IsOp(".")) last += 2;
-                var repl = new Tok(TokenKind.Ident, t[last - 2].V + "_" + t[last].V);
+                var repl = new Tok(TokenKind.Ident, t[last - 2].Text + "_" + t[last].Text);
                 t.RemoveRange(ix + 1, last - ix); t.Insert(ix + 1, repl);
             }
         }
