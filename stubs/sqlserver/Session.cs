@@ -101,7 +101,7 @@ sealed partial class Session
         }
         catch (Exception e)
         {
-            _w.Message(true, 18456, 14, $"Login failed: {(e is SqlError ? e.Message : e.Message)}"); Done(DONE, 2, 0, 0);
+            _w.Message(true, 18456, 14, $"Login failed: {e.Message}"); Done(DONE, 2, 0, 0);
             return false;
         }
         _loginDb = Database;
@@ -379,7 +379,7 @@ sealed partial class Session
             for (int i = first; i < ps.Count; i++)
             {
                 if (ps[i].name.Length == 0) ps[i] = (DeclName(decl, i - first), ps[i].output, ps[i].col, ps[i].value);
-                _vars[ps[i].name] = Norm(ps[i].value);
+                _vars[ps[i].name] = ps[i].value;
             }
             if (stmt != null) RunBatch(stmt, DONEINPROC);
         }
@@ -400,8 +400,6 @@ sealed partial class Session
         var names = Regex.Matches(decl ?? "", @"@[\w#$@]+").Select(m => m.Value).ToList();
         return index < names.Count ? names[index] : "@P" + (index + 1);
     }
-
-    static object Norm(object v) => v switch { byte[] b => b, _ => v };
 
     // ---------------- tokens ----------------
 

@@ -197,7 +197,7 @@ static class TSql
             {
                 if (k.Text == "(")
                 {
-                    if (k.Text == "(" && next != null && (next.Is("nolock") || next.Is("readuncommitted")) && At(i + 2)?.IsOp(")") == true) { i += 2; continue; }
+                    if (next != null && (next.Is("nolock") || next.Is("readuncommitted")) && At(i + 2)?.IsOp(")") == true) { i += 2; continue; }
                     owners.Push(prev?.Kind == TokenKind.Word ? prev.Lower : ""); depth++;
                     int kj = i - 1; while (kj > 0 && (t[kj].Is("clustered") || t[kj].Is("nonclustered"))) kj--;
                     if (kj >= 0 && (t[kj].Is("key") || t[kj].Is("unique")) && first is "create" or "alter") keyList.Add(depth);
