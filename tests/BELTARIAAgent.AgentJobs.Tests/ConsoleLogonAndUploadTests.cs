@@ -28,13 +28,13 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.True(users.SaveUser(new UserEntity { Name = "jobs.expired", Password = "Expire1234", GroupName = GroupName.User, Email = "", IsUserLock = IsUserLock.Active }));
             ContentUploadTests.OnThread(() => { AgentHost.Execute(agent.AgentDb, "UPDATE [User] SET [PasswordModifyDate] = @date WHERE [Name] = N'jobs.expired'",
                 new SqlParameter("@date", new DateTime(2000, 1, 1))); return 0; });
-            // 4007: the console's UserLogonFailedPasswordExpired, on which it offers the password change.
-            Assert.Equal(4007, UserServiceTests.Code(() => users.LogOn("jobs.expired", "Expire1234", ClientType.Console)));
+            // The console offers the password change on this code.
+            Assert.Equal(Services.ErrorCodes.UserLogonFailedPasswordExpired, UserServiceTests.Code(() => users.LogOn("jobs.expired", "Expire1234", ClientType.Console)));
             Assert.True(users.DeleteUser("jobs.expired"));
         }
 
         /// <summary>
-        /// What the console calls before it logs on is open; the calls after log-on need its session (53 without).
+        /// What the console calls before it logs on is open; the calls after log-on need its session (NoValidSession without).
         /// </summary>
         [Fact]
         public void CallsAfterLogOnNeedTheConsolesSession()
@@ -48,7 +48,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
                 Assert.True(users.LogOn("jobs.session", "Session123", ClientType.Console));
                 Assert.True(users.LogOff("jobs.session", ClientType.Console));
                 Assert.True(general.PingRSPService() > 0);
-                Assert.Equal(53, UserServiceTests.Code(() => users.GetUserList()));
+                Assert.Equal(Services.ErrorCodes.NoValidSession, UserServiceTests.Code(() => users.GetUserList()));
                 Assert.True(users.LogOn("jobs.session", "Session123", ClientType.Console));
                 Assert.Contains(users.GetUserList(), u => u.Name == "jobs.session");
             }
