@@ -23,7 +23,7 @@ sealed partial class Session
     sealed record Attr(string Type, bool Identity, string Schema, string Table, string Column, bool Key);
     static readonly ConcurrentDictionary<string, string> DdlNames = new();
 
-    readonly TdsConn _c;
+    readonly TdsConn _conn;
     readonly long _spid = Interlocked.Increment(ref _nextSpid);
     uint _ver = 0x74000004;
     NpgsqlConnection _pg;
@@ -38,13 +38,13 @@ sealed partial class Session
     int _nextHandle = 1;
     TdsWriter _w; int _lastDone = -1;
 
-    public Session(Stream s) => _c = new TdsConn(s);
+    public Session(Stream s) => _conn = new TdsConn(s);
 
     public void Run()
     {
         try
         {
-            while (_c.Read(out var type, out var status, out var data))
+            while (_conn.Read(out var type, out var status, out var data))
             {
                 _w = new TdsWriter(); _lastDone = -1; _stop = false;
                 bool close = false;
@@ -67,7 +67,7 @@ sealed partial class Session
                     Error(e); Done(type == 3 ? DONEPROC : DONE, 2, 0, 0);
                 }
                 if (_lastDone >= 0) { var b = _w.Output.GetBuffer(); b[_lastDone] &= 0xFE; }
-                _c.Send(4, _w.ToArray());
+                _conn.Send(4, _w.ToArray());
                 if (close) return;
             }
         }
@@ -110,8 +110,8 @@ sealed partial class Session
         _w.EnvChange(2, "us_english", "");
         var ack = new TdsWriter().U8(1).U8((int)(_ver >> 24)).U8((int)(_ver >> 16)).U8((int)(_ver >> 8)).U8((int)_ver).BVar("Microsoft SQL Server").U8(11).U8(0).U8(0x08).U8(0x34).ToArray();
         _w.U8(0xAD).U16(ack.Length).Bytes(ack);
-        if (packet >= 512 && packet <= 32767) _c.PacketSize = packet;
-        _w.EnvChange(4, _c.PacketSize.ToString(), "4096");
+        if (packet >= 512 && packet <= 32767) _conn.PacketSize = packet;
+        _w.EnvChange(4, _conn.PacketSize.ToString(), "4096");
         Done(DONE, 0, 0, 0);
         return true;
     }
@@ -294,13 +294,13 @@ sealed partial class Session
                 if (again) Begin(r.More ? r.U8() : 0);
                 break;
             }
-            case 9: { var name = r.BVar(); if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(Q(name)); break; }
+            case 9: { var name = r.BVar(); if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(QuoteName(name)); break; }
             default: throw new SqlError(50000, $"transaction manager request {req} is not supported by the stand-in");
         }
         Done(DONE, 0, 0, 0);
     }
 
-    static string Q(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
+    static string QuoteName(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
 
     void Begin(int iso = 0)
     {
@@ -320,7 +320,7 @@ sealed partial class Session
     void Rollback(string savepoint = null)
     {
         if (_tx == null) throw new SqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-        if (savepoint != null) { _tx.Rollback(Q(savepoint)); return; }
+        if (savepoint != null) { _tx.Rollback(QuoteName(savepoint)); return; }
         try { _tx.Rollback(); } finally { _tx = null; _tranCount = 0; _w.EnvChange(10, Array.Empty<byte>(), BitConverter.GetBytes(_txId)); }
     }
 

@@ -173,7 +173,7 @@ static class TSql
         "foreign", "create", "drop", "with", "not", "null", "identity", "as", "set", "exists", "database", "into", "from", "by", "clustered", "nonclustered", "asc", "desc"
     };
 
-    static string Q(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
+    static string QuoteName(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
     static string Lit(string s) => "'" + s.Replace("'", "''") + "'";
 
     /// <summary>Rewrites one T-SQL statement into PostgreSQL; @variables become $n parameters (names in order in <paramref name="pars"/>).</summary>
@@ -247,7 +247,7 @@ static class TSql
                 var key = k.Text.ToLowerInvariant();
                 if (key == "information_schema") { Emit("info_schema"); continue; }
                 if (quoted.Add(key) || prev?.Is("as") == true) names[key] = k.Text;
-                Emit(Q(k.Text)); continue;
+                Emit(QuoteName(k.Text)); continue;
             }
             if (!quoted.Contains(l) && (!names.ContainsKey(l) || prev?.Is("as") == true)) names[l] = k.Text;
             switch (l)
@@ -307,7 +307,7 @@ static class TSql
                     Emit("cast(count"); after[depth] = "as int)"; continue;
                 }
             }
-            Emit(k.Kind == TokenKind.Word && k.Text.Contains('#') ? Q(k.Text) : l);
+            Emit(k.Kind == TokenKind.Word && k.Text.Contains('#') ? QuoteName(k.Text) : l);
         }
         while (closers.Count > 0 && closers.Remove(0, out var c1)) Emit(c1);
         return sb.ToString();
