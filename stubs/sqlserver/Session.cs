@@ -106,7 +106,7 @@ sealed partial class Session
         }
         _loginDb = Database;
         _w.EnvChange(1, Database, "master");
-        _w.EnvChange(7, new byte[] { 0x09, 0x04, 0xD0, 0x00, 0x34 }, Array.Empty<byte>());
+        _w.EnvChange(7, TdsColumn.Collation, Array.Empty<byte>());
         _w.EnvChange(2, "us_english", "");
         var ack = new TdsWriter().U8(1).U8((int)(_ver >> 24)).U8((int)(_ver >> 16)).U8((int)(_ver >> 8)).U8((int)_ver).BVar("Microsoft SQL Server").U8(11).U8(0).U8(0x08).U8(0x34).ToArray();
         _w.U8(0xAD).U16(ack.Length).Bytes(ack);

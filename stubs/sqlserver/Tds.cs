@@ -107,7 +107,7 @@ sealed class TdsColumn
     public const byte INTN = 0x26, BITN = 0x68, FLTN = 0x6D, DECN = 0x6A, NUMN = 0x6C, DTN = 0x6F, GUID = 0x24, DATEN = 0x28,
         TIMEN = 0x29, DT2N = 0x2A, DTON = 0x2B, NVARCHAR = 0xE7, NCHAR = 0xEF, VARCHAR = 0xA7, CHAR = 0xAF, VARBIN = 0xA5,
         BINARY = 0xAD, TEXT = 0x23, NTEXT = 0x63, IMAGE = 0x22, MONEYN = 0x6E, XML = 0xF1;
-    static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
+    public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
     static readonly DateTime Base1900 = new(1900, 1, 1);
     static readonly Encoding Latin = Encoding.Latin1;
 
