@@ -45,7 +45,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
                 System.Threading.Thread.Sleep(500);
             PackageEntity taken = AgentController.Current.GetPackageByID(package.ID);
             Assert.Contains(taken.PackageStatus, new[] { PackageStatus.Upgrading, PackageStatus.Failed });
-            Assert.NotEqual(2041, taken.ErrorCodeInt);
+            Assert.NotEqual(Services.ErrorCodes.Upgrade_Error_TaskRunning, taken.ErrorCodeInt);
         }
     }
 }
