@@ -258,7 +258,7 @@ namespace BELTARIA.Agent.Common.WebDav
 													{
 														str = str.Remove(0,7);
 													}
-													timeout = TimeSpan.FromSeconds((long)long.Parse(str));
+													timeout = TimeSpan.FromSeconds(long.Parse(str));
 												}
 												break;
 											case 5:
