@@ -48,8 +48,7 @@ namespace BELTARIA.Agent.Common.Configuration
         {
             get
             {
-                PropertyCollection calc = BaseGet(index) as PropertyCollection;
-                return calc;
+                return BaseGet(index) as PropertyCollection;
             }
             // The assigned value, named after the key, replaces any existing one.
             set

@@ -118,8 +118,7 @@ namespace BELTARIA.Agent.Common.Utilities
         {
             get
             {
-                var path = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\SAP\SAP JalbeVio\Log\Remote Support Platform\RemoteConnection";
-                return path;
+                return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\SAP\SAP JalbeVio\Log\Remote Support Platform\RemoteConnection";
 
             }
         }
@@ -894,15 +893,12 @@ namespace BELTARIA.Agent.Common.Utilities
 
         public static DateTime StartLog(string prefix)
         {
-            var now = DateTime.Now;
-
-            return now;
+            return DateTime.Now;
         }
 
         public static DateTime Log(DateTime previousTime)
         {
-            var now = DateTime.Now;
-            return now;
+            return DateTime.Now;
         }
 
         public static void EndLog(DateTime previousTime)

@@ -278,8 +278,7 @@ namespace BELTARIA.Agent.Common.WebDav
             foreach (PropertyExtractor item in properies)
             {
 
-                IFile file = FileImpl.GetFile(this, item);
-                return file;
+                return FileImpl.GetFile(this, item);
 
             }
             return null;

@@ -164,8 +164,7 @@ namespace BELTARIA.Agent.Common.WebDav
         {
             // A null TaskID, Name, Version or LastChangeDate is hashed as an empty string.
             // The string hashes are not stable across processes, so the resulting Hash is too.
-            int hashCode = (TaskID ?? string.Empty).GetHashCode() ^ (Name ?? string.Empty).GetHashCode() ^ (Version ?? string.Empty).GetHashCode() ^ (LastChangeDate ?? string.Empty).GetHashCode();
-            return hashCode;
+            return (TaskID ?? string.Empty).GetHashCode() ^ (Name ?? string.Empty).GetHashCode() ^ (Version ?? string.Empty).GetHashCode() ^ (LastChangeDate ?? string.Empty).GetHashCode();
         }
     }
 }

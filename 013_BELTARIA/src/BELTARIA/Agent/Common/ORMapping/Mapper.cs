@@ -251,14 +251,12 @@ namespace BELTARIA.Agent.Common.ORMapping
 
         public string GetSelectScript(int pageSize, int pageIndex, string whereClause, string sortColumn, bool ascending)
         {
-            string scriptString = MapScriptHelperFactory.Current.GetSelectScriptWithPaging(GetTableName(), pageSize, pageIndex, whereClause, GetColumnName(GetProperty(sortColumn)), ascending);
-            return scriptString;
+            return MapScriptHelperFactory.Current.GetSelectScriptWithPaging(GetTableName(), pageSize, pageIndex, whereClause, GetColumnName(GetProperty(sortColumn)), ascending);
         }
 
         public string GetSelectScriptForParam(int pageSize, int pageIndex, string whereClause, string sortColumn, bool ascending)
         {
-            string scriptString = MapScriptHelperFactory.Current.GetSelectScriptWithPagingForParam(GetTableName(), pageSize, pageIndex, whereClause, GetColumnName(GetProperty(sortColumn)), ascending);
-            return scriptString;
+            return MapScriptHelperFactory.Current.GetSelectScriptWithPagingForParam(GetTableName(), pageSize, pageIndex, whereClause, GetColumnName(GetProperty(sortColumn)), ascending);
         }
 
         /// <summary>
@@ -283,14 +281,12 @@ namespace BELTARIA.Agent.Common.ORMapping
             if (pkProperty == null)
                 throw new EntityException("No Primary key property found in " + entityType.Name);
 
-            string scriptString = MapScriptHelperFactory.Current.GetFetchIDScript(GetTableName(), GetColumnName(pkProperty));
-            return scriptString;
+            return MapScriptHelperFactory.Current.GetFetchIDScript(GetTableName(), GetColumnName(pkProperty));
         }
 
         public string GetCountScript()
         {
-            string scriptString = MapScriptHelperFactory.Current.GetCountScript(GetTableName());
-            return scriptString;
+            return MapScriptHelperFactory.Current.GetCountScript(GetTableName());
         }
 
         public string GetUniqueCondition(DBEntity entity)

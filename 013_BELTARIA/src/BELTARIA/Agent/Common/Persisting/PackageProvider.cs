@@ -140,8 +140,7 @@ namespace BELTARIA.Agent.Common.Persisting
         }
         public IList<PackageEntity> GetAllB1Packages()
         {
-            List<PackageEntity> PackageResult = GetEntities(string.Format("WHERE (\"PackageCategory\" = {0} or \"PackageCategory\" = {1})", (int)PackageCategory.B1, (int)PackageCategory.B1Pretest),"","", "ORDER BY \"Version\" DESC");
-            return PackageResult;
+            return GetEntities(string.Format("WHERE (\"PackageCategory\" = {0} or \"PackageCategory\" = {1})", (int)PackageCategory.B1, (int)PackageCategory.B1Pretest),"","", "ORDER BY \"Version\" DESC");
         }
 
         /// <summary>

@@ -55,8 +55,7 @@ namespace BELTARIA.Agent.Common.Persisting
         /// </summary>
         public List<PostboxEntity> GetAllMessages()
         {
-            List<PostboxEntity> list = GetEntities();
-            return list;
+            return GetEntities();
         }
     }
 }

@@ -83,8 +83,7 @@ namespace BELTARIA.Agent.Common.ORMapping.Hana
             {
                 primaryKeyColumnName = primaryKeyColumnName.Substring(1, primaryKeyColumnName.Length - 2);
             }
-            string SqnName = "\"SEQ." + tableName + "." + primaryKeyColumnName + "\".NEXTVAL";
-            return SqnName;
+            return "\"SEQ." + tableName + "." + primaryKeyColumnName + "\".NEXTVAL";
         }
         /// <summary>
         /// 构造更新Entity的脚本

@@ -63,8 +63,7 @@ namespace BELTARIA.Agent.Service.Business.Config.Channel
             int toIndex = name.LastIndexOf('.');
             // A name without '_' makes fromIndex -1, so the part starts at index 0; a name without
             // '.' makes the length negative and Substring throws.
-            DateTime createTime = DateUtility.ParseExact(name.Substring(fromIndex + 1, toIndex - fromIndex - 1), "yyyyMMddHHmmssFFF");
-            return createTime;
+            return DateUtility.ParseExact(name.Substring(fromIndex + 1, toIndex - fromIndex - 1), "yyyyMMddHHmmssFFF");
         }
     }
 }
