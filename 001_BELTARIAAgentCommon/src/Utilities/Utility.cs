@@ -412,7 +412,7 @@ namespace BELTARIA.Agent.Common.Utilities
                 size += file.Length;
             }
 
-            return (int)(size / (1024 * 1024));
+            return (int)(size / Long.MB);
         }
 
 
