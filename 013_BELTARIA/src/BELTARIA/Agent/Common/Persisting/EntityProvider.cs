@@ -162,7 +162,7 @@ namespace BELTARIA.Agent.Common.Persisting
         /// </summary>
         public bool Save(T entity, bool saveChildren = false)
         {
-            //contact #31 just save for dirty entity, temporary
+            //just save for dirty entity, temporary
             if (entity != null && !entity.IsNew && !entity.IsDirty)
             {
                 logger.Debug("Entity is not new or modified, ignore it:\n {0}", entity);
@@ -541,7 +541,7 @@ namespace BELTARIA.Agent.Common.Persisting
                 }
 
                 this.dataAccesser.CommitTransaction();
-                //contact #31 just save for dirty entity, temporary
+                //just save for dirty entity, temporary
                 entity.ResetDirty();
                 return true;
 
@@ -586,7 +586,7 @@ namespace BELTARIA.Agent.Common.Persisting
 
                 if (this.dataAccesser.ExecuteNonQueryScript(sql).Success)
                 {
-                    //contact #31 just save for dirty entity, temporary
+                    //just save for dirty entity, temporary
                     entity.ResetDirty();
                     return true;
                 }
@@ -618,7 +618,7 @@ namespace BELTARIA.Agent.Common.Persisting
                 param.ParameterName = name;
                 // ADO.NET sends DBNull.Value as SQL NULL, which is why a null value is mapped to
                 // it here.
-                param.Value = value == null ? DBNull.Value : value;  //contact#99, value can be null
+                param.Value = value == null ? DBNull.Value : value;
             }
             return param;
         }
