@@ -28,19 +28,19 @@ namespace ElsaRia
         private void LoadCustomerByB1Version()
         {
             #region Init variable
-            int ver_881 = 0;
-            int ver_880 = 0;
             int ver_882 = 0;
+            int ver_881 = 0;
             int ver_900 = 0;
             int ver_901_902 = 0;
             int ver_910 = 0;
             int ver_920 = 0;
             int ver_930 = 0;
+            int ver_1000 = 0;
 
             int ver_8001 = 0;
             int ver_8002 = 0;
-            int ver_2007A = 0;
-            int ver_2007B = 0;
+            int ver_860 = 0;
+            int ver_880 = 0;
 
             int ver_others = 0;
             #endregion
@@ -51,30 +51,29 @@ namespace ElsaRia
                 using (RSPSrvEntities context = ReportingDBHelper.CreateReportingDBContext())
                 {
                     // Each bucket is a separate COUNT round trip keyed on the leading digits of
-                    // B1Version. A customer counts in a bucket by its prefix, whatever the
-                    // variable name says.
+                    // B1Version; each variable is named after the prefix it counts.
                     ver_8001 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("8001")).Select(customer => new { customer.ID }).Count();
                     ver_8002 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("8002")).Select(customer => new { customer.ID }).Count();
-                    ver_2007A = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("860")).Select(customer => new { customer.ID }).Count();
+                    ver_860 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("860")).Select(customer => new { customer.ID }).Count();
 
-                    ver_2007B = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("880")).Select(customer => new { customer.ID }).Count();
-                    ver_880 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("881")).Select(customer => new { customer.ID }).Count();
-                    ver_881 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("882")).Select(customer => new { customer.ID }).Count();
-                    ver_882 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("900")).Select(customer => new { customer.ID }).Count();
+                    ver_880 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("880")).Select(customer => new { customer.ID }).Count();
+                    ver_881 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("881")).Select(customer => new { customer.ID }).Count();
+                    ver_882 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("882")).Select(customer => new { customer.ID }).Count();
+                    ver_900 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("900")).Select(customer => new { customer.ID }).Count();
 
                     // Two prefixes share one bucket here, so versions starting with 901 or 902 are
                     // summed into one slice.
-                    ver_900 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("901") || customer.B1Version.StartsWith("902")).Select(customer => new { customer.ID }).Count();
-                    ver_901_902 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("910")).Select(customer => new { customer.ID }).Count();
-                    ver_910 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("920")).Select(customer => new { customer.ID }).Count();
-                    ver_920 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("930")).Select(customer => new { customer.ID }).Count();
+                    ver_901_902 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("901") || customer.B1Version.StartsWith("902")).Select(customer => new { customer.ID }).Count();
+                    ver_910 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("910")).Select(customer => new { customer.ID }).Count();
+                    ver_920 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("920")).Select(customer => new { customer.ID }).Count();
+                    ver_930 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("930")).Select(customer => new { customer.ID }).Count();
 
-                    ver_930 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("1000")).Select(customer => new { customer.ID }).Count();
+                    ver_1000 = context.S_CustomerMasterData.Where(customer => customer.B1Version.StartsWith("1000")).Select(customer => new { customer.ID }).Count();
 
                     // Calculate Others
                     ver_others = context.S_CustomerMasterData.Select(customer => new { customer.ID }).Count()
-                                        - ver_2007A - ver_2007B - ver_880 - ver_881 - ver_882 - ver_8001 - ver_8002
-                                        - ver_900 - ver_901_902 - ver_910 - ver_920 - ver_930;
+                                        - ver_860 - ver_880 - ver_881 - ver_882 - ver_900 - ver_8001 - ver_8002
+                                        - ver_901_902 - ver_910 - ver_920 - ver_930 - ver_1000;
                 }
             }
             catch { }
@@ -103,27 +102,19 @@ namespace ElsaRia
                     ver_pie_series.Points.Add(temp);
                 }
 
-                if (ver_2007A != 0)
+                if (ver_860 != 0)
                 {
                     DataPoint temp = new DataPoint();
-                    temp.YValues = new double[] { ver_2007A };
-                    temp.Label = "2007 B SP00 " + "[" + ver_2007A + "]";
+                    temp.YValues = new double[] { ver_860 };
+                    temp.Label = "2007 B SP00 " + "[" + ver_860 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
-                if (ver_2007B!= 0)
-                {
-                    DataPoint temp = new DataPoint();
-                    temp.YValues = new double[] { ver_2007B };
-                    temp.Label = "B1 8.8 " + "[" + ver_2007B + "]";
-                    ver_pie_series.Points.Add(temp);
-                }
-
-                if (ver_880 != 0)
+                if (ver_880!= 0)
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_880 };
-                    temp.Label = "B1 8.81 " + "[" + ver_880 + "]";
+                    temp.Label = "B1 8.8 " + "[" + ver_880 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -131,7 +122,7 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_881 };
-                    temp.Label = "B1 8.82 " + "[" + ver_881 + "]";
+                    temp.Label = "B1 8.81 " + "[" + ver_881 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -139,7 +130,7 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_882 };
-                    temp.Label = "B1 9.0 " + "[" + ver_882 + "]";
+                    temp.Label = "B1 8.82 " + "[" + ver_882 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -147,7 +138,7 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_900 };
-                    temp.Label = "B1 9.01 " + "[" + ver_900 + "]";
+                    temp.Label = "B1 9.0 " + "[" + ver_900 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -155,7 +146,7 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_901_902 };
-                    temp.Label = "B1 9.1 " + "[" + ver_901_902 + "]";
+                    temp.Label = "B1 9.01 " + "[" + ver_901_902 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -163,7 +154,7 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_910 };
-                    temp.Label = "B1 9.2 " + "[" + ver_910 + "]";
+                    temp.Label = "B1 9.1 " + "[" + ver_910 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -171,7 +162,7 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_920 };
-                    temp.Label = "B1 9.3 " + "[" + ver_920 + "]";
+                    temp.Label = "B1 9.2 " + "[" + ver_920 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
@@ -179,7 +170,15 @@ namespace ElsaRia
                 {
                     DataPoint temp = new DataPoint();
                     temp.YValues = new double[] { ver_930 };
-                    temp.Label = "B1 10.0 " + "[" + ver_930 + "]";
+                    temp.Label = "B1 9.3 " + "[" + ver_930 + "]";
+                    ver_pie_series.Points.Add(temp);
+                }
+
+                if (ver_1000 != 0)
+                {
+                    DataPoint temp = new DataPoint();
+                    temp.YValues = new double[] { ver_1000 };
+                    temp.Label = "B1 10.0 " + "[" + ver_1000 + "]";
                     ver_pie_series.Points.Add(temp);
                 }
 
