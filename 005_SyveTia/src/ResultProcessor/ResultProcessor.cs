@@ -51,11 +51,10 @@ namespace SyveTia.ResultProcessor
             Environment.CurrentDirectory = Path.GetDirectoryName(Application.ExecutablePath);
             LocalFolder = resultFolder;
             int index = resultFolder.LastIndexOf(Path.DirectorySeparatorChar);
-            int len = index;
             // FailedTaskResults is a sibling of the result folder, e.g. "D:\data\results" gives
             // "D:\data\FailedTaskResults"; with no separator in the path it stays empty and
             // nothing is created.
-            FailedTasksFolder = index == -1 ? string.Empty : string.Format(@"{0}{1}FailedTaskResults", resultFolder.Substring(0,len), Path.DirectorySeparatorChar).Trim();
+            FailedTasksFolder = index == -1 ? string.Empty : string.Format(@"{0}{1}FailedTaskResults", resultFolder.Substring(0,index), Path.DirectorySeparatorChar).Trim();
             if (!string.IsNullOrEmpty(FailedTasksFolder) && !Directory.Exists(FailedTasksFolder))
             {
                 Directory.CreateDirectory(FailedTasksFolder);
