@@ -96,8 +96,6 @@ namespace SyveTia.ResultProcessor
                         this.ExecFixingResult(ctx, ci);
                     }
 
-
-                    var temp = ci.CurrentlyProcessedFile.TaskMasterData.TaskGUID.Trim();
                     this.ExecHealthCheckResult(ctx, ci);
                 }
 
