@@ -177,12 +177,12 @@ namespace SyveTia.ResultProcessor
                 }
 
                 // try to get existing entry of master data for given (unique) combination of SystemNumber and InstallationNumber
-                var temp = ctx.S_CustomerMasterData.FirstOrDefault(
+                var customerMasterData = ctx.S_CustomerMasterData.FirstOrDefault(
                                         o => o.SystemNumber == systemNumber &&
                                         o.InstallationNumber == installationNumber);
                 // The extra fields are read only when a new row is created. An existing customer
                 // row is never updated from later results.
-                if (temp == null)
+                if (customerMasterData == null)
                 {
                     // New customer entry found. Create new master data entry.
                     try
@@ -232,7 +232,7 @@ namespace SyveTia.ResultProcessor
                             }
                         }
 
-                        temp = new S_CustomerMasterData
+                        customerMasterData = new S_CustomerMasterData
                         {
                             SystemNumber = systemNumber,
                             CustomerName = customerName,
@@ -244,7 +244,7 @@ namespace SyveTia.ResultProcessor
                             RSPVersion = reportVersion,
                             SDKVersion = string.Empty
                         };
-                        ctx.AddToS_CustomerMasterData(temp);
+                        ctx.AddToS_CustomerMasterData(customerMasterData);
                         // Saved straight away, because the later stages query by the generated
                         // customer ID.
                         ctx.SaveChanges();
@@ -255,17 +255,17 @@ namespace SyveTia.ResultProcessor
                         LogManager.Logger.Info("Entry of given SystemNumber, InstallationNumber does not exist in S_CustomerMasterData and task result doesn't contain all necessary data to create new record. File is skipped.");
                         // Detaching keeps a failed insert from being saved again by the next
                         // SaveChanges on the shared context.
-                        if (temp != null)
+                        if (customerMasterData != null)
                         {
                             // If something wrong and new entry was already created but not saved into DB => remove entry from context
-                            ctx.Detach(temp);
-                            temp = null;
+                            ctx.Detach(customerMasterData);
+                            customerMasterData = null;
                         }
                     }
                 }
 
-                // Set even when temp is null, so the caller sees the failure and stops.
-                ci.CurrentlyProcessedFile.CustomerMasterData = temp;
+                // Set even when customerMasterData is null, so the caller sees the failure and stops.
+                ci.CurrentlyProcessedFile.CustomerMasterData = customerMasterData;
 
                 LogManager.Logger.Debug("Customer master data processed successfully.");
             }
@@ -413,7 +413,7 @@ namespace SyveTia.ResultProcessor
         {
             // Declared outside the try so the catch can detach an entity that was added but not
             // saved.
-            S_TaskMasterData temp = null;
+            S_TaskMasterData taskMasterData = null;
             try
             {
                 // XML data are not valid and document has not been initialized
@@ -440,34 +440,34 @@ namespace SyveTia.ResultProcessor
 
                 // try to get existing task-master entry for given (unique) combination of
                 // CustomerID, TaskGUID and version
-                temp = ctx.S_TaskMasterData.FirstOrDefault(
+                taskMasterData = ctx.S_TaskMasterData.FirstOrDefault(
                                         o => o.CustomerID == ci.CurrentlyProcessedFile.CustomerMasterData.ID &&
                                         o.TaskGUID == taskGUID &&
                                         o.Version == version);
-                if (temp == null)
+                if (taskMasterData == null)
                 {
                     // New task entry found. Create new master data entry.
-                    temp = new S_TaskMasterData
+                    taskMasterData = new S_TaskMasterData
                     {
                         CustomerID = ci.CurrentlyProcessedFile.CustomerMasterData.ID,
                         TaskGUID = taskGUID,
                         Version = version
                     };
-                    ctx.AddToS_TaskMasterData(temp);
+                    ctx.AddToS_TaskMasterData(taskMasterData);
                 }
 
                 // Update other properties
-                temp.TaskName = taskName;
-                temp.Category = category;
-                temp.Priority = priority;
+                taskMasterData.TaskName = taskName;
+                taskMasterData.Category = category;
+                taskMasterData.Priority = priority;
                 // Provider is derived only from the first character of the GUID: "9..." gives "P",
                 // anything else, including an empty GUID, gives "S".
-                temp.Provider = taskGUID.StartsWith("9") ? "P" : "S";
+                taskMasterData.Provider = taskGUID.StartsWith("9") ? "P" : "S";
 
                 ctx.SaveChanges();
 
                 // Save current task entry for the further task result processing
-                ci.CurrentlyProcessedFile.TaskMasterData = temp;
+                ci.CurrentlyProcessedFile.TaskMasterData = taskMasterData;
 
                 LogManager.Logger.Debug("Task master data processed successfully.");
             }
@@ -476,9 +476,9 @@ namespace SyveTia.ResultProcessor
                 LogManager.Logger.Error("Task master data processing failed.", ex);
 
                 // If something wrong and new entry was already created but not saved into DB => remove entry from context
-                if (temp != null)
+                if (taskMasterData != null)
                 {
-                    ctx.Detach(temp);
+                    ctx.Detach(taskMasterData);
                 }
             }
         }
@@ -489,7 +489,7 @@ namespace SyveTia.ResultProcessor
         /// </summary>
         private void ExecFixingResult(RSPSrvEntities ctx, ResultProcessInfo.CustomerInfo ci)
         {
-            S_FixingResult temp = null;
+            S_FixingResult fixingResultEntry = null;
             try
             {
                 // XML data are not valid and document has not been initialized
@@ -542,39 +542,39 @@ namespace SyveTia.ResultProcessor
 
                 // try to get existing fixing result entry for given (unique) combination of DatabaseID,
                 // TaskMasterData.ID (== TaskID)
-                temp = ctx.S_FixingResult.FirstOrDefault(
+                fixingResultEntry = ctx.S_FixingResult.FirstOrDefault(
                                         o => o.DatabaseID == ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID &&
                                         o.TaskID == ci.CurrentlyProcessedFile.TaskMasterData.ID);
                 // Keyed like T_RawResult, so for a given pair ResultID always points at the same
                 // raw result row.
-                if (temp == null)
+                if (fixingResultEntry == null)
                 {
                     // New fixing result found. Create new master data entry.
-                    temp = new S_FixingResult
+                    fixingResultEntry = new S_FixingResult
                     {
                         DatabaseID = ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID,
                         TaskID = ci.CurrentlyProcessedFile.TaskMasterData.ID
                     };
-                    ctx.AddToS_FixingResult(temp);
+                    ctx.AddToS_FixingResult(fixingResultEntry);
                 }
                 else
                 {
                     // A later "Succeeded" run after a successful fix keeps "Succeed" (or the
                     // system status report's "Suceed") instead of clearing it. Any non-healthy
                     // result resets it to empty.
-                    if(healthCheck == "Healthy" && (temp.FixingResult == "Succeed" || temp.FixingResult == "Suceed"))
+                    if(healthCheck == "Healthy" && (fixingResultEntry.FixingResult == "Succeed" || fixingResultEntry.FixingResult == "Suceed"))
                     {
-                        fixingResult = temp.FixingResult;
+                        fixingResult = fixingResultEntry.FixingResult;
                     }
                 }
 
                 // Update other properties
-                temp.HealthCheckResult = healthCheck;
-                temp.IssueFoundBeforeFixing = issueFoundBeforeFixing;
-                temp.FixingResult = fixingResult;
+                fixingResultEntry.HealthCheckResult = healthCheck;
+                fixingResultEntry.IssueFoundBeforeFixing = issueFoundBeforeFixing;
+                fixingResultEntry.FixingResult = fixingResult;
                 // Throws if ExecTRawResult failed, because RawResult is then null. The catch below
                 // handles it.
-                temp.ResultID = ci.CurrentlyProcessedFile.RawResult.ID;
+                fixingResultEntry.ResultID = ci.CurrentlyProcessedFile.RawResult.ID;
 
                 ctx.SaveChanges();
 
@@ -585,9 +585,9 @@ namespace SyveTia.ResultProcessor
                 LogManager.Logger.Error("Fixing result processing failed.", ex);
 
                 // If something wrong and new entry was already created but not saved into DB => remove entry from context
-                if (temp != null)
+                if (fixingResultEntry != null)
                 {
-                    ctx.Detach(temp);
+                    ctx.Detach(fixingResultEntry);
                 }
             }
         }
@@ -693,7 +693,7 @@ namespace SyveTia.ResultProcessor
         {
             // Declared outside the try so the catch can detach an entity that was added but not
             // saved.
-            T_RawResult temp2 = null;
+            T_RawResult rawResult = null;
             try
             {
                 // XML data are not valid and document has not been initialized
@@ -714,28 +714,28 @@ namespace SyveTia.ResultProcessor
                 #region T_RawResult
 
                 // One raw result row per database and task; each new upload overwrites it.
-                temp2 = ctx.T_RawResult.FirstOrDefault(
+                rawResult = ctx.T_RawResult.FirstOrDefault(
                                         o => o.DatabaseID == ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID &&
                                         o.TaskID == ci.CurrentlyProcessedFile.TaskMasterData.ID);
-                if (temp2 == null)
+                if (rawResult == null)
                 {
                     // New raw result entry found. Create new entry.
-                    temp2 = new T_RawResult
+                    rawResult = new T_RawResult
                     {
                         DatabaseID = ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID,
                         TaskID = ci.CurrentlyProcessedFile.TaskMasterData.ID
                     };
-                    ctx.AddToT_RawResult(temp2);
+                    ctx.AddToT_RawResult(rawResult);
                 }
 
                 // Takes the RSPVersion stored on the customer row, which is never updated after
                 // the row is created, rather than the value in this XML.
-                temp2.RSPVersion = ci.CurrentlyProcessedFile.CustomerMasterData.RSPVersion;
-                temp2.ResultStatus = taskResult;
-                temp2.Timestamp = System.DateTime.Now;
-                temp2.XmlData = ci.CurrentlyProcessedFile.Document.DocumentElement.OuterXml;
+                rawResult.RSPVersion = ci.CurrentlyProcessedFile.CustomerMasterData.RSPVersion;
+                rawResult.ResultStatus = taskResult;
+                rawResult.Timestamp = System.DateTime.Now;
+                rawResult.XmlData = ci.CurrentlyProcessedFile.Document.DocumentElement.OuterXml;
                 // Only the file name without folder or extension is stored in HtmlFilePath.
-                temp2.HtmlFilePath = Path.GetFileNameWithoutExtension(ci.CurrentlyProcessedFile.FilePath);
+                rawResult.HtmlFilePath = Path.GetFileNameWithoutExtension(ci.CurrentlyProcessedFile.FilePath);
 
                 ctx.SaveChanges();
 
@@ -743,7 +743,7 @@ namespace SyveTia.ResultProcessor
 
                 // Left unset on failure. Process then ends before the fixing and step-level
                 // stages.
-                ci.CurrentlyProcessedFile.RawResult = temp2;
+                ci.CurrentlyProcessedFile.RawResult = rawResult;
 
                 LogManager.Logger.Debug("Task raw result processed successfully.");
             }
@@ -752,9 +752,9 @@ namespace SyveTia.ResultProcessor
                 LogManager.Logger.Error("Task raw result processing failed.", ex);
 
                 // If something is wrong and new entry was already created but not saved into DB => remove entry from context
-                if (temp2 != null)
+                if (rawResult != null)
                 {
-                    ctx.Detach(temp2);
+                    ctx.Detach(rawResult);
                 }
             }
         }
