@@ -256,52 +256,52 @@ namespace SyveTia.ResultProcessor
                 { currentDBName = xmlNode.InnerText.Trim(); }
 
                 // Only the first server row for the customer is used, whatever its database name.
-                S_DatabaseServerMasterData temp = ctx.S_DatabaseServerMasterData.
+                S_DatabaseServerMasterData dbServer = ctx.S_DatabaseServerMasterData.
                     FirstOrDefault(o => o.CustomerID == ci.CurrentlyProcessedFile.CustomerMasterData.ID);
 
-                if (null == temp)
+                if (null == dbServer)
                 {
                     try
                     {
-                        temp = new S_DatabaseServerMasterData();
-                        ctx.AddToS_DatabaseServerMasterData(temp);
+                        dbServer = new S_DatabaseServerMasterData();
+                        ctx.AddToS_DatabaseServerMasterData(dbServer);
 
-                        temp.CustomerID = ci.CurrentlyProcessedFile.CustomerMasterData.ID;
-                        temp.DatabaseType = "NA";
+                        dbServer.CustomerID = ci.CurrentlyProcessedFile.CustomerMasterData.ID;
+                        dbServer.DatabaseType = "NA";
                         XmlNode xMLDataVersion = ci.CurrentlyProcessedFile.Document.SelectSingleNode("Task/SpecialInfo/DBVersion");
                         if (xMLDataVersion == null)
-                        { temp.Version = "NA"; }
+                        { dbServer.Version = "NA"; }
                         else
-                        { temp.Version = xMLDataVersion.InnerText.Trim(); }
+                        { dbServer.Version = xMLDataVersion.InnerText.Trim(); }
 
-                        temp.Language = "NA";
-                        temp.MemoryAllocated = "NA";
-                        temp.Collation = "NA";
-                        temp.DefaultIndexFillFactor = "NA";
-                        temp.MinimumServerMemory = "NA";
-                        temp.MaximumServerMemory = "NA";
+                        dbServer.Language = "NA";
+                        dbServer.MemoryAllocated = "NA";
+                        dbServer.Collation = "NA";
+                        dbServer.DefaultIndexFillFactor = "NA";
+                        dbServer.MinimumServerMemory = "NA";
+                        dbServer.MaximumServerMemory = "NA";
                         ctx.SaveChanges();
                     }
                     catch
                     {
-                        if (temp != null)
+                        if (dbServer != null)
                         {
-                            ctx.Detach(temp);
-                            temp = null;
+                            ctx.Detach(dbServer);
+                            dbServer = null;
                         }
                     }
                 }
 
-                // If temp is still null here, the temp.ID access below throws and the outer catch
-                // leaves CurrentDatabaseMasterData unset.
-                if (null == temp)
+                // If dbServer is still null here, the dbServer.ID access below throws and the outer
+                // catch leaves CurrentDatabaseMasterData unset.
+                if (null == dbServer)
                 {
                     LogManager.Logger.Warning(string.Format("Entry [CustomerID={0}] does not exist in S_DatabaseServerMasterData and there is not enough data in XML to create new record.", ci.CurrentlyProcessedFile.CustomerMasterData.ID));
                 }
 
                 S_DatabaseMasterData databaseMasterData = ctx.S_DatabaseMasterData.
                     FirstOrDefault(o =>
-                                   o.DatabaseServerID == temp.ID &&
+                                   o.DatabaseServerID == dbServer.ID &&
                                    o.DatabaseName == currentDBName);
 
                 if (null == databaseMasterData)
@@ -312,16 +312,16 @@ namespace SyveTia.ResultProcessor
                         ctx.AddToS_DatabaseMasterData(databaseMasterData);
                         databaseMasterData.DatabaseName = currentDBName;
                         databaseMasterData.Type = "NA";
-                        databaseMasterData.DatabaseServerID = temp.ID;
+                        databaseMasterData.DatabaseServerID = dbServer.ID;
                         // Version and Collation are copied from the server row; Collation there is
                         // always "NA" when the row was created above.
-                        databaseMasterData.Version = temp.Version;
+                        databaseMasterData.Version = dbServer.Version;
                         databaseMasterData.SystemType = "NA";
                         databaseMasterData.DataFileSize = "NA";
                         databaseMasterData.LogFileSize = "NA";
                         databaseMasterData.RecoveryModel = "NA";
                         databaseMasterData.Parametrization = "NA";
-                        databaseMasterData.Collation = temp.Collation;
+                        databaseMasterData.Collation = dbServer.Collation;
                         databaseMasterData.BackupCount = "NA";
                         ctx.SaveChanges();
                     }
@@ -336,7 +336,7 @@ namespace SyveTia.ResultProcessor
 
                     if (null == databaseMasterData)
                     {
-                        LogManager.Logger.Warning(string.Format("Entry [ID={0}, DatabaseName={1}] does not exist in S_DatabaseMasterData and there is not enough data in XML to create new record.", temp.ID, currentDBName));
+                        LogManager.Logger.Warning(string.Format("Entry [ID={0}, DatabaseName={1}] does not exist in S_DatabaseMasterData and there is not enough data in XML to create new record.", dbServer.ID, currentDBName));
                     }
                 }
                 ci.CurrentlyProcessedFile.CurrentDatabaseMasterData = databaseMasterData;
