@@ -1650,21 +1650,21 @@ namespace SyveTia.ResultProcessor
                 PropertyInfo ctxInfo = ctx.GetType().GetProperty(tableType.Name);
                 ctxInfo.GetValue(ctx, null);
 
-                string q1;
+                string query;
                 // The key column decides the filter. A table with CustomerID is read per customer,
                 // and any other table per current database.
                 if (propertyInfos.Any(p => p.Name == "CustomerID") == true)
                 {
-                    q1 = String.Format(@"SELECT VALUE E FROM {0} AS E WHERE E.CustomerID = {1}", ctxInfo.Name, ci.CurrentlyProcessedFile.CustomerMasterData.ID);
+                    query = String.Format(@"SELECT VALUE E FROM {0} AS E WHERE E.CustomerID = {1}", ctxInfo.Name, ci.CurrentlyProcessedFile.CustomerMasterData.ID);
                 }
                 else
                 {
-                    q1 = String.Format(@"SELECT VALUE E FROM {0} AS E WHERE E.DatabaseID = {1}", ctxInfo.Name, ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID);
+                    query = String.Format(@"SELECT VALUE E FROM {0} AS E WHERE E.DatabaseID = {1}", ctxInfo.Name, ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID);
                 }
 
                 if (isDocumentStatistics)
                 {
-                    var oq = new ObjectQuery<S_DocumentStatistics>(q1, ctx);
+                    var oq = new ObjectQuery<S_DocumentStatistics>(query, ctx);
 
                     // Only command execution errors are retried, up to 3 tries in total. The third
                     // failure is rethrown to the outer catch.
@@ -1690,7 +1690,7 @@ namespace SyveTia.ResultProcessor
                     // Tables other than document statistics hold a single row per customer or
                     // database. Every XML row is written into that same entity, so the last row's
                     // values win.
-                    entity = new ObjectQuery<T>(q1, ctx).FirstOrDefault();
+                    entity = new ObjectQuery<T>(query, ctx).FirstOrDefault();
                     if (entity == null)
                     {
                         entity = new T();
@@ -1881,13 +1881,13 @@ namespace SyveTia.ResultProcessor
 
                     // Key, owner and time properties are set by this code instead of from the XML.
                     // Removing them from dictNamePfxValue keeps them out of the leftover warnings.
-                    foreach (PropertyInfo temp in propertyInfos)
+                    foreach (PropertyInfo property in propertyInfos)
                     {
                         #region cleanup key/value pairs in dictionary to apply some of the data
                         //we do not have e.g. colID && table() element for this table, but we use the db ID counterparts to build a composite key
-                        if (temp.Name == "ID")
+                        if (property.Name == "ID")
                         {
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            dictNamePfxValue.Remove(property.Name.ToLower());
 
                             //hack - see the other AddonID entry!
                             if (tableType == typeof(S_Addon)) dictNamePfxValue.Remove("AddonID".ToLower());
@@ -1895,79 +1895,79 @@ namespace SyveTia.ResultProcessor
                             continue;
                         }
 
-                        if (temp.Name == "DatabaseID")
+                        if (property.Name == "DatabaseID")
                         {
-                            temp.GetSetMethod().Invoke(entity, new object[] { ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID });
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            property.GetSetMethod().Invoke(entity, new object[] { ci.CurrentlyProcessedFile.CurrentDatabaseMasterData.ID });
+                            dictNamePfxValue.Remove(property.Name.ToLower());
 
                             continue;
                         }
 
-                        if (temp.Name == "CustomerID")
+                        if (property.Name == "CustomerID")
                         {
                             //this is a bit diffenet - in the entities, we can actualy use this function in C#. But no in T-SQL
                             //therefore, we use this first to avoid conflict...
 
-                            temp.GetSetMethod().Invoke(entity, new object[] { ci.CurrentlyProcessedFile.CustomerMasterData.ID });
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            property.GetSetMethod().Invoke(entity, new object[] { ci.CurrentlyProcessedFile.CustomerMasterData.ID });
+                            dictNamePfxValue.Remove(property.Name.ToLower());
 
                             continue;
                         }
 
-                        if (temp.Name == "Timestamp")
+                        if (property.Name == "Timestamp")
                         {
-                            temp.SetValue(entity, DateTime.Now, null);
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            property.SetValue(entity, DateTime.Now, null);
+                            dictNamePfxValue.Remove(property.Name.ToLower());
 
                             continue;
                         }
 
-                        if (temp.Name == "UpdateDate")
+                        if (property.Name == "UpdateDate")
                         {
-                            temp.SetValue(entity, DateTime.Now, null);
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            property.SetValue(entity, DateTime.Now, null);
+                            dictNamePfxValue.Remove(property.Name.ToLower());
 
                             continue;
                         }
 
-                        if (temp.Name == "DocumentID")
+                        if (property.Name == "DocumentID")
                         {
-                            temp.SetValue(entity, documentID, null);
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            property.SetValue(entity, documentID, null);
+                            dictNamePfxValue.Remove(property.Name.ToLower());
                             dictNamePfxValue.Remove("documentname");
                             continue;
                         }
 
-                        if ((temp.Name == "CompanyVersion") && (tableType == typeof(S_B1BizSettings)))
+                        if ((property.Name == "CompanyVersion") && (tableType == typeof(S_B1BizSettings)))
                         {
-                            temp.SetValue(entity, ci.CurrentlyProcessedFile.CustomerMasterData.B1Version, null);
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            property.SetValue(entity, ci.CurrentlyProcessedFile.CustomerMasterData.B1Version, null);
+                            dictNamePfxValue.Remove(property.Name.ToLower());
                             continue;
                         }
 
-                        string temp2 = String.Empty;
-                        temp2 = dictColAttribPfxValue.Keys.FirstOrDefault(o => o.Equals(temp.Name.ToLower()));
-                        if (!String.IsNullOrEmpty(temp2))
+                        string columnKey = String.Empty;
+                        columnKey = dictColAttribPfxValue.Keys.FirstOrDefault(o => o.Equals(property.Name.ToLower()));
+                        if (!String.IsNullOrEmpty(columnKey))
                         {
-                            dictNamePfxValue.Remove(temp.Name.ToLower());
+                            dictNamePfxValue.Remove(property.Name.ToLower());
                         }
                         #endregion
 
-                        if (!String.IsNullOrEmpty(temp2))
+                        if (!String.IsNullOrEmpty(columnKey))
                         {
                             bool isNullable = true;
 
-                            Type relected_type = Nullable.GetUnderlyingType(temp.PropertyType);
-                            if (relected_type == null)
+                            Type valueType = Nullable.GetUnderlyingType(property.PropertyType);
+                            if (valueType == null)
                             {
                                 isNullable = false;
-                                relected_type = temp.PropertyType;
+                                valueType = property.PropertyType;
                             }
 
                             // Value types are converted through their static Parse(string). String
                             // has no such method, so its value is assigned as it stands.
-                            MethodInfo info = relected_type.GetMethod("Parse", new Type[] { typeof(string) });
-                            string strValue = (dictColAttribPfxValue[temp2] == null ? String.Empty : dictColAttribPfxValue[temp2].ToString());
+                            MethodInfo info = valueType.GetMethod("Parse", new Type[] { typeof(string) });
+                            string strValue = (dictColAttribPfxValue[columnKey] == null ? String.Empty : dictColAttribPfxValue[columnKey].ToString());
 
                             if (info != null && String.IsNullOrWhiteSpace(strValue))
                             {
@@ -1985,11 +1985,11 @@ namespace SyveTia.ResultProcessor
                                     bool bSkip = false;
                                     // if it's not a ValueType where we can insert .MinValue we need to find out is if the HTML is proper. Setting the default values to invalid values can cause that some valid statistics
                                     // could be found lost. This only happens if the HTML is valid.
-                                    if (relected_type == typeof(DateTime))
+                                    if (valueType == typeof(DateTime))
                                     {
                                         strValue = DateTime.Now.ToString();
                                     }
-                                    else if (relected_type == typeof(Int32) || relected_type == typeof(Int16))
+                                    else if (valueType == typeof(Int32) || valueType == typeof(Int16))
                                     {
                                         strValue = "-1";
                                     }
@@ -2000,25 +2000,25 @@ namespace SyveTia.ResultProcessor
 
                                     if (bSkip)
                                     {
-                                        LogManager.Logger.Warning(String.Format("Empty value is not valid for property {0}.{1}. Skipping this record.", temp.ReflectedType, temp.Name));
+                                        LogManager.Logger.Warning(String.Format("Empty value is not valid for property {0}.{1}. Skipping this record.", property.ReflectedType, property.Name));
                                         continue;
                                     }
-                                    LogManager.Logger.Warning(String.Format("Empty value is not valid for property {0}.{1}. Inserting value '{2}'.", temp.ReflectedType, temp.Name, strValue));
+                                    LogManager.Logger.Warning(String.Format("Empty value is not valid for property {0}.{1}. Inserting value '{2}'.", property.ReflectedType, property.Name, strValue));
                                 }
                                 #endregion
                             }
 
                             try
                             {
-                                temp.SetValue(entity, info == null ? strValue : info.Invoke(temp, new object[] { strValue }), null);
+                                property.SetValue(entity, info == null ? strValue : info.Invoke(property, new object[] { strValue }), null);
                             }
                             catch (Exception ex)
                             {
                                 // invalid values of the document statistics line counts are ignorable.
                                 bool logvalueexception = true;
-                                if (temp.ReflectedType == typeof(S_DocumentStatistics))
+                                if (property.ReflectedType == typeof(S_DocumentStatistics))
                                 {
-                                    switch (temp.Name.ToLower())
+                                    switch (property.Name.ToLower())
                                     {
                                         case "minlines":
                                         case "maxlines":
@@ -2027,12 +2027,12 @@ namespace SyveTia.ResultProcessor
                                 }
                                 if (logvalueexception)
                                 {
-                                    LogManager.Logger.Warning(String.Format("Value '{2}' is not valid for property {0}.{1}.", temp.ReflectedType, temp.Name, strValue), ex);
+                                    LogManager.Logger.Warning(String.Format("Value '{2}' is not valid for property {0}.{1}.", property.ReflectedType, property.Name, strValue), ex);
                                 }
                                 // A bad value for a non-nullable value type aborts the whole step.
                                 // For other properties, null is written instead.
-                                if (temp.PropertyType.IsValueType && !isNullable) throw; // hmm ... replacement of an invalid value with default one might not work ...
-                                temp.SetValue(entity, null, null); // hmm ... this line is a fallback -- so if anything fails we get Null
+                                if (property.PropertyType.IsValueType && !isNullable) throw; // hmm ... replacement of an invalid value with default one might not work ...
+                                property.SetValue(entity, null, null); // hmm ... this line is a fallback -- so if anything fails we get Null
                             }
                         }
                     }
