@@ -163,7 +163,7 @@ namespace ElsaRia
                     var paramList = new List<SqlParameter>();
                     // The inner joins restrict the delete to results whose database, server,
                     // customer and task rows all exist.
-                    const string linqString = @"
+                    const string deleteSql = @"
 delete RawResult from T_RawResult RawResult 
 inner join S_DatabaseMasterData DB on RawResult.DatabaseID = DB.ID 
 inner join S_DatabaseServerMasterData DatabaseServer on DB.DatabaseServerID = DatabaseServer.ID 
@@ -227,7 +227,7 @@ inner join S_TaskMasterData Task on RawResult.TaskID = Task.ID";
                     }
 
                     // Returns the number of deleted rows, which is shown in the alert below.
-                    var affectedCount = db.ExecuteStoreCommand(linqString + whereClauses, paramList.ToArray());
+                    var affectedCount = db.ExecuteStoreCommand(deleteSql + whereClauses, paramList.ToArray());
                     gvResultList.DataBind();
 
                     //Inform
