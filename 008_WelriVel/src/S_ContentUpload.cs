@@ -6,7 +6,7 @@ namespace WelriVel
     using System.Runtime.Serialization;
     
     /// <summary>
-    /// Current rows of the table whose history is H_ContentUpload (in Tools__Utilities__WelriVel__Model.cs): the same columns without S_ID.
+    /// Current rows of the table whose history is H_ContentUpload (in Model.H_B1UpdateHistoryToH_CustomizedSolution.cs): the same columns without S_ID.
     /// </summary>
     [DataContract(IsReference=true)]
     [Serializable()]
