@@ -37,7 +37,7 @@ namespace BELTARIA.Studio.Dialogs
     private void btnAdd_Click(object sender, System.EventArgs e)
     {
       Dialogs.CustomerForm customerForm = new Dialogs.CustomerForm(true, this);
-      customerForm.ShowDialog((IWin32Window) this);
+      customerForm.ShowDialog(this);
     }
 
     private void btnClose_Click(object sender, System.EventArgs e)
@@ -67,7 +67,7 @@ namespace BELTARIA.Studio.Dialogs
         customerForm.txtSystemNumber.Text = this.dataGridCustomers.SelectedRows[0].Cells[0].Value.ToString();
         customerForm.txtInstallNumber.Text = this.dataGridCustomers.SelectedRows[0].Cells[1].Value.ToString();
         customerForm.txtCustomerName.Text = this.dataGridCustomers.SelectedRows[0].Cells[2].Value.ToString();
-        customerForm.ShowDialog((IWin32Window) this);
+        customerForm.ShowDialog(this);
       }
     }
 
@@ -204,11 +204,11 @@ namespace BELTARIA.Studio.Dialogs
       }
       catch (TaskComposerException ex)
       {
-        int num = (int) MessageBox.Show(((Exception) ex).Message, GeneralResources.MessageBox_Title_Error);
+        MessageBox.Show(ex.Message, GeneralResources.MessageBox_Title_Error);
         return;
       }
       foreach (Customer customer in customerList)
-        this.dataGridCustomers.Rows.Add((object) customer.SystemNumber, (object) customer.InstallationNumber, (object) customer.CustomerName);
+        this.dataGridCustomers.Rows.Add(customer.SystemNumber, customer.InstallationNumber, customer.CustomerName);
     }
   }
 }

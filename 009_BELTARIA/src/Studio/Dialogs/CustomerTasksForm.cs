@@ -69,25 +69,24 @@ namespace BELTARIA.Studio.Dialogs
     private void btnUnassign_Click(object sender, System.EventArgs e)
     {
       // Every node's Tag is the Customer stored by LoadCustomer.
-      Customer tag = (Customer) this.CustomerList.SelectedNode.Tag;
+      Customer customer = (Customer) this.CustomerList.SelectedNode.Tag;
       try
       {
-        List<DataGridViewRow> dataGridViewRowList = new List<DataGridViewRow>();
         if (this.TasksData.SelectedRows.Count > 0)
         {
           this.editTaskID = this.TasksData.SelectedRows[0].Cells["RowTaskID"].Value.ToString();
           // The row is removed only after AssignTask returns. If it throws, the row stays and the
           // generic error message is shown.
-          tag.AssignTask(this.TasksData.SelectedRows[0].Cells["RowTaskID"].Value.ToString(), true, ApprovalStatus.NotSet, true);
+          customer.AssignTask(this.TasksData.SelectedRows[0].Cells["RowTaskID"].Value.ToString(), true, ApprovalStatus.NotSet, true);
           this.TasksData.Rows.Remove(this.TasksData.SelectedRows[0]);
         }
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show("An error has occurred; try again later.", GeneralResources.MessageBox_Title_Error);
+        MessageBox.Show("An error has occurred; try again later.", GeneralResources.MessageBox_Title_Error);
         return;
       }
-      int num1 = (int) MessageBox.Show("Selected tasks unassigned successfully.", GeneralResources.TaskReport_Status_Success);
+      MessageBox.Show("Selected tasks unassigned successfully.", GeneralResources.TaskReport_Status_Success);
     }
 
     private void CustomerList_AfterSelect(object sender, TreeViewEventArgs e)
@@ -98,9 +97,9 @@ namespace BELTARIA.Studio.Dialogs
       foreach (Assignment assignment in ((Customer) e.Node.Tag).AssignedTasks.Values)
       {
         if (assignment.Task.IsGeneric)
-          this.TasksData.Rows.Add((object) assignment.Task.TaskID, (object) assignment.Task.TaskName, (object) assignment.Task.IsGeneric, (object) assignment.Task.Category, (object) assignment.Task.Priority, (object) assignment.AssignedDateTime, assignment.Task.FromSAP);
+          this.TasksData.Rows.Add(assignment.Task.TaskID, assignment.Task.TaskName, assignment.Task.IsGeneric, assignment.Task.Category, assignment.Task.Priority, assignment.AssignedDateTime, assignment.Task.FromSAP);
         else
-          this.TasksData.Rows.Add((object) assignment.Task.TaskID, (object) assignment.Task.TaskName, (object) assignment.Task.IsGeneric, (object) assignment.Task.Category, (object) assignment.Task.Priority, (object) assignment.AssignedDateTime, assignment.Task.FromSAP);
+          this.TasksData.Rows.Add(assignment.Task.TaskID, assignment.Task.TaskName, assignment.Task.IsGeneric, assignment.Task.Category, assignment.Task.Priority, assignment.AssignedDateTime, assignment.Task.FromSAP);
       }
       // Together with BeforeSelect, this keeps exactly one node painted in highlight colours, so
       // the current customer stays marked when the tree loses focus.
@@ -182,8 +181,8 @@ namespace BELTARIA.Studio.Dialogs
       this.WorkContainer.Dock = System.Windows.Forms.DockStyle.Fill;
       this.WorkContainer.Location = new System.Drawing.Point(0, 0);
       this.WorkContainer.Name = "WorkContainer";
-      this.WorkContainer.Panel1.Controls.Add((System.Windows.Forms.Control) this.CustomerList);
-      this.WorkContainer.Panel2.Controls.Add((System.Windows.Forms.Control) this.TasksData);
+      this.WorkContainer.Panel1.Controls.Add(this.CustomerList);
+      this.WorkContainer.Panel2.Controls.Add(this.TasksData);
       this.WorkContainer.Size = new System.Drawing.Size(894, 483);
       this.WorkContainer.SplitterDistance = 203;
       this.WorkContainer.SplitterWidth = 5;
@@ -249,9 +248,9 @@ namespace BELTARIA.Studio.Dialogs
       this.FromSAP.HeaderText = "FromSAP";
       this.FromSAP.Name = "FromSAP";
       this.FromSAP.Visible = false;
-      this.ButtonContainer.Controls.Add((System.Windows.Forms.Control) this.btnClose);
-      this.ButtonContainer.Controls.Add((System.Windows.Forms.Control) this.btnUnassign);
-      this.ButtonContainer.Controls.Add((System.Windows.Forms.Control) this.btnEdit);
+      this.ButtonContainer.Controls.Add(this.btnClose);
+      this.ButtonContainer.Controls.Add(this.btnUnassign);
+      this.ButtonContainer.Controls.Add(this.btnEdit);
       this.ButtonContainer.Dock = System.Windows.Forms.DockStyle.Right;
       this.ButtonContainer.Location = new System.Drawing.Point(894, 0);
       this.ButtonContainer.Name = "ButtonContainer";
@@ -281,7 +280,7 @@ namespace BELTARIA.Studio.Dialogs
       this.btnEdit.Text = "Edit";
       this.btnEdit.UseVisualStyleBackColor = true;
       this.btnEdit.Click += new System.EventHandler(this.btnEdit_Click);
-      this.panel1.Controls.Add((System.Windows.Forms.Control) this.WorkContainer);
+      this.panel1.Controls.Add(this.WorkContainer);
       this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
       this.panel1.Location = new System.Drawing.Point(0, 0);
       this.panel1.Name = "panel1";
@@ -291,8 +290,8 @@ namespace BELTARIA.Studio.Dialogs
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.CancelButton = this.btnClose;
       this.ClientSize = new System.Drawing.Size(1044, 483);
-      this.Controls.Add((System.Windows.Forms.Control) this.panel1);
-      this.Controls.Add((System.Windows.Forms.Control) this.ButtonContainer);
+      this.Controls.Add(this.panel1);
+      this.Controls.Add(this.ButtonContainer);
       this.Font = new Font("Arial", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
       this.Icon = (System.Drawing.Icon) component.GetObject("$this.Icon");
       this.Name = "CustomerTasksForm";
@@ -319,7 +318,7 @@ namespace BELTARIA.Studio.Dialogs
       }
       catch (TaskComposerException ex)
       {
-        int num = (int) MessageBox.Show(((Exception) ex).Message, GeneralResources.MessageBox_Title_Error);
+        MessageBox.Show(ex.Message, GeneralResources.MessageBox_Title_Error);
         return;
       }
       // Nodes are shown by customer name. The system and installation numbers appear only in the
@@ -328,8 +327,8 @@ namespace BELTARIA.Studio.Dialogs
       {
         TreeNode treeNode = new TreeNode();
         treeNode.Text = customer.CustomerName;
-        treeNode.ToolTipText = string.Format("System Number: {0}, Installation Number: {1}", (object) customer.SystemNumber, (object) customer.InstallationNumber);
-        treeNode.Tag = (object) customer;
+        treeNode.ToolTipText = string.Format("System Number: {0}, Installation Number: {1}", customer.SystemNumber, customer.InstallationNumber);
+        treeNode.Tag = customer;
         this.CustomerList.Nodes.Add(treeNode);
       }
     }
@@ -346,13 +345,13 @@ namespace BELTARIA.Studio.Dialogs
         this.btnEdit.Enabled = true;
         this.btnUnassign.Enabled = true;
         // Mono selects a row it adds before its values are set, so an empty cell reads as "".
-        string str1 = Convert.ToString(this.TasksData.SelectedRows[0].Cells["FromSAP"].Value);
-        string str2 = Convert.ToString(this.TasksData.SelectedRows[0].Cells["RowCategory"].Value);
+        string fromSap = Convert.ToString(this.TasksData.SelectedRows[0].Cells["FromSAP"].Value);
+        string category = Convert.ToString(this.TasksData.SelectedRows[0].Cells["RowCategory"].Value);
         // The category cell is compared as text against category names of the task database,
         // which no TaskCategory member has.
-        if (str2 == "ContactForm" || str2 == "ControlCenterTask" || str2 == "ObjectConfiguration")
+        if (category == "ContactForm" || category == "ControlCenterTask" || category == "ObjectConfiguration")
         {
-          if (string.Equals(str1, "true", StringComparison.OrdinalIgnoreCase))
+          if (string.Equals(fromSap, "true", StringComparison.OrdinalIgnoreCase))
             this.btnEdit.Enabled = false;
           else
             this.btnEdit.Enabled = true;
