@@ -236,16 +236,16 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
                 // Each key is tied to a fixed position in the ImageList, so the list's order must
                 // match these keys. A short list throws here, leaves the keys before it filled,
                 // and makes later calls return early.
-                dirTaskFormNodeIcons[MenuImageIndex.Task] = ConvertToImageSource((System.Drawing.Image)imageList.Images[0]);
-                dirTaskFormNodeIcons[MenuImageIndex.Validity] =  ConvertToImageSource((System.Drawing.Image)imageList.Images[1]);
-                dirTaskFormNodeIcons[MenuImageIndex.Channels] = ConvertToImageSource((System.Drawing.Image)imageList.Images[2]);
-                dirTaskFormNodeIcons[MenuImageIndex.Schedule] = ConvertToImageSource((System.Drawing.Image)imageList.Images[3]);
-                dirTaskFormNodeIcons[MenuImageIndex.Parameters] = ConvertToImageSource((System.Drawing.Image)imageList.Images[4]);
-                dirTaskFormNodeIcons[MenuImageIndex.Steps] = ConvertToImageSource((System.Drawing.Image)imageList.Images[5]);
-                dirTaskFormNodeIcons[MenuImageIndex.Workflow] = ConvertToImageSource((System.Drawing.Image)imageList.Images[6]);
-                dirTaskFormNodeIcons[MenuImageIndex.Sub] = ConvertToImageSource((System.Drawing.Image)imageList.Images[7]);
-                dirTaskFormNodeIcons[MenuImageIndex.Stylesheets] = ConvertToImageSource((System.Drawing.Image)imageList.Images[8]);
-                dirTaskFormNodeIcons[MenuImageIndex.CustomerData] = ConvertToImageSource((System.Drawing.Image)imageList.Images[9]);       
+                dirTaskFormNodeIcons[MenuImageIndex.Task] = ConvertToImageSource(imageList.Images[0]);
+                dirTaskFormNodeIcons[MenuImageIndex.Validity] =  ConvertToImageSource(imageList.Images[1]);
+                dirTaskFormNodeIcons[MenuImageIndex.Channels] = ConvertToImageSource(imageList.Images[2]);
+                dirTaskFormNodeIcons[MenuImageIndex.Schedule] = ConvertToImageSource(imageList.Images[3]);
+                dirTaskFormNodeIcons[MenuImageIndex.Parameters] = ConvertToImageSource(imageList.Images[4]);
+                dirTaskFormNodeIcons[MenuImageIndex.Steps] = ConvertToImageSource(imageList.Images[5]);
+                dirTaskFormNodeIcons[MenuImageIndex.Workflow] = ConvertToImageSource(imageList.Images[6]);
+                dirTaskFormNodeIcons[MenuImageIndex.Sub] = ConvertToImageSource(imageList.Images[7]);
+                dirTaskFormNodeIcons[MenuImageIndex.Stylesheets] = ConvertToImageSource(imageList.Images[8]);
+                dirTaskFormNodeIcons[MenuImageIndex.CustomerData] = ConvertToImageSource(imageList.Images[9]);       
             }
             catch (Exception ex)
             {
@@ -269,19 +269,19 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
 
                 // Positions 0 to 12 are mapped to workflow statement kinds in this order. The
                 // ImageList must hold at least 13 images in that layout.
-                dirWorkflowNodeIcons[WorkflowImageIndex.Main] = ConvertToImageSource((System.Drawing.Image)imageList.Images[0]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Sub] = ConvertToImageSource((System.Drawing.Image)imageList.Images[1]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.CallStep] = ConvertToImageSource((System.Drawing.Image)imageList.Images[2]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.CallSub] = ConvertToImageSource((System.Drawing.Image)imageList.Images[3]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Choose] = ConvertToImageSource((System.Drawing.Image)imageList.Images[4]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.WhenCondition] = ConvertToImageSource((System.Drawing.Image)imageList.Images[5]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Loop] = ConvertToImageSource((System.Drawing.Image)imageList.Images[6]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Halt] = ConvertToImageSource((System.Drawing.Image)imageList.Images[7]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Return] = ConvertToImageSource((System.Drawing.Image)imageList.Images[8]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Continue] = ConvertToImageSource((System.Drawing.Image)imageList.Images[9]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Otherwise] = ConvertToImageSource((System.Drawing.Image)imageList.Images[10]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Break] = ConvertToImageSource((System.Drawing.Image)imageList.Images[11]);
-                dirWorkflowNodeIcons[WorkflowImageIndex.Assign] = ConvertToImageSource((System.Drawing.Image)imageList.Images[12]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Main] = ConvertToImageSource(imageList.Images[0]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Sub] = ConvertToImageSource(imageList.Images[1]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.CallStep] = ConvertToImageSource(imageList.Images[2]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.CallSub] = ConvertToImageSource(imageList.Images[3]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Choose] = ConvertToImageSource(imageList.Images[4]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.WhenCondition] = ConvertToImageSource(imageList.Images[5]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Loop] = ConvertToImageSource(imageList.Images[6]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Halt] = ConvertToImageSource(imageList.Images[7]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Return] = ConvertToImageSource(imageList.Images[8]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Continue] = ConvertToImageSource(imageList.Images[9]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Otherwise] = ConvertToImageSource(imageList.Images[10]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Break] = ConvertToImageSource(imageList.Images[11]);
+                dirWorkflowNodeIcons[WorkflowImageIndex.Assign] = ConvertToImageSource(imageList.Images[12]);
             }
             catch (Exception ex)
             {

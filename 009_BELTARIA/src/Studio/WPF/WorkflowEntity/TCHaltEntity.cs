@@ -67,7 +67,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
             FieldInfo fiIsReadOnly = reaOnlyAttrType.GetField("isReadOnly", BindingFlags.NonPublic | BindingFlags.CreateInstance | BindingFlags.Instance);                       
             
             if (fiIsReadOnly != null)            
-                fiIsReadOnly.SetValue((object)actCollection[reaOnlyAttrType], ReadOnly);
+                fiIsReadOnly.SetValue(actCollection[reaOnlyAttrType], ReadOnly);
            
         }
 

@@ -527,8 +527,7 @@ namespace BELTARIA.Studio.WPF.WorkflowEntity
         {
             //返回
             returnEntity = (ReturnEntity)entity;
-            var item = CommonPropertyOptions.GetTreeNode(WorkflowImageIndex.Return, this);
-            return item;
+            return CommonPropertyOptions.GetTreeNode(WorkflowImageIndex.Return, this);
         }
     }
     /// <summary>
