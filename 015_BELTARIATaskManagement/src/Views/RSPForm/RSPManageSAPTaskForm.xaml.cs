@@ -106,10 +106,10 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
 
             // When either generic box is set, every row is forced to match it and locked; when
             // both are clear, the rows keep their values and become editable again.
-            bool flag = chkGenericApprove.IsChecked.Value || chkGenericReject.IsChecked.Value;
+            bool genericChecked = chkGenericApprove.IsChecked.Value || chkGenericReject.IsChecked.Value;
             foreach (var system in RSPManageSAPTaskViewModel.CustomerList)
             {
-                if (flag)
+                if (genericChecked)
                 {
                     system.CheckedApproved = chkGenericApprove.IsChecked.Value;
                     system.CheckedRejected = chkGenericReject.IsChecked.Value;
@@ -146,8 +146,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 // Checking approve clears reject on the same row; unchecking it changes nothing
                 // else.
                 CustomerUIInfo info = (CustomerUIInfo)c.Tag;
-                bool? nullable = c.IsChecked;
-                info.CheckedRejected = !nullable.GetValueOrDefault();
+                info.CheckedRejected = !c.IsChecked.GetValueOrDefault();
             }
             RefreshSelectAllChkbxs();
         }
@@ -159,8 +158,7 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
             {
                 // Checking reject clears approve on the same row.
                 CustomerUIInfo info = (CustomerUIInfo)c.Tag;
-                bool? nullable = c.IsChecked;
-                info.CheckedApproved = !nullable.GetValueOrDefault();
+                info.CheckedApproved = !c.IsChecked.GetValueOrDefault();
             }
             RefreshSelectAllChkbxs();
         }
