@@ -111,14 +111,10 @@ namespace BELTARIA.Studio.Dialogs
 				this.Validity.EWAVersionTo = this.cmbEWAVersionTo.Text;
 				this.Validity.HanaVersionFrom = this.cmbHanaFrom.Text;
 				this.Validity.HanaVersionTo = this.cmbHanaTo.Text;
-				BELTARIA.Agent.Common.Entities.ValidityEntity validity = this.Validity;
-				ValidityEntity validityEntity = this.Validity;
 				// Both install flags are reset to 0 before the loop, so an install type left
 				// unchecked is saved as 0 rather than keeping its old value.
-				int num = 0;
-				int num1 = num;
-				validityEntity.B1OnDemand = num;
-				validity.B1OnPremise = num1;
+				this.Validity.B1OnDemand = 0;
+				this.Validity.B1OnPremise = 0;
 				chekedItems = this.ucInstallationTypes.ChekedItems;
 				for (int i = 0; i < chekedItems.Length; i++)
 				{
