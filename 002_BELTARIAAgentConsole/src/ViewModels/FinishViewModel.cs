@@ -159,7 +159,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             }
             // Runs even after a caught failure, so the wizard factory can receive a null task.
             System.Windows.Window taskDialog = TaskWizardFactory.CreateWizard(task);
-            ((System.Windows.Window)taskDialog).ShowDialog();
+            taskDialog.ShowDialog();
         }
 
         private void CollectReport()

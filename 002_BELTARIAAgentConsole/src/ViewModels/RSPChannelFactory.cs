@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                     {
                         serviceEndpoint.Binding = RSPDuplexChannelFactory<T>.CreateBinding(selectedEndpoint.Binding, group);
                     }
-                    if (serviceEndpoint.Address == (EndpointAddress)null)
+                    if (serviceEndpoint.Address == null)
                     {
                         serviceEndpoint.Address = new EndpointAddress(selectedEndpoint.Address, RSPDuplexChannelFactory<T>.GetIdentity(selectedEndpoint.Identity), selectedEndpoint.Headers.Headers);
                     }

@@ -63,7 +63,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                     {
                         serviceEndpoint.Binding = CreateBinding(selectedEndpoint.Binding, group);
                     }
-                    if (serviceEndpoint.Address == (EndpointAddress)null)
+                    if (serviceEndpoint.Address == null)
                     {
                         serviceEndpoint.Address = new EndpointAddress(selectedEndpoint.Address, GetIdentity(selectedEndpoint.Identity), selectedEndpoint.Headers.Headers);
                     }

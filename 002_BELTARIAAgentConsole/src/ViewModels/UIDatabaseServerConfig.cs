@@ -485,7 +485,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                     return;
                 }
 
-                SelectedAll = (bool?)null;
+                SelectedAll = null;
             }
         }
 

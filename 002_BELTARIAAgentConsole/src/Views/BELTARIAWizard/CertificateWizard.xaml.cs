@@ -35,7 +35,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
 
             foreach (var item in StepItems)
             {
-                ((FrameworkElement)item).DataContext = beltariaCertificateWizardViewModel;
+                item.DataContext = beltariaCertificateWizardViewModel;
             }
         }
 

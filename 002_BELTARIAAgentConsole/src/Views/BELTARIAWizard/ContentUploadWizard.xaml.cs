@@ -40,7 +40,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
             // shared state.
             foreach (var item in StepItems)
             {
-                ((FrameworkElement)item).DataContext = beltariaCURTaskWizardViewModel;
+                item.DataContext = beltariaCURTaskWizardViewModel;
             }
         }
 

@@ -45,7 +45,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
 
             foreach (var item in StepItems)
             {
-                ((FrameworkElement)item).DataContext = beltariaHealingWizardViewModel;
+                item.DataContext = beltariaHealingWizardViewModel;
             }
 
             // Registered in code because the XAML declares no handler for cancel.

@@ -30,7 +30,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
         public RSPB1InstancePropertiesForm(CollectionViewGroup collectionViewGroup)
         {
             InitializeComponent();
-            this.ViewModel = new B1InstancePropertiesViewModel((CollectionViewGroup)collectionViewGroup);
+            this.ViewModel = new B1InstancePropertiesViewModel(collectionViewGroup);
             this.DataContext = this.ViewModel;
         }
         #endregion

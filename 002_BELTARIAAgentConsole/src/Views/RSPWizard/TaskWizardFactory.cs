@@ -27,10 +27,10 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
             try
             {
                 // Get task 'Retrieve Data from Solutions' 
-                Window window = (Window)CreateWizard(taskService.GetTaskByGuid("0001290087"));
+                Window window = CreateWizard(taskService.GetTaskByGuid("0001290087"));
                 // If the lookup yields no task, CreateWizard returns null, and setting Owner then
                 // throws; the general catch reports that.
-                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                window.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 window.ShowDialog();
             }
             catch (FaultException<RSPFault> ex)
@@ -52,8 +52,8 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         {
             try
             {
-                Window window = (Window)new ContentUploadWizard();
-                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                Window window = new ContentUploadWizard();
+                window.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 window.ShowDialog();
             }
             catch (Exception ex)
@@ -69,8 +69,8 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
         {
             try
             {
-                Window window = (Window)new CertificateWizard();
-                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                Window window = new CertificateWizard();
+                window.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 window.ShowDialog();
             }
             catch (Exception ex)
@@ -89,8 +89,8 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
             try
             {
                 // Get task 'Upload Results Solution' 
-                Window window = (Window)CreateWizard(taskService.GetTaskByGuid("0001290093"));
-                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                Window window = CreateWizard(taskService.GetTaskByGuid("0001290093"));
+                window.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 window.ShowDialog();
             }
             catch (FaultException<RSPFault> ex)
@@ -108,7 +108,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
             try
             {
                 Window window = new BELTARIA.Agent.Console.Views.BELTARIAForm.BELTARIACustomizeSolutionForm();
-                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                window.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 window.ShowDialog();
             }
             catch (Exception ex)
@@ -125,7 +125,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
             try
             {
                 Window window = new HealingWizard(company,specifyTaskguid);
-                window.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                window.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 window.ShowDialog();
             }
             catch (Exception ex)
@@ -179,7 +179,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                 {
                     // Owner is set here and again by the Fire methods; both use the same main
                     // console.
-                    wizard.Owner = (Window)AgentConsoleController.Instance.CurrentMainConsole;
+                    wizard.Owner = AgentConsoleController.Instance.CurrentMainConsole;
                 }
                 return wizard;
             }

@@ -73,7 +73,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
             }
             catch (FaultException<RSPFault> ex)
             {
-                UIExceptionHandler.HandleRSPServiceFaultException((FaultException<RSPFault>)ex);
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
             }
             catch (Exception ex)
             {
@@ -86,7 +86,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                 // controller.
                 if (resultService != null)
                 {
-                    ((ICommunicationObject)resultService).Close();
+                    resultService.Close();
                 }
             }
         }

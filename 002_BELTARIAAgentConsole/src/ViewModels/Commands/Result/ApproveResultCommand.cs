@@ -98,7 +98,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
             }
             catch (FaultException<RSPFault> ex)
             {
-                UIExceptionHandler.HandleRSPServiceFaultException((FaultException<RSPFault>)ex);
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
             }
             catch (Exception ex)
             {
@@ -109,7 +109,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                 // The channel is closed on every path, including the early return.
                 if (resultService != null)
                 {
-                    ((ICommunicationObject)resultService).Close();
+                    resultService.Close();
                 }
             }
         }

@@ -106,7 +106,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
             }
             catch (FaultException<RSPFault> ex)
             {
-                UIExceptionHandler.HandleRSPServiceFaultException((FaultException<RSPFault>)ex);
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
             }
             catch (Exception ex)
             {
@@ -117,7 +117,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                 // The channel is closed in finally even after a fault or an early return.
                 if (resultService != null)
                 {
-                    ((ICommunicationObject)resultService).Close();
+                    resultService.Close();
                 }
             }
         }

@@ -61,7 +61,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Result
                 {
                     TaskEntity entity = client.GetTaskByGuid("0001290093");
 
-                    ((Window)TaskWizardFactory.CreateWizard(entity)).ShowDialog();
+                    TaskWizardFactory.CreateWizard(entity).ShowDialog();
                     // Runs only after the modal wizard closes, so the list shows whatever the
                     // wizard changed.
                     BELTARIAResultsListViewModel.Instance.RefreshResultList();

@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
             {
                 TaskEntity task = client.GetTaskByGuid("0001290087");
 
-                ((Window)TaskWizardFactory.CreateWizard(task)).ShowDialog();
+                TaskWizardFactory.CreateWizard(task).ShowDialog();
             }
             catch (FaultException<RSPFault> ex)
             {

@@ -54,7 +54,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
                             param.value = packageId.ToString();
                         }
                     }
-                    ((Window)TaskWizardFactory.CreateWizard(task)).ShowDialog();
+                    TaskWizardFactory.CreateWizard(task).ShowDialog();
                 }
             }
         }

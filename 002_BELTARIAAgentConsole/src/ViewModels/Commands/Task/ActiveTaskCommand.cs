@@ -96,7 +96,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
             }
             catch (FaultException<RSPFault> ex)
             {
-                UIExceptionHandler.HandleRSPServiceFaultException((FaultException<RSPFault>)ex);
+                UIExceptionHandler.HandleRSPServiceFaultException(ex);
             }
             catch (Exception ex)
             {

@@ -66,7 +66,7 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.Task
                 }
                 catch (FaultException<RSPFault> ex)
                 {
-                    UIExceptionHandler.HandleRSPServiceFaultException((FaultException<RSPFault>)ex);
+                    UIExceptionHandler.HandleRSPServiceFaultException(ex);
                 }
                 catch (Exception ex)
                 {

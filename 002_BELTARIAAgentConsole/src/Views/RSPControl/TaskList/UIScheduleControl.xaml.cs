@@ -255,7 +255,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
                 // other value leaves Schedule.Type unchanged.
                 foreach (var kv in ComboBoxUtility.RecurrenceTypes)
                 {
-                    RecurrenceType v = (RecurrenceType)kv.Key;
+                    RecurrenceType v = kv.Key;
                     if ((int)v == value)
                     {
                         Schedule.Type = v;
