@@ -146,7 +146,7 @@ namespace BELTARIA.Agent.Console.Views.RSPWizard
                 FixedWindow wizard = null;
 
                 // GeneralHealthCheck is default, or for unknown reason, it's set to O.
-                if (task.category == TaskCategory.GenericHealthCheck || task.category == (TaskCategory)0 || task.category == TaskCategory.DBMaintenance)
+                if (task.category == TaskCategory.GenericHealthCheck || task.category == TaskCategory.SpecificHealthCheck || task.category == TaskCategory.DBMaintenance)
                 {
                     wizard = new DatabaseTaskExecutionWizard(task);
                 }
