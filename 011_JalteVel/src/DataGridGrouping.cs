@@ -451,7 +451,7 @@ namespace JalteVel
             // The order here matters: the text column styles are set, the two-level styles are
             // added, and then, for a single level, they are replaced by the single-level style.
             GroupStyle.Clear();
-            foreach (var c in Columns.OfType<System.Windows.Controls.DataGridTextColumn>().Select(column => column as System.Windows.Controls.DataGridTextColumn))
+            foreach (var c in Columns.OfType<System.Windows.Controls.DataGridTextColumn>())
             {
                 c.ElementStyle = resourceDictionary["DataGridTextColumnStyle"] as Style;
             }

@@ -158,7 +158,7 @@ namespace JalteVel
         //  Max Property
         public static readonly DependencyProperty MaxProperty =
             DependencyProperty.Register("Max", typeof(int), typeof(BELTARIAIntTextBox),
-                new FrameworkPropertyMetadata((int)65535));
+                new FrameworkPropertyMetadata(65535));
 
         /// <summary>
         /// Defaults are Max 65535 and Min 0. Keep Min at or below Max, because each clamping
@@ -178,7 +178,7 @@ namespace JalteVel
         // Min Property      
         public static readonly DependencyProperty MinProperty =
             DependencyProperty.Register("Min", typeof(int), typeof(BELTARIAIntTextBox),
-                new FrameworkPropertyMetadata((int)0));
+                new FrameworkPropertyMetadata(0));
 
         public int Min
         {

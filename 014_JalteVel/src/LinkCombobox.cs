@@ -4,9 +4,9 @@ using System.Windows.Controls;
 
 namespace JalteVel {
     public class LinkCombobox : ComboBox {
-        public static readonly DependencyProperty PopupContentHeightProperty = DependencyProperty.Register("PopupContentHeight", typeof(double), typeof(LinkCombobox), new FrameworkPropertyMetadata((double)0d));
+        public static readonly DependencyProperty PopupContentHeightProperty = DependencyProperty.Register("PopupContentHeight", typeof(double), typeof(LinkCombobox), new FrameworkPropertyMetadata(0d));
 
-        public static readonly DependencyProperty PopupContentWidthProperty = DependencyProperty.Register("PopupContentWidth", typeof(double), typeof(LinkCombobox), new FrameworkPropertyMetadata((double)0d));
+        public static readonly DependencyProperty PopupContentWidthProperty = DependencyProperty.Register("PopupContentWidth", typeof(double), typeof(LinkCombobox), new FrameworkPropertyMetadata(0d));
 
         public static readonly DependencyProperty SelectedGroupProperty = DependencyProperty.Register("SelectedGroup", typeof(System.Windows.Data.CollectionViewGroup), typeof(LinkCombobox), new System.Windows.PropertyMetadata((object)null));
 
