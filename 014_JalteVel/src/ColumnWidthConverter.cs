@@ -60,8 +60,7 @@ namespace JalteVel
             }
             else
             {
-                double w = double.Parse(s);
-                return w;
+                return double.Parse(s);
             }
         }
         /// <summary>

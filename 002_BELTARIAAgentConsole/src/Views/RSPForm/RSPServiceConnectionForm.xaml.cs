@@ -240,9 +240,7 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
             // The channel is disposed after the single call.
             using (RSPAgentServiceClient.IGeneralSerivceChannel proxy = AgentConsoleController.Instance.GeneralService)
             {
-                var result = proxy.GetAgentLevelSystemNumber();
-
-                return result;
+                return proxy.GetAgentLevelSystemNumber();
             }
         }
 
