@@ -26,7 +26,7 @@ namespace BELTARIA.Agent.Console.Utility
                 {
                     // The message for 4003 is a format string filled with the first parameter;
                     // without parameters nothing is shown, but the fault is still logged.
-                    case 4003:
+                    case ErrorCodes.UserLogonFailedPasswordWrong:
                         if (ex.Detail.Parameters != null && ex.Detail.Parameters.Count > 0)
                         {
                             BELTARIAMessageBox.ShowError(string.Format(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.Detail.ErrorCode), ex.Detail.Parameters[0]));
@@ -34,7 +34,7 @@ namespace BELTARIA.Agent.Console.Utility
                         break;
 
                     // Code 53 asks the user to log on again and shuts the console down.
-                    case 53:
+                    case ErrorCodes.NoValidSession:
                         LogManager.Logger.Error(ex);
                         HandlerServiceException();
                         break;

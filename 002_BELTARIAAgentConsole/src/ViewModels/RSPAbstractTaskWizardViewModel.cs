@@ -638,7 +638,7 @@ namespace BELTARIA.Agent.Console.ViewModels
             BELTARIAMessageBox.ShowError(ResourceHelper.Instance.GetRemotingExceptionMessage(ex.ErrorCode));
             // For this error code the wizard's view model is removed from the manager after the
             // error is shown.
-            if (ex.ErrorCode == 58)
+            if (ex.ErrorCode == Utility.ErrorCodes.ExclusiveTaskRunFailed)
             {
                 RSPDatabaseTaskWizardViewModelManager.Instance.RemoveTaskViewModel(this.Task.guid);
             }

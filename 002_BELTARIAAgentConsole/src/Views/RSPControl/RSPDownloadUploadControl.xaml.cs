@@ -155,11 +155,11 @@ namespace BELTARIA.Agent.Console.Views.RSPControl
                         // package's fastKey, 2033 and 2039 get the item's error text.
                         switch (selectedItem.ErrorCodeInt)
                         {
-                            case 2032:
+                            case Utility.ErrorCodes.PatchDownload_Error_2:
                                 remotingExceptionMsg = string.Format(remotingExceptionMsg,selectedItem.Entity.fastKey);
                                 break;
-                            case 2033:
-                            case 2039:
+                            case Utility.ErrorCodes.PatchDownload_Error_3:
+                            case Utility.ErrorCodes.PatchDownload_Error_9:
                                 remotingExceptionMsg = string.Format(remotingExceptionMsg, selectedItem.ErrorMsg);
                                 break;
                             default:
