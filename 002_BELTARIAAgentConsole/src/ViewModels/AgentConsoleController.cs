@@ -397,19 +397,19 @@ namespace BELTARIA.Agent.Console.ViewModels
         {
             userName = this.AgentConsoleConfig.DomainUser;
             domain = null;
-            int index1 = userName.IndexOf('@');
-            if (index1 >= 0)
+            int separatorIndex = userName.IndexOf('@');
+            if (separatorIndex >= 0)
             {
-                domain = userName.Substring(index1 + 1);
-                userName = userName.Substring(0, index1);
+                domain = userName.Substring(separatorIndex + 1);
+                userName = userName.Substring(0, separatorIndex);
             }
             else
             {
-                index1 = userName.IndexOf('\\');
-                if (index1 >= 0)
+                separatorIndex = userName.IndexOf('\\');
+                if (separatorIndex >= 0)
                 {
-                    domain = userName.Substring(0, index1);
-                    userName = userName.Substring(index1 + 1);
+                    domain = userName.Substring(0, separatorIndex);
+                    userName = userName.Substring(separatorIndex + 1);
                 }
             }
 

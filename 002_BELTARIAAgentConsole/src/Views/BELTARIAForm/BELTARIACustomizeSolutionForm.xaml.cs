@@ -80,9 +80,9 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             else
             {
                 this.customSolutionFilePath.Text = localPath;
-                string fileNameOnServer1 = string.Empty;
+                string fileNameOnServer = string.Empty;
                 // overwriteExistingFile is false for this upload.
-                if (this.UploadFile(FileCategory.Task, localPath, ref fileNameOnServer1, false))
+                if (this.UploadFile(FileCategory.Task, localPath, ref fileNameOnServer, false))
                 {
                     try
                     {
@@ -94,7 +94,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                         // called. An empty string is still sent to the parser.
                         if (zipPassword != null)
                         {
-                            CustomizedSolutionPackageInformation packageInformation = AgentConsoleController.Instance.TaskService.ParseCustomizedSolutionPackage(fileNameOnServer1, zipPassword);
+                            CustomizedSolutionPackageInformation packageInformation = AgentConsoleController.Instance.TaskService.ParseCustomizedSolutionPackage(fileNameOnServer, zipPassword);
                             if (packageInformation != null)
                             {
                                 PackageInformation = new UICustomizedSolutionPackageInformation
