@@ -156,8 +156,8 @@ namespace JalteVel
                         registeredToggleButtons.Add(toggleBut, new object());
                         toggleBut.Checked += (sender, e) =>
                         {
-                            ToggleButton tobon = sender as ToggleButton;
-                            if (tobon != null)
+                            ToggleButton checkedButton = sender as ToggleButton;
+                            if (checkedButton != null)
                             {
                                 //先にchecked イベントおこす
                                 SelectionGroupChangedEventArgs eventArgs = new SelectionGroupChangedEventArgs(SelectionGroupChangedEvent, SelectedGroupItem, (((ToggleButton)sender).Tag as CollectionViewGroup));
@@ -178,15 +178,15 @@ namespace JalteVel
                         };
                         toggleBut.Unchecked += (sender, e) =>
                         {
-                            ToggleButton tobon = sender as ToggleButton;
-                            if (tobon != null)
+                            ToggleButton uncheckedButton = sender as ToggleButton;
+                            if (uncheckedButton != null)
                             {
                                 //すでにチェックされているものだったらチェックを入れなおす
-                                if (tobon.Tag as CollectionViewGroup == SelectedGroupItem)
+                                if (uncheckedButton.Tag as CollectionViewGroup == SelectedGroupItem)
                                 {
                                     // Clicking the selected header again therefore never deselects
                                     // its group. Only checking another header does.
-                                    tobon.IsChecked = true;
+                                    uncheckedButton.IsChecked = true;
                                 }
                             }
                             e.Handled = true;
