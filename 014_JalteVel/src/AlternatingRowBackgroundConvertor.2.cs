@@ -5,7 +5,7 @@ using System.Windows.Controls;
 
 namespace JalteVel
 {
-    public sealed class BackgroundConvertor2 : IValueConverter
+    public sealed class AlternatingRowBackgroundConvertor : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {

@@ -10,7 +10,7 @@ namespace JalteVel
     /// <summary>
     /// 奇偶行不同颜色
     /// </summary>
-    public sealed class BackgroundConvertor2 : IValueConverter
+    public sealed class AlternatingRowBackgroundConvertor : IValueConverter
     {
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace JalteVel
     /// 根据odd/even 的情况返回相应背景色Converter,
     /// 注意这里参数为debug用，在这个Converter,没有使用
     /// </summary>
-    public sealed class BackgroundConvertor2 : IValueConverter
+    public sealed class AlternatingRowBackgroundConvertor : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
