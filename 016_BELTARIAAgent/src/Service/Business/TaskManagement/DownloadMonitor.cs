@@ -326,7 +326,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                     int iErrorCode = (int)ErrorCode.NERWORK_GENERIC_ERROR;                  
 
-                    String sPackageDownloadErrMsg = string.Format("{0}", (int)iErrorCode);
+                    String sPackageDownloadErrMsg = string.Format("{0}", iErrorCode);
 
                     RemoteException re = ex as RemoteException;
                     BackendFaultException bfex = ex as BackendFaultException;
@@ -343,7 +343,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     }
                     else if (bfex != null && bfex.TryGetReasonErrorCode(ref iErrorCode))
                     {                        
-                        sPackageDownloadErrMsg = string.Format("{0}", (int)iErrorCode);
+                        sPackageDownloadErrMsg = string.Format("{0}", iErrorCode);
                     }
 
                     package.SetPackagePartErrorCode(i, sPackageDownloadErrMsg);

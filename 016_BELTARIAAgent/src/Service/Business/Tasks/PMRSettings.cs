@@ -42,7 +42,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             
             node = singlePMR.SelectSingleNode("CONFIRM_STAT_RESULT");
             // A value of 1 gives Success; any other integer gives Failure.
-            if (node != null) backendChannelAction = (ChannelAction)(int.Parse(node.InnerText.Trim())==1?ChannelAction.Enabled:ChannelAction.Disabled);
+            if (node != null) backendChannelAction = int.Parse(node.InnerText.Trim())==1?ChannelAction.Enabled:ChannelAction.Disabled;
             
             node = singlePMR.SelectSingleNode("ENABLE_SCHEDULE");
             if (node != null) scheduleEnabled = (int.Parse(node.InnerText.Trim()) == 1);
@@ -219,33 +219,33 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 id.Value = TaskID;
                 pmr.Attributes.Append(id);
 
-                XmlNode child = (XmlNode)pmr.AppendChild(document.CreateElement("", "CONFIRM_STAT_TASK", ""));
+                XmlNode child = pmr.AppendChild(document.CreateElement("", "CONFIRM_STAT_TASK", ""));
                 child.InnerText = ((int)ApproveAction).ToString();
-                child = (XmlNode)pmr.AppendChild(document.CreateElement("", "CONFIRM_STAT_RESULT", ""));
+                child = pmr.AppendChild(document.CreateElement("", "CONFIRM_STAT_RESULT", ""));
                 child.InnerText = ((int)BackendChannelAction).ToString();
-                child = (XmlNode)pmr.AppendChild(document.CreateElement("", "ENABLE_SCHEDULE", ""));
+                child = pmr.AppendChild(document.CreateElement("", "ENABLE_SCHEDULE", ""));
                 // Written as 1 or 0, which is what the constructor expects when reading it.
                 child.InnerText = (ScheduleEnabled ? 1 : 0).ToString();
 
                 if (ScheduleEnabled)
                 {
-                    child = (XmlNode)pmr.AppendChild(document.CreateElement("", "RECURRENCE_BEGAN", ""));
+                    child = pmr.AppendChild(document.CreateElement("", "RECURRENCE_BEGAN", ""));
                     child.InnerText = DateUtility.ToCompactString(Schedule.StartTime);
-                    child = (XmlNode)pmr.AppendChild(document.CreateElement("", "RECURRENCE_TYPE", ""));
+                    child = pmr.AppendChild(document.CreateElement("", "RECURRENCE_TYPE", ""));
                     child.InnerText = ((int)Schedule.RecurrenceType).ToString();
                     XmlElement units = (XmlElement)pmr.AppendChild(document.CreateElement("", "RECURRENCE_UNITS", ""));
                     // Days writes one UNIT here, but the XML constructor does not read a unit back
                     // for Days.
                     if (Schedule.RecurrenceType == RecurrenceType.Minutely || Schedule.RecurrenceType == RecurrenceType.Daily)
                     {
-                        XmlNode unit = (XmlNode)units.AppendChild(document.CreateElement("", "UNIT", ""));
+                        XmlNode unit = units.AppendChild(document.CreateElement("", "UNIT", ""));
                         unit.InnerText = Schedule.RecurrenceUnit.ToString();
                     }
                     else if (Schedule.RecurrenceType == RecurrenceType.Weekly || Schedule.RecurrenceType == RecurrenceType.Monthly)
                     {
                         foreach (int day in Schedule.Days)
                         {
-                            XmlNode unit = (XmlNode)units.AppendChild(document.CreateElement("", "UNIT", ""));
+                            XmlNode unit = units.AppendChild(document.CreateElement("", "UNIT", ""));
                             unit.InnerText = day.ToString();
                         }
                     }

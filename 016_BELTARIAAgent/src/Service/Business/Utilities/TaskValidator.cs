@@ -397,7 +397,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 throw new Exception("Empty or NULL task name");
             }
 
-            string illegalChar = (string)":/\\\"?*<>|";
+            string illegalChar = ":/\\\"?*<>|";
             for (int i = 0; i < illegalChar.Length; ++i)
             {
                 char oneChar = illegalChar[i];
