@@ -71,8 +71,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         {
             using (StringReader reader = new StringReader(template.ToString()))
             {
-                string subject = reader.ReadLine().Trim();
-                return subject;
+                return reader.ReadLine().Trim();
             }
         }
 
@@ -717,9 +716,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
         private string GetCurrentVersion(PackageEntity package)
         {
-            string ret = Utility.FormatVersion();
-
-            return ret;
+            return Utility.FormatVersion();
         }
 
         /// <summary>

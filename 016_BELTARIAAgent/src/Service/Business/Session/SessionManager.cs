@@ -171,8 +171,7 @@ namespace BELTARIA.Agent.Service.Business.Session
                     LogManager.Logger.Error("The remote endpoint of the incoming message is not available");
                     return null;
                 }
-                var result = System.Net.IPAddress.Parse(endpoint.Address);
-                return result;
+                return System.Net.IPAddress.Parse(endpoint.Address);
             }
             catch (Exception ex)
             {

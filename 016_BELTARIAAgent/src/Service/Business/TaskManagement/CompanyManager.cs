@@ -2371,9 +2371,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                                          group each by new { each.Name, each.GeneralDescription, each.Title }
                                          into itemResult select itemResult.First();
 
-                    List<RatingEntity> ratingEntity = distinctResult.ToList();
-
-                    return ratingEntity;
+                    return distinctResult.ToList();
                 }
             }
             catch (Exception ex)

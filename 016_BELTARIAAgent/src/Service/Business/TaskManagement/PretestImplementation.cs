@@ -285,8 +285,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 var resultEnum =
                     from XmlNode node in doc.SelectNodes("Result/Row/Column")
                     select node.InnerText;
-                bool result = resultEnum.All(p => p == "Succeeded" || p == "Warning");
-                return result;
+                return resultEnum.All(p => p == "Succeeded" || p == "Warning");
             }
             catch (Exception e)
             {

@@ -633,8 +633,7 @@ new object[] { DateUtility.ToLocalInternalString(this.dtBegin), DateUtility.ToLo
 <SystemType>{6}</SystemType>
 ", SecurityElement.Escape(customerName), SecurityElement.Escape(dbName), b1Version, dbVersion, installationNumber, hardwareKey, systemType);
 
-            string specificInfo = string.Format(@"{0}\n{1}", specificInfo1, specificInfo2);
-            return specificInfo;
+            return string.Format(@"{0}\n{1}", specificInfo1, specificInfo2);
         }
 
         private string GetTaskExecuteResult(DBBackupEntity dbBackupEntity, ExecutionStatus executeStatus, string stepsResult)

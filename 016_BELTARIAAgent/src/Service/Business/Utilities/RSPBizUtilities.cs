@@ -1169,9 +1169,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
       }
     }
 
-    string b1Version = (b1Versions.Any() == false) ? String.Empty : b1Versions.OrderBy(v => v.Split('.')[0].Length).First();
-
-    return b1Version;
+    return (b1Versions.Any() == false) ? String.Empty : b1Versions.OrderBy(v => v.Split('.')[0].Length).First();
 }
 
 /// <summary>

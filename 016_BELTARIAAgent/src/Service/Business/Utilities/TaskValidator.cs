@@ -242,8 +242,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 xpiCheckSum.Data = checkSum;
             }
 
-            var signedTaskXML = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + sourceXml.ToString(SaveOptions.DisableFormatting);
-            return signedTaskXML;
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + sourceXml.ToString(SaveOptions.DisableFormatting);
         }
 
         /// <summary>

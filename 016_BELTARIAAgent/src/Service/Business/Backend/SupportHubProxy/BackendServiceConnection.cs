@@ -359,9 +359,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy
 
             BackendServicePutMethod bsPM = new BackendServicePutMethod(this);
             bsPM.OperationTimeout = OpTimeout;
-            bool res = bsPM.SendRequest(pms, out bodyResp, isDebug, AuthType);
-
-            return res;
+            return bsPM.SendRequest(pms, out bodyResp, isDebug, AuthType);
         }
 
         public bool PutMultiRequest(string sysNum, List<RequestParamsPut> putRequests, int OpTimeout)
@@ -371,9 +369,7 @@ namespace BELTARIA.Agent.Service.Business.Backend.SupportHubProxy
 
             BackendServicePutMethod bsPM = new BackendServicePutMethod(this);
             bsPM.OperationTimeout = OpTimeout;
-            bool res = bsPM.SendRequest(pms, out bodyResp, isDebug, AuthType);
-
-            return res;
+            return bsPM.SendRequest(pms, out bodyResp, isDebug, AuthType);
         }
 
 
