@@ -373,7 +373,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             // Converts bytes to MiB for display, e.g. 157286400 / 1048576 = 150, shown as
             // "150.00". The decimal separator follows the current culture. maximumSize is passed
             // through unchanged.
-            float totalDirSize = (float)totalDirectorySize / (1024 * 1024);
+            float totalDirSize = (float)totalDirectorySize / RSPConstants.MEGABYTE;
 
             var parameters = new Dictionary<PlaceHolder, string>()
             {

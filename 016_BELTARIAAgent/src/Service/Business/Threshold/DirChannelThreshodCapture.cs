@@ -23,13 +23,13 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                 ChannelConfig channelConfig = AgentController.Current.ChannelConfig;
                 DirectoryChannelConfig dirChannelConfig = channelConfig.DirectoryChannel;
                 // Converts the configured MB limit to bytes, e.g. 100 MB gives 104857600.
-                long maxDirSize = dirChannelConfig.MaximumSize * 1024 * 1024;
+                long maxDirSize = dirChannelConfig.MaximumSize * RSPConstants.MEGABYTE;
                 int percent = channelConfig.DirectoryChannel.PercentToFree;
                 // Any percent outside 1..99 falls back to 30, so a misconfigured value still frees
                 // some space.
                 if (percent >= 100 || percent <= 0)
                 {
-                    percent = 30;
+                    percent = RSPConstants.DefaultPercentageOfMaxSizeToFree;
                 }
                 thresholdValue.Value = maxDirSize;
                 // Stored as a fraction, e.g. 30 gives 0.30.

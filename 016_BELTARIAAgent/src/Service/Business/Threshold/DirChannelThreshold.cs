@@ -252,7 +252,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                 "\r\nFile name:                  {1} bytes,{2}" +
                 "\r\nTask ID:                    {3}" +
                 "\r\nList of email recipients:   {4}" +
-                "\r\nDate/Time:                  {5}", directoryChannel.MaximumSize * 1024 * 1024, deletedFile.Length, deletedFile.FullName,
+                "\r\nDate/Time:                  {5}", directoryChannel.MaximumSize * RSPConstants.MEGABYTE, deletedFile.Length, deletedFile.FullName,
                 taskID != null ? taskID : string.Empty, recipients, DateUtility.ToLocalInternalString(System.DateTime.Now));
 
             LogManager.Logger.Debug(log);

@@ -106,7 +106,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                 "\r\nResult name:                {2} result" +
                 "\r\nTask ID:                    {3}" +
                 "\r\nList of email recipients:   {4}" +
-                "\r\nDate/Time:                  {5}", maxAttachmentSizeInMB * 1024 * 1024, actualSourceSize,
+                "\r\nDate/Time:                  {5}", maxAttachmentSizeInMB * RSPConstants.MEGABYTE, actualSourceSize,
                 taskEntity == null ? string.Empty : taskEntity.Name,
                 taskEntity == null ? string.Empty : taskEntity.ID.ToString(),
                 RSPBizUtilities.ListToString(recipientList, ";"),
@@ -135,7 +135,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
             get
             {
                 // MB to bytes, e.g. 10 gives 10485760.
-                thresholdValue.Value = AgentController.Current.ChannelConfig.EmailChannel.MaxAttachmentSize * 1024 * 1024;
+                thresholdValue.Value = AgentController.Current.ChannelConfig.EmailChannel.MaxAttachmentSize * RSPConstants.MEGABYTE;
                 return thresholdValue;
             }
         }

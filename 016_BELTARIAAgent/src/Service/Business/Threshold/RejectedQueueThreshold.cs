@@ -31,7 +31,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
                 // Values below 1 fall back to a limit of 10 results.
                 if (valve.Value < 1)
                 {
-                    valve.Value = 10;
+                    valve.Value = RSPConstants.RejectedResultMaxSizeDefault;
                 }
                 return valve;
             }

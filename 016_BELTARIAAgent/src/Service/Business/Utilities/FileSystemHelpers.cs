@@ -63,7 +63,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             try
             {
                 DriveInfo drive = new DriveInfo(driverName);
-                return (int)(drive.AvailableFreeSpace / (1024 * 1024));
+                return (int)(drive.AvailableFreeSpace / RSPConstants.MEGABYTE);
             }
             catch (Exception)
             {
