@@ -103,7 +103,7 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
             return type.Name;
         }
 
-        private static string Q(string value)
+        private static string Escape(string value)
         {
             return Uri.EscapeDataString(value ?? string.Empty);
         }
@@ -194,7 +194,7 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
         /// </summary>
         public string GetBackupServiceLink(string instance)
         {
-            BackupService service = Get<List<BackupService>>("BackupServices?instance=" + Q(instance)).FirstOrDefault();
+            BackupService service = Get<List<BackupService>>("BackupServices?instance=" + Escape(instance)).FirstOrDefault();
             return service == null || string.IsNullOrEmpty(service.Link) ? string.Empty : service.Link.TrimEnd('/') + "/";
         }
 
@@ -210,7 +210,7 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
 
         public Guid BackupDatabase(string instance, string schema, bool compress, KillOtherSessions killOtherSessions)
         {
-            return Start(instance, string.Format("Backup?schema={0}&compress={1}&killSessions={2}", Q(schema), compress, killOtherSessions));
+            return Start(instance, string.Format("Backup?schema={0}&compress={1}&killSessions={2}", Escape(schema), compress, killOtherSessions));
         }
 
         public Guid BackupInstance(string instance, bool deleteBackups)
@@ -221,12 +221,12 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
         public Guid UploadBackup(string instance, string schema, string shareServer, string subFolder, string userName, string password, string filePath)
         {
             return Start(instance, string.Format("Upload?schema={0}&server={1}&folder={2}&user={3}&password={4}&file={5}",
-                Q(schema), Q(shareServer), Q(subFolder), Q(userName), Q(password), Q(filePath)));
+                Escape(schema), Escape(shareServer), Escape(subFolder), Escape(userName), Escape(password), Escape(filePath)));
         }
 
         public Guid RestoreBackup(string instance, string schema, string backupFolder, string backupName)
         {
-            return Start(instance, string.Format("Restore?schema={0}&folder={1}&name={2}", Q(schema), Q(backupFolder), Q(backupName)));
+            return Start(instance, string.Format("Restore?schema={0}&folder={1}&name={2}", Escape(schema), Escape(backupFolder), Escape(backupName)));
         }
 
         /// <summary>
@@ -238,7 +238,7 @@ namespace BELTARIA.Agent.Service.Business.SLDProxy
             string link = GetBackupServiceLink(instance);
             if (link.Length == 0)
                 return BackupServiceStatus.None;
-            string url = link + "Status?guid=" + operation + (schema == null ? string.Empty : "&schema=" + Q(schema));
+            string url = link + "Status?guid=" + operation + (schema == null ? string.Empty : "&schema=" + Escape(schema));
             status = Get<RSPStatus>(url);
             BackupServiceStatus result;
             if (status == null || !Enum.TryParse(status.LastStatus, true, out result))
