@@ -61,7 +61,7 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             {
                 foreach (DBBackupEntity entity in new DBBackupEntity[] { company, common, hana, hanaFromC3 })
                     container.ScheduleDBBackup(entity);
-                Func<DBEntity, object[]> scheduled = e => ThreadPoolScheduler.Instance.ThreadPoolSchedules.Where(i => i.Target1 == e)
+                Func<DBEntity, object[]> scheduled = e => ThreadPoolScheduler.Instance.ThreadPoolSchedules.Where(i => i.Target == e)
                     .OrderBy(i => i.Memo).Select(i => (object)(i.Memo + "/" + i.StrategyType)).ToArray();
 
                 Assert.Equal(new object[] { "Full/Weekly", "Differential/Daily", "Delta/Daily" }, scheduled(company));

@@ -28,7 +28,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             string time = DateTime.Now.AddHours(-6).ToString("HH:mm:ss");
             Func<CompanyEntity, string> full = c => c.FullBackupEnable + "/" + c.FullBackup + "/" + c.FullBackupTime.TimeString;
             Func<string> scheduled = () => string.Join(",", ThreadPoolScheduler.Instance.ThreadPoolSchedules
-                .Where(i => i.Target1 is CompanyEntity && ((CompanyEntity)i.Target1).ID == host.CompanyID).Select(i => i.Memo + "/" + i.StrategyType + "/" + i.RunTime));
+                .Where(i => i.Target is CompanyEntity && ((CompanyEntity)i.Target).ID == host.CompanyID).Select(i => i.Memo + "/" + i.StrategyType + "/" + i.RunTime));
             string expected = "True/Weekly/" + time;
 
             CompanyEntity company = companies.GetCompanyByID(host.CompanyID);

@@ -15,7 +15,7 @@ namespace BELTARIA.Agent.Tests
             schedule.RecurrenceUnit = unit;
             schedule.StartTime = start;
             schedule.Days = new List<int>(days);
-            return new ScheduleItem { Target1 = schedule };
+            return new ScheduleItem { Target = schedule };
         }
 
         [Fact]
@@ -52,8 +52,8 @@ namespace BELTARIA.Agent.Tests
             Assert.False(once.RecalculateNextScheduleTime(new DateTime(2026, 1, 2)));
 
             ScheduleItem ended = Item(RecurrenceType.Hourly, 1, new DateTime(2026, 1, 1, 8, 0, 0));
-            ended.Target1.RangeStart = new DateTime(2026, 1, 1);
-            ended.Target1.RangeEnd = new DateTime(2026, 1, 31);
+            ended.Target.RangeStart = new DateTime(2026, 1, 1);
+            ended.Target.RangeEnd = new DateTime(2026, 1, 31);
             Assert.False(ended.RecalculateNextScheduleTime(new DateTime(2026, 2, 1)));
 
             Assert.False(Item(RecurrenceType.Disabled, 1, new DateTime(2026, 1, 1)).RecalculateNextScheduleTime(new DateTime(2026, 1, 1)));

@@ -16,7 +16,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         private DateTime nextScheduleTime = DateTime.MinValue;
         private DateTime lastDispatched = DateTime.MinValue;
 
-        public ScheduleEntity Target1 { get; set; }
+        public ScheduleEntity Target { get; set; }
 
         public Task Task { get; set; }
 
@@ -38,7 +38,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         /// </summary>
         public bool RecalculateNextScheduleTime(DateTime pilotTime)
         {
-            ScheduleEntity schedule = Target1;
+            ScheduleEntity schedule = Target;
             if (schedule == null || schedule.RecurrenceType == RecurrenceType.Disabled)
                 return false;
 
@@ -123,14 +123,14 @@ namespace BELTARIA.Agent.Service.Infrastructure
         public override bool Equals(object obj)
         {
             ScheduleItem other = obj as ScheduleItem;
-            if (other == null || Task == null || other.Task == null || Target1 == null || other.Target1 == null)
+            if (other == null || Task == null || other.Task == null || Target == null || other.Target == null)
                 return ReferenceEquals(this, obj);
             return Task.Guid == other.Task.Guid
-                && Target1.SystemNumber == other.Target1.SystemNumber
-                && Target1.RecurrenceType == other.Target1.RecurrenceType
-                && Target1.RecurrenceUnit == other.Target1.RecurrenceUnit
-                && Target1.StartTime == other.Target1.StartTime
-                && Target1.Days.SequenceEqual(other.Target1.Days);
+                && Target.SystemNumber == other.Target.SystemNumber
+                && Target.RecurrenceType == other.Target.RecurrenceType
+                && Target.RecurrenceUnit == other.Target.RecurrenceUnit
+                && Target.StartTime == other.Target.StartTime
+                && Target.Days.SequenceEqual(other.Target.Days);
         }
 
         public override int GetHashCode()

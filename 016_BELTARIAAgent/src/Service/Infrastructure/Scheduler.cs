@@ -137,8 +137,8 @@ namespace BELTARIA.Agent.Service.Infrastructure
                     if (!selectedDBList.Any() && scheduleItem.Task.GetType() == typeof(DatabaseTask)) continue;
                     // No specific system number: the task runs as a whole on its own thread
                     // without a database list.
-                    if (String.IsNullOrEmpty(scheduleItem.Target1.SystemNumber)
-                        || SystemNumberObject.AreSNEqual(scheduleItem.Target1.SystemNumber, ""))
+                    if (String.IsNullOrEmpty(scheduleItem.Target.SystemNumber)
+                        || SystemNumberObject.AreSNEqual(scheduleItem.Target.SystemNumber, ""))
                     {
                         Thread thread = new Thread(scheduleItem.Task);
                         RSPBizUtilities.RefreshThreadCulture(thread);
@@ -152,7 +152,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                         List<int> databaseIDList;
                         // "*" covers the eligible databases that no other schedule of this task
                         // names by system number.
-                        if (currentSchedule.Target1.SystemNumber == "*"){
+                        if (currentSchedule.Target.SystemNumber == "*"){
                             var taskSchedules = currentSchedule.Task.Entity.Schedules;
                             databaseIDList = selectedDBList
                                 .Where(c => !taskSchedules.Any(s => s.SystemNumber == c.SystemNumber))
@@ -160,7 +160,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                                 .ToList();
                             }
                         else{
-                            databaseIDList = selectedDBList.Where(selectedCompany => selectedCompany.SystemNumber == currentSchedule.Target1.SystemNumber).Select(selectedCompany => selectedCompany.ID).ToList();
+                            databaseIDList = selectedDBList.Where(selectedCompany => selectedCompany.SystemNumber == currentSchedule.Target.SystemNumber).Select(selectedCompany => selectedCompany.ID).ToList();
                         }
 
                         TaskExecutionParameters taskExecutionParameters = new TaskExecutionParameters()
@@ -223,7 +223,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             IList<ScheduleItem> taskSchedules = new List<ScheduleItem>();
             foreach (ScheduleEntity scheduleEntity in task.Entity.Schedules)
             {
-                taskSchedules.Add(new ScheduleItem { Target1 = scheduleEntity, Task = task });
+                taskSchedules.Add(new ScheduleItem { Target = scheduleEntity, Task = task });
             }
 
             foreach (ScheduleItem taskSchedule in taskSchedules)

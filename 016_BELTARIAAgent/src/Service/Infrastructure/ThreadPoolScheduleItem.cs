@@ -15,7 +15,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         /// Gets or sets the target.
         /// </summary>
         /// <value>The target.</value>
-        public DBEntity Target1 { get; set; }
+        public DBEntity Target { get; set; }
 
         /// <summary>
         /// Gets or sets the type of the strategy.
@@ -73,7 +73,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         /// </summary>
         public bool RecalculateNextScheduleTime(DateTime pilotTime)
         {
-            ThreadPoolScheduleCalculator calculator = new ThreadPoolScheduleCalculator(this.Target1);
+            ThreadPoolScheduleCalculator calculator = new ThreadPoolScheduleCalculator(this.Target);
             
             DateTime nextScheduleTime;
             bool success = calculator.GetNextValidTimeAfter(pilotTime, this.StrategyType,

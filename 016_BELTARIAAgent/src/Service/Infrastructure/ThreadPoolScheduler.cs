@@ -225,7 +225,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
         public void RemoveSchedule(Type targetType, Int32 targetId)
         {
             bool schedulerRemoved = false;
-            List<ThreadPoolScheduleItem> removeItems = scheduleList.FindAll( o => o.Target1.GetType() == targetType && o.Target1.ID == targetId);
+            List<ThreadPoolScheduleItem> removeItems = scheduleList.FindAll( o => o.Target.GetType() == targetType && o.Target.ID == targetId);
             
             foreach(ThreadPoolScheduleItem item in removeItems)
             {

@@ -101,7 +101,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     ThreadPoolScheduleItem item = new ThreadPoolScheduleItem()
                     {
-                        Target1 = entity,
+                        Target = entity,
                         DayOfMonth = entity.FullBackupTime.DayOfMonth,
                         DayOfWeek = entity.FullBackupTime.DayOfWeek,
                         RunTime = entity.FullBackupTime.Time,
@@ -116,7 +116,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     ThreadPoolScheduleItem item = new ThreadPoolScheduleItem()
                     {
-                        Target1 = entity,
+                        Target = entity,
                         DayOfMonth = entity.DiffBackupTime.DayOfMonth,
                         DayOfWeek = entity.DiffBackupTime.DayOfWeek,
                         RunTime = entity.DiffBackupTime.Time,
@@ -131,7 +131,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     ThreadPoolScheduleItem item = new ThreadPoolScheduleItem()
                     {
-                        Target1 = entity,
+                        Target = entity,
                         DayOfMonth = entity.DeltaBackupTime.DayOfMonth,
                         DayOfWeek = entity.DeltaBackupTime.DayOfWeek,
                         RunTime = entity.DeltaBackupTime.Time,
@@ -150,7 +150,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     {
                         ThreadPoolScheduleItem item = new ThreadPoolScheduleItem()
                         {
-                            Target1 = entity,
+                            Target = entity,
                             DayOfMonth = entity.InstanceBackupTime.DayOfMonth,
                             DayOfWeek = entity.InstanceBackupTime.DayOfWeek,
                             RunTime = entity.InstanceBackupTime.Time,
@@ -175,7 +175,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             ThreadPoolScheduleItem item = threadContext as ThreadPoolScheduleItem;
 
-            DBBackupEntity dataBase = item.Target1 as DBBackupEntity;
+            DBBackupEntity dataBase = item.Target as DBBackupEntity;
 
             // The connection is looked up again when the schedule fires, so a connection removed
             // since scheduling leads to a logged error and no backup.
@@ -197,7 +197,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // The backup runs only when the server is online at fire time; otherwise the item is
             // just skipped until its next scheduled run.
-            if (b && item != null && CheckDatabaseOnline(item.Target1))
+            if (b && item != null && CheckDatabaseOnline(item.Target))
             {
                 BackupType backupType = (BackupType)(item.Memo);
 
