@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using LocaleEnums = BELTARIA.Agent.Services.LocaleEnums;
-using COMException = BELTARIA.Agent.Services.RemoteException;
 using BELTARIA.Agent.Services;
 
 using BELTARIA.Agent.Common.Entities;
@@ -193,12 +192,12 @@ namespace BELTARIA.Agent.Service.Business.Data
             {
                 LogManager.Logger.Error(
                     "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Warning("Get B1 PatchLevel failed from upgrade history", ex);
-                throw new COMException((int)LocaleEnums.SdLocale.CannotGetB1PatchLevelFromDb);
+                throw new RemoteException((int)LocaleEnums.SdLocale.CannotGetB1PatchLevelFromDb);
             }
         }
 
@@ -239,7 +238,7 @@ namespace BELTARIA.Agent.Service.Business.Data
             {
                 LogManager.Logger.Error(
                     "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
             }
             catch (DataAccessException dataAccessEx)
             {
@@ -249,7 +248,7 @@ namespace BELTARIA.Agent.Service.Business.Data
             catch (Exception ex)
             {
                 LogManager.Logger.Warning("Get B1 FeaturePack failed", ex);
-                throw new COMException((int)LocaleEnums.SdLocale.CannotGetB1PatchLevelFromDb);
+                throw new RemoteException((int)LocaleEnums.SdLocale.CannotGetB1PatchLevelFromDb);
             }
 
             return false;
@@ -296,7 +295,7 @@ namespace BELTARIA.Agent.Service.Business.Data
             {
                 LogManager.Logger.Error(
                     "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
             }
             catch (Exception ex)
             {
@@ -356,7 +355,7 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
                 catch (System.Exception ex2)
                 {
                     LogManager.Logger.Warning("Get B1 PatchLevel failed from upgrade history", ex2);
-                    throw new COMException((int)LocaleEnums.SdLocale.CannotGetB1PatchLevelFromDb);
+                    throw new RemoteException((int)LocaleEnums.SdLocale.CannotGetB1PatchLevelFromDb);
                 }
             }
         }
@@ -426,12 +425,12 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
             {
                 LogManager.Logger.Error(
                     "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Failed to get the company list from common database.", ex);
-                throw new COMException((int)LocaleEnums.SdLocale.NoCredentialInformation);
+                throw new RemoteException((int)LocaleEnums.SdLocale.NoCredentialInformation);
             }
         }
 
@@ -506,7 +505,7 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
                 {
                     LogManager.Logger.Error(
                         "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                    throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                    throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
                 }
                 catch (Exception ex)
                 {
@@ -544,7 +543,7 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
                 {
                     LogManager.Logger.Error(
                         "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                    throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                    throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
                 }
                 catch (Exception ex)
                 {
@@ -584,7 +583,7 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
                 {
                     LogManager.Logger.Error(
                         "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                    throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                    throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
                 }
                 catch (Exception ex)
                 {
@@ -629,7 +628,7 @@ GROUP BY ""T0"".""VersionNum"" order by ""StartDate"" DESC
                 {
                     LogManager.Logger.Error(
                         "DB connection for [" + ieEx.DbName + "] is broken", ieEx);
-                    throw new COMException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
+                    throw new RemoteException((int)LocaleEnums.SdLocale.DbConnectionBroken, (ieEx.DbName));
                 }
                 catch (Exception ex)
                 {
