@@ -79,9 +79,9 @@ namespace BELTARIA.Agent.Service.Infrastructure
             // The date is the text after the last dot of the name without its extension, up to the
             // first underscore. "Service.yyyyMMdd_1.log" gives "yyyyMMdd". A name without a dot is
             // used whole.
-            string fileName1 = Path.GetFileNameWithoutExtension(filePath);
-            int lastDotIndex = fileName1.LastIndexOf('.');
-            string contextPath = fileName1.Substring(lastDotIndex + 1);
+            string fileName = Path.GetFileNameWithoutExtension(filePath);
+            int lastDotIndex = fileName.LastIndexOf('.');
+            string contextPath = fileName.Substring(lastDotIndex + 1);
             string logFileDate = contextPath.Split('_')[0];
 
             DateTime dateValue;

@@ -63,24 +63,24 @@ namespace BELTARIA.Agent.Service.Business.B1
 
         public string ToXml()
         {
-            string row2 =
+            string row =
 @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
             
-            row2 = string.Format(row2, "Database Name", "String", SecurityElement.Escape(this.dbName)).Replace("{", "{{").Replace("}", "}}");
-            row2 += @"
+            row = string.Format(row, "Database Name", "String", SecurityElement.Escape(this.dbName)).Replace("{", "{{").Replace("}", "}}");
+            row += @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "Backup Start Date", "String", SecurityElement.Escape(this.startDate)).Replace("{", "{{").Replace("}", "}}");
-            row2 += @"
+            row = string.Format(row, "Backup Start Date", "String", SecurityElement.Escape(this.startDate)).Replace("{", "{{").Replace("}", "}}");
+            row += @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row2 = string.Format(row2, "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate)).Replace("{", "{{").Replace("}", "}}");
-            row2 += @"
+            row = string.Format(row, "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate)).Replace("{", "{{").Replace("}", "}}");
+            row += @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
             // The size uses the current culture's decimal separator, and the column label states
             // megabytes.
-            row2 = string.Format(row2, "Backup Size [MB]", "String", SecurityElement.Escape(this.backupSize.ToString()));      
+            row = string.Format(row, "Backup Size [MB]", "String", SecurityElement.Escape(this.backupSize.ToString()));      
 
-            return row2;
+            return row;
         }
     }
 }
