@@ -573,7 +573,6 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                             {
                                 //Transform xml to html via stylesheet
                                 xmlReportContent = TransformXmlReport(stylesheet.Name, stylesheet.Content, xmlReportContent);
-                                success1 = success1;
                             }
 
                         }
