@@ -36,7 +36,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // A GUID already known to the agent is rejected, so the same request can never
                 // create a second task.
                 LogManager.Logger.Error(string.Format("The CUR task {0}(GUID: {1}) already imported, cannot import it again", this.taskEntity.Name, this.taskEntity.Guid));
-                throw new RemoteException((int)CommErrors.CUR_DATA_ERROR);
+                throw new RemoteException(CommErrors.CUR_DATA_ERROR);
             }
 
             // Convert the task entity to task object in Agent.
@@ -59,7 +59,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (curInforStep == null)
             {
                 LogManager.Logger.Error("Fail to add the CUR task: CurInformationStep not found");
-                throw new RemoteException((int)CommErrors.CUR_DATA_ERROR);
+                throw new RemoteException(CommErrors.CUR_DATA_ERROR);
             }
 
             //add the RCU task to the agent itself
@@ -78,7 +78,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Fail to add the CUR task", ex);
-                throw new RemoteException((int)CommErrors.CUR_DATA_ERROR);
+                throw new RemoteException(CommErrors.CUR_DATA_ERROR);
             }
 
             // If there isn't a request, create a minimum request for following processing.

@@ -324,7 +324,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     package.SetPackagePartStatus(i, PackagePartStatus.Failed);
                     AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
 
-                    int iErrorCode = (int)ErrorCode.NERWORK_GENERIC_ERROR;                  
+                    int iErrorCode = ErrorCode.NERWORK_GENERIC_ERROR;                  
 
                     String sPackageDownloadErrMsg = string.Format("{0}", iErrorCode);
 
@@ -361,12 +361,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     LogManager.Logger.Info("Empty package download url");
 
-                    package.SetPackagePartErrorCode(i, ((int)ErrorCode.NERWORK_GENERIC_ERROR).ToString());
+                    package.SetPackagePartErrorCode(i, ErrorCode.NERWORK_GENERIC_ERROR.ToString());
 
                     package.SetPackagePartStatus(i, PackagePartStatus.Failed);
                     AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
 
-                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.NERWORK_GENERIC_ERROR));
+                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", ErrorCode.NERWORK_GENERIC_ERROR));
                     return;
                 }
 
@@ -381,10 +381,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 {
                     LogManager.Logger.Info("Download path {0} does not exist.", AgentController.Current.DownloadConfig.DownloadPath);
 
-                    package.SetPackagePartErrorCode(i, ((int)ErrorCode.INVALID_DL_LOC).ToString());
+                    package.SetPackagePartErrorCode(i, ErrorCode.INVALID_DL_LOC.ToString());
                     package.SetPackagePartStatus(i, PackagePartStatus.Failed);
                     AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
-                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.INVALID_DL_LOC));
+                    AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", ErrorCode.INVALID_DL_LOC));
 
                     throw new RemoteException(ErrorCode.INVALID_DL_LOC);
                     #endregion
@@ -486,10 +486,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                                                 
                         OnDownloadError(new DownloadErrorEventArgs(ex, string.Format("Exception occured during downloading and copying file from {0}.", url), package));
 
-                        package.SetPackagePartErrorCode(part, ((int)ErrorCode.NERWORK_GENERIC_ERROR).ToString());
+                        package.SetPackagePartErrorCode(part, ErrorCode.NERWORK_GENERIC_ERROR.ToString());
                         package.SetPackagePartStatus(part, PackagePartStatus.Failed);
                         AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
-                        AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.NERWORK_GENERIC_ERROR));
+                        AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", ErrorCode.NERWORK_GENERIC_ERROR));
 
                         throw new RemoteException(ErrorCode.NERWORK_GENERIC_ERROR);
                     }
@@ -701,9 +701,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 OnDownloadError(new DownloadErrorEventArgs(ex, string.Format("Exception occured during downloading and copying file from {0} to {1}.", url, zipFilePath), package));
 
                 package.SetPackagePartStatus(part, PackagePartStatus.Failed);
-                package.SetPackagePartErrorCode(part, ((int)ErrorCode.NERWORK_GENERIC_ERROR).ToString());
+                package.SetPackagePartErrorCode(part, ErrorCode.NERWORK_GENERIC_ERROR.ToString());
                 AgentController.Current.UpdatePackageStatus(package.ID, PackageStatus.Failed);
-                AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", (int)ErrorCode.NERWORK_GENERIC_ERROR));
+                AgentController.Current.UpdatePackageErrorCode(package.ID, string.Format("{0}", ErrorCode.NERWORK_GENERIC_ERROR));
 
                 throw new RemoteException(ErrorCode.NERWORK_GENERIC_ERROR);
             }

@@ -238,12 +238,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (XmlException ex)
             {
                 LogManager.Logger.Error("Check task version failed", ex);
-                throw new RemoteException((int)ServiceErrorCode.InvalidTaskDefinition);
+                throw new RemoteException(ServiceErrorCode.InvalidTaskDefinition);
             }
             catch (NullReferenceException ex)
             {
                 LogManager.Logger.Error("Check task version failed, Invalid task xml", ex);
-                throw new RemoteException((int)ServiceErrorCode.InvalidTaskDefinition);
+                throw new RemoteException(ServiceErrorCode.InvalidTaskDefinition);
             }
             catch (RemoteException)
             {
@@ -252,7 +252,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Check task version failed, Invalid task xml", ex);
-                throw new RemoteException((int)ServiceErrorCode.UnknownError);
+                throw new RemoteException(ServiceErrorCode.UnknownError);
             }
 
             // An empty file version is rejected only after the DB lookup, so a task that is not in
@@ -261,7 +261,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 // invalid version input from file
                 LogManager.Logger.Warning("Invalid task version in the file.");
-                throw new RemoteException((int)ServiceErrorCode.InvalidTaskDefinition);
+                throw new RemoteException(ServiceErrorCode.InvalidTaskDefinition);
             }
 
             // version is in number.
@@ -342,7 +342,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task (GUID:{0}) doesn't exist. Unable to approve it.", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             bool success = taskContainer.ApproveTask(task);
@@ -382,7 +382,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task (GUID:{0}) doesn't exist. Unable to reject it.", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             bool success = taskContainer.RejectTask(task);
@@ -421,7 +421,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task (GUID:{0}) doesn't exist. Unable to activate it.", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             bool success = this.TaskContainer.ActivateTask(task);
@@ -461,7 +461,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task (GUID:{0}) doesn't exist. Unable to inactivate it.", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             bool success = this.TaskContainer.DeactivateTask(task);
@@ -502,7 +502,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task (GUID:{0}) doesn't exist. Unable to execute it.", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             // The callback channel is captured here, on the request thread, because
@@ -541,7 +541,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task (GUID:{0}) doesn't exist. Unable to execute it.", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             // save task activity
@@ -577,7 +577,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning(string.Format("Task (GUID:{0}) doesn't exist. Unable to execute it.", taskGUID));
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             if (taskGUID != "0000000001")
@@ -831,7 +831,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task not found (GUID : {0}).", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             ScheduleEntity arySchedule = task.Entity.Schedule;
@@ -859,7 +859,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task not found (GUID : {0}).", taskGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             //task has no parameters
@@ -885,7 +885,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task not found (GUID : {0}).", taskID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             List<TaskChannelEntity> arayTaskChannels = task.Entity.Channels;
@@ -949,7 +949,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning("Task not found (GUID : {0}).", strGUID);
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             List<StepEntity> arayTaskSteps = task.Entity.Steps;
@@ -996,17 +996,17 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException dicEx)
             {
                 LogManager.Logger.Error("DB connection for [" + dicEx.DbName + "] is broken", dicEx);
-                throw new RemoteException((int)ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
+                throw new RemoteException(ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
             }
             catch (PersistException pEx)
             {
                 LogManager.Logger.Error("Save task schedule entity failed", pEx);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveDBError);
+                throw new RemoteException(ServiceErrorCode.DBSaveDBError);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Save task schedule entity failed", ex);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveDBError);
+                throw new RemoteException(ServiceErrorCode.DBSaveDBError);
             }
             finally 
             {
@@ -1064,17 +1064,17 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException dicEx)
             {
                 LogManager.Logger.Error("DB connection for [" + dicEx.DbName + "] is broken", dicEx);
-                throw new RemoteException((int)ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
+                throw new RemoteException(ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
             }
             catch (PersistException pEx)
             {
                 LogManager.Logger.Error("Save task schedule entities failed", pEx);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveDBError);
+                throw new RemoteException(ServiceErrorCode.DBSaveDBError);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Save task schedule entities failed", ex);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveDBError);
+                throw new RemoteException(ServiceErrorCode.DBSaveDBError);
             }
             finally
             {
@@ -1144,17 +1144,17 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException dicEx)
             {
                 LogManager.Logger.Error("DB connection for [" + dicEx.DbName + "] is broken", dicEx);
-                throw new RemoteException((int)ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
+                throw new RemoteException(ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
             }
             catch (PersistException pEx)
             {
                 LogManager.Logger.Error("Save task parameters entity failed", pEx);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveParametersFailed);
+                throw new RemoteException(ServiceErrorCode.DBSaveParametersFailed);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Save task parameters entity failed", ex);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveParametersFailed);
+                throw new RemoteException(ServiceErrorCode.DBSaveParametersFailed);
             }
             finally
             {
@@ -1205,7 +1205,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException dicEx)
             {
                 LogManager.Logger.Error("DB connection for [" + dicEx.DbName + "] is broken", dicEx);
-                throw new RemoteException((int)ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
+                throw new RemoteException(ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
             }
             catch (RemoteException)
             {
@@ -1214,7 +1214,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Save task parameters entity failed", ex);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveChannelsFailed);
+                throw new RemoteException(ServiceErrorCode.DBSaveChannelsFailed);
             }
             finally
             {
@@ -1263,7 +1263,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException dicEx)
             {
                 LogManager.Logger.Error("DB connection for [" + dicEx.DbName + "] is broken", dicEx);
-                throw new RemoteException((int)ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
+                throw new RemoteException(ServiceErrorCode.DBInvalidConnect, dicEx.DbName);
             }
             catch (RemoteException)
             {
@@ -1272,7 +1272,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Save task parameters entity failed", ex);
-                throw new RemoteException((int)ServiceErrorCode.DBSaveChannelsFailed);
+                throw new RemoteException(ServiceErrorCode.DBSaveChannelsFailed);
             }
             finally
             {
@@ -1479,7 +1479,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Failed to upload task xml file to task repository of agent service" + ex.Message);
-                throw new RemoteException((int)ServiceErrorCode.TaskWriteFailed);
+                throw new RemoteException(ServiceErrorCode.TaskWriteFailed);
             }
 
             LogManager.Logger.Debug("Finish saving task xml to task repository");
@@ -1648,7 +1648,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             if (task == null)
             {
                 LogManager.Logger.Warning(string.Format("Task (GUID:{0}) doesn't exist. Unable to delete it.", taskGuid));
-                throw new RemoteException((int)ServiceErrorCode.TaskNotExist);
+                throw new RemoteException(ServiceErrorCode.TaskNotExist);
             }
 
             // The task is removed by GUID only. Unlike UninstallTask, no corruption flags or

@@ -31,7 +31,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 		{
             // Should have at least one step
             if (taskEntity == null || taskEntity.Steps == null || taskEntity.Steps.Count < 1)
-                throw new RemoteException((int)CommErrors.NO_STEPS);
+                throw new RemoteException(CommErrors.NO_STEPS);
 
             List<PackageTask> tasks = new List<PackageTask>();
             // The task is wrapped as a single-entry list because the download handlers take a
@@ -93,7 +93,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 LogManager.Logger.Error("Failed to parse package", ex);
                 // Any parse or load error is reported as a missing-steps error.
-                throw new RemoteException((int)CommErrors.NO_STEPS);
+                throw new RemoteException(CommErrors.NO_STEPS);
             }
         }
     }
