@@ -116,7 +116,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             catch (InvalidConnectionException ex)
             {
                 LogManager.Logger.Error("DB connection for [" + ex.DbName + "] is broken", ex);
-                throw new RemoteException(47, ex.DbName);
+                throw new RemoteException(ErrorCodes.InvalidDbConnection, ex.DbName);
             }
             catch (Exception e)
             {
@@ -246,7 +246,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 // Only connection failures reach the caller, as RemoteException 47. Other failures
                 // are logged as warnings and swallowed.
                 LogManager.Logger.Error("DB connection for [" + ex.DbName + "] is broken", ex);
-                throw new RemoteException(47, ex.DbName);
+                throw new RemoteException(ErrorCodes.InvalidDbConnection, ex.DbName);
             }
             catch (Exception e)
             {

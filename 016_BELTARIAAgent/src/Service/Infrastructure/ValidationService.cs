@@ -54,7 +54,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             if (!ValidateSteps(taskEntity))
             {
                 LogManager.Logger.Debug("Invalid steps found.");
-                throw new RemoteException(44, "step found");
+                throw new RemoteException(ErrorCodes.InvalidTask, "step found");
             }
 
             LogManager.Logger.Debug("Finish validating the task. It is valid");
@@ -100,7 +100,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 validity.DbTypeList.Count <= 0)
             {
                 LogManager.Logger.Error("Invalid validity entity, NULL validity or empty database type list");
-                throw new RemoteException(44, "System Database Type");
+                throw new RemoteException(ErrorCodes.InvalidTask, "System Database Type");
             }
 
 
@@ -162,7 +162,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
             if (!filterAllTypes && taskEntity.Category != Common.Entities.TaskCategory.DBMaintenance)
             {
                 LogManager.Logger.Info("Database server is not supported by the task, database server version = {0}, task supported database types: {1}", serverVersions, supportedTypes);
-                throw new RemoteException(44, "System Database Type");
+                throw new RemoteException(ErrorCodes.InvalidTask, "System Database Type");
             }
 
             bool validB1 = false;
@@ -193,20 +193,20 @@ namespace BELTARIA.Agent.Service.Infrastructure
             if (!validB1 && versions.Count > 0)
             {
                 LogManager.Logger.Error(string.Format("B1 versions: {0} are out of the task version range [{1}]-[{2}]", b1Versions, validity.B1VersionFrom, validity.B1VersionTo));
-                throw new RemoteException(44, "SAP JalbeVio software version");
+                throw new RemoteException(ErrorCodes.InvalidTask, "SAP JalbeVio software version");
             }
 
             // A B1OnPremise or B1OnDemand value of 0 forbids the task for that install type.
             if (!isValidSLDInstallation && validity.B1OnPremise == 0)
             {
                 LogManager.Logger.Error("This task is not valid for \"SAP JalbeVio (On Premise)\" installation type");
-                throw new RemoteException(44, "Product");
+                throw new RemoteException(ErrorCodes.InvalidTask, "Product");
             }
 
             if (isValidSLDInstallation && validity.B1OnDemand == 0)
             {
                 LogManager.Logger.Error("This task is not valid for \"SAP JalbeVio Cloud\" installation type");
-                throw new RemoteException(44, "Product");
+                throw new RemoteException(ErrorCodes.InvalidTask, "Product");
             }
 
             string currentEWAVersion = Utility.VersionNumber.ToString();
@@ -219,7 +219,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
 
                 LogManager.Logger.Warning(message);
                 AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.Warning, "Task Retrieve", message);
-                throw new RemoteException(44, "RSP Version");
+                throw new RemoteException(ErrorCodes.InvalidTask, "RSP Version");
             }
         }
 
@@ -237,7 +237,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 validity.DbTypeList.Count <= 0)
             {
                 LogManager.Logger.Error("Invalid validity entity, NULL validity or empty database type list");
-                throw new RemoteException(44, "System Database Type");
+                throw new RemoteException(ErrorCodes.InvalidTask, "System Database Type");
             }
 
             B1ConnectionEntity conn = AgentController.Current.GetB1ConnectionEntityByCompany(company);
@@ -288,7 +288,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                 if (reportErrors)
                 {
                     LogManager.Logger.Error(string.Format("Database server is not supported by the task, database server version = {0}, task supported database types: {1}", serverType, supportedTypes));
-                    throw new RemoteException(44, "System Database Type");
+                    throw new RemoteException(ErrorCodes.InvalidTask, "System Database Type");
                 }
 
                 return false;
@@ -304,7 +304,7 @@ namespace BELTARIA.Agent.Service.Infrastructure
                                                    taskEntity.Name, taskEntity.Guid, validity.EWAVersionFrom, validity.EWAVersionTo, currentEWAVersion);
 
                     LogManager.Logger.Warning(message);
-                    throw new RemoteException(44, "RSP Version");
+                    throw new RemoteException(ErrorCodes.InvalidTask, "RSP Version");
                 }
 
                 return false;

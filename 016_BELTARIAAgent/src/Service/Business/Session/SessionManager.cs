@@ -41,7 +41,7 @@ namespace BELTARIA.Agent.Service.Business.Session
             if (ip == null)
             {
                 LogManager.Logger.Warning("Get client IP address failed");
-                throw new RemoteException(54);
+                throw new RemoteException(ErrorCodes.FailedToDetermineClientIP);
             }
             Session session = new Session(ip, userName, clientType);
             sessions.Add(session);
@@ -80,7 +80,7 @@ namespace BELTARIA.Agent.Service.Business.Session
             if (client == null)
             {
                 LogManager.Logger.Error("Cannot determine client IP address from remoting call");
-                throw new RemoteException(54);
+                throw new RemoteException(ErrorCodes.FailedToDetermineClientIP);
             }
             if (logon)
             {
@@ -108,7 +108,7 @@ namespace BELTARIA.Agent.Service.Business.Session
                     string message = string.Format("Logon from IP address [UserInput] {0} [/UserInput] refused, another session from IP address [UserInput] {1} [/UserInput] already exists, client: [UserInput] {2} [/UserInput]", client, sessionToOtherIPSameClient.IPAddress, clientType);
                     LogManager.Logger.Warning(message);
                     Infrastructure.AuditLogService.Instance.LogSystemOperation(AuditType.Warning, "Validate Session", message);
-                    throw new RemoteException(52);
+                    throw new RemoteException(ErrorCodes.ConsoleSessionAlreadyExists);
                 }
             }
             else
@@ -124,7 +124,7 @@ namespace BELTARIA.Agent.Service.Business.Session
                 }
                 if (!found)
                 {
-                    throw new RemoteException(53);
+                    throw new RemoteException(ErrorCodes.NoValidSession);
                 }
             }
             RSPBizUtilities.RefreshThreadCulture(System.Threading.Thread.CurrentThread);

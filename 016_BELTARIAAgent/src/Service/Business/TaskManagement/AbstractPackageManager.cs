@@ -231,7 +231,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Failed to parse package", ex);
-                throw new RemoteException(45);
+                throw new RemoteException(ErrorCodes.InvalidTaskXml);
             }
         }
 
@@ -257,7 +257,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Failed to parse package", ex);
-                throw new RemoteException(45);
+                throw new RemoteException(ErrorCodes.InvalidTaskXml);
             }
         }
 
@@ -834,7 +834,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                            package.Version, package.VersionNumber), ex);
                         // This RemoteException is caught by the outer handler, so callers only
                         // ever see false.
-                        throw new RemoteException(60);
+                        throw new RemoteException(ErrorCodes.SaveTaskAndAuditFailed);
                     }
                 }
             }

@@ -123,7 +123,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // aborted, not skipped. Packages built from earlier tasks in the list have already
                 // been handled by then.
                 if (task == null || task.Steps == null || task.Steps.Count < 1)
-                    throw new RemoteException(45);
+                    throw new RemoteException(ErrorCodes.InvalidTaskXml);
 
                 // generate Support package from step 1
                 var spPackage = CreatePackage(task, task.Steps[0]);

@@ -87,12 +87,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 // A broken connection is reported with the database name. Every other failure maps
                 // to a fixed code with no details.
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("GetBackupHistoryCountByServerDatabaseDate failed", ex);
-                throw new Agent.Services.RemoteException(92);
+                throw new Agent.Services.RemoteException(ErrorCodes.GetBackupHistoryCountByServerDatabaseDateFailed);
             }
         }
 
@@ -112,12 +112,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Get backup histories by server,database,date failed ", ex);
-                throw new Agent.Services.RemoteException(91);
+                throw new Agent.Services.RemoteException(ErrorCodes.GetBackupHistoriesByServerDatabaseDateFailed);
             }
         }
 
@@ -136,12 +136,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Get all servers failed ", ex);
-                throw new Agent.Services.RemoteException(93);
+                throw new Agent.Services.RemoteException(ErrorCodes.GetAllServersFailed);
             }
         }
 
@@ -160,12 +160,12 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
                 LogManager.Logger.Error("Get all dbNames by server failed ", ex);
-                throw new Agent.Services.RemoteException(94);
+                throw new Agent.Services.RemoteException(ErrorCodes.GetAllDbNamesFailed);
             }
         }
 
@@ -381,7 +381,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
@@ -407,7 +407,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {
@@ -430,7 +430,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             catch (InvalidConnectionException invalidConnEx)
             {
                 LogManager.Logger.Error("DB connection for [" + invalidConnEx.DbName + "] is broken", invalidConnEx);
-                throw new Agent.Services.RemoteException(47, invalidConnEx.DbName);
+                throw new Agent.Services.RemoteException(ErrorCodes.InvalidDbConnection, invalidConnEx.DbName);
             }
             catch (Exception ex)
             {

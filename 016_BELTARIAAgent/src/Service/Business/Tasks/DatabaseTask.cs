@@ -214,7 +214,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             if ((selectedCompanyList == null) || (selectedCompanyList.Count < 1))
             {
                 LogManager.Logger.Warning("No company selected meets the task validity");
-                throw new RemoteException(301);
+                throw new RemoteException(ErrorCodes.NoValidCompany);
             }
 
             DatabaseTaskExecutionContext dbtec = new DatabaseTaskExecutionContext();

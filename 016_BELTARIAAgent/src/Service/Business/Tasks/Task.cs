@@ -319,7 +319,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                 callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failed, Name);
                 // Non-remote failures are reported to callers as remote error 59, so clients see a
                 // single generic code.
-                callbackHelper.FireRemoteExceptionEvent(new RemoteException(59));
+                callbackHelper.FireRemoteExceptionEvent(new RemoteException(ErrorCodes.TaskRunFailed));
                 return;
             }
 
@@ -339,7 +339,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             {
                 LogManager.Logger.Error(string.Format("[{0}] Failed to execute task", NameForLogger), e);
                 callbackHelper.FireTaskNotificationEvent(ExecutionStatus.Failed, Name);
-                callbackHelper.FireRemoteExceptionEvent(new RemoteException(59));
+                callbackHelper.FireRemoteExceptionEvent(new RemoteException(ErrorCodes.TaskRunFailed));
                 UpdateLastExecutionStatus(ExecutionStatus.Failed);
             }
             finally
@@ -393,7 +393,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                         string.Format(
                             "[{0}] Execution is ignored, because exclusive task cannot run when another task [{1}({2})] is running.",
                             NameForLogger, runningTasks[0].Name, runningTasks[0].Guid));
-                    throw new RemoteException(58);
+                    throw new RemoteException(ErrorCodes.ExclusiveTaskRunFailed);
                 }
                 foreach (TaskEntity task in runningTasks)
                 {
@@ -403,7 +403,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                             string.Format(
                                 "[{0}] Unable to Execute, because an exclusive task [{1}({2})] is running.",
                                 NameForLogger, task.Name, task.Guid));
-                        throw new RemoteException(202);
+                        throw new RemoteException(ErrorCodes.ExclusiveTaskExists);
                     }
                 }
 
@@ -758,7 +758,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
                     LogManager.Logger.Error("DB connection for [" + ice.DbName + "] is broken", ice);
                     // A broken connection surfaces to clients as remote error 47 with the database
                     // name.
-                    throw new RemoteException(47, ice.DbName);
+                    throw new RemoteException(ErrorCodes.InvalidDbConnection, ice.DbName);
                 }
 
                 #endregion

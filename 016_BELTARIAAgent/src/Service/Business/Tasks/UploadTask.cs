@@ -119,7 +119,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             // agent-wide partner channel are both disabled.
             if (tcEmail != null && !tcEmail.Enabled && !PartnerEmailChannelConfig.Enabled)
             {
-                throw new RemoteException(1007);
+                throw new RemoteException(ErrorCodes.BothChannelIsDisabled);
             }
             #endregion
 

@@ -627,7 +627,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 LogManager.Logger.Warning("convert failed", e);
                 // Any failure, including one from a configured stylesheet, is reported to the
                 // caller as remote error 51.
-                throw new RemoteException(51);
+                throw new RemoteException(ErrorCodes.TransformXmlFailed);
             }
         }
 
@@ -817,7 +817,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 LogManager.Logger.Warning(string.Format("Transform Xml Report failed on [{0}]", name), e);
                 // Unlike the other transform methods, this one throws remote error 51 instead of
                 // returning the message, so a stylesheet failure aborts the whole report.
-                throw new RemoteException(51);
+                throw new RemoteException(ErrorCodes.TransformXmlFailed);
             }
         }
 
@@ -944,12 +944,12 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 catch (FileNotFoundException e)
                 {
                     LogManager.Logger.Error("Get result by path failed: report file path= {0}", e, fileName);
-                    throw new RemoteException(8);
+                    throw new RemoteException(ErrorCodes.FileNotFound);
                 }
                 catch (Exception e)
                 {
                     LogManager.Logger.Error("Get result by path failed: report file path= {0}", e, fileName);
-                    throw new RemoteException(43);
+                    throw new RemoteException(ErrorCodes.GetResultFailed);
                 }
             }
         }

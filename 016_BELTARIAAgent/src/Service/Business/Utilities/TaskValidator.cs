@@ -144,13 +144,13 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             if (xpi == null)
             {
                 LogManager.Logger.Error("Checksum is missing, importing failed");
-                throw new RemoteException(44);
+                throw new RemoteException(ErrorCodes.InvalidTask);
             }
 
             if(!VerifyChecksum(sourceXmlContent, xpi.Data))
             {
                 LogManager.Logger.Error("Checksum Verfication Failed for Decrypted XML");
-                throw new RemoteException(44);
+                throw new RemoteException(ErrorCodes.InvalidTask);
             }
 
             XDocument sourceXml = XDocument.Parse(encryptedXml, LoadOptions.PreserveWhitespace);
