@@ -266,7 +266,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 HttpWebResponse response = ex.Response as HttpWebResponse;
                 // MKCOL on an existing folder answers 405 (or 301 for a folder URL).
-                if (ignoreConflict && response != null && ((int)response.StatusCode == 405 || (int)response.StatusCode == 301))
+                if (ignoreConflict && response != null && (response.StatusCode == HttpStatusCode.MethodNotAllowed || response.StatusCode == HttpStatusCode.MovedPermanently))
                     return;
                 throw;
             }
