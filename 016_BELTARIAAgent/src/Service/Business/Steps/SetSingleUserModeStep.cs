@@ -43,8 +43,8 @@ namespace BELTARIA.Agent.Service.Business.Steps
             // parameter shapes are ignored.
             if (null != parameters && parameters.Count == 1 && parameters[0].DirectionType == ParaDirectionType.Output)
             {
-                ParameterEntity ret1 = this.GetRefParameter(parameters[0]);
-                ret1.Value = ret.ToString();
+                ParameterEntity outParameter = this.GetRefParameter(parameters[0]);
+                outParameter.Value = ret.ToString();
             }
 
             if (ret >= 0)

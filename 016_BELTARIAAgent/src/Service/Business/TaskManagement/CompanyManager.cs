@@ -1261,9 +1261,9 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                             }
                         }
 
-                        foreach (var item2 in companies)
+                        foreach (var company in companies)
                         {
-                            item2.Enabled = true;
+                            company.Enabled = true;
                         }
 
                         SaveOrAddB1Connection(item, true);
