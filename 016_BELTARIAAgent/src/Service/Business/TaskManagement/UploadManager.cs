@@ -128,10 +128,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 	        UploadConfig config = AgentController.Current.UploadConfig;
 	        // ChunkSize is in megabytes and is turned into bytes here.
 	        var chunkSize = config.ChunkSize * 1024 * 1024;
-	        // The cast to long makes the product 64-bit, so a large chunk index does not overflow.
+	        // ChunkSize is a long, so the product is 64-bit and a large chunk index does not overflow.
 	        // For example, ChunkSize 4 gives 4194304 bytes, and index 10 gives 41943040 bytes
 	        // already sent.
-	        content.UploadedSize = (long)chunkSize * content.LastFinishedChunkIndex;
+	        content.UploadedSize = chunkSize * content.LastFinishedChunkIndex;
         }
 
         /// <summary>

@@ -245,7 +245,7 @@ namespace BELTARIA.Agent.Service.Business.Threshold
         private void LogInLogFile(FileInfo deletedFile)
         {
             //Get the recipients of email channel
-            String recipients = RSPBizUtilities.ListToString(emailChannel.Recipients as List<String>, ";");
+            String recipients = RSPBizUtilities.ListToString(emailChannel.Recipients, ";");
             
             //Log
             String log = string.Format("Removing result files in directory channel:\r\nConfigured limitation:      {0} bytes" +
