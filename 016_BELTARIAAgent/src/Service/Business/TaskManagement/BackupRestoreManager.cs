@@ -47,19 +47,19 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 foreach (B1ConnectionEntity conn in conns)
                 {
                     if (conn.DbServerType == DbServerType.HANA)
-                        list.Add((DBBackupEntity)conn);
+                        list.Add(conn);
                     foreach (B1CommonDBEntity instance in conn.B1Instances)
                     {
-                        list.Add((DBBackupEntity)instance);
+                        list.Add(instance);
                         foreach (CompanyEntity company in instance.B1Commpanies)
                         {
-                            list.Add((DBBackupEntity)company);
+                            list.Add(company);
                         }
                     }
 
                     foreach (RSPInfoEntity rspinfo in conn.RSPInstances)
                     {
-                        list.Add((DBBackupEntity)rspinfo);
+                        list.Add(rspinfo);
                     }
                 }
 
