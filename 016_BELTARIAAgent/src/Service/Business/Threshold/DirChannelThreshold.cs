@@ -245,14 +245,14 @@ namespace BELTARIA.Agent.Service.Business.Threshold
         private void LogInLogFile(FileInfo deletedFile)
         {
             //Get the recipients of email channel
-            String recipients = RSPBizUtilities.ListToString(emailChannel.Recipients as List<String>, ";");
+            String recipients = RSPBizUtilities.ListToString(emailChannel.Recipients, ";");
             
             //Log
             String log = string.Format("Removing result files in directory channel:\r\nConfigured limitation:      {0} bytes" +
                 "\r\nFile name:                  {1} bytes,{2}" +
                 "\r\nTask ID:                    {3}" +
                 "\r\nList of email recipients:   {4}" +
-                "\r\nDate/Time:                  {5}", directoryChannel.MaximumSize * 1024 * 1024, deletedFile.Length, deletedFile.FullName,
+                "\r\nDate/Time:                  {5}", directoryChannel.MaximumSize * RSPConstants.MEGABYTE, deletedFile.Length, deletedFile.FullName,
                 taskID != null ? taskID : string.Empty, recipients, DateUtility.ToLocalInternalString(System.DateTime.Now));
 
             LogManager.Logger.Debug(log);

@@ -144,13 +144,13 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             if (xpi == null)
             {
                 LogManager.Logger.Error("Checksum is missing, importing failed");
-                throw new RemoteException(44);
+                throw new RemoteException(ErrorCodes.InvalidTask);
             }
 
             if(!VerifyChecksum(sourceXmlContent, xpi.Data))
             {
                 LogManager.Logger.Error("Checksum Verfication Failed for Decrypted XML");
-                throw new RemoteException(44);
+                throw new RemoteException(ErrorCodes.InvalidTask);
             }
 
             XDocument sourceXml = XDocument.Parse(encryptedXml, LoadOptions.PreserveWhitespace);
@@ -242,8 +242,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 xpiCheckSum.Data = checkSum;
             }
 
-            var signedTaskXML = "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + sourceXml.ToString(SaveOptions.DisableFormatting);
-            return signedTaskXML;
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n" + sourceXml.ToString(SaveOptions.DisableFormatting);
         }
 
         /// <summary>
@@ -397,7 +396,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
                 throw new Exception("Empty or NULL task name");
             }
 
-            string illegalChar = (string)":/\\\"?*<>|";
+            string illegalChar = ":/\\\"?*<>|";
             for (int i = 0; i < illegalChar.Length; ++i)
             {
                 char oneChar = illegalChar[i];
