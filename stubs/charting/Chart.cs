@@ -1,6 +1,6 @@
 // Stand-in for the ASP.NET chart control of System.Web.DataVisualization
 // (System.Web.UI.DataVisualization.Charting), which Mono lacks. It holds the members the reporting pages
-// (010 InstalledBase) call and draws each series as a pie chart into a PNG with System.Drawing, rendered as an
+// (ElsaRia's InstalledBase) call and draws each series as a pie chart into a PNG with System.Drawing, rendered as an
 // <img> with the image inline; the alternate text lists the slices.
 using System;
 using System.Collections.ObjectModel;

@@ -65,7 +65,7 @@ namespace AgentServiceClient.Tests
 
             // The console's general settings name the local agent; its port is set to this service's.
             string consoleConfig = Path.Combine(home, "Console") + Path.DirectorySeparatorChar;
-            Copy(Path.Combine(Root, "002_BELTARIAAgentConsole", "Config"), consoleConfig);
+            Copy(Path.Combine(Root, "AgentConsole", "Config"), consoleConfig);
             SetConfigProperty(Path.Combine(consoleConfig, "BELTARIA.Agent.Console.Config.General.config"), "DefaultLocalAgentPort", TcpPort.ToString());
             GeneralSetting.LoadConfig(consoleConfig);
             host = AgentConsoleConfig.LocalAgentAddress;
@@ -119,7 +119,7 @@ namespace AgentServiceClient.Tests
         }
 
         /// <summary>
-        /// The service's build output: beside this assembly's (artifacts layout) or in 006's bin.
+        /// The service's build output: beside this assembly's (artifacts layout) or in BELTARIAAgent/bin.
         /// </summary>
         private static string ServiceOutput()
         {
@@ -127,7 +127,7 @@ namespace AgentServiceClient.Tests
             foreach (string dir in new[]
             {
                 Path.Combine(here, "..", "..", "BELTARIAAgent", Path.GetFileName(here)),
-                Path.Combine(Root, "006_BELTARIAAgent", "bin", Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here)),
+                Path.Combine(Root, "BELTARIAAgent", "bin", Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here)),
             })
                 if (File.Exists(Path.Combine(dir, "BELTARIAAgent.exe"))) return Path.GetFullPath(dir);
             throw new InvalidOperationException("BELTARIAAgent.exe not built");

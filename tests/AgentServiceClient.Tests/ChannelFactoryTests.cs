@@ -17,7 +17,7 @@ namespace AgentServiceClient.Tests
     {
         private static string RemotingConfig()
         {
-            return Path.Combine(AgentService.Root, "002_BELTARIAAgentConsole", "Config", "RSP.Agent.Console.Remoting.config");
+            return Path.Combine(AgentService.Root, "AgentConsole", "Config", "RSP.Agent.Console.Remoting.config");
         }
 
         [Fact]

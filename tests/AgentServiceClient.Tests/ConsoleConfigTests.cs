@@ -21,7 +21,7 @@ namespace AgentServiceClient.Tests
         {
             string folder = Path.Combine(Path.GetTempPath(), "agent-console-config-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(folder);
-            foreach (string file in Directory.GetFiles(Path.Combine(AgentService.Root, "002_BELTARIAAgentConsole", "Config")))
+            foreach (string file in Directory.GetFiles(Path.Combine(AgentService.Root, "AgentConsole", "Config")))
                 File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
             try
             {

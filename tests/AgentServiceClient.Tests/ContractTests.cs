@@ -29,7 +29,7 @@ namespace AgentServiceClient.Tests
         private static Assembly Agent()
         {
             string here = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\');
-            return Assembly.LoadFrom(Path.Combine(AgentService.Root, "006_BELTARIAAgent", "bin", Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here), "BELTARIAAgent.exe"));
+            return Assembly.LoadFrom(Path.Combine(AgentService.Root, "BELTARIAAgent", "bin", Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here), "BELTARIAAgent.exe"));
         }
 
         /// <summary>
@@ -76,7 +76,7 @@ namespace AgentServiceClient.Tests
         }
 
         /// <summary>
-        /// Every type an operation of the agent's 016 contracts (and their callbacks, known types and
+        /// Every type an operation of the agent's contracts (and their callbacks, known types and
         /// faults) carries is paired, by operation and data member, with the console proxy's type and
         /// must cross both ways unchanged (DataContractSerializer, as WCF).
         /// </summary>

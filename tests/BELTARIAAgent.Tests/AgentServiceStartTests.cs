@@ -50,7 +50,7 @@ namespace BELTARIA.Agent.Tests
             foreach (string file in Directory.GetFiles(here).Where(f => f.EndsWith(".dll") || f.EndsWith(".exe")))
                 File.Copy(file, Path.Combine(bin, Path.GetFileName(file)));
             XmlDocument appConfig = new XmlDocument();
-            appConfig.Load(Path.Combine(root, "006_BELTARIAAgent", "App.config"));
+            appConfig.Load(Path.Combine(root, "BELTARIAAgent", "App.config"));
             ((XmlElement)appConfig.SelectSingleNode("//add[@key='LegacyRemotingServicePort']")).SetAttribute("value", LegacyPort.ToString());
             appConfig.Save(Path.Combine(bin, "BELTARIAAgent.exe.config"));
 

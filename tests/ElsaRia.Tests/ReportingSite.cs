@@ -47,7 +47,7 @@ namespace ElsaRia.Tests
             string configuration = bin.Parent.Name;
             var root = bin;
             while (!File.Exists(Path.Combine(root.FullName, "stubs", "standins.sh"))) root = root.Parent;
-            string built = Path.Combine(root.FullName, "005_SyveTia", "bin", configuration);
+            string built = Path.Combine(root.FullName, "SyveTia", "bin", configuration);
 
             string site = Path.Combine(Path.GetTempPath(), "elsaria-tests-" + Guid.NewGuid().ToString("N"));
             Copy(Path.Combine(built, "WebContent"), Path.Combine(site, "WebContent"));

@@ -14,10 +14,10 @@ namespace TaskManagement.Tests
     /// ports are closed: the SQL Server stand-in (stubs/sqlserver/standin.sh) and the WebDAV stand-in
     /// (stubs/webdav/start.sh). A Config folder holds what the app reads: the common library's system
     /// config pointed at the database TaskManagementTests (users) and the app's own task database and
-    /// WebDAV connection (015's Config/RSP.Agent.Studio.System.config). The users and logon settings come
-    /// from the studio schema script (016's StudioConstructs.V300000.sql, batches split on "GO--" as the
+    /// WebDAV connection (TaskManagement/Config/RSP.Agent.Studio.System.config). The users and logon settings come
+    /// from the studio schema script (the agent's StudioConstructs.V300000.sql, batches split on "GO--" as the
     /// agent's upgrader does); the task, customer and assignment tables are created from the reporting
-    /// model's script (008's ReportingDB.sql).
+    /// model's script (WelriVel's ReportingDB.sql).
     /// </summary>
     public sealed class Servers
     {
@@ -46,19 +46,19 @@ namespace TaskManagement.Tests
 
             ConfigFolder = Path.Combine(Path.GetTempPath(), "taskmanagement-tests-" + Guid.NewGuid().ToString("N"), "Config") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(ConfigFolder);
-            foreach (var file in Directory.GetFiles(Path.Combine(root, "001_BELTARIAAgentCommon", "Config")))
+            foreach (var file in Directory.GetFiles(Path.Combine(root, "BELTARIAAgentCommon", "Config")))
                 File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)));
-            foreach (var file in Directory.GetFiles(Path.Combine(root, "015_BELTARIATaskManagement", "Config")))
+            foreach (var file in Directory.GetFiles(Path.Combine(root, "TaskManagement", "Config")))
                 File.Copy(file, Path.Combine(ConfigFolder, Path.GetFileName(file)), true);
-            File.Copy(Path.Combine(root, "005_SyveTia", "Config", "RSP.Agent.Studio.Reporting.config"), Path.Combine(ConfigFolder, "RSP.Agent.Studio.Reporting.config"));
+            File.Copy(Path.Combine(root, "SyveTia", "Config", "RSP.Agent.Studio.Reporting.config"), Path.Combine(ConfigFolder, "RSP.Agent.Studio.Reporting.config"));
             var system = Path.Combine(ConfigFolder, "RSP.Agent.Common.System.config");
             File.WriteAllText(system, Regex.Replace(File.ReadAllText(system), "(name=\"Database\" value=\")[^\"]*", "${1}" + UserDatabase));
             Utility.ConfigurationFolder = ConfigFolder;
 
-            studioSchema = Path.Combine(root, "016_BELTARIAAgent", "src", "Service", "Upgrade", "Scripts", "StudioConstructs.V300000.sql");
+            studioSchema = Path.Combine(root, "BELTARIAAgent", "src", "Service", "Upgrade", "Scripts", "StudioConstructs.V300000.sql");
             CreateStudioTables();
 
-            var reportingModel = File.ReadAllText(Path.Combine(root, "008_WelriVel", "Model", "ReportingDB.sql"));
+            var reportingModel = File.ReadAllText(Path.Combine(root, "WelriVel", "Model", "ReportingDB.sql"));
             // BELTARIASrv is also the reporting tests' database: their customer and assignment tables are only made when missing.
             foreach (var table in new[] { "D_TaskDefinition", "S_CustomerMasterData", "D_TaskAssignment" })
                 Execute(TaskDatabase, "IF OBJECT_ID('dbo." + table + "') IS " + (table == "D_TaskDefinition" ? "NOT NULL DROP TABLE [dbo].[" + table + "]\n" : "NULL\n") +
