@@ -4,6 +4,10 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 export TDSPORT=1433   # FreeTDS (ODBC) reaches the SQL Server stand-in on its port
+# The stand-ins and the tests' agents listen on ports 48790-48999, inside Linux's range of ephemeral ports. They are
+# reserved, so that no client connection of the run is given one: a connection that held the agent's net.tcp port
+# made its listener fail to open with "Address already in use" in a CI run.
+echo 48790-48999 > /proc/sys/net/ipv4/ip_local_reserved_ports
 dotnet build BELTARIA.sln -nologo -v q
 bash stubs/standins.sh start
 # one test assembly at a time: several of them share the stand-ins' databases and WebDAV folders. Each runs in a
