@@ -2,7 +2,6 @@
 -- Answered at once over loopback, Mono's HttpWebRequest now and then closes the connection on the response before it
 -- has taken in that its own write (request headers or body) finished, and fails the request ("Operation aborted").
 function latency(r)
-    local start = os.clock()
-    while os.clock() - start < 0.02 do end
+    r.usleep(20000)
     return apache2.DECLINED
 end
