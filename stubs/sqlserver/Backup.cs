@@ -356,7 +356,7 @@ sealed partial class Session
             throw new SqlError(3117, "The log or differential backup cannot be restored because no files are ready to rollforward.");
         if (string.Equals(db, Database, StringComparison.OrdinalIgnoreCase))
             throw new SqlError(3101, "Exclusive access could not be obtained because the database is in use.");
-        using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE IF EXISTS {QuoteName(db)} WITH (FORCE)", c).ExecuteNonQuery(); }
+        using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE IF EXISTS {TSql.QuoteName(db)} WITH (FORCE)", c).ExecuteNonQuery(); }
         Attrs.Keys.Where(k => string.Equals(k.Item1, db, StringComparison.OrdinalIgnoreCase)).ToList().ForEach(k => Attrs.TryRemove(k, out _));
         CreateDb(db);
         PgTool("pg_restore", $"--no-owner -d {PgName(db)}", set.Dump);

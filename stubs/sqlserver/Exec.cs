@@ -79,7 +79,7 @@ sealed partial class Session
                 int n = 2; if (t.Count > 4 && t[2].Is("if")) n = 4;
                 if (n == 4 && !Exists(t[n].Text)) { Done(_doneTok, 0, 0, 0); return; }
                 if (string.Equals(t[n].Text, Database, StringComparison.OrdinalIgnoreCase)) throw new SqlError(3702, $"Cannot drop database \"{t[n].Text}\" because it is currently in use.");
-                using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE {QuoteName(t[n].Text)} WITH (FORCE)", c).ExecuteNonQuery(); }
+                using (var c = Connect("postgres")) { c.Open(); new NpgsqlCommand($"DROP DATABASE {TSql.QuoteName(t[n].Text)} WITH (FORCE)", c).ExecuteNonQuery(); }
                 Done(_doneTok, 0, 0, 0); return;
             }
             case "alter" when b == "database": Done(_doneTok, 0, 0, 0); return;
@@ -91,7 +91,7 @@ sealed partial class Session
                 string sp = t.Count > 2 && t[1].Lower is "tran" or "transaction" ? t[2].Text : null;
                 Rollback(sp != null && !sp.StartsWith('@') ? sp : null); Done(_doneTok, 0, 0xD5, 0); return;
             }
-            case "save": if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(QuoteName(t[^1].Text)); Done(_doneTok, 0, 0, 0); return;
+            case "save": if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(TSql.QuoteName(t[^1].Text)); Done(_doneTok, 0, 0, 0); return;
             case "set": Set(t); return;
             case "declare": Declare(t); return;
             case "print": _w.Message(false, 0, 0, TdsColumn.Str(Eval(t.Skip(1).ToList()) ?? "")); return;
@@ -129,7 +129,7 @@ sealed partial class Session
     {
         int at = t.FindIndex(2, x => x.IsOp("(") || x.Is("add") || x.Is("alter"));
         if (at < 0) return;
-        var rel = string.Join(".", t.GetRange(2, at - 2).Where(x => x.IsName).TakeLast(2).Select(x => QuoteName(x.Text)));
+        var rel = string.Join(".", t.GetRange(2, at - 2).Where(x => x.IsName).TakeLast(2).Select(x => TSql.QuoteName(x.Text)));
         var defs = t[at].IsOp("(") ? TSql.Args(t, at + 1, TSql.Match(t, at)) : t[at].Is("add") ? TSql.Args(t, at + 1, t.Count)
             : at + 2 < t.Count && t[at + 1].Is("column") ? new List<List<Tok>> { t.GetRange(at + 2, t.Count - at - 2) } : new();
         var cols = new List<string>(); var notes = new List<string>();

@@ -294,13 +294,11 @@ sealed partial class Session
                 if (again) Begin(r.More ? r.U8() : 0);
                 break;
             }
-            case 9: { var name = r.BVar(); if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(QuoteName(name)); break; }
+            case 9: { var name = r.BVar(); if (_tx == null) throw new SqlError(628, "No transaction is active."); _tx.Save(TSql.QuoteName(name)); break; }
             default: throw new SqlError(50000, $"transaction manager request {req} is not supported by the stand-in");
         }
         Done(DONE, 0, 0, 0);
     }
-
-    static string QuoteName(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
 
     void Begin(int iso = 0)
     {
@@ -320,7 +318,7 @@ sealed partial class Session
     void Rollback(string savepoint = null)
     {
         if (_tx == null) throw new SqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-        if (savepoint != null) { _tx.Rollback(QuoteName(savepoint)); return; }
+        if (savepoint != null) { _tx.Rollback(TSql.QuoteName(savepoint)); return; }
         try { _tx.Rollback(); } finally { _tx = null; _tranCount = 0; _w.EnvChange(10, Array.Empty<byte>(), BitConverter.GetBytes(_txId)); }
     }
 

@@ -173,7 +173,7 @@ static class TSql
         "foreign", "create", "drop", "with", "not", "null", "identity", "as", "set", "exists", "database", "into", "from", "by", "clustered", "nonclustered", "asc", "desc"
     };
 
-    static string QuoteName(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
+    internal static string QuoteName(string name) => "\"" + name.ToLowerInvariant().Replace("\"", "\"\"") + "\"";
     static string Lit(string s) => "'" + s.Replace("'", "''") + "'";
 
     /// <summary>Rewrites one T-SQL statement into PostgreSQL; @variables become $n parameters (names in order in <paramref name="pars"/>).</summary>
@@ -242,10 +242,10 @@ static class TSql
                 if (hasArgs && KeepArgs.Contains(l)) { for (int j = i + 1; j <= close; j++) Emit(t[j].Text); }
                 i = close; continue;
             }
+            if (l == "information_schema") { Emit("info_schema"); continue; }
             if (k.Kind == TokenKind.Ident)
             {
                 var key = k.Text.ToLowerInvariant();
-                if (key == "information_schema") { Emit("info_schema"); continue; }
                 if (quoted.Add(key) || prev?.Is("as") == true) names[key] = k.Text;
                 Emit(QuoteName(k.Text)); continue;
             }
@@ -294,7 +294,6 @@ static class TSql
                 case "datalength": Emit("octet_length"); continue;
                 case "current_timestamp": Emit("getdate()"); continue;
                 case "db_name" when next?.IsOp("(") == true && At(i + 2)?.IsOp(")") == true: Emit(Lit(ses.Database)); i += 2; continue;
-                case "information_schema": Emit("info_schema"); continue;
                 case "error_message" or "error_number" when next?.IsOp("(") == true && At(i + 2)?.IsOp(")") == true:
                     Emit(l == "error_number" ? ses.LastErrorNumber.ToString() : Lit(ses.LastErrorMessage)); i += 2; continue;
                 case "into" when next?.Kind == TokenKind.Ident && next.Text.StartsWith('#'): Emit("into temp"); continue;

@@ -11,16 +11,21 @@ namespace BELTARIAAgentCommon.Tests
 {
     public class WebDavTests
     {
-        [Fact]
-        public void ClientListsPutsGetsLocksAndDeletesOnTheServer()
+        /// <summary>The stand-in's root folder, opened as the agent's WebDAV connection opens it.</summary>
+        private static IFolder OpenRoot()
         {
             WebDavStandIn.EnsureRunning();
             ConnectionSetting setting = new ConnectionSetting(WebDavStandIn.Url, false)
             {
                 Credential = new NetworkCredential(WebDavStandIn.User, WebDavStandIn.Password)
             };
-            WebDavConnection connection = new WebDavConnection(setting);
-            IFolder root = connection.OpenFolder(setting.Root);
+            return new WebDavConnection(setting).OpenFolder(setting.Root);
+        }
+
+        [Fact]
+        public void ClientListsPutsGetsLocksAndDeletesOnTheServer()
+        {
+            IFolder root = OpenRoot();
             Assert.NotNull(root);
 
             string folderName = "test-" + Guid.NewGuid().ToString("N");
@@ -58,12 +63,7 @@ namespace BELTARIAAgentCommon.Tests
         [Fact]
         public void FileIsCopiedAndMovedIntoAnotherFolder()
         {
-            WebDavStandIn.EnsureRunning();
-            ConnectionSetting setting = new ConnectionSetting(WebDavStandIn.Url, false)
-            {
-                Credential = new NetworkCredential(WebDavStandIn.User, WebDavStandIn.Password)
-            };
-            IFolder root = new WebDavConnection(setting).OpenFolder(setting.Root);
+            IFolder root = OpenRoot();
             IFolder source = root.CreateFolder("test-" + Guid.NewGuid().ToString("N"));
             IFolder target = root.CreateFolder("test-" + Guid.NewGuid().ToString("N"));
             try
