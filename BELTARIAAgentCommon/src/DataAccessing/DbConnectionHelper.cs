@@ -53,11 +53,19 @@ namespace BELTARIA.Agent.Common.DataAccessing
         /// </summary>
         static DbConnectionHelper ()
         {
+            LoadConfigurationSection();
+        }
+
+        /// <summary>
+        /// Loads the shared section, replacing any loaded before (and a password fetched into it).
+        /// </summary>
+        private static void LoadConfigurationSection()
+        {
             RSPConfiguration rspConfiguration = ConfigurationManager.getConfiguration("RSP.Agent.Common", "System");
             DbConnectionHelper.dbConfigurationSection = rspConfiguration.getRSPConfigSection("RSPConfiguration", "dbConnection");
-            // Here any value other than exactly "True" counts as not trusted, as in
-            // InitializeConnectionPool, while the factory needs exactly "False". A missing or
-            // differently cased flag therefore fetches the credential here and on reload only.
+            // Here any value other than exactly "True" counts as not trusted, while the factory
+            // needs exactly "False". A missing or differently cased flag therefore fetches the
+            // credential here only, at startup and on reload.
             if (dbConfigurationSection != null && dbConfigurationSection["UseTrustedConnection"] != "True" && string.IsNullOrEmpty(dbConfigurationSection["Password"]))
             {
                 // Any DbType other than exactly "MSSQL", including a missing one, is treated as
@@ -103,14 +111,7 @@ namespace BELTARIA.Agent.Common.DataAccessing
         {
             // This reload replaces the shared section, dropping any password fetched earlier, and
             // fetches it again whenever the flag is anything other than exactly "True", as at startup.
-            RSPConfiguration rspConfiguration = ConfigurationManager.getConfiguration("RSP.Agent.Common", "System");
-            DbConnectionHelper.dbConfigurationSection = rspConfiguration.getRSPConfigSection("RSPConfiguration", "dbConnection");
-            if (dbConfigurationSection != null && dbConfigurationSection["UseTrustedConnection"] != "True" && string.IsNullOrEmpty(dbConfigurationSection["Password"]))
-            {
-                DbServerType tmpDbType = dbConfigurationSection["DbType"] == "MSSQL" ? DbServerType.MSSQL : DbServerType.HANA;
-                string password = WindowsCredentialProvider.RetrievePassword(tmpDbType);
-                dbConfigurationSection["Password"] = password;
-            }
+            LoadConfigurationSection();
         }
 
         #region RSP ADO.NET Data provider

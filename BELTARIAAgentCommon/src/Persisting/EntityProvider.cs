@@ -506,11 +506,9 @@ namespace BELTARIA.Agent.Common.Persisting
             logger.Debug("Insert an entity, Type:" + entity.GetType().Name);
 
             Mapper m = Mapper.CreateInstance(typeof(T));
-            bool started = false;
             try
             {
                 this.dataAccesser.StartTransaction();
-                started = true;
 
                 // Insert
                 string sql = m.GetInsertScript(entity);
@@ -548,17 +546,17 @@ namespace BELTARIA.Agent.Common.Persisting
             }
             catch (EntityException ex)
             {
-                if (started) RollbackQuietly();
+                RollbackQuietly();
                 throw new PersistException("Insert entity failed", ex);
             }
             catch (DataAccessException ex)
             {
-                if (started) RollbackQuietly();
+                RollbackQuietly();
                 throw new PersistException("Insert entity failed", ex);
             }
             catch (InvalidCastException)
             {
-                if (started) RollbackQuietly();
+                RollbackQuietly();
                 throw;
             }
         }

@@ -562,7 +562,7 @@ namespace SyveTia.ResultProcessor
                     // A later "Succeeded" run after a successful fix keeps "Succeed" (or the
                     // system status report's "Suceed") instead of clearing it. Any non-healthy
                     // result resets it to empty.
-                    if(healthCheck == "Healthy" && (fixingResultEntry.FixingResult == "Succeed" || fixingResultEntry.FixingResult == "Suceed"))
+                    if(healthCheck == "Healthy" && SSRResultParser.IsStoredFixSuccess(fixingResultEntry.FixingResult))
                     {
                         fixingResult = fixingResultEntry.FixingResult;
                     }
@@ -613,11 +613,8 @@ namespace SyveTia.ResultProcessor
                 // deletions are only committed by the first SaveChanges in the loop, so with no
                 // qualifying row they stay pending on the context.
                 ctx.S_HealthCheckOnStepLevel.Where(x => !ctx.T_RawResult.Select(y => y.ID).Contains(x.ResultID)).ToList().ForEach(hcosl => ctx.S_HealthCheckOnStepLevel.DeleteObject(hcosl));
-                if (ci.CurrentlyProcessedFile.RawResult != null)
-                {
-                    var currentResultID = ci.CurrentlyProcessedFile.RawResult.ID;
-                    ctx.S_HealthCheckOnStepLevel.Where(x => x.ResultID == currentResultID).ToList().ForEach(hcosl => ctx.S_HealthCheckOnStepLevel.DeleteObject(hcosl));
-                }
+                var currentResultID = ci.CurrentlyProcessedFile.RawResult.ID;
+                ctx.S_HealthCheckOnStepLevel.Where(x => x.ResultID == currentResultID).ToList().ForEach(hcosl => ctx.S_HealthCheckOnStepLevel.DeleteObject(hcosl));
 
                 foreach (XmlNode item in ci.CurrentlyProcessedFile.Document.SelectNodes("Task/Steps/Step/Result/Row"))
                 {

@@ -801,7 +801,7 @@ namespace SyveTia.ResultProcessor
                             // healing parser) is kept only while the database is still reported
                             // as healthy. Every other case overwrites FixingResult with this
                             // report's value, which may be empty.
-                            if (strHealthCheckResult == "Healthy" && (entity.FixingResult == "Succeed" || entity.FixingResult == "Suceed"))
+                            if (strHealthCheckResult == "Healthy" && IsStoredFixSuccess(entity.FixingResult))
                             {
                                 strFixingResult = entity.FixingResult;
                             }
@@ -1495,6 +1495,14 @@ namespace SyveTia.ResultProcessor
             }
         }
         #endregion // AddHardwareInformation(RSPSrvEntities ctx, ResultProcessInfo.CustomerInfo ci)
+
+        /// <summary>
+        /// A stored fixing result that counts as a success: "Suceed" from this parser, "Succeed" from the healing parser.
+        /// </summary>
+        internal static bool IsStoredFixSuccess(string fixingResult)
+        {
+            return fixingResult == "Succeed" || fixingResult == "Suceed";
+        }
 
         #region ReadColumn methods
         /// <summary>

@@ -55,7 +55,7 @@ namespace BELTARIA.Agent.Common.WebDav.Impl
             WebDavExtractor extactor;
             using (Stream out_stream = request.GetRequestStream())
             {
-                byte[] zeros = new byte[(int)Math.Min(length, 1024 * 1024)];
+                byte[] zeros = new byte[(int)Math.Min(length, Extensions.Long.MB)];
                 for (long left = length; left > 0; left -= zeros.Length)
                 {
                     out_stream.Write(zeros, 0, (int)Math.Min(left, zeros.Length));
