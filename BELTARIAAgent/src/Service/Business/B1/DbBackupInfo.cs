@@ -67,18 +67,17 @@ namespace BELTARIA.Agent.Service.Business.B1
 @"
 <Column Name=""{0}"" Type=""{1}"">{2}</Column>";
             
-            row = string.Format(row, "Database Name", "String", SecurityElement.Escape(this.dbName)).Replace("{", "{{").Replace("}", "}}");
-            row += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row = string.Format(row, "Backup Start Date", "String", SecurityElement.Escape(this.startDate)).Replace("{", "{{").Replace("}", "}}");
-            row += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
-            row = string.Format(row, "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate)).Replace("{", "{{").Replace("}", "}}");
-            row += @"
-<Column Name=""{0}"" Type=""{1}"">{2}</Column>";
+            // Each column is formatted before the next template is appended, so a brace in a
+            // value never reaches a later Format call.
+            row = string.Format(row, "Database Name", "String", SecurityElement.Escape(this.dbName));
+            row += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "Backup Start Date", "String", SecurityElement.Escape(this.startDate));
+            row += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "Backup Finish Date", "String", SecurityElement.Escape(this.finishDate));
             // The size uses the current culture's decimal separator, and the column label states
             // megabytes.
-            row = string.Format(row, "Backup Size [MB]", "String", SecurityElement.Escape(this.backupSize.ToString()));      
+            row += string.Format(@"
+<Column Name=""{0}"" Type=""{1}"">{2}</Column>", "Backup Size [MB]", "String", SecurityElement.Escape(this.backupSize.ToString()));      
 
             return row;
         }

@@ -293,16 +293,14 @@ namespace BELTARIA.Agent.Service.Business.Steps
                             }
                         }
                     }
-
-                    tableNum++;
                 }
                 catch (Exception)
                 {
                     // Any parse failure keeps the block's text as a plain message instead of
                     // dropping it.
                     result.Add(new Table() { isTable = false, Content = tableContent, No = tableNum });
-                    tableNum++;
                 }
+                tableNum++;
 
             }
 

@@ -290,14 +290,6 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
         }
 
-        private static int CompareVersionNumbers(string left, string right)
-        {
-            long leftNumber, rightNumber;
-            if (long.TryParse(left, out leftNumber) && long.TryParse(right, out rightNumber))
-                return leftNumber.CompareTo(rightNumber);
-            return left.CompareTo(right);
-        }
-
         #endregion
 
         #region Public Methods
@@ -341,7 +333,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // when both values are whole numbers. A package above the installed base is
                     // reopened for approval only if it was marked Installed. Every other package
                     // is forced to Installed.
-                    if (CompareVersionNumbers(pkg.VersionNumber, currentVar[0]) > 0)
+                    if (RSPBizUtilities.CompareVersionNumbers(pkg.VersionNumber, currentVar[0]) > 0)
                     {
                         if( pkg.PackageStatus == PackageStatus.Upgraded )
                         {

@@ -482,17 +482,15 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         /// </summary>
         private bool HandleInvalidPackages(IList<PackageEntity> toBeInvalidatedPackages)
         {
-            PackageEntity installedPackage = null;
             foreach (var localPackage in toBeInvalidatedPackages)
             {
-                // An installed package cannot be marked invalid like the others, so it is
-                // recorded here and the loop ends. A downloaded update that is not installed yet
+                // An installed package cannot be marked invalid like the others, so the loop
+                // ends here. A downloaded update that is not installed yet
                 // has the same status, so emergency mode is entered afterwards only when the
                 // installed build itself is among the withdrawn packages.
                 if (localPackage.PackageStatus == PackageStatus.Downloaded)//Installed
                 {
                     LogManager.Logger.Info("Invalid package was installed, RSP will go to emergency mode");
-                    installedPackage = localPackage;
                     break;//If the installed package found, we don't need to continue updating status of other packages
                 }
                 else
@@ -508,7 +506,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         NotificationService.Instance.NotifyDownloadedUpdateRemoved(localPackage);
                 }
             }
-            installedPackage = toBeInvalidatedPackages.FirstOrDefault(p => p.VersionNumber == Utility.Version);
+            PackageEntity installedPackage = toBeInvalidatedPackages.FirstOrDefault(p => p.VersionNumber == Utility.Version);
             if (installedPackage != null)
                 SwithIntoEmergencyMode(installedPackage);
             return true;

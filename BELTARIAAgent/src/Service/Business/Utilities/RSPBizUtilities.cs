@@ -1126,6 +1126,17 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             return result;
         }
 
+        /// <summary>
+        /// Compares two version numbers as numbers when both are whole numbers, else as strings.
+        /// </summary>
+        internal static int CompareVersionNumbers(string left, string right)
+        {
+            long leftNumber, rightNumber;
+            if (long.TryParse(left, out leftNumber) && long.TryParse(right, out rightNumber))
+                return leftNumber.CompareTo(rightNumber);
+            return left.CompareTo(right);
+        }
+
 /// <summary>
   /// Gets the version of B1 contained within the specified DB Connection.
   /// </summary>
@@ -1136,8 +1147,7 @@ namespace BELTARIA.Agent.Service.Business.Utilities
             string version =
                 B1CommonDatabaseManagerFactory.CreateB1CommonDatabaseManager(commonDB).GetB1Version();
             //from version 880000 on, append the patch number as <VERSION>.<PATCH>
-            long versionNumber;
-            if (long.TryParse(version, out versionNumber) ? versionNumber >= 880000 : version.CompareTo("880000") >= 0)
+            if (CompareVersionNumbers(version, "880000") >= 0)
             {
               string buildNumber = GetB1PatchNumber(commonDB);
               // For example, version 900100 with patch 5 becomes "900100.5".

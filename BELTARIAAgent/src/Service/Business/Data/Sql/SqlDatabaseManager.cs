@@ -640,7 +640,6 @@ reconfigure";
                 LogManager.Logger.Error("Failed to get b1 files Path.", exception);
                 throw;
             }
-            return null;
         }
 
         private string GetFullBackupPath(DBBackupEntity dbBackupEntity)
