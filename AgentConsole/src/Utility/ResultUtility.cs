@@ -81,11 +81,6 @@ namespace BELTARIA.Agent.Console.Utility
 			// never reuses an earlier one.
 			var htmlFilePath = BELTARIA.Agent.Common.Utilities.Utility.ResultsFolder+"results-" + DateUtility.ToCompactString(DateTime.Now) + ".htm";
 			
-			if (htmlContent == null)
-			{
-				return;
-			}
-
 			if (!SaveHTMLReport(htmlFilePath, htmlContent))
 			{
 				return;
@@ -177,11 +172,6 @@ namespace BELTARIA.Agent.Console.Utility
 				}
 			}
 
-			if (htmlContent == null)
-			{
-				return false;
-			}
-
 			return SaveHTMLReport(htmlFilePath, htmlContent);
 		}
 
@@ -192,6 +182,12 @@ namespace BELTARIA.Agent.Console.Utility
 		/// <param name="htmlContent">The html content</param>
 		private static bool SaveHTMLReport(string htmlFilePath, string htmlContent)
 		{
+			// No content (its fetch failed) writes no file.
+			if (htmlContent == null)
+			{
+				return false;
+			}
+
 			LogManager.Logger.Info("Save the task result into local file");
 
 			try
