@@ -172,8 +172,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 ProcessStartInfo startInfo = new ProcessStartInfo
                 {
                     WorkingDirectory = env.PackagePath,
-                    FileName = "cmd",
-                    Arguments = "/c " + commands,
+                    FileName = commands[0],
+                    Arguments = string.Join(" ", commands.Skip(1).Select(QuoteArgument)),
                     CreateNoWindow = true,
                     WindowStyle = ProcessWindowStyle.Hidden
                 };
@@ -355,7 +355,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             return ret;
         }
 
-        private string BuildCommandLine(string command, CompanyEntity company)
+        private string[] BuildCommandLine(string command, CompanyEntity company)
         {
 
             string dbServerType = "4";
@@ -390,16 +390,28 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
             companyDb = company.DataBaseName;
 
-            var cmdLine = command.Replace("@DbServerType", dbServerType)
-                                 .Replace("@Server", server)
-                                 .Replace("@DbUserName", dbUserName)
-                                 .Replace("@DbTrusted", dbTrusted)
-                                 .Replace("@CompanyDB", companyDb);
-            LogManager.Logger.Debug(@"Commandline: {0}", cmdLine);
+            // Each argument of the command (quotes group, as on a command line) takes its values on its own.
+            var cmdLine = Regex.Matches(command, @"(?:""[^""]*""|[^\s""])+").Cast<Match>()
+                               .Select(arg => arg.Value.Replace("\"", "")
+                                                 .Replace("@DbServerType", dbServerType)
+                                                 .Replace("@Server", server)
+                                                 .Replace("@DbUserName", dbUserName)
+                                                 .Replace("@DbTrusted", dbTrusted)
+                                                 .Replace("@CompanyDB", companyDb)).ToArray();
+            LogManager.Logger.Debug(@"Commandline: {0}", string.Join(" ", cmdLine));
             //To avoid upgrade tool logging information with sensitive information, we placed the command line before replacing password.
-            cmdLine = cmdLine.Replace("@DbPassword", dbPassword);
+            cmdLine = cmdLine.Select(arg => arg.Replace("@DbPassword", dbPassword)).ToArray();
                              
             return cmdLine;
+        }
+
+        /// <summary>One argument as the started program reads it back: quoted when it holds blanks or quotes.</summary>
+        private static string QuoteArgument(string arg)
+        {
+            if (arg.Length > 0 && arg.IndexOfAny(new[] { ' ', '\t', '"' }) < 0)
+                return arg;
+            arg = Regex.Replace(arg, @"(\\*)""", @"$1$1\""");
+            return "\"" + Regex.Replace(arg, @"(\\+)$", "$1$1") + "\"";
         }
     }
 }
