@@ -46,6 +46,20 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.Empty(companies.GetAllB1Connections());
         }
 
+        [Fact]
+        public void ACompanySavedThatTheAgentDoesNotHoldYetIsListedAfterTheSave()
+        {
+            ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
+            companies.SaveConnection(companies.DetectB1InstancesByB1Connection(DbServerType.MSSQL, "127.0.0.1", "", false, "sa", "Stand1n!", "", ""));
+            try
+            {
+                CompanyEntity known = companies.GetAllCompanies().Single(c => c.DbName == CompanyDb);
+                companies.SaveCompany(new CompanyEntity { B1CommonDBID = known.B1CommonDBID, DbName = "SBOJOBS9", Name = "Saved Company", Version = "1000190" });
+                Assert.Contains(companies.GetAllCompanies(), c => c.DbName == "SBOJOBS9" && c.Name == "Saved Company");
+            }
+            finally { companies.DeleteB1Instances(companies.GetAllB1Connections().Single().ID); }
+        }
+
         private static void Store(string resource, string xml)
         {
             using (System.Net.WebClient client = new System.Net.WebClient())

@@ -164,9 +164,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             }
             else
             {
-                lock (Companies)
+                B1CommonDBEntity commonDb = FindB1CommonInMemoryByCompany(company);
+                lock (b1InstanceConnectionList)
                 {
-                    Companies.Add(company);
+                    if (commonDb != null)
+                        commonDb.B1Commpanies.Add(company);
                 }
             }
 
@@ -2429,9 +2431,11 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                         accesser.ExecuteNonQueryScript(cmdShellOnSqlScript);
                     }
 
-                    string file = Path.Combine(backupPath, DateTime.Now.ToFileTime() + ".txt");
+                    try
+                    {
+                        string file = Path.Combine(backupPath, DateTime.Now.ToFileTime() + ".txt");
 
-                    string validateSqlScript = @"
+                        string validateSqlScript = @"
 DECLARE @result INT;
 DECLARE @cmd VARCHAR(8000);
 DECLARE @FilePath VARCHAR(8000);
@@ -2449,31 +2453,34 @@ END
 
 SELECT @result AS Result;";
 
-                    List<DbParameter> parameters = new List<DbParameter>();
-                    DbServerType dbServerType = accesser.GetDbServerType();
+                        List<DbParameter> parameters = new List<DbParameter>();
+                        DbServerType dbServerType = accesser.GetDbServerType();
 
-                    DbParameter parameter = DataAccesserFactory.GetProviderFactory(dbServerType).CreateParameter();
-                    if (parameter != null)
-                    {
-                        parameter.ParameterName = "@FileName";
-                        parameter.Value = file;
-                        parameter.DbType = DbType.AnsiString;
-                        parameters.Add(parameter);
+                        DbParameter parameter = DataAccesserFactory.GetProviderFactory(dbServerType).CreateParameter();
+                        if (parameter != null)
+                        {
+                            parameter.ParameterName = "@FileName";
+                            parameter.Value = file;
+                            parameter.DbType = DbType.AnsiString;
+                            parameters.Add(parameter);
+                        }
+
+                        using (DataSetResult result = accesser.ExecuteScript(validateSqlScript, parameters))
+                        {
+                            hasAuthority = (int)result.Dataset.Tables[result.Dataset.Tables.Count - 1].Rows[0][0] == 0;
+                        }
                     }
-
-                    using (DataSetResult result = accesser.ExecuteScript(validateSqlScript, parameters))
+                    finally
                     {
-                        hasAuthority = (int)result.Dataset.Tables[result.Dataset.Tables.Count - 1].Rows[0][0] == 0;
-                    }
+                        if (cmdShellState == 0)
+                        {
+                            accesser.ExecuteNonQueryScript(cmdShellOffSqlScript);
+                        }
 
-                    if (cmdShellState == 0)
-                    {
-                        accesser.ExecuteNonQueryScript(cmdShellOffSqlScript);
-                    }
-
-                    if (showAdvancedOptionsState == 0)
-                    {
-                        accesser.ExecuteNonQueryScript(showAdvancedOptionsOffSqlScript);
+                        if (showAdvancedOptionsState == 0)
+                        {
+                            accesser.ExecuteNonQueryScript(showAdvancedOptionsOffSqlScript);
+                        }
                     }
                 }
             }
