@@ -71,6 +71,12 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         }
 
         [Fact]
+        public void NumToHexGivesTheInstallerTheUppercaseHexDigits()
+        {
+            Assert.Equal("FF", new UpgradeUtility().NumToHex("255"));
+        }
+
+        [Fact]
         public void SetupStepsRefuseBeforeInitializeAndSkipWhatNeedsNoUpgrade()
         {
             string config = CopyOfConfig("rules");

@@ -12,18 +12,15 @@ namespace BELTARIA.Agent.Service.Upgrade
         /// <summary>
         /// convert decimal number to Hex number, letter in uppercase.
         /// </summary>
-        public int NumToHex(string data)
+        public string NumToHex(string data)
         {
             data = InstallshieldUtility.TransformString(data);
 
             // On text that cannot be parsed, row stays 0.
             int row = 0;
             int.TryParse(data, out row);
-            // The hex digits are parsed back as decimal, so 255 gives "FF" and then 0, while 16
-            // gives "10" and then 10.
-            int.TryParse(row.ToString("X"), out row);
 
-            return row;
+            return row.ToString("X");
         }
     }
 
