@@ -1,6 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using BELTARIA.Agent.Common.Entities;
+using BELTARIA.Agent.Common.Persisting;
+using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Services;
 using Xunit;
 
@@ -70,6 +73,24 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.True(general.TestConnectionProxyServer(true, false, "127.0.0.1", 48875, "", ""));
             // No proxy answers on the next port.
             Assert.False(general.TestConnectionProxyServer(true, false, "127.0.0.1", 48876, "", ""));
+        }
+
+        [Fact]
+        public void BackendCacheStartLoadsTheMessagesStoredInTheDatabase()
+        {
+            // A postbox message the agent stored before it was last stopped.
+            Assert.True(ContentUploadTests.OnThread(() => { using (PostboxProvider postbox = new PostboxProvider())
+                return postbox.Save(new PostboxEntity("M-start-17", "T-17", "<SupportHubData />", DateTime.Now), false); }));
+            BackendCacheManager cache = new BackendCacheManager();
+            Assert.True(ContentUploadTests.OnThread(() => cache.Start(ManagerMode.Full)));
+            try
+            {
+                Assert.True(cache.ExistsInCache("M-start-17"));
+            }
+            finally
+            {
+                ContentUploadTests.OnThread(() => cache.Stop());
+            }
         }
     }
 }

@@ -44,7 +44,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                 try
                 {
                     LogManager.Logger.Info("Synchronizing backend cache from database...");
-                    Refresh();
+                    SynchPosboxCacheAndDB(PostboxMessageCache, true);
                     LogManager.Logger.Info("Backend cache loaded");
                     AuditLogService.Instance.LogSystemOperation(Common.Entities.AuditType.Information, "Service Start", "Loading backend cache successfully");
                 }
