@@ -18,6 +18,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
         private IList<DBBackupEntity> dbbklist = new List<DBBackupEntity>();
         private readonly object lockObject = new object();
+        private readonly object listLock = new object();
 
 
         #region Interface
@@ -34,9 +35,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             LogManager.Logger.Info("Refreshing datbase backup schedule...");
 
-            // The list instance is the lock object but is replaced below; callers that locked the
-            // old instance do not exclude this one.
-            lock (dbbklist)
+            // The list is replaced below, so a lock object of its own guards it.
+            lock (listLock)
             {
                 //1. remove old tasks from container
                 Clear();
@@ -57,7 +57,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             LogManager.Logger.Info("Unscheduling backup databases...");
 
-            lock (dbbklist)
+            lock (listLock)
             {
                 foreach (var t in dbbklist)
                 {
@@ -75,7 +75,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         {
             //databases
             LogManager.Logger.Info("Scheduling backup databases.");
-            lock (dbbklist)
+            lock (listLock)
             {
                 foreach (var bd in dbbklist)
                 {
@@ -298,7 +298,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             UnscheduleAll();
             // UnscheduleAll must run before the list is cleared, because it finds schedules by
             // walking the list.
-            lock (dbbklist)
+            lock (listLock)
             {
                 dbbklist.Clear();
             }
