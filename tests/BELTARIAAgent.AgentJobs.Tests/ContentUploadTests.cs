@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -22,7 +23,9 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         private readonly AgentHost agent;
         public ContentUploadTests(AgentHost agent) { this.agent = agent; }
 
-        public void OnUploadRequestChanged(CurUploadRequestEntity request, RSPCallBackOperation operation) { }
+        private readonly List<string> requestChanges = new List<string>();
+
+        public void OnUploadRequestChanged(CurUploadRequestEntity request, RSPCallBackOperation operation) { lock (requestChanges) requestChanges.Add(request.Task.Guid + " " + operation); }
         public void OnCurContentUploadChanged(CurContentEntity content, RSPCallBackOperation operation) { }
         public void OnFileTransfer(string fileName, long totalBytes, long transferedBytes) { }
 
@@ -155,6 +158,27 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.False(Uploads(u => u.StartRequest("C800000023")));
             Assert.DoesNotContain(Uploads(u => u.GetInProcessRequests()), r => r.Task.Guid == "C800000023");
             Assert.True(Uploads(u => u.DeleteRequest(rejected)));
+        }
+
+        [Fact]
+        public void StatusChangeIsSentToTheConsoleAsAnUpdate()
+        {
+            CurUploadRequestEntity request = Parse("C800000024");
+            request.Contents.Add(FileContent(Path.Combine(AgentHost.Work, "agentjobs-cur", "never.log")));
+            Assert.True(Uploads(u => u.ImportCurRequest(request)));
+            // This class stands in for the console that the agent calls back.
+            AgentController.Current.UploadCallbackHelper.AttachCallBackService<IContentUploadCallBackService>(this);
+            try
+            {
+                Assert.True(Uploads(u => u.ApproveRequest("C800000024")));
+            }
+            finally
+            {
+                AgentController.Current.UploadCallbackHelper.AttachCallBackService<IContentUploadCallBackService>(null);
+            }
+            Assert.True(Uploads(u => u.DeleteRequest(u.GetRequestByGuid("C800000024"))));
+            lock (requestChanges)
+                Assert.Equal(new[] { "C800000024 Update" }, requestChanges);
         }
     }
 }

@@ -907,10 +907,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             result &= UpdateRequestInMemory(request);
             if (result)
             {
-                // Every status change is broadcast with the Delete callback operation, while
-                // SaveRequest broadcasts Update; listeners that tell the two apart receive
-                // different kinds for these two paths.
-                FireUploadChangedEvent(request, RSPCallBackOperation.Delete);
+                FireUploadChangedEvent(request, RSPCallBackOperation.Update);
             }
             return result;
         }
