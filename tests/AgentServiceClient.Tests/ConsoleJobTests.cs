@@ -6,9 +6,11 @@ using System.Linq;
 using System.ServiceModel;
 using System.Threading;
 using System.Xml;
+using System.Xml.Serialization;
 using BELTARIA.Agent.Common.Utilities.Security.Cryptographer;
 using BELTARIA.Agent.Console.Models;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
+using BELTARIA.Agent.Console.ViewModels;
 using BELTARIA.Agent.Console.ViewModels.CallbackListener;
 using Xunit;
 
@@ -156,6 +158,26 @@ namespace AgentServiceClient.Tests
             proxy.host = "";
             proxy.port = 0;
             Assert.True(model.Validate());
+        }
+
+        /// <summary>
+        /// The initialization wizard's template (TemplateViewModel.LoadTemplate): the step view models
+        /// reload on DataReloaded and see the template's monitored databases.
+        /// </summary>
+        [Fact]
+        public void TemplateListenersSeeTheTemplatesMonitoredDatabases()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "agent-console-tests", "template.xml");
+            MonitoredDatabasesConfig databases = new MonitoredDatabasesConfig { Companies = new[] { new MonitoredDatabasesConfig.CompanyDatabase { Name = "SBODEMOUS", IsMonitored = true } } };
+            using (FileStream stream = File.Create(file))
+                new XmlSerializer(typeof(ConfigurationTemplate)).Serialize(stream, new ConfigurationTemplate { MonitoredDatabases = databases });
+
+            InitializationWizardModel model = new InitializationWizardModel(agent.Channel<IConfigurationServiceChannel>("ConfigurationService"));
+            TemplateViewModel template = new TemplateViewModel(model, null, null) { TemplateFilePath = file };
+            MonitoredDatabasesConfig seen = null;
+            template.DataReloaded += (sender, e) => seen = model.MonitoredDatabasesConfig;
+            Assert.True(template.LoadTemplate());
+            Assert.Equal("SBODEMOUS", seen?.Companies.Single().Name);
         }
 
         /// <summary>

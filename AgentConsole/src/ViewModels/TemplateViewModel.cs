@@ -113,6 +113,7 @@ namespace BELTARIA.Agent.Console.ViewModels
                 SetDatabase(template);
                 SetCompany(template);
                 SetSoftwareUpdate(template);
+                model.MonitoredDatabasesConfig = template.MonitoredDatabases;
                 
                 // Raised after every section has been written so that listeners refresh against
                 // the complete new state rather than a half-applied one.
@@ -120,10 +121,6 @@ namespace BELTARIA.Agent.Console.ViewModels
                 {
                     DataReloaded(this, EventArgs.Empty);
                 }
-
-                // Assigned after DataReloaded fires, so handlers of that event still see the
-                // previous MonitoredDatabasesConfig.
-                model.MonitoredDatabasesConfig = template.MonitoredDatabases;
             }
             return true;
         }
