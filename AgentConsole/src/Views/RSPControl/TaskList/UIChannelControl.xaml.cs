@@ -636,20 +636,20 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
 
             var system_numbers = SystemNumbers.OrderBy(o => o.BareSystemNumber).ToList();
             this.SystemNumbers = new ObservableCollection<SystemNumberCompany>(system_numbers);
-            // The list is sorted by bare system number and the first entry is selected.
-            // SetChannelList below reads SelectedSystemNumber.BareSystemNumber, so at least one
-            // entry is needed. That holds whenever a generic or empty-system-number channel was
-            // seen.
+            // The list is sorted by bare system number and the first entry is selected. It is
+            // empty when no generic or empty-system-number channel was seen and no company
+            // matches a channel; then nothing is selected and SetChannelList gets no channel and
+            // a null number.
             this.SelectedSystemNumber = SystemNumbers.FirstOrDefault();
 
-            var tmpAllChannels = new ObservableCollection<TaskChannelEntity>(this.AllChannels.Where(o => SystemNumberCompany.IsRelated(o, this.SelectedSystemNumber)).ToList());
+            var tmpAllChannels = new ObservableCollection<TaskChannelEntity>(this.AllChannels.Where(o => this.SelectedSystemNumber != null && SystemNumberCompany.IsRelated(o, this.SelectedSystemNumber)).ToList());
 
             if (tmpAllChannels.Count == 0)
             {
                 tmpAllChannels = new ObservableCollection<TaskChannelEntity>(this.AllChannels.Where(o => o.systemNumber == "*").ToList());
             }
 
-            this.SetChannelList(parameters, category, tmpAllChannels, this.SelectedSystemNumber.BareSystemNumber);
+            this.SetChannelList(parameters, category, tmpAllChannels, this.SelectedSystemNumber?.BareSystemNumber);
         }
 
         /// <summary>
