@@ -432,12 +432,22 @@ namespace BELTARIA.Agent.Console.Views.RSPForm
 
         /// <summary>
         /// Creates and deletes an empty probe file named by the current file time. Any exception,
-        /// including for an empty or unreachable path, counts as no permission.
+        /// including for an empty or unreachable path, counts as no permission. A Server or
+        /// DatabaseServer folder is probed by the agent on that machine.
         /// </summary>
         private bool HasWritePermission()
         {
             try
             {
+                if (this.FolderLocation == FolderLocation.Server)
+                {
+                    return AgentConsoleController.Instance.FileService.IsFolderWriteable(FileContentLocationType.Service, SelectedPath);
+                }
+                else if (this.FolderLocation == FolderLocation.DatabaseServer)
+                {
+                    return AgentConsoleController.Instance.FileService.IsFolderWriteable(FileContentLocationType.Database, SelectedPath);
+                }
+
                 string filePath = SelectedPath + "\\" + DateTime.Now.ToFileTime() + ".txt";
                 File.Create(filePath).Close();
 
