@@ -138,7 +138,7 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
         /// <summary>
         /// Checks the current password for userName, which follows the user name box. Returns false
         /// after the handler reports any exception. The channel is closed in finally on both
-        /// success and failure.
+        /// success and failure, or aborted when the error faulted it.
         /// </summary>
         public bool ChangeUserPassword(string pwd, string newPwd)
         {
@@ -164,7 +164,14 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             {
                 if (userService != null)
                 {
-                    userService.Close();
+                    if (userService.State == CommunicationState.Faulted)
+                    {
+                        userService.Abort();
+                    }
+                    else
+                    {
+                        userService.Close();
+                    }
                 }
             }
             return false;
@@ -198,7 +205,14 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
             {
                 if (userService != null)
                 {
-                    userService.Close();
+                    if (userService.State == CommunicationState.Faulted)
+                    {
+                        userService.Abort();
+                    }
+                    else
+                    {
+                        userService.Close();
+                    }
                 }
             }
             return false;
