@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using BELTARIA.Agent.Common.DataAccessing;
@@ -12,6 +13,10 @@ namespace BELTARIAAgentCommon.Tests
         private const string ChannelTable =
             "IF OBJECT_ID(N'[Channel]') IS NULL CREATE TABLE [Channel] ([ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY, [TaskID] int NOT NULL, " +
             "[SystemNumber] nvarchar(50) NULL, [Type] int NOT NULL, [Level] int NOT NULL, [Enabled] int NOT NULL, [Destinations] nvarchar(max) NULL)";
+
+        private const string SystemPropertyTable =
+            "IF OBJECT_ID(N'[SystemProperty]', N'U') IS NULL CREATE TABLE [SystemProperty] ([ID] int IDENTITY(1,1) NOT NULL PRIMARY KEY, " +
+            "[PropertyName] nvarchar(255) NULL, [PropertyValue] nvarchar(max) NULL, [Description] nvarchar(max) NULL)";
 
         // The system database named in Config/RSP.Agent.Common.System.config is the stand-in.
         [Fact]
@@ -66,6 +71,24 @@ namespace BELTARIAAgentCommon.Tests
 
                 Assert.True(provider.Delete(reread));
                 Assert.Equal(2, provider.GetEntityCount("WHERE \"TaskID\" = 4711"));
+            }
+        }
+
+        [Fact]
+        public void SetSystemPropertyWithForceInsertCreatesAMissingProperty()
+        {
+            SqlServerStandIn.EnsureRunning();
+            using (DataAccesser accesser = DataAccesserFactory.CreateRSPDataAccesser())
+            {
+                accesser.ExecuteNonQueryScript(SystemPropertyTable);
+            }
+
+            string name = "test.forced." + Guid.NewGuid().ToString("N");
+            using (SystemPropertyProvider provider = new SystemPropertyProvider())
+            {
+                Assert.True(provider.SetSystemProperty(name, "on", true));
+                Assert.Equal("on", provider.GetSystemProperty(name));
+                Assert.True(provider.DeleteSystemProperty(name));
             }
         }
     }

@@ -47,6 +47,11 @@ namespace BELTARIA.Agent.Common.Persisting
                 if (property == null)
                     throw new PersistException("Invalid SystemProperty object");
             }
+            else if (property == null)
+            {
+                property = new SystemPropertyEntity();
+                property.Name = name;
+            }
             property.Value = value;
 
             // Save decides insert or update, and skips the write when the value did not change.
