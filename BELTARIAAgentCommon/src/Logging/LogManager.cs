@@ -75,8 +75,8 @@ namespace BELTARIA.Agent.Common.Logging
 
         /// <summary>
         /// The flag is set before the configuration loads, so a failed load is not retried on later
-        /// calls. The same folder is used for both normal and audit logs. The Start call here is
-        /// not locked.
+        /// calls. The same folder is used for both normal and audit logs. The configuration load and
+        /// the Start call run under the same lock as the Logger property.
         /// </summary>
         public static void Initialize(string loggerFolder, string logPrefix = null )
         {
@@ -88,13 +88,13 @@ namespace BELTARIA.Agent.Common.Logging
                 LoggerFolder = loggerFolder;
                 AuditLoggerFolder = loggerFolder;
                 initialized = true;
-            }
 
-            LoggerConfigurationManager.Current.Initialize(logPrefix);
+                LoggerConfigurationManager.Current.Initialize(logPrefix);
 
-            if (!started)
-            {
-                Start();
+                if (!started)
+                {
+                    Start();
+                }
             }
         }
 
