@@ -56,8 +56,7 @@ namespace BELTARIA.Agent.Common.Entities
                     doc.LoadXml(constraints);
 
                     XmlNode node = doc.SelectSingleNode("Set");
-                    // When the result is Set, a root named something other than Set makes node
-                    // null here.
+                    // Type is Set only when the root is a Set element, so node is found here.
                     if (node != null && node.Attributes.Count > 0 && node.Attributes[0].Value == bool.TrueString.ToLower())
                         return true;
                 }
