@@ -392,13 +392,13 @@ namespace JalteVel
             switch (SelectedItem)
             {
                 case TimePickerItem.Hour:
-                    Hour++;
+                    Hour--;
                     break;
                 case TimePickerItem.Minute:
-                    Minute++;
+                    Minute--;
                     break;
                 case TimePickerItem.Second:
-                    Second++;
+                    Second--;
                     break;
                 default:
                     break;
@@ -411,13 +411,13 @@ namespace JalteVel
             switch (SelectedItem)
             {
                 case TimePickerItem.Hour:
-                    Hour--;
+                    Hour++;
                     break;
                 case TimePickerItem.Minute:
-                    Minute--;
+                    Minute++;
                     break;
                 case TimePickerItem.Second:
-                    Second--;
+                    Second++;
                     break;
                 default:
                     break;

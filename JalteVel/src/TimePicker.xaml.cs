@@ -430,28 +430,6 @@ namespace JalteVel
             {
                 case TimePickerItem.Hour:
                     {
-                        Hour += 1;
-                        break;
-                    }
-                case TimePickerItem.Minute:
-                    {
-                        Minute += 1;
-                        break;
-                    }
-                case TimePickerItem.Second:
-                    {
-                        Second += 1;
-                        break;
-                    }
-            }
-        }
-
-        private void OnUpButtonClick(object sender, ExecutedRoutedEventArgs e)
-        {
-            switch (SelectedItem)
-            {
-                case TimePickerItem.Hour:
-                    {
                         Hour -= 1;
                         break;
                     }
@@ -463,6 +441,28 @@ namespace JalteVel
                 case TimePickerItem.Second:
                     {
                         Second -= 1;
+                        break;
+                    }
+            }
+        }
+
+        private void OnUpButtonClick(object sender, ExecutedRoutedEventArgs e)
+        {
+            switch (SelectedItem)
+            {
+                case TimePickerItem.Hour:
+                    {
+                        Hour += 1;
+                        break;
+                    }
+                case TimePickerItem.Minute:
+                    {
+                        Minute += 1;
+                        break;
+                    }
+                case TimePickerItem.Second:
+                    {
+                        Second += 1;
                         break;
                     }
             }
