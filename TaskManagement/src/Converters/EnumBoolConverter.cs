@@ -18,9 +18,13 @@ namespace BELTARIA.TaskManagement.Converters
 
         public object ConvertBack(object bindObjVal, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
+            // Unchecking leaves the source to the option that was checked; checking writes the
+            // parameter's value, so the parameter must name a member of targetType.
+            if (!true.Equals(bindObjVal))
+            {
+                return Binding.DoNothing;
+            }
             string enumValue = parameter.ToString();
-            // Unchecking returns the parameter's value too, so the parameter must name a member of
-            // targetType.
             return Enum.Parse(targetType, enumValue);
         }
     }
