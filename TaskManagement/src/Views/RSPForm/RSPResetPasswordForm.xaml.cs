@@ -116,10 +116,11 @@ namespace BELTARIA.TaskManagement.Views.RSPForm
                 if (modifyPwdResult)
                 {
                     BELTARIAMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
-                    this.DialogResult = true;
-                    // allowClose must be set before Close, or OnClosing would cancel the close
-                    // when the dialog was opened with allowClose false.
+                    // allowClose must be set before DialogResult, whose close OnClosing would otherwise
+                    // cancel when the dialog was opened with allowClose false; a cancelled close drops
+                    // the DialogResult.
                     this.allowClose = modifyPwdResult;
+                    this.DialogResult = true;
                     this.Close();
                     // This runs after Close, so the logout notice appears once the dialog is gone.
                     // Changing the logged-in user's own password logs that user out.
