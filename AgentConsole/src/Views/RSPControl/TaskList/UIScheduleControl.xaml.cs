@@ -496,7 +496,7 @@ namespace BELTARIA.Agent.Console.Views.RSPControl.TaskList
 
             // With an empty list this is null, and SetScheduleEntity then receives a null number.
             SelectedSystemNumber = SystemNumbers.FirstOrDefault();
-            ScheduleEntity selectedSchedule = ScheduleList.FirstOrDefault(o => SystemNumberCompany.IsRelated(o, SelectedSystemNumber));
+            ScheduleEntity selectedSchedule = ScheduleList.FirstOrDefault(o => SelectedSystemNumber != null && SystemNumberCompany.IsRelated(o, SelectedSystemNumber));
             if (selectedSchedule == null)
             {
                 selectedSchedule = ScheduleList.FirstOrDefault(o => o.systemNumber == "*");
