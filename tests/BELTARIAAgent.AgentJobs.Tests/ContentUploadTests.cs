@@ -156,5 +156,18 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             Assert.DoesNotContain(Uploads(u => u.GetInProcessRequests()), r => r.Task.Guid == "C800000023");
             Assert.True(Uploads(u => u.DeleteRequest(rejected)));
         }
+
+        [Fact]
+        public void RequestWhoseChecksumFailsIsNotImportedByItsGuid()
+        {
+            // The console's import of a request by its GUID takes only a task whose file passed the checksum.
+            const string guid = "C800000024";
+            IFileService files = AgentHost.DuplexChannel<IFileService>(this, "FileService");
+            string onService = null;
+            Assert.True(files.UploadFile(FileCategory.Task, Encoding.UTF8.GetBytes(CurTask(guid).Replace("<Description>logs</Description>", "<Description>all</Description>")), 0, guid + ".xml", ref onService, true));
+            Assert.ThrowsAny<FaultException>(() => OnThread(() => TaskImporter.Current.ParseCurTaskFile(Path.GetFileName(onService))));
+            Assert.False(OnThread(() => TaskImporter.Current.ImportTaskEntity(new CurUploadRequestEntity { Task = new TaskEntity { Guid = guid } }, TaskSourceType.Import)));
+            Assert.Null(OnThread(() => AgentController.Current.GetTaskEntityByGUID(guid)));
+        }
     }
 }

@@ -429,13 +429,6 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 }
                 IDictionary<string, string> stylesheets = this.GetStylesheets(taskFile, taskEntity);
                 this.RefreshStylesheets(taskEntity, stylesheets);
-                if (taskEntity.Category == TaskCategory.Certificate) {
-                    LogManager.Logger.Warning("Deleting certificate task file which is manually imported");
-                    RSPBizUtilities.DeleteFile(taskFile);
-                }
-                else {
-                    this.cache.PutItem(fileNameOnServiceSide, new CachedTaskEntity(taskEntity));
-                }
             }
             catch (FileNotFoundException ex) {
                 LogManager.Logger.Error("File not found: {0}", ex, taskFile);
@@ -454,6 +447,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
             if (!TaskValidator.Current.VerifyChecksum(doc))
             {
                 throw new RemoteException(RemoteException.InvalidTask);
+            }
+            if (taskEntity.Category == TaskCategory.Certificate) {
+                LogManager.Logger.Warning("Deleting certificate task file which is manually imported");
+                RSPBizUtilities.DeleteFile(taskFile);
+            }
+            else {
+                this.cache.PutItem(fileNameOnServiceSide, new CachedTaskEntity(taskEntity));
             }
 
             return taskEntity;
