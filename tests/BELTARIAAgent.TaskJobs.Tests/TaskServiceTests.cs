@@ -5,6 +5,7 @@ using System.Linq;
 using System.ServiceModel;
 using BELTARIA.Agent.Common.Entities;
 using BELTARIA.Agent.Services;
+using BELTARIA.Agent.Service.Business.TaskManagement;
 using BELTARIA.Agent.Service.Business.Utilities;
 using Xunit;
 
@@ -88,6 +89,22 @@ namespace BELTARIA.Agent.TaskJobs.Tests
                 TaskFiles.Step("Count", "Sql", "SQLStep", "SELECT 1 AS N"), "")).Replace("SELECT 1", "SELECT 2"));
             Assert.False(service.ImportTaskWithFullPath(tampered, TaskSourceType.Import));
             Assert.Null(service.GetTaskByGuid("T700000003"));
+        }
+
+        [Fact]
+        public void TaskWhoseChecksumIsClearedInTheDatabaseIsUninstalledOnReload()
+        {
+            string file = TaskFiles.Write(Folder, "T7-cleared.xml", TaskFiles.Signed(TaskFiles.Task("T700000004", "Cleared", "SQLSimpleTask", "",
+                TaskFiles.Step("Count", "Sql", "SQLStep", "SELECT 1 AS N"), "")));
+            Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
+            string agentDb = AgentHost.Master.Replace("master", AgentHost.Database);
+            AgentHost.Execute(agentDb, "UPDATE [Task] SET [Checksum] = NULL WHERE [GUID] = N'T700000004'");
+
+            // On a thread of its own: the test thread may carry an ambient transaction that the stand-in cannot join.
+            System.Threading.Thread reload = new System.Threading.Thread(() => AgentController.Current.GetManager<TaskManager>().TaskContainer.Refresh());
+            reload.Start();
+            reload.Join();
+            Assert.Equal((int)TaskStatus.Uninstalled, Convert.ToInt32(AgentHost.Scalar(agentDb, "SELECT [Status] FROM [Task] WHERE [GUID] = N'T700000004'")));
         }
     }
 }

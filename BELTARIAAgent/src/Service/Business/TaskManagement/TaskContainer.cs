@@ -668,15 +668,14 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             return task;
         }
         /// <summary>
-        /// Entities with no checksum skip all checks, so a task that was never checksummed is
-        /// always accepted. A failed version check or checksum mismatch uninstalls the task through
-        /// a fresh task object. Any error during that uninstall is logged and swallowed.
+        /// An entity without a checksum fails the checksum check. A failed version check or
+        /// checksum mismatch uninstalls the task through a fresh task object. Any error during that
+        /// uninstall is logged and swallowed.
         /// </summary>
         private void ValidateNewLoadedTask(TaskEntity taskEntity)
         {
 
-            if (taskEntity == null
-                || string.IsNullOrEmpty(taskEntity.Checksum))
+            if (taskEntity == null)
                 return;
 
             bool validated = false;
