@@ -142,5 +142,36 @@ namespace BELTARIA.Agent.TaskJobs.Tests
                 AgentHost.Execute(Company.CommonDb, "UPDATE SINF SET PatchLevel = 5");
             }
         }
+
+        [Fact]
+        public void TaskDoesNotStartWhileAnExclusiveTaskRuns()
+        {
+            string file = TaskFiles.Write(TaskServiceTests.Folder, "T700000015.xml", TaskFiles.Signed(TaskFiles.Task("T700000015", "Exclusive", "SQLSimpleTask", "",
+                TaskFiles.Step("Count", "Sql", "QuerySql", "SELECT 1 AS N"), "").Replace("<Priority>", "<Exclusive>True</Exclusive><Priority>")));
+            Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
+            BELTARIA.Agent.Service.Business.Tasks.Task exclusive = BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetTaskByGUID("T700000015");
+            exclusive.IsRunning = true;
+            try
+            {
+                file = TaskFiles.Write(TaskServiceTests.Folder, "T700000016.xml", TaskFiles.Signed(TaskFiles.Task("T700000016", "Beside exclusive", "SQLSimpleTask", "",
+                    TaskFiles.Step("Count", "Sql", "QuerySql", "SELECT 1 AS N"), "")));
+                Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
+                host.Tasks.ApproveTask("T700000016");
+                RunEvents events = new RunEvents();
+                int company = host.CompanyID;
+                AgentHost.Session<ITaskExecutionService>(events, "TaskExecutionService", execution => System.Threading.Tasks.Task.Run(() =>
+                {
+                    try { execution.ExecuteTask("T700000016", new TaskExecutionParameters { DatabaseList = new List<int> { company } }); }
+                    catch (TimeoutException) { }
+                    catch (CommunicationException) { }
+                }));
+                Assert.True(events.Wait(e => e.Contains("report") || e.Contains("fault " + ErrorCodes.ExclusiveTaskExists)), string.Join("; ", events.Events));
+                Assert.DoesNotContain("report", events.Events);
+            }
+            finally
+            {
+                exclusive.IsRunning = false;
+            }
+        }
     }
 }

@@ -375,10 +375,9 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             {
                 List<TaskEntity> runningTasks = AgentController.Current.GetNonShareRunningTaskEntities();
 
-                // A non-exclusive task only collides with a running exclusive task. The early
-                // return here skips that check, so a non-exclusive task starts even while an
-                // exclusive one is running.
-                if (Entity.Exclusive == ExclusiveMode.False || runningTasks.Count <= 0)
+                // A non-exclusive task only collides with a running exclusive task, which the
+                // loop below checks.
+                if (runningTasks.Count <= 0)
                 {
                     // specify Enabled and IsRunning to true
                     IsRunning = true;
