@@ -106,5 +106,17 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             reload.Join();
             Assert.Equal((int)TaskStatus.Uninstalled, Convert.ToInt32(AgentHost.Scalar(agentDb, "SELECT [Status] FROM [Task] WHERE [GUID] = N'T700000004'")));
         }
+
+        [Fact]
+        public void ChecksumUpdateOfAFilledContainerKeepsEachTaskOnce()
+        {
+            string file = TaskFiles.Write(Folder, "T7-checksum.xml", TaskFiles.Signed(TaskFiles.Task("T700000005", "Checksum", "SQLSimpleTask", "",
+                TaskFiles.Step("Count", "Sql", "SQLStep", "SELECT 1 AS N"), "")));
+            Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
+            TaskContainer container = new TaskContainer();
+            Assert.True(container.UpdateAllTaskChecksum());
+            Assert.True(container.UpdateAllTaskChecksum());
+            Assert.Single(container.Tasks, t => t.Guid == "T700000005");
+        }
     }
 }

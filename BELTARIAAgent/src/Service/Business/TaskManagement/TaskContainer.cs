@@ -125,15 +125,14 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         }
 
         /// <summary>
-        /// Loads every task from the database without validation and appends them to the cached
-        /// list. It then recomputes and saves the checksum of each task except uninstalled ones. It
-        /// returns false if any save reports failure. An exception from LoadAll or SaveTask is
-        /// thrown, not turned into false.
+        /// Loads every task from the database without validation and appends those not yet cached
+        /// to the cached list. It then recomputes and saves the checksum of each task except
+        /// uninstalled ones. It returns false if any save reports failure. An exception from
+        /// LoadAll or SaveTask is thrown, not turned into false.
         /// </summary>
         public bool UpdateAllTaskChecksum()
         {
-            // LoadAll either returns true or throws, so this early return never runs. The tasks it
-            // adds are not checked against ones already cached, so the same Guid can appear twice.
+            // LoadAll either returns true or throws, so this early return never runs.
             if (!LoadAll(false))
                 return false;
             lock (tasks)
@@ -284,7 +283,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
             // Only the Uninstalled status falls back to the database, and only when the cache has
             // none. This is because the cache is filled from the database's live tasks, which may
-            // leave uninstalled ones out. The loaded tasks are appended without a duplicate check.
+            // leave uninstalled ones out. Loaded tasks whose Guid is already cached are not added.
             if (tasklist.Count < 1 && status == TaskStatus.Uninstalled)
             {
                 LoadFromDb(TaskStatus.Uninstalled);
@@ -604,8 +603,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
         }
 
         /// <summary>
-        /// Appends every task with the given status without checking for duplicates. The count in
-        /// the log is the size of the whole cache, not of this batch.
+        /// Appends every task with the given status whose Guid is not cached yet. The count in the
+        /// log is the size of the whole cache, not of this batch.
         /// </summary>
         private void LoadFromDb(TaskStatus status)
         {
@@ -1247,7 +1246,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 lock (tasks)
                 {
-                    tasks.Add(TaskFactory.CreateTask(entity));
+                    if (!tasks.Exists(t => t.Guid == entity.Guid))
+                        tasks.Add(TaskFactory.CreateTask(entity));
                 }
             }
         }
