@@ -163,22 +163,35 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         [Fact]
         public void StatusChangeIsSentToTheConsoleAsAnUpdate()
         {
-            CurUploadRequestEntity request = Parse("C800000024");
+            CurUploadRequestEntity request = Parse("C800000025");
             request.Contents.Add(FileContent(Path.Combine(AgentHost.Work, "agentjobs-cur", "never.log")));
             Assert.True(Uploads(u => u.ImportCurRequest(request)));
             // This class stands in for the console that the agent calls back.
             AgentController.Current.UploadCallbackHelper.AttachCallBackService<IContentUploadCallBackService>(this);
             try
             {
-                Assert.True(Uploads(u => u.ApproveRequest("C800000024")));
+                Assert.True(Uploads(u => u.ApproveRequest("C800000025")));
             }
             finally
             {
                 AgentController.Current.UploadCallbackHelper.AttachCallBackService<IContentUploadCallBackService>(null);
             }
-            Assert.True(Uploads(u => u.DeleteRequest(u.GetRequestByGuid("C800000024"))));
+            Assert.True(Uploads(u => u.DeleteRequest(u.GetRequestByGuid("C800000025"))));
             lock (requestChanges)
-                Assert.Equal(new[] { "C800000024 Update" }, requestChanges);
+                Assert.Equal(new[] { "C800000025 Update" }, requestChanges);
+        }
+
+        [Fact]
+        public void RequestWhoseChecksumFailsIsNotImportedByItsGuid()
+        {
+            // The console's import of a request by its GUID takes only a task whose file passed the checksum.
+            const string guid = "C800000024";
+            IFileService files = AgentHost.DuplexChannel<IFileService>(this, "FileService");
+            string onService = null;
+            Assert.True(files.UploadFile(FileCategory.Task, Encoding.UTF8.GetBytes(CurTask(guid).Replace("<Description>logs</Description>", "<Description>all</Description>")), 0, guid + ".xml", ref onService, true));
+            Assert.ThrowsAny<FaultException>(() => OnThread(() => TaskImporter.Current.ParseCurTaskFile(Path.GetFileName(onService))));
+            Assert.False(OnThread(() => TaskImporter.Current.ImportTaskEntity(new CurUploadRequestEntity { Task = new TaskEntity { Guid = guid } }, TaskSourceType.Import)));
+            Assert.Null(OnThread(() => AgentController.Current.GetTaskEntityByGUID(guid)));
         }
     }
 }
