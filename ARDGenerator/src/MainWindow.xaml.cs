@@ -817,9 +817,9 @@ namespace ARDGenerator
             sboBasicInfor.Load(context._addOnRegTag);
             sboExtremeApps.Load(context._addOnRegTag.XApps[0], true);
 
-            if (context._addOnRegTag.Partnernmsp.ToUpper() == "SAP" && context._addOnRegTag.PartnerName.ToUpper() == "SAP")
+            if (context._addOnRegTag.Partnernmsp.ToUpper() != "SAP" || context._addOnRegTag.PartnerName.ToUpper() != "SAP")
             {
-                this.CopyAddonInformationToOldViewModel(assignmentProp, context._addOnRegTag.Configuration, "Repository");
+                this.CopyAddonInformationToOldViewModel(repositoryProp, context._addOnRegTag.Configuration, "Repository");
             }
             this.CopyAddonInformationToOldViewModel(deploymentProp, context._addOnRegTag.Configuration, "Deployment");
             this.CopyAddonInformationToOldViewModel(assignmentProp, context._addOnRegTag.Configuration, "Assignment");
@@ -1057,6 +1057,10 @@ namespace ARDGenerator
                 else if (propertyType.Equals("Assignment"))
                 {
                     pt = TagBuilderService.GetBuilder<ConfigurationTagBuilder>(newConfigInfo).CreateAssignmentProperty();
+                }
+                else if (propertyType.Equals("Repository"))
+                {
+                    pt = TagBuilderService.GetBuilder<ConfigurationTagBuilder>(newConfigInfo).CreateRepositoryProperty();
                 }
 
                 pt.Name = p.PropertyName;

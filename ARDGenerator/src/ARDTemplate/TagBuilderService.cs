@@ -151,12 +151,15 @@ namespace ARDGenerator.ARDTemplate
 	{
 		private readonly List<PropertyTag> deployment = new List<PropertyTag>();
 		private readonly List<PropertyTag> assignment = new List<PropertyTag>();
+		private readonly List<PropertyTag> repository = new List<PropertyTag>();
 
 		private ConfigurationTag Configuration { get { return (ConfigurationTag)Tag; } }
 
 		public PropertyTag CreateDeploymentProperty() { return Create(deployment); }
 
 		public PropertyTag CreateAssignmentProperty() { return Create(assignment); }
+
+		public PropertyTag CreateRepositoryProperty() { return Create(repository); }
 
 		public void ClearDeploymentProperty()
 		{
@@ -172,6 +175,7 @@ namespace ARDGenerator.ARDTemplate
 
 		public void ClearRepositoryProperty()
 		{
+			repository.Clear();
 			Configuration.Repository.Properties = new PropertyTag[0];
 		}
 
@@ -186,6 +190,7 @@ namespace ARDGenerator.ARDTemplate
 		{
 			Configuration.Deployment.Properties = Append(Configuration.Deployment.Properties, deployment);
 			Configuration.Assignment.Properties = Append(Configuration.Assignment.Properties, assignment);
+			Configuration.Repository.Properties = Append(Configuration.Repository.Properties, repository);
 		}
 	}
 
