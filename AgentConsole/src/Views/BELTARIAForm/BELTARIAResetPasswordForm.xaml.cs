@@ -98,9 +98,10 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAForm
                 {
                     RSPAgentConsole.isPasswordChanged = true;
                     BELTARIAMessageBox.ShowInfo(this, GeneralResources.ResetPwd_Info_Successfully);
-                    this.DialogResult = true;
-                    // allowClose must be true before Close(), or OnClosing cancels the close.
+                    // allowClose must be true before DialogResult, whose close OnClosing would
+                    // otherwise cancel, dropping the DialogResult.
                     allowClose = result;
+                    this.DialogResult = true;
                     this.Close();
                     // Checked after this dialog closes. If the reset account is the signed-in one,
                     // the session is dropped. string.Compare here is case-sensitive, so "Admin"
