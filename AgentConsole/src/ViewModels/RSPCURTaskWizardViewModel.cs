@@ -125,8 +125,10 @@ namespace BELTARIA.Agent.Console.ViewModels
                 {
                     CUREntity = service.GetRequestByGuid(this.Task.guid);
                 }
-                else if (CUREntity == null)
+                else if (this.Task == null)
                 {
+                    // The chosen file is read on every try, so a file chosen after a refused one
+                    // is the request loaded.
                     string fileNameOnServer = string.Empty;
                     if (string.IsNullOrEmpty(ChooseFilePath) || !UploadFile(FileCategory.Task, ChooseFilePath, ref fileNameOnServer, true))
                     {

@@ -104,6 +104,17 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
                 throw new RSPWizardNavigateFailedException();
             }
 
+            // With all three parts null, nothing is left to upload; the error names the chosen
+            // file, and throwing before any step is removed keeps the wizard on the choose step
+            // with all its steps.
+            if (beltariaCURTaskWizardViewModel.CUREntity.databaseUploadInformation == null &&
+                beltariaCURTaskWizardViewModel.CUREntity.fileUploadInformation == null &&
+                beltariaCURTaskWizardViewModel.CUREntity.logUploadInformation == null)
+            {
+                BELTARIAMessageBox.ShowError(String.Format(Globalization.GeneralResources.CUR_Error_InvalidRequest, beltariaCURTaskWizardViewModel.ChooseFilePath));
+                throw new RSPWizardNavigateFailedException();
+            }
+
             // The database and open-connections steps go together: with no database request,
             // neither can be shown.
             if (beltariaCURTaskWizardViewModel.CUREntity.databaseUploadInformation == null)
@@ -120,17 +131,6 @@ namespace BELTARIA.Agent.Console.Views.BELTARIAWizard
             if (beltariaCURTaskWizardViewModel.CUREntity.logUploadInformation == null)
             {
                 StepItems.Remove(logStep);
-            }
-
-
-            // With all three parts null, nothing is left to upload; the error names the chosen
-            // file, and throwing keeps the wizard on the choose step.
-            if (beltariaCURTaskWizardViewModel.CUREntity.databaseUploadInformation == null &&
-                beltariaCURTaskWizardViewModel.CUREntity.fileUploadInformation == null &&
-                beltariaCURTaskWizardViewModel.CUREntity.logUploadInformation == null)
-            {
-                BELTARIAMessageBox.ShowError(String.Format(Globalization.GeneralResources.CUR_Error_InvalidRequest, beltariaCURTaskWizardViewModel.ChooseFilePath));
-                throw new RSPWizardNavigateFailedException();
             }
 
             // Hides Back on the first step once the request is loaded, so the user cannot go back
