@@ -1,6 +1,9 @@
 using BELTARIA.Agent.Console.Globalization;
 using BELTARIA.Agent.Console.RSPAgentServiceClient;
+using BELTARIA.Agent.Console.Utility;
 using JalteVel;
+using System;
+using System.ServiceModel;
 using System.Windows.Input;
 
 namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
@@ -39,9 +42,20 @@ namespace BELTARIA.Agent.Console.ViewModels.Commands.SoftwareDownload
 
                 // The confirmation is shown only when the service reports that the pause
                 // succeeded.
-                if (AgentConsoleController.Instance.PackageDownloadService.Pause(item.Entity.id))
+                try
                 {
-                    BELTARIAMessageBox.ShowInfo(GeneralResources.Package_Info_DownloadPause);
+                    if (AgentConsoleController.Instance.PackageDownloadService.Pause(item.Entity.id))
+                    {
+                        BELTARIAMessageBox.ShowInfo(GeneralResources.Package_Info_DownloadPause);
+                    }
+                }
+                catch (FaultException<RSPFault> faultEx)
+                {
+                    UIExceptionHandler.HandleRSPServiceFaultException(faultEx);
+                }
+                catch (Exception ex)
+                {
+                    UIExceptionHandler.HandleUIException(ex);
                 }
             }
         }
