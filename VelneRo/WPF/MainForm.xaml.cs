@@ -621,12 +621,11 @@ namespace BELTARIA.Studio.WPF
         private bool ConfirmSave()
         {
             MessageBoxResult confirm = MessageHelper.ShowQuestion(GeneralResources.MESSAGE_TASKCHANGED);
-            // Yes and No both let the caller continue; any other answer aborts the new, open, exit
-            // or package action.
+            // No lets the caller continue, and Yes does once the task is saved; any other answer,
+            // or a save that is cancelled or fails, aborts the new, open, exit or package action.
             if (confirm == MessageBoxResult.Yes)
             {
-                SaveTask();
-                return true;
+                return SaveTask();
             }
             else if (confirm == MessageBoxResult.No)
             {
