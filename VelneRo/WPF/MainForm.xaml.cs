@@ -575,6 +575,10 @@ namespace BELTARIA.Studio.WPF
                 }
                 catch (Exception ex)
                 {
+                    // SaveCurRequestTask can throw only while the password is encrypted for the file
+                    // (writing the task, stylesheet or key file), so it is decrypted again.
+                    if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
+                        foreach (StepEntity stepEntity in TaskHelper.Instance.Steps.FindAll(step => step.TechType == "CurInformationStep")) DecryptCurInformationStep(stepEntity);
                     MessageHelper.ShowError(GeneralResources.MESSAGE_SAVETASKFAILED + "\n" + ex.Message);
                     return false;
                 }
@@ -720,9 +724,11 @@ namespace BELTARIA.Studio.WPF
                 }
             }
             // Validation runs before the bParsed check, so its message is shown even when no
-            // CurInformationStep exists.
+            // CurInformationStep exists. Every exit without a save decrypts the password again,
+            // so the next save does not encrypt it twice.
             if (!ValidateContentUploadRequst(curRequestInformation))
             {
+                foreach (StepEntity stepEntity in TaskHelper.Instance.Steps.FindAll(step => step.TechType == "CurInformationStep")) DecryptCurInformationStep(stepEntity);
                 return false;
             }
             if (!bParsed)
@@ -737,6 +743,7 @@ namespace BELTARIA.Studio.WPF
 
                 if (!bSave)
                 {
+                    foreach (StepEntity stepEntity in TaskHelper.Instance.Steps.FindAll(step => step.TechType == "CurInformationStep")) DecryptCurInformationStep(stepEntity);
                     MessageHelper.ShowError(GeneralResources.MESSAGE_SAVETASKFAILED);
                     return false;
                 }
