@@ -1065,7 +1065,8 @@ namespace BELTARIA.Studio.WPF
                     if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
                     {
                         // The file stores the password encrypted; it is decrypted here so the step
-                        // form can edit and validate plaintext.
+                        // form can edit and validate plaintext, and the snapshot is taken again so
+                        // it holds the same plaintext.
                         foreach (StepEntity stepEntity in TaskHelper.Instance.Steps)
                         {
                             if (stepEntity.TechType == "CurInformationStep")
@@ -1073,6 +1074,7 @@ namespace BELTARIA.Studio.WPF
                                 DecryptCurInformationStep(stepEntity);
                             }
                         }
+                        LoadOriginalTask();
                     }
                 }
                 catch (Exception ex)
