@@ -575,10 +575,6 @@ namespace BELTARIA.Studio.WPF
                 }
                 catch (Exception ex)
                 {
-                    // SaveCurRequestTask can throw only while the password is encrypted for the file
-                    // (writing the task, stylesheet or key file), so it is decrypted again.
-                    if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
-                        foreach (StepEntity stepEntity in TaskHelper.Instance.Steps.FindAll(step => step.TechType == "CurInformationStep")) DecryptCurInformationStep(stepEntity);
                     MessageHelper.ShowError(GeneralResources.MESSAGE_SAVETASKFAILED + "\n" + ex.Message);
                     return false;
                 }
