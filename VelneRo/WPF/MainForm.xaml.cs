@@ -621,12 +621,11 @@ namespace BELTARIA.Studio.WPF
         private bool ConfirmSave()
         {
             MessageBoxResult confirm = MessageHelper.ShowQuestion(GeneralResources.MESSAGE_TASKCHANGED);
-            // Yes and No both let the caller continue; any other answer aborts the new, open, exit
-            // or package action.
+            // No lets the caller continue, and Yes does once the task is saved; any other answer,
+            // or a save that is cancelled or fails, aborts the new, open, exit or package action.
             if (confirm == MessageBoxResult.Yes)
             {
-                SaveTask();
-                return true;
+                return SaveTask();
             }
             else if (confirm == MessageBoxResult.No)
             {
@@ -721,9 +720,11 @@ namespace BELTARIA.Studio.WPF
                 }
             }
             // Validation runs before the bParsed check, so its message is shown even when no
-            // CurInformationStep exists.
+            // CurInformationStep exists. Every exit without a save decrypts the password again,
+            // so the next save does not encrypt it twice.
             if (!ValidateContentUploadRequst(curRequestInformation))
             {
+                foreach (StepEntity stepEntity in TaskHelper.Instance.Steps.FindAll(step => step.TechType == "CurInformationStep")) DecryptCurInformationStep(stepEntity);
                 return false;
             }
             if (!bParsed)
@@ -738,6 +739,7 @@ namespace BELTARIA.Studio.WPF
 
                 if (!bSave)
                 {
+                    foreach (StepEntity stepEntity in TaskHelper.Instance.Steps.FindAll(step => step.TechType == "CurInformationStep")) DecryptCurInformationStep(stepEntity);
                     MessageHelper.ShowError(GeneralResources.MESSAGE_SAVETASKFAILED);
                     return false;
                 }
@@ -1059,7 +1061,8 @@ namespace BELTARIA.Studio.WPF
                     if (TaskHelper.Instance.Task.Category == TaskCategory.ContentUploadRequest)
                     {
                         // The file stores the password encrypted; it is decrypted here so the step
-                        // form can edit and validate plaintext.
+                        // form can edit and validate plaintext, and the snapshot is taken again so
+                        // it holds the same plaintext.
                         foreach (StepEntity stepEntity in TaskHelper.Instance.Steps)
                         {
                             if (stepEntity.TechType == "CurInformationStep")
@@ -1067,6 +1070,7 @@ namespace BELTARIA.Studio.WPF
                                 DecryptCurInformationStep(stepEntity);
                             }
                         }
+                        LoadOriginalTask();
                     }
                 }
                 catch (Exception ex)
