@@ -60,6 +60,21 @@ namespace BELTARIA.Agent.AgentJobs.Tests
             finally { companies.DeleteB1Instances(companies.GetAllB1Connections().Single().ID); }
         }
 
+        [Fact]
+        public void MonitorFlagsOfAnUpdatedConnectionSetItsCompaniesStatus()
+        {
+            ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
+            companies.SaveConnection(companies.DetectB1InstancesByB1Connection(DbServerType.MSSQL, "127.0.0.1", "", false, "sa", "Stand1n!", "", ""));
+            try
+            {
+                B1ConnectionEntity connection = companies.GetAllB1Connections().Single();
+                int id = companies.GetAllCompanies().Single(c => c.DbName == CompanyDb).ID;
+                companies.UpdateConnection(connection.ID, connection.Address, "", false, "sa", "Stand1n!", new Dictionary<int, bool> { { id, true } });
+                Assert.Equal(CompanyStatus.Enabled, companies.GetCompanyByID(id).Status);
+            }
+            finally { companies.DeleteB1Instances(companies.GetAllB1Connections().Single().ID); }
+        }
+
         private static void Store(string resource, string xml)
         {
             using (System.Net.WebClient client = new System.Net.WebClient())

@@ -591,7 +591,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
             {
                 foreach (var item in monitorStatus)
                 {
-                    FindByCompanyId(item.Key).Status = item.Value.Equals(default(KeyValuePair<int, bool>)) ? CompanyStatus.Enabled : CompanyStatus.Disabled;
+                    FindByCompanyId(item.Key).Status = item.Value ? CompanyStatus.Enabled : CompanyStatus.Disabled;
                 }
 
                 b1Conn.Address = address;
