@@ -182,6 +182,19 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         }
 
         [Fact]
+        public void SavingARequestKeepsItsContentThatIsStillUploading()
+        {
+            CurUploadRequestEntity request = Parse("C800000026");
+            request.Contents.Add(FileContent(Path.Combine(AgentHost.Work, "agentjobs-cur", "never.log")));
+            Assert.True(Uploads(u => u.ImportCurRequest(request)));
+            CurUploadRequestEntity imported = Uploads(u => u.GetRequestByGuid("C800000026"));
+            imported.Contents.Single().Status = CurContentStatus.Uploading;
+            Assert.True(Uploads(u => u.SaveRequest(imported)));
+            Assert.Equal(CurContentStatus.Uploading, Uploads(u => u.GetRequestByGuid("C800000026")).Contents.Single().Status);
+            Assert.True(Uploads(u => u.DeleteRequest(u.GetRequestByGuid("C800000026"))));
+        }
+
+        [Fact]
         public void RequestWhoseChecksumFailsIsNotImportedByItsGuid()
         {
             // The console's import of a request by its GUID takes only a task whose file passed the checksum.

@@ -449,7 +449,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                 // A Paused request goes through UpdateRequestStatus, which saves and notifies. A
                 // ResumeCheckFailed request is set directly and stored through SaveRequest, which
-                // also pauses and removes contents still marked Uploading before StartUpload runs.
+                // also pauses and removes contents marked ToBeDeleted before StartUpload runs.
                 if (request.Status == CurUploadRequestStatus.Paused && uploadManager != null)
                 {
                     uploadManager.StartUpload(request.Contents);
@@ -566,10 +566,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
                     // fill ExtProperties when it is null before the content is saved.
                     if(request.Contents[index].ExtProperties==null)
                         request.Contents[index].ContentDetails = request.Contents[index].ContentDetails;
-                    // Contents still uploading are paused and taken out of the request before it
-                    // is saved, and needDeleteContents tells SaveAllChildren that stored children
+                    // Contents marked to be deleted are paused and taken out of the request before
+                    // it is saved, and needDeleteContents tells SaveAllChildren that stored children
                     // must be reconciled against the shorter list.
-                    if (request.Contents[index].Status == CurContentStatus.Uploading)
+                    if (request.Contents[index].Status == CurContentStatus.ToBeDeleted)
                     {
                         List<CurContentEntity> pauseList = new List<CurContentEntity>();
                         pauseList.Add(request.Contents[index]);
