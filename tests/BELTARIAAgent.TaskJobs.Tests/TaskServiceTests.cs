@@ -91,6 +91,47 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             Assert.Null(service.GetTaskByGuid("T700000003"));
         }
 
+        /// <summary>The importer's call on a thread of its own (the test thread may carry an ambient transaction).</summary>
+        private static bool OnThread(Func<bool> call)
+        {
+            bool result = false;
+            System.Threading.Thread thread = new System.Threading.Thread(() => result = call());
+            thread.Start();
+            thread.Join();
+            return result;
+        }
+
+        [Fact]
+        public void BuiltInImportLeavesTheRunningAgentRunning()
+        {
+            string folder = Path.Combine(Folder, "builtin");
+            TaskFiles.Write(folder, "Default_T7.xml", TaskFiles.Signed(TaskFiles.Task("T700000006", "Built in", "SQLSimpleTask", "",
+                TaskFiles.Step("Count", "Sql", "SQLStep", "SELECT 1 AS N"), "")));
+            try
+            {
+                Assert.True(OnThread(() => TaskImporter.Current.ImportBuiltInTasks(folder)));
+                Assert.Equal(ControllerStatus.Started, AgentController.Current.Status);
+            }
+            finally { AgentController.Current.Start(ManagerMode.Full); }
+        }
+
+        [Fact]
+        public void BuiltInImportOfATaskThatFailsReportsTheFailure()
+        {
+            string folder = Path.Combine(Folder, "builtin-failing");
+            TaskFiles.Write(folder, "Default_T7.xml", TaskFiles.Task("T700000007", "Unsigned", "SQLSimpleTask", "", TaskFiles.Step("Count", "Sql", "SQLStep", "SELECT 1 AS N"), ""));
+            Assert.False(OnThread(() => TaskImporter.Current.ImportBuiltInTasks(folder)));
+            Assert.Null(host.Tasks.GetTaskByGuid("T700000007"));
+        }
+
+        [Fact]
+        public void UnencryptedTaskContentIsImportedWithoutAKeyFile()
+        {
+            string task = TaskFiles.Signed(TaskFiles.Task("T700000008", "Plain content", "SQLSimpleTask", "", TaskFiles.Step("Count", "Sql", "SQLStep", "SELECT 1 AS N"), ""));
+            Assert.True(OnThread(() => TaskImporter.Current.ImportTaskContent(task, new Dictionary<string, string>(), false)));
+            Assert.Equal("Plain content", host.Tasks.GetTaskByGuid("T700000008").Name);
+        }
+
         [Fact]
         public void TaskWhoseChecksumIsClearedInTheDatabaseIsUninstalledOnReload()
         {

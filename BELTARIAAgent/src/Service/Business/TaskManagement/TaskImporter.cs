@@ -48,6 +48,8 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
         public bool ImportBuiltInTasks(string taskFileFolder) {
             LogManager.Logger.Info("Importing tasks...");
 
+            bool wasStarted = AgentController.Current.Status == ControllerStatus.Started;
+            bool imported = true;
             if (!this.StartTaskManager()) {
                 this.StopTaskManager();
                 return false;
@@ -63,6 +65,7 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                             LogManager.Logger.Info("Importing task {0} ...", fileInfo.Name);
 
                             if (!TaskImporter.Current.ImportTaskFile(fileInfo.FullName, TaskSourceType.BuiltIn)) {
+                                imported = false;
                                 break;
                             }
 
@@ -71,12 +74,13 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                     }
                     catch (Exception ex) {
                         LogManager.Logger.Error("Failed to import task:", ex);
+                        imported = false;
                     }
                 }
             }
-            if (!this.StopTaskManager())
+            if (!wasStarted && !this.StopTaskManager())
                 return false;
-            return true;
+            return imported;
         }
 
         /// <summary>
@@ -148,20 +152,21 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement {
                 return false;
             }
 
+            bool encrypted = TaskValidator.Current.IsTaskEncrypted(taskContent);
             string keyFilePath = Path.ChangeExtension(filePath, ".key");
-            if (!ValidateRules.ValidateFilePath(keyFilePath))
+            if (encrypted && !ValidateRules.ValidateFilePath(keyFilePath))
             {
                 LogManager.Logger.Error("Invalid Key File path");
                 return false;
             }
-            if (!File.Exists(keyFilePath))
+            if (encrypted && !File.Exists(keyFilePath))
             {
                 LogManager.Logger.Error(" key File doesn't exist {0}.", keyFilePath.Replace(Environment.NewLine, ""));
                 return false;
             }
 
             XmlDocument doc = new XmlDocument();
-            if (TaskValidator.Current.IsTaskEncrypted(taskContent))
+            if (encrypted)
             {
                 taskContent = TaskValidator.Current.DecryptContentUploadXML(taskContent, false, keyFilePath);
                 if (string.IsNullOrEmpty(taskContent))
