@@ -71,6 +71,23 @@ namespace BELTARIA.Agent.AgentJobs.Tests
         }
 
         [Fact]
+        public void RegistryBackupFileNameHoldsNoDateSeparatorsOfTheCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                object updater = new ConsoleRegistryUpdater(Folder("registry"));
+                string name = (string)typeof(RegistryUpdater).GetProperty("BackupFileName", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(updater);
+                Assert.Equal(-1, name.IndexOfAny(new[] { '/', ':' }));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void NumToHexGivesTheInstallerTheUppercaseHexDigits()
         {
             Assert.Equal("FF", new UpgradeUtility().NumToHex("255"));

@@ -79,9 +79,7 @@ namespace BELTARIA.Agent.Service.Upgrade
             {
                 if (backupFileName == null)
                 {
-                    // The name uses DateTime.Now.ToString(), which follows the current culture and
-                    // may contain characters such as ':' or '/'.
-                    backupFileName = String.Format("registry_bak_{0}.reg", DateTime.Now.ToString());
+                    backupFileName = String.Format("registry_bak_{0}.reg", DateUtility.ToCompactString(DateTime.Now));
                 }
                 return backupFileName;
             }
