@@ -80,5 +80,15 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             Assert.DoesNotContain("Alpha", html);
             Assert.Contains("<Database><![CDATA[" + Company.DbName + "]]></Database>", File.ReadAllText(report + ".report.origin.xml"));
         }
+
+        [Fact]
+        public void PowerShellTableKeepsValuesWiderThanTheirHeaderWord()
+        {
+            // Format-Table output: a left aligned name and a right aligned number, each wider than its header word.
+            string n = System.Environment.NewLine;
+            BELTARIA.Agent.Service.Business.Steps.Table table = BELTARIA.Agent.Service.Business.Steps.Table.Parse("&lt;table&gt;" + n
+                + "Name        Length Mode" + n + "----        ------ ----" + n + "report.txt 1048576 -a----" + n + "&lt;endtable&gt;").Single(t => t.isTable);
+            Assert.Equal(new[] { "report.txt", "1048576", "-a----" }, table.Rows[0].Cells.Select(c => c.Value.Trim()));
+        }
     }
 }

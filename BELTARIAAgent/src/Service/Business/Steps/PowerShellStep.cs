@@ -225,11 +225,15 @@ namespace BELTARIA.Agent.Service.Business.Steps
                                     Name = wordMatch.Groups["Word"].Value,
                                     StartPosition = beginpos
                                 };
-                                // Column bounds come from where each header word sits; the next
-                                // column starts one character after the previous word ends, for
-                                // example "Name  Size" gives Name 0-4 and Size 5-10.
+                                // Column bounds come from where each header word sits; a column
+                                // reaches to the last gap before the next header word that is blank
+                                // in every row (values may be wider than their header word, left or
+                                // right aligned), and the next column starts one character after,
+                                // for example "Name  Size" gives Name 0-5 and Size 6-10.
                                 col.EndPosition = headline.IndexOf(col.Name, beginpos) +
                                                   col.Name.Length;
+                                for (int gap = wordMatch.NextMatch().Success ? wordMatch.NextMatch().Index - 1 : 0; gap > col.EndPosition; gap--)
+                                    if (Array.FindIndex(lines, lineNum, l => l.Length > gap && l[gap] != ' ') < 0) { col.EndPosition = gap; break; }
                                 table.ColumDefinitions.Add(col);
                                 beginpos = col.EndPosition + 1;
                             }
