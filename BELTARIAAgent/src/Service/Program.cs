@@ -28,10 +28,19 @@ namespace BELTARIA.Agent.Service
 			{
 				LogManager.Initialize();
 
-				// As a service, OnStart waits for the database: the service manager allows the process
-				// less than that minute to reach the service dispatcher.
-				if (1 == args.Length && "-c" == args[0])
-					WaitForDatabase();
+				DateTime start = DateTime.Now;
+				// Ping database
+				do
+				{
+					BELTARIA.Agent.Common.Utilities.Threading.Thread.Sleep(2000);
+				}
+				while ((DateTime.Now - start).TotalMilliseconds <= 60000  // wait maximum 1 minute.
+					&& !AgentController.Current.PingDbServer());
+
+				// First start: the agent database has no version yet, the upgrade scripts create it.
+				BELTARIA.Agent.Common.Entities.DbServerType dbType = DbConnectionHelperFactory.CurrentDatabaseType;
+				if (DatabaseUtility.GetDatabaseVersion(dbType) < 0)
+					new DatabaseUpdater(AppDomain.CurrentDomain.BaseDirectory).Create(dbType);
 			}
 			catch (DataAccessException error)
 			{
@@ -72,23 +81,6 @@ namespace BELTARIA.Agent.Service
 			}
 			ServiceBase.Run(new ServiceBase[] { new RSPAgentService() });
 		}
-
-		internal static void WaitForDatabase()
-		{
-			DateTime start = DateTime.Now;
-			// Ping database
-			do
-			{
-				BELTARIA.Agent.Common.Utilities.Threading.Thread.Sleep(2000);
-			}
-			while ((DateTime.Now - start).TotalMilliseconds <= 60000  // wait maximum 1 minute.
-				&& !AgentController.Current.PingDbServer());
-
-			// First start: the agent database has no version yet, the upgrade scripts create it.
-			BELTARIA.Agent.Common.Entities.DbServerType dbType = DbConnectionHelperFactory.CurrentDatabaseType;
-			if (DatabaseUtility.GetDatabaseVersion(dbType) < 0)
-				new DatabaseUpdater(AppDomain.CurrentDomain.BaseDirectory).Create(dbType);
-		}
 	}
 
 	public class RSPAgentService : ServiceBase
@@ -98,7 +90,6 @@ namespace BELTARIA.Agent.Service
 			System.Threading.Thread workerThread = new System.Threading.Thread(() =>
 			{
 				AgentController.Current.Status = ControllerStatus.Starting;
-				Program.WaitForDatabase();
 				AgentController.Current.Start(ManagerMode.Full);
 				AgentController.Current.Status = ControllerStatus.Started;
 			});
