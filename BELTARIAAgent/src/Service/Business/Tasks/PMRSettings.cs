@@ -52,11 +52,10 @@ namespace BELTARIA.Agent.Service.Business.Tasks
 
 
             
-            // Throws if RECURRENCE_BEGAN is missing while the schedule is enabled; only an empty
-            // value is handled.
+            // A missing or empty RECURRENCE_BEGAN stops parsing with an invalid schedule.
             node = singlePMR.SelectSingleNode("RECURRENCE_BEGAN");
             // still want to indicate this has been set
-            if (String.IsNullOrEmpty(node.InnerText.Trim()))
+            if (node == null || String.IsNullOrEmpty(node.InnerText.Trim()))
             {
                 scheduleValid = false;
                 return;
@@ -67,7 +66,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
              schedule.StartTime = DateUtility.ParseCompact(node.InnerText.Trim());
             node = singlePMR.SelectSingleNode("RECURRENCE_TYPE");
             // still want to indicate this has been set
-            if (String.IsNullOrEmpty(node.InnerText.Trim()))
+            if (node == null || String.IsNullOrEmpty(node.InnerText.Trim()))
             {
                 scheduleValid = false;
                 return;
@@ -75,10 +74,11 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             // Any integer is cast, even one that is not a defined RecurrenceType.
             schedule.RecurrenceType = (RecurrenceType)int.Parse(node.InnerText.Trim());
             XmlNodeList units = singlePMR.SelectNodes("RECURRENCE_UNITS/UNIT");
-            // Types without a case here, such as Days, read no unit and stay valid with the
+            // Types without a case here, such as Hourly, read no unit and stay valid with the
             // default RecurrenceUnit.
             switch(schedule.RecurrenceType)
             {
+                case RecurrenceType.Daily:
                 case RecurrenceType.Minutely:
                     // Only the first UNIT counts; if it is missing, the default unit is kept.
                     if (units != null && units.Count > 0 && !string.IsNullOrEmpty(units[0].InnerText.Trim())) 
@@ -128,7 +128,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
             approveAction = ApproveAction.None;
             backendChannelAction = ChannelAction.None;
             scheduleEnabled = false;
-            // A schedule is valid until parsing finds an empty field or no days.
+            // A schedule is valid until parsing finds a missing or empty field or no days.
             scheduleValid = true;
             schedule = new ScheduleEntity();
             taskID = null;
@@ -234,8 +234,7 @@ namespace BELTARIA.Agent.Service.Business.Tasks
                     child = pmr.AppendChild(document.CreateElement("", "RECURRENCE_TYPE", ""));
                     child.InnerText = ((int)Schedule.RecurrenceType).ToString();
                     XmlElement units = (XmlElement)pmr.AppendChild(document.CreateElement("", "RECURRENCE_UNITS", ""));
-                    // Days writes one UNIT here, but the XML constructor does not read a unit back
-                    // for Days.
+                    // Minutely and Daily write one UNIT, which the XML constructor reads back.
                     if (Schedule.RecurrenceType == RecurrenceType.Minutely || Schedule.RecurrenceType == RecurrenceType.Daily)
                     {
                         XmlNode unit = units.AppendChild(document.CreateElement("", "UNIT", ""));
