@@ -52,5 +52,41 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             ResultEntity last = results.GetLastResultByStatus(first.TaskID, first.Status);
             Assert.Equal(first.ID, last.ID);
         }
+
+        /// <summary>
+        /// A company with a system ID of its own takes the task's SAP channel of that system: where it is
+        /// disabled, the result made for the company is rejected.
+        /// </summary>
+        [Fact]
+        public void ResultOfACompanyWhoseOwnSystemHasTheTasksSapChannelDisabledIsRejected()
+        {
+            const string guid = "T700000023", system = "000000000399999998";
+            string file = TaskFiles.Write(TaskServiceTests.Folder, guid + ".xml", TaskFiles.Signed(TaskFiles.Task(guid, "Own system", "SQLSimpleTask", "",
+                TaskFiles.Step("Partners", "Sql", "QuerySql", "SELECT CardCode FROM OCRD"), "<Workflow><Main><call-step name=\"Partners\"/></Main></Workflow>")));
+            Assert.True(host.Tasks.ImportTaskWithFullPath(file, TaskSourceType.Import));
+            TaskEntity task = host.Tasks.GetTaskByGuid(guid);
+            task.AllChannels.Add(new TaskChannelEntity { SystemNumber = system, Type = ChannelType.SAP, Enabled = false });
+            Assert.True(host.Tasks.SaveTaskAllChannels(task));
+            ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
+            CompanyEntity entity = companies.GetCompanyByID(host.CompanyID);
+            bool specific = entity.UseSpecificSystemID;
+            string number = entity.SystemNumber;
+            entity.UseSpecificSystemID = true;
+            entity.SystemNumber = system;
+            companies.SaveCompany(entity);
+            try
+            {
+                ResultEntity result = BELTARIA.Agent.Service.Business.Tasks.Task.GenerateResultEntity(BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetTaskByGUID(guid).Entity,
+                    false, Company.DbName, ExecutionStatus.Succeeded, "<Result/>", host.CompanyID);
+                Assert.Equal(ResultStatus.Rejected, result.Status);
+            }
+            finally
+            {
+                entity = companies.GetCompanyByID(host.CompanyID);
+                entity.UseSpecificSystemID = specific;
+                entity.SystemNumber = number;
+                companies.SaveCompany(entity);
+            }
+        }
     }
 }

@@ -779,7 +779,7 @@ SystemNumber=""{9}"" RSPVersion=""{10}"" RSPBuildVersion=""{11}"" Result=""{12}"
             resultEntity.TaskID = taskEntity.ID;
             resultEntity.Name = taskEntity.Name;
             resultEntity.DbName = dbName;
-            resultEntity.Status = CalculateResultStatus(taskEntity, taskEntity.Name, isChanged, executionStatus);
+            resultEntity.Status = CalculateResultStatus(taskEntity, taskEntity.Name, isChanged, executionStatus, companyID);
             resultEntity.ExecuteStatus = executionStatus;
             // Task Version must be an integer string or this throws.
             resultEntity.Version = int.Parse(taskEntity.Version);
