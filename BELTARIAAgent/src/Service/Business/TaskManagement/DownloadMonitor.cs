@@ -493,6 +493,10 @@ namespace BELTARIA.Agent.Service.Business.TaskManagement
 
                         throw new RemoteException(ErrorCode.NERWORK_GENERIC_ERROR);
                     }
+
+                    // The failed attempt may have written part of the data: go on from the end of the file.
+                    FileInfo partFile = new FileInfo(AgentController.Current.GetPackageFileName(package, part));
+                    startPoint = partFile.Exists ? partFile.Length : 0;
                 }
             }
         }
