@@ -22,6 +22,20 @@ namespace BELTARIA.Agent.TaskJobs.Tests
         /// </summary>
         public const string Server = "127.0.0.1,1433";
 
+        /// <summary>
+        /// Saves the company's system ID setting through the agent's company service and returns the
+        /// one it held before, so a test can give it back.
+        /// </summary>
+        public static System.Tuple<bool, string> SetSystemID(ICompanyService companies, int companyID, bool specific, string number)
+        {
+            CompanyEntity entity = companies.GetCompanyByID(companyID);
+            var former = System.Tuple.Create(entity.UseSpecificSystemID, entity.SystemNumber);
+            entity.UseSpecificSystemID = specific;
+            entity.SystemNumber = number;
+            companies.SaveCompany(entity);
+            return former;
+        }
+
         public static int Create()
         {
             foreach (string sql in new[]

@@ -68,12 +68,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             task.AllChannels.Add(new TaskChannelEntity { SystemNumber = system, Type = ChannelType.SAP, Enabled = false });
             Assert.True(host.Tasks.SaveTaskAllChannels(task));
             ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
-            CompanyEntity entity = companies.GetCompanyByID(host.CompanyID);
-            bool specific = entity.UseSpecificSystemID;
-            string number = entity.SystemNumber;
-            entity.UseSpecificSystemID = true;
-            entity.SystemNumber = system;
-            companies.SaveCompany(entity);
+            var former = Company.SetSystemID(companies, host.CompanyID, true, system);
             try
             {
                 ResultEntity result = BELTARIA.Agent.Service.Business.Tasks.Task.GenerateResultEntity(BELTARIA.Agent.Service.Business.TaskManagement.AgentController.Current.GetTaskByGUID(guid).Entity,
@@ -82,10 +77,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             }
             finally
             {
-                entity = companies.GetCompanyByID(host.CompanyID);
-                entity.UseSpecificSystemID = specific;
-                entity.SystemNumber = number;
-                companies.SaveCompany(entity);
+                Company.SetSystemID(companies, host.CompanyID, former.Item1, former.Item2);
             }
         }
     }

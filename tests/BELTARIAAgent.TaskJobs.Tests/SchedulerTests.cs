@@ -81,12 +81,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             int company = host.CompanyID;
             ICompanyService companies = AgentHost.Channel<ICompanyService>("CompanyService");
             Assert.True(companies.SaveCompanyStatus(company, CompanyStatus.Enabled));
-            CompanyEntity entity = companies.GetCompanyByID(company);
-            bool specific = entity.UseSpecificSystemID;
-            string number = entity.SystemNumber;
-            entity.UseSpecificSystemID = true;
-            entity.SystemNumber = system;
-            companies.SaveCompany(entity);
+            var former = Company.SetSystemID(companies, company, true, system);
             try
             {
                 string file = TaskFiles.Write(TaskServiceTests.Folder, guid + ".xml", TaskFiles.Signed(TaskFiles.Task(guid, "System schedule", "SQLSimpleTask", "",
@@ -105,10 +100,7 @@ namespace BELTARIA.Agent.TaskJobs.Tests
             }
             finally
             {
-                entity = companies.GetCompanyByID(company);
-                entity.UseSpecificSystemID = specific;
-                entity.SystemNumber = number;
-                companies.SaveCompany(entity);
+                Company.SetSystemID(companies, company, former.Item1, former.Item2);
             }
         }
 

@@ -232,7 +232,8 @@ namespace BELTARIA.Agent.Service.Business.Steps
                                 // for example "Name  Size" gives Name 0-5 and Size 6-10.
                                 col.EndPosition = headline.IndexOf(col.Name, beginpos) +
                                                   col.Name.Length;
-                                for (int gap = wordMatch.NextMatch().Success ? wordMatch.NextMatch().Index - 1 : 0; gap > col.EndPosition; gap--)
+                                Match next = wordMatch.NextMatch();
+                                for (int gap = next.Success ? next.Index - 1 : 0; gap > col.EndPosition; gap--)
                                     if (Array.FindIndex(lines, lineNum, l => l.Length > gap && l[gap] != ' ') < 0) { col.EndPosition = gap; break; }
                                 table.ColumDefinitions.Add(col);
                                 beginpos = col.EndPosition + 1;
